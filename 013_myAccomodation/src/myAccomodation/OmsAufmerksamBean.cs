@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Net.NetworkInformation;
+
+namespace myAccomodation
+{
+    /// <summary>
+    /// One way a client's guests heard of the place. getList shows only Constants.STATUS_GUELTIG
+    /// entries, and delete sets Constants.STATUS_GELOESCHT.
+    /// </summary>
+    public class OmsAufmerksamStruct
+    {
+        private int id = 0;
+        private int status = 0;
+        private string bezeichnung = "";
+        private DateTime lastchange = DateTime.MinValue;
+        private int lastchangeuserid = 0;
+        private int mandantid = 0;
+
+        public OmsAufmerksamStruct()
+        {
+        }
+        public int Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+        public string Bezeichnung
+        {
+            get { return bezeichnung; }
+            set { bezeichnung = value; }
+        }
+        public int Status
+        {
+            get { return status; }
+            set { status = value; }
+        }
+        public DateTime Lastchange
+        {
+            get { return lastchange; }
+            set { lastchange = value; }
+        }
+        public int LastchangeUserId
+        {
+            get { return lastchangeuserid; }
+            set { lastchangeuserid = value; }
+        }
+        public int MandantId
+        {
+            get { return mandantid; }
+            set { mandantid = value; }
+        }
+    }
+    /// <summary>
+    /// Lookup list in omsAufmerksam. This bean never removes entries; it only marks them deleted
+    /// through status.
+    /// </summary>
+    public class OmsAufmerksamBean
+    {
+        private database m_db;
+        private string TABLENAME = "omsAufmerksam";
+
+        public OmsAufmerksamBean(database db)
+        {
+            // Opens a separate database object on the same connection string, so the finalizer
+            // closes only this bean's connection.
+            this.m_db = new database(db.getConnectionString());
+        }
+        ~OmsAufmerksamBean()
+        {
+            if (m_db != null)
+            {
+                m_db.Close();
+            }
+        }
+
+        /// <summary>
+        /// Returns only valid entries of all mandants, since mandantid is not filtered, in no
+        /// defined order. The list is empty when none exist.
+        /// </summary>
+        public List<OmsAufmerksamStruct> getList()
+        {
+            List<OmsAufmerksamStruct> lData = new List<OmsAufmerksamStruct>();
+            OmsAufmerksamStruct data = null;
+
+            FormDataHandler dha_Data = new FormDataHandler(m_db.dtrSelectSQL(string.Format("select * from {0} where status={1}", TABLENAME, Constants.STATUS_GUELTIG)));
+            if (dha_Data.check())
+            {
+                do
+                {
+                    data = new OmsAufmerksamStruct();
+                    {
+                        data.Id = (int)dha_Data.get("id");
+                        data.Bezeichnung = (string)dha_Data.get("bezeichnung");
+                        data.Status = (int)dha_Data.get("status");
+                        // lastchange and lastchangeuserid fall back to DateTime.MinValue and 0
+                        // when null. The remaining columns are cast directly and throw on DBNull.
+                        data.Lastchange = dha_Data.get("lastchange") != null && dha_Data.get("lastchange") != DBNull.Value ? (DateTime)dha_Data.get("lastchange") : DateTime.MinValue;
+                        data.LastchangeUserId = dha_Data.get("lastchangeuserid") != null && dha_Data.get("lastchangeuserid") != DBNull.Value ? (int)dha_Data.get("lastchangeuserid") : 0;
+                        data.MandantId = (int)dha_Data.get("mandantid");
+                    }
+
+                    lData.Add(data);
+                } while (dha_Data.next());
+            }
+
+            return lData;
+        }
+
+        /// <summary>
+        /// Matches id and mandantid without a status filter, so deleted entries are found too.
+        /// Returns null when nothing matches.
+        /// </summary>
+        public OmsAufmerksamStruct getAufmerksam(int id, int mandantid)
+        {
+            OmsAufmerksamStruct data = null;
+            FormDataHandler dha_Data = new FormDataHandler(m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id + " and mandantid = " + mandantid));
+            if (dha_Data.check())
+            {
+                data = new OmsAufmerksamStruct();
+                {
+                    data.Id = (int)dha_Data.get("id");
+                    data.Bezeichnung = (string)dha_Data.get("bezeichnung");
+                    data.Status = (int)dha_Data.get("status");
+                    data.Lastchange = dha_Data.get("lastchange") != null && dha_Data.get("lastchange") != DBNull.Value ? (DateTime)dha_Data.get("lastchange") : DateTime.MinValue;
+                    data.LastchangeUserId = dha_Data.get("lastchangeuserid") != null && dha_Data.get("lastchangeuserid") != DBNull.Value ? (int)dha_Data.get("lastchangeuserid") : 0;
+                    data.MandantId = (int)dha_Data.get("mandantid");
+                }
+
+            }
+
+            return data;
+        }
+
+        public bool delete(int id)
+        {
+            // {0} is the id and {1} the status. The row itself stays in the table.
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
+        }
+        /// <summary>
+        /// Marks all entries of the mandant, including ones already deleted.
+        /// </summary>
+        public bool markAllAsDeleted(int mandantid)
+        {
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={0} where mandantid = {1}", Constants.STATUS_GELOESCHT, mandantid));
+        }
+        public bool save(OmsAufmerksamStruct newdata)
+        {
+            // Passes id 0, so newdata.Id is not used to find an existing row. An entry with id 0
+            // for that mandant is updated; anything else is inserted.
+            return save(newdata, 0, newdata.MandantId);
+        }
+        public bool save(OmsAufmerksamStruct newdata, int id, int mandantid)
+        {
+            bool ret = false;
+            dbfield[] dbf_new = null;
+
+            // prüfen ob Objekt bereits besteht
+            OmsAufmerksamStruct old_data = null;
+            // A negative id skips the lookup and always inserts, while 0 and above are looked up.
+            if (id >= 0)
+            {
+                old_data = getAufmerksam(id, mandantid);
+            }
+            if (old_data != null)
+            {
+                // The update matches on id alone and writes newdata.MandantId, which may differ
+                // from the mandantid used in the lookup.
+                keytype[] ktUpd = Util.getKeyField("id", id);
+
+                string[] fields = { "bezeichnung", "status", "lastchange", "lastchangeuserid", "mandantid" };
+                dbf_new = Util.getDbFields(5, fields);
+
+                dbf_new[0].setValue(newdata.Bezeichnung);
+                dbf_new[1].setValue(newdata.Status);
+                dbf_new[2].setValue(newdata.Lastchange);
+                dbf_new[3].setValue(newdata.LastchangeUserId);
+                dbf_new[4].setValue(newdata.MandantId);
+
+                ret = m_db.update(TABLENAME, dbf_new, ktUpd);
+            }
+            // insert
+            else
+            {
+                // The insert stores newdata.Id, not the id argument, and no generated key is read
+                // back, so the caller sets the id.
+                string[] fields = { "id", "bezeichnung", "status", "lastchange", "lastchangeuserid", "mandantid" };
+                dbf_new = Util.getDbFields(6, fields);
+
+                dbf_new[0].setValue(newdata.Id);
+                dbf_new[1].setValue(newdata.Bezeichnung);
+                dbf_new[2].setValue(newdata.Status);
+                dbf_new[3].setValue(newdata.Lastchange);
+                dbf_new[4].setValue(newdata.LastchangeUserId);
+                dbf_new[5].setValue(newdata.MandantId);
+
+                ret = m_db.save(TABLENAME, dbf_new);
+
+            }
+
+            return ret;
+        }
+        public string getLastError() { return m_db.getLastError(); }
+    }
+}

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
-namespace raltaRen
+namespace myAccomodation
 {
     partial class Plz2BundeslandStdWerte
     {

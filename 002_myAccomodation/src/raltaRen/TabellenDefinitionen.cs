@@ -3,7 +3,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 
-namespace raltaRen
+namespace myAccomodation
 {
     public partial class TabellenDefinitionen
     {

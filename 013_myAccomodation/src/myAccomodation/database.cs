@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data.Sql;
 using System.Collections.Generic;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace myAccomodation
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Summary description for BuchungenStruct.

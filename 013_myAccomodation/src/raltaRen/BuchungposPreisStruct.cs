@@ -1,6 +1,6 @@
 using System;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Summary description for BuchungposPreisStruct.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace raltaRen
+namespace myAccomodation
 {
 	/// <summary>
 	/// One electronic guest registration record with guest, companion and group classification

@@ -1,6 +1,6 @@
 using System;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// One guest class of a tenant. Bezeichnung starts as "" and Lastchange as DateTime.MinValue,

@@ -1,9 +1,8 @@
 using System;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 
 #region gast application
-namespace raltaRen
+namespace myAccomodation
 {
 	/// <summary>
 	/// Summary description for OtaSeviceBean.

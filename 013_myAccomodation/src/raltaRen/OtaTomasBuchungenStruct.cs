@@ -1,10 +1,9 @@
 using System;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
 #region gast application
-namespace raltaRen
+namespace myAccomodation
 {
 	/// <summary>
 	/// Summary description for OtaTomasBuchungenStruct.

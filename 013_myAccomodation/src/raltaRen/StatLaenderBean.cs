@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Plain holder for one statistics country: number and name.

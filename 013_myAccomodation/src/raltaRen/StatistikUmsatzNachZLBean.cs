@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Reads and writes the rows of one statistics run, identified by ip. getStatData sums these

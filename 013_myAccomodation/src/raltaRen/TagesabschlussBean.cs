@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// One daily cash closing per client and day. Dates start at Util.getMinDate(), which

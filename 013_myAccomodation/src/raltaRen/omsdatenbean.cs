@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Reads and writes guest registration forms in omsDaten. Deleting only sets the status. Forms

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace raltaRen
+namespace myAccomodation
 {
     public class OmsKlassenBean
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace raltaRen
+namespace myAccomodation
 {
     /// <summary>
     /// Assigns a guest class (KlassenId) to a stay package (ArrangementId) within one tenant. It

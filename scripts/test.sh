@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds the solution, starts the stand-ins, runs every test under Xvfb.
+# Exits non-zero on any failure.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+bash scripts/install.sh
+source scripts/env.sh
+dotnet build myAccomodation.sln -clp:ErrorsOnly -nologo
+if [ -f scripts/sqlserver.sh ]; then
+  bash scripts/sqlserver.sh start
+  trap 'bash scripts/sqlserver.sh stop' EXIT
+fi
+log=$(mktemp)
+set +e
+xvfb-run -a dotnet test myAccomodation.sln --no-build 2>&1 | tee "$log"
+rc=${PIPESTATUS[0]}
+set -e
+grep -E '^(Passed|Failed)!' "$log" | awk -F'[:,]' '{for(i=1;i<=NF;i++){g=$i; gsub(/ /,"",g); if(g=="Failed")f+=$(i+1); if(g=="Passed")p+=$(i+1)}} END {printf "%d passed, %d failed\n", p, f}'
+exit $rc

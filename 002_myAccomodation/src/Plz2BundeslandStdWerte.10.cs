@@ -6,7 +6,7 @@ namespace myAccomodation
     /// A holder for one static method, with no state. With no access modifier, the class is
     /// internal to its assembly.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns the T-SQL script that adds the postal codes 38693 through 42520 to

@@ -4,7 +4,7 @@ namespace myAccomodation
     /// Holds generated seed data for the postal-code-to-state lookup table. The class has no state,
     /// and its only member is a static script builder, so nothing needs creating or disposing.
     /// </summary>
-    internal class Plz2BundeslandStdWerte
+    internal partial class Plz2BundeslandStdWerte
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace myAccomodation{
     /// method returns its own self-contained script with its own USE and INSERT. A slice can
     /// therefore run on its own, and the rows per statement stay under the server's limit.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns the SQL text for this slice of default postal-code rows, or an empty string when

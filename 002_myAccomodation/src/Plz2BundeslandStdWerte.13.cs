@@ -5,7 +5,7 @@ namespace myAccomodation {
     /// Holds one slice of the default postcode-to-id rows for the plz2bundesland table, exposed
     /// through a single static method that only builds SQL text and never runs it.
     /// </summary>
-    class Plz2BundeslandStdWerte {
+    partial class Plz2BundeslandStdWerte {
         /// <summary>
         /// Returns a single-line T-SQL script for the database named by sDbName, or an empty string
         /// when dbversion is 118 or higher. The script covers postcodes 49602 to 53014 and makes no

@@ -9,7 +9,7 @@ namespace myAccomodation
     /// string from the fixed rows below, so calls are independent and give the same result for the
     /// same arguments.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns one T-SQL script for the database named by sDbName. The script switches to that

@@ -7,7 +7,7 @@ namespace myAccomodation
     /// codes from 63834 to 66749. It only builds text. It never opens a connection, and running the
     /// script and recording a new database version are not done here.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
 
         /// <param name="dbversion">aktuelle DB-Version zur entscheidung ob Daten schon einmal eingefügt werden mussten</param>

@@ -8,7 +8,7 @@ namespace myAccomodation
     /// Holds only a static generator and keeps no state, so repeated calls with the same arguments
     /// always return the same text.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds one T-SQL batch for the lookup table: a USE for the target database, two SET

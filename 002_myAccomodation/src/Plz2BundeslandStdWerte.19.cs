@@ -11,7 +11,7 @@ namespace myAccomodation
     /// Holds the seed rows for the postcode lookup table as one generated SQL script. The class
     /// keeps no state, and its only member is static, so callers never create an instance.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
 
         /// <summary>

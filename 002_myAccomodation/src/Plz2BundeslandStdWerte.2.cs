@@ -10,7 +10,7 @@ namespace myAccomodation
     /// text. The class has no fields, and its only member is static, so it is called without
     /// creating an instance and keeps nothing between calls.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Standardwerte für die Zuordnung PLZ zu Bundesland vorbelegen

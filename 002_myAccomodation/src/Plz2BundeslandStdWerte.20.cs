@@ -7,7 +7,7 @@ namespace myAccomodation
     /// own assembly. It holds no state; its one static method builds the string from its arguments
     /// on every call.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds the SQL text only and does not execute it. sDbName may be null. dbversion alone

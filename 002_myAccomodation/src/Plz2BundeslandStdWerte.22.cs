@@ -7,7 +7,7 @@ namespace myAccomodation
     /// <summary>
     /// Holds only the static method that builds the seed script; it keeps no state between calls.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds one SQL Server batch that switches to the named database, sets two session

@@ -1,8 +1,6 @@
 using System.Text;
 
 using myAccomodation;
-using myAccomodations.Classes;
-using myAccomodations.Windows.RoomManagement.Algorithms;
 
 namespace myAccomodation
 {
@@ -11,7 +9,7 @@ namespace myAccomodation
     /// the 89503 to 93074 part of the mapping and has no instance state, so it is never
     /// constructed.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds one T-SQL batch that switches to database sDbName and inserts a fixed set of

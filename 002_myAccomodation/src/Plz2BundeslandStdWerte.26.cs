@@ -8,7 +8,7 @@ namespace myAccomodation
     /// Holds no state. Its only member is static and builds SQL from constants plus its two
     /// arguments. It is called without an instance and shares nothing between calls or threads.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds one SQL batch that switches to the database named by sDbName and inserts a fixed

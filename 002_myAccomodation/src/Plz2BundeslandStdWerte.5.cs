@@ -10,7 +10,7 @@ namespace myAccomodation
     /// Holds the default rows for the plz2bundesland table. The only member builds them as one
     /// T-SQL script string and runs nothing itself.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns the script for databases below version 118 and an empty string for every other

@@ -7,7 +7,7 @@ namespace myAccomodation
     /// Holds the fixed default rows for [dbo].[plz2bundesland]. It only builds text; it never opens
     /// a connection or runs the SQL itself.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds one string of T-SQL that seeds the rows for postal codes 25931 through 28861.

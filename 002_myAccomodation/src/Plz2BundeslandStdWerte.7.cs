@@ -12,7 +12,7 @@ namespace myAccomodation
     /// T-SQL script. The class keeps no state, so the method can be called any number of times and
     /// always builds the same text for the same arguments.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns the whole script as one string when dbversion is below 118, and an empty string

@@ -7,7 +7,7 @@ namespace myAccomodation {
 	/// Holds the script text that fills [dbo].[plz2bundesland] with one block of postal codes, each
 	/// mapped to a numeric [blid]. It only builds a string. Running the script is up to the caller.
 	/// </summary>
-	internal class Plz2BundeslandStdWerte {
+	internal partial class Plz2BundeslandStdWerte {
 		/// <summary>
 		/// Returns the script for databases whose schema version is below 118, and an empty string
 		/// otherwise. sDbName is the target database name and is bracket-quoted here. Nothing

@@ -5,7 +5,7 @@ namespace myAccomodation
     /// literal values in code, so changing the data means changing the source and shipping an
     /// upgrade.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Builds the first batch of default rows for [dbo].[plz2bundesland] as one SQL string. The

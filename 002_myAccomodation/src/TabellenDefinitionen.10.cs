@@ -1,28 +1,11 @@
 using System;
 using System.Windows.Forms;
-using myDataObjektUnit;
 using System.Data.SqlClient;
-using myDatenbankUnit;
-using myTabellenDefinitionen;
-using myMeldungen;
-using myClasses;
 
 namespace myAccomodation
 {
     public partial class TabellenDefinitionen
     {
-       /// <summary>
-       /// Doubles every closing bracket so the name stays inside the bracket-quoted identifier of
-       /// the USE statement; for example a]b becomes a]]b and the statement reads USE [a]]b]. A
-       /// null name is returned as null.
-       /// </summary>
-       private static string EscapeDbName(string sDbName)
-       {
-           // Only the closing bracket needs escaping inside [ ]; an opening bracket or a quote
-           // character in the name passes through unchanged.
-           return sDbName == null ? null : sDbName.Replace("]", "]]");
-       }
-
        /// <summary>
        /// Returns the SQL for one upgrade step, or an empty string when the stored version is
        /// already at or past the step's threshold. The check is strict: version 213 gets the

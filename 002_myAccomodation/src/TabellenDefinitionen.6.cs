@@ -7,17 +7,6 @@ namespace myAccomodation
     public partial class TabellenDefinitionen
     {
         /// <summary>
-        /// Escapes a name for use inside square brackets by doubling each closing bracket, so
-        /// "my]db" becomes "my]]db" and the script reads USE [my]]db]. Opening brackets need no
-        /// escaping inside a bracketed identifier. A null name is treated as an empty string
-        /// instead of throwing.
-        /// </summary>
-        static private string quoteDbName(string sDbName)
-        {
-            return (sDbName ?? string.Empty).Replace("]", "]]");
-        }
-
-        /// <summary>
         /// Every getTabDef method follows the same rule. Below its version threshold it returns one
         /// T-SQL batch: USE, the SET options, then the DDL. At or above the threshold it returns an
         /// empty string. Here dbversion 98 yields the full CREATE TABLE script and dbversion 99

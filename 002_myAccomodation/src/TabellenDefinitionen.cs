@@ -12,7 +12,7 @@ namespace myAccomodation
     /// when the table already exists, so a returned batch must run only against a database that
     /// lacks that table.
     /// </summary>
-    public class TabellenDefinitionen
+    public partial class TabellenDefinitionen
     {
         /// <summary>
         /// Escapes the database name for use inside square brackets.

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using myInterfaces;
-using myEnums;
 using DatabaseHandling;
 
 

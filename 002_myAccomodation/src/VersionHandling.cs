@@ -1,7 +1,8 @@
 using System;
 using System.Data.SqlClient;
+using myAccomodation;
 
-namespace myAccomodation
+namespace VersionHandling
 {
 	/// <summary>
 	/// Creates the database and brings its schema up to MIN_DB_VERSION. SQL goes through one

@@ -9,7 +9,7 @@ namespace myAccomodation
     /// Holds fixed seed data for the plz2bundesland table as generated SQL text. Nothing here opens
     /// a connection or runs the script; the caller does that.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns one script that switches to the named database, sets two session options and

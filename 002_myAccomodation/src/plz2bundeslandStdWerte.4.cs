@@ -6,7 +6,7 @@ namespace myAccomodation
     /// Static holder for one seed script that maps postal codes to blid values in the
     /// plz2bundesland table. It keeps no state, so calls are independent and need no instance.
     /// </summary>
-    class Plz2BundeslandStdWerte
+    partial class Plz2BundeslandStdWerte
     {
         /// <summary>
         /// Returns the seed script for plz2bundesland, or an empty string when dbversion is 118 or

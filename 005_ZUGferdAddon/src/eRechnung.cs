@@ -148,10 +148,9 @@ namespace ZUGferdAddon
                                 // Each line's tax is rounded to cents by formatting with "0.00"
                                 // and parsing the text back. Both steps use the current culture,
                                 // so the round trip holds whatever the decimal separator is. For
-                                // example, nettoPreis 10.05 at 19 percent gives 1.9095, which is
-                                // added as 1.91. The base is nettoPreis, the same value given as
-                                // NetUnitPrice.
-                                gerechneterSteuerBetrag += decimal.Parse(((p.nettoPreis * p.steuersatz) / 100).ToString("0.00"));
+                                // example, gesamtPreis 10.05 at 19 percent gives 1.9095, which is
+                                // added as 1.91. The base is the line total gesamtPreis.
+                                gerechneterSteuerBetrag += decimal.Parse(((p.gesamtPreis * p.steuersatz) / 100).ToString("0.00"));
                                 item.Name = p.artikel;
                                 item.NetUnitPrice = p.nettoPreis;
                                 item.SellerAssignedID = p.verkaeuferID;
@@ -487,7 +486,7 @@ namespace ZUGferdAddon
                                 gerechneterBetrag += p.gesamtPreis;
                                 // Per-line tax rounding works as in generate; a line of 10.05 at
                                 // 19 percent adds 1.91.
-                                gerechneterSteuerBetrag += decimal.Parse(((p.nettoPreis * p.steuersatz) / 100).ToString("0.00"));
+                                gerechneterSteuerBetrag += decimal.Parse(((p.gesamtPreis * p.steuersatz) / 100).ToString("0.00"));
                                 item.Name = p.artikel;
                                 item.NetUnitPrice = p.nettoPreis;
                                 item.SellerAssignedID = p.verkaeuferID;
@@ -767,7 +766,7 @@ namespace ZUGferdAddon
                                 gerechneterBetrag += p.gesamtPreis;
                                 // Per-line tax rounding works as in generate; a line of 10.05 at
                                 // 19 percent adds 1.91.
-                                gerechneterSteuerBetrag += decimal.Parse(((p.nettoPreis * p.steuersatz) / 100).ToString("0.00"));
+                                gerechneterSteuerBetrag += decimal.Parse(((p.gesamtPreis * p.steuersatz) / 100).ToString("0.00"));
                                 item.Name = p.artikel;
                                 item.NetUnitPrice = p.nettoPreis;
                                 item.SellerAssignedID = p.verkaeuferID;

@@ -1,7 +1,6 @@
 using DatabaseHandling;
 using System;
 using System.Collections.Generic;
-using ClassLibrary1;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 

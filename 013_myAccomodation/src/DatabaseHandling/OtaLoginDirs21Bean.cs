@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data.OleDb;
+using System.Data;
 using myAccomodation;
 
 namespace DatabaseHandling
@@ -36,7 +36,7 @@ namespace DatabaseHandling
         public OtaLoginDirs21Struct getOtaLogin(int id)
         {
             OtaLoginDirs21Struct otalogin = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and id = " + id.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and id = " + id.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -65,7 +65,7 @@ namespace DatabaseHandling
         public List<OtaLoginDirs21Struct> getOtaLogins()
         {
             List<OtaLoginDirs21Struct> list = new List<OtaLoginDirs21Struct>();
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status = " + Constants.STATUS_GUELTIG.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status = " + Constants.STATUS_GUELTIG.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -85,7 +85,7 @@ namespace DatabaseHandling
         public OtaLoginDirs21Struct getOtaLoginOnMandantid(int mandantid)
         {
             OtaLoginDirs21Struct otalogin = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and mandantid = {0}", mandantid));
+            DataTableReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and mandantid = {0}", mandantid));
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {

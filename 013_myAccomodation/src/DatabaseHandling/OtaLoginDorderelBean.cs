@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data.OleDb;
+using System.Data;
 using myAccomodation;
 
 namespace DatabaseHandling
@@ -35,7 +35,7 @@ namespace DatabaseHandling
         public OtaLoginDorderelStruct getOtaLogin(int id)
         {
             OtaLoginDorderelStruct otalogin = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and id = " + id.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and id = " + id.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -66,7 +66,7 @@ namespace DatabaseHandling
         public List<OtaLoginDorderelStruct> getOtaLogins()
         {
             List<OtaLoginDorderelStruct> list = new List<OtaLoginDorderelStruct>();
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status = " + Constants.STATUS_GUELTIG.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status = " + Constants.STATUS_GUELTIG.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -86,7 +86,7 @@ namespace DatabaseHandling
         public OtaLoginDorderelStruct getOtaLoginOnMandantid(int mandantid)
         {
             OtaLoginDorderelStruct otalogin = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and mandantid = {0}", mandantid));
+            DataTableReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and mandantid = {0}", mandantid));
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Data.OleDb;
+using System.Data;
 using myAccomodation;
 
 namespace DatabaseHandling
@@ -37,7 +37,7 @@ namespace DatabaseHandling
         public OtaMappingAlterStruct getMapping(int id)
         {
             OtaMappingAlterStruct mapping = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -69,7 +69,7 @@ namespace DatabaseHandling
         public List<OtaMappingAlterStruct> getMappingOnArrangementid(int arrangementid)
         {
             List<OtaMappingAlterStruct> list = new List<OtaMappingAlterStruct>();
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where arrangementid = " + arrangementid.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where arrangementid = " + arrangementid.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -87,7 +87,7 @@ namespace DatabaseHandling
         public OtaMappingAlterStruct getMapping(string extSystem, string extId)
         {
             OtaMappingAlterStruct mapping = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}' and extId = '{1}'", escapeSql(extSystem), escapeSql(extId)));
+            DataTableReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}' and extId = '{1}'", escapeSql(extSystem), escapeSql(extId)));
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -102,7 +102,7 @@ namespace DatabaseHandling
         public OtaMappingAlterStruct getMapping(string extSystem, int arrangementid)
         {
             OtaMappingAlterStruct mapping = null;
-            OleDbDataReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}' and arrangementid={1}", escapeSql(extSystem), arrangementid));
+            DataTableReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}' and arrangementid={1}", escapeSql(extSystem), arrangementid));
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -117,7 +117,7 @@ namespace DatabaseHandling
         public List<OtaMappingAlterStruct> getList(string extSystem)
         {
             List<OtaMappingAlterStruct> list = new List<OtaMappingAlterStruct>();
-            OleDbDataReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}'", escapeSql(extSystem)));
+            DataTableReader dtr = m_db.dtrSelectSQL(string.Format("select * from " + TABLENAME + " where extSystem = '{0}'", escapeSql(extSystem)));
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {

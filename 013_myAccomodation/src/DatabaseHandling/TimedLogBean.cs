@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Data.OleDb;
+using System.Data;
 using myAccomodation;
 
 namespace DatabaseHandling
@@ -73,7 +73,7 @@ namespace DatabaseHandling
         private DateTime getEntryTime(int id)
         {
             DateTime entrytime = Util.getMinDate();
-            OleDbDataReader dtr = m_db.dtrSelectSQL("select lastchange from " + TABLENAME + " where id = " + id.ToString());
+            DataTableReader dtr = m_db.dtrSelectSQL("select lastchange from " + TABLENAME + " where id = " + id.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {

@@ -208,7 +208,7 @@ namespace myAccomodation
 		{
 			AngebotZusatztexteStruct data = null;
 			string query = string.Format("select * from {0} where (id = {1})", TABLENAME, dId);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -232,7 +232,7 @@ namespace myAccomodation
 		{
 			AngebotZusatztexteStruct data = null;
 			string query = string.Format("select * from {0} where (angebotid = {1} and nr = {2})", TABLENAME, dAngebotId, dNr);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{

@@ -83,7 +83,7 @@ namespace myAccomodation
 
 			string query = "select * from " + TABLENAME +
 				" where id = " + id.ToString();
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -116,7 +116,7 @@ namespace myAccomodation
 			string query = "select * from " + TABLENAME +
 				" where (" + zusatz + ") and angebotid = " + angebotid.ToString();
 			
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
@@ -137,7 +137,7 @@ namespace myAccomodation
 
 			string query = string.Format("select * from {0} where status={1} and rekopfid = {2}", TABLENAME, Constants.STATUS_VERRECHNET, rekopfid);
 
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())

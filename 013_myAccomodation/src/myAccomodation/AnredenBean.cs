@@ -40,7 +40,7 @@ namespace myAccomodation
 			List<AnredenStruct> ret = new List<AnredenStruct>();
 			AnredenStruct data = null;
 			string query = string.Format("select * from {0} where status={1}", TABLENAME, Constants.STATUS_GUELTIG);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -72,7 +72,7 @@ namespace myAccomodation
 			Hashtable ret = new Hashtable();
 			AnredenStruct data = null;
 			string query = string.Format("select * from {0} where status={1}", TABLENAME, Constants.STATUS_GUELTIG);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -104,7 +104,7 @@ namespace myAccomodation
 			Hashtable ret = new Hashtable();
 			AnredenStruct data = null;
 			string query = string.Format("select * from {0} where status={1}", TABLENAME, Constants.STATUS_GUELTIG);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -136,7 +136,7 @@ namespace myAccomodation
 
 			string query = "select * from " + TABLENAME +
 				" where id = " + id.ToString();
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -164,7 +164,7 @@ namespace myAccomodation
 			// empty string. Only the first matching row is returned.
 			string query = "select * from " + TABLENAME +
 				" where anrede = '" + (anrede ?? "").Replace("'", "''") + "'";
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{

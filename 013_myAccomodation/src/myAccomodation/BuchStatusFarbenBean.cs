@@ -31,7 +31,7 @@ namespace myAccomodation
 			BuchStatusFarbenStruct data = null;
 			// Returns all rows, sorted by the status text.
 			string query = string.Format("select * from {0} order by buchstatus", TABLENAME);
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{
@@ -57,7 +57,7 @@ namespace myAccomodation
 
 			string query = "select * from " + TABLENAME +
 				" where buchstatus = '" + (value ?? "").Replace("'", "''") +"'";
-			IDataReader rdr = m_db.dtrSelectSQL(query);
+			DataTableReader rdr = m_db.dtrSelectSQL(query);
 			FormDataHandler fdh = new FormDataHandler(rdr);
 			if (fdh.check())
 			{

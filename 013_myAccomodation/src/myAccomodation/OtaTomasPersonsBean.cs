@@ -40,7 +40,7 @@ namespace myAccomodation
         {
             OtaTomasPersonsStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where id = {1}",TABLENAME,id));
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where id = {1}",TABLENAME,id));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())
@@ -86,7 +86,7 @@ namespace myAccomodation
         {
             OtaTomasPersonsStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where status=1 and parentid={1} and personalter={2}"
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where status=1 and parentid={1} and personalter={2}"
                                                             ,this.TABLENAME,parentid,palter));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
@@ -114,7 +114,7 @@ namespace myAccomodation
             List<OtaTomasPersonsStruct> lsData = new List<OtaTomasPersonsStruct>();
             OtaTomasPersonsStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where parentid = {1}", TABLENAME, parentid));
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where parentid = {1}", TABLENAME, parentid));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())

@@ -60,7 +60,7 @@ namespace myAccomodation
         {
             OtaTransLogStruct tldata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
             FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())
@@ -202,7 +202,7 @@ namespace myAccomodation
         {
             OtaTransLogDetailStruct tldata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
             FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())

@@ -531,7 +531,7 @@ namespace myAccomodation
 		{
 			RechkopfHistorieStruct gds = null;
 
-			System.Data.Odbc.OdbcDataReader rdr;
+			System.Data.DataTableReader rdr;
 			FormDataHandler fdh;
 
 			rdr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id.ToString());

@@ -211,7 +211,7 @@ namespace myAccomodation
         {
             OtaTomasPreiseStruct pdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id);
             FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())
@@ -260,7 +260,7 @@ namespace myAccomodation
                 sSql = string.Format("select * from " + TABLENAME + " where status = 0 and hotelid = '{0}'", sHotelId);
             }
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(sSql);
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(sSql);
             FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())

@@ -122,7 +122,7 @@ namespace myAccomodation
         {
             OtaTomasServicesStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where id = {1}",TABLENAME,id));
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where id = {1}",TABLENAME,id));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())
@@ -170,7 +170,7 @@ namespace myAccomodation
         {
             OtaTomasServicesStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where status=1 and parentid={1} and rphid={2}"
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where status=1 and parentid={1} and rphid={2}"
                                                                                         , this.TABLENAME, parentid,rphid));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
@@ -200,7 +200,7 @@ namespace myAccomodation
             List<OtaTomasServicesStruct> lsData = new List<OtaTomasServicesStruct>();
             OtaTomasServicesStruct tpdata = null;
 
-            System.Data.SqlClient.SqlDataReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where parentid = {1}", TABLENAME, parentid));
+            System.Data.DataTableReader rd = m_db.dtrSelectSQL(string.Format("select * from {0} where parentid = {1}", TABLENAME, parentid));
             myAccomodation.FormDataHandler fdh = new FormDataHandler(rd);
 
             if (fdh.check())

@@ -127,7 +127,7 @@ namespace myAccomodation
         {
             BuchungposPreisStruct blpreis = null;
             // Returns null when no row has this id.
-            dtrStandard dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id.ToString());
+            System.Data.DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where id = " + id.ToString());
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {
@@ -142,7 +142,7 @@ namespace myAccomodation
             System.Collections.Generic.List<BuchungposPreisStruct> l = new System.Collections.Generic.List<BuchungposPreisStruct>();
             // Only rows whose status equals Constants.STATUS_GUELTIG are returned, newest id
             // first. The list is empty, never null, when nothing matches.
-            dtrStandard dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and buchposid = " + buchposid.ToString() + " order by id desc");
+            System.Data.DataTableReader dtr = m_db.dtrSelectSQL("select * from " + TABLENAME + " where status=" + Constants.STATUS_GUELTIG.ToString() + " and buchposid = " + buchposid.ToString() + " order by id desc");
             FormDataHandler fdh = new FormDataHandler(dtr);
             if (fdh.check())
             {

@@ -1,0 +1,56 @@
+// XmlSerializer classes of the channel's message OTA_HotelRoomListRQ (read room categories and rate plans),
+// written with only the members this library uses.
+using System;
+using System.Xml.Serialization;
+
+namespace OTA_HotelRoomListRQ
+{
+    [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
+    [XmlRoot(Namespace = "http://www.opentravel.org/OTA/2003/05", IsNullable = false)]
+    public class OTA_HotelRoomListRQ
+    {
+        [XmlArrayItem("Source", IsNullable = false)]
+        public SourceType[] POS;
+
+        [XmlAttribute]
+        public DateTime TimeStamp;
+        [XmlIgnore]
+        public bool TimeStampSpecified;
+        [XmlAttribute]
+        public OTA_HotelRoomListRQTarget Target;
+        [XmlIgnore]
+        public bool TargetSpecified;
+        [XmlAttribute]
+        public decimal Version;
+    }
+
+    [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
+    public enum OTA_HotelRoomListRQTarget
+    {
+        Test,
+        Production,
+    }
+
+    [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
+    public class SourceType
+    {
+        public SourceTypeRequestorID RequestorID;
+        [XmlAttribute]
+        public string AgentSine;
+        [XmlAttribute]
+        public string AgentDutyCode;
+        [XmlAttribute]
+        public string HotelCode;
+    }
+
+    [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
+    public class SourceTypeRequestorID
+    {
+        [XmlAttribute]
+        public string ID_Context;
+        [XmlAttribute]
+        public string Name;
+        [XmlAttribute]
+        public string MessagePassword;
+    }
+}

@@ -6,8 +6,14 @@
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 RUN="$ROOT/.run"
-PGDATA="$RUN/pg/data"
-PGSOCK="$RUN/pg/sock"
+PGDIR="$RUN/pg"
+# The postgres user must reach the cluster folder; where the clone lies in a folder it cannot
+# enter (e.g. under /root), the cluster goes to a folder of its own under /tmp.
+if [ "$(id -u)" = 0 ] && ! runuser -u postgres -- test -x "$ROOT" 2>/dev/null; then
+  PGDIR="/tmp/sqlserver-standin-$(echo "$ROOT" | md5sum | cut -c1-8)"
+fi
+PGDATA="$PGDIR/data"
+PGSOCK="$PGDIR/sock"
 PGPORT="${STANDIN_PG_PORT:-54315}"
 PGBIN=/usr/lib/postgresql/15/bin
 PROJ="$ROOT/stubs/SqlServerStandIn/SqlServerStandIn.csproj"
@@ -18,22 +24,22 @@ export SQLSERVER_USER="${SQLSERVER_USER:-sa}"
 export SQLSERVER_PASSWORD="${SQLSERVER_PASSWORD:-StandIn#1433}"
 
 as_pg() {
-  if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi
+  if [ "$(id -u)" = 0 ]; then (cd / && runuser -u postgres -- "$@"); else "$@"; fi
 }
 
 port_open() { (exec 3<>/dev/tcp/127.0.0.1/"$1") 2>/dev/null; }
 
 start_pg() {
-  mkdir -p "$RUN/pg" "$PGSOCK"
+  mkdir -p "$RUN" "$PGDIR" "$PGSOCK"
   if [ "$(id -u)" = 0 ]; then
     chmod 755 "$RUN"
-    chown postgres: "$RUN/pg" "$PGSOCK"
+    chown postgres: "$PGDIR" "$PGSOCK"
   fi
   if [ ! -f "$PGDATA/PG_VERSION" ]; then
-    as_pg "$PGBIN/initdb" -D "$PGDATA" -U postgres --auth=trust --encoding=UTF8 --locale=C.UTF-8 >"$RUN/pg/initdb.log"
+    as_pg "$PGBIN/initdb" -D "$PGDATA" -U postgres --auth=trust --encoding=UTF8 --locale=C.UTF-8 >"$RUN/initdb.log"
   fi
   if ! as_pg "$PGBIN/pg_ctl" -D "$PGDATA" status >/dev/null 2>&1; then
-    as_pg "$PGBIN/pg_ctl" -D "$PGDATA" -w -l "$RUN/pg/postgres.log" \
+    as_pg "$PGBIN/pg_ctl" -D "$PGDATA" -w -l "$PGDIR/postgres.log" \
       -o "-p $PGPORT -k $PGSOCK -c listen_addresses=127.0.0.1" start >/dev/null
   fi
 }
@@ -41,7 +47,7 @@ start_pg() {
 start_standin() {
   if [ -f "$PIDFILE" ] && kill -0 "$(cat "$PIDFILE")" 2>/dev/null; then return 0; fi
   if [ ! -f "$EXE" ] || [ -n "$(find "$ROOT/stubs/SqlServerStandIn" -maxdepth 1 -name '*.cs' -newer "$EXE")" ]; then
-    dotnet build "$PROJ" -clp:ErrorsOnly >/dev/null
+    if ! out="$(dotnet build "$PROJ" -clp:ErrorsOnly 2>&1)"; then echo "$out" >&2; exit 1; fi
   fi
   LANG=de_DE.UTF-8 STANDIN_PG="Host=127.0.0.1;Port=$PGPORT;Username=postgres;Database=postgres" \
     nohup mono "$EXE" >"$LOG" 2>&1 &

@@ -23,7 +23,7 @@ namespace VersionHandling
 		private string sMyConStr = "";
 
 		/// <summary>
-		/// Shared by RunCmd and by DatenReorg.setBundeslaenderInGastdaten. It stays closed between
+		/// Used by RunCmd. It stays closed between
 		/// commands.
 		/// </summary>
 		SqlConnection myConn;
@@ -103,7 +103,8 @@ namespace VersionHandling
 			if (str.Length > 0)
 			{
 				//set language german for errormessage from sqlserver
-				string newstr = "SET LANGUAGE German;" + str;
+				// CREATE VIEW must start its batch, so a view is sent without this prefix.
+				string newstr = str.StartsWith("create view", StringComparison.OrdinalIgnoreCase) ? str : "SET LANGUAGE German;" + str;
 
 				// The language setting is repeated in every batch because the connection is closed
 				// after each one and the setting ends with that session.
@@ -526,12 +527,11 @@ namespace VersionHandling
                 RunCmd(Plz2BundeslandStdWerte.getStdWerte_Plz2Bundesland_25(versionnr, sDbName));
                 RunCmd(Plz2BundeslandStdWerte.getStdWerte_Plz2Bundesland_26(versionnr, sDbName));
                 RunCmd(TabellenDefinitionen.getTabDef_Gastdaten_Change3(versionnr, sDbName));
-                // Works on the shared connection directly rather than through RunCmd, and is
-                // placed after Gastdaten_Change3 and all postal-code data. It receives the
-                // connection closed. If it left it open, the next RunCmd's Open would throw and
-                // that one step would fail. Nothing here catches an exception from this call, so
+                // Works on a connection of its own (built from the full connection string, which
+                // still holds the password) rather than through RunCmd, and is placed after
+                // Gastdaten_Change3 and all postal-code data. Nothing here catches an exception from this call, so
                 // one would end checkTables before the version is written.
-                DatenReorg.setBundeslaenderInGastdaten(myConn);
+                DatenReorg.setBundeslaenderInGastdaten(new SqlConnection(sMyConStr));
                 RunCmd(TabellenDefinitionen.getTabDef_StatistikUmsatzNachKonten_Change1(versionnr, sDbName));
                 RunCmd(TabellenDefinitionen.getTabDef_StatistikAufenthalt_Change1(versionnr, sDbName));
 				RunCmd(TabellenDefinitionen.getTabDef_Leistungen_Change1(versionnr, sDbName));

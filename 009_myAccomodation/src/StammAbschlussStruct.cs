@@ -26,7 +26,7 @@ namespace myAccomodation
 
         public StammAbschlussStruct(FormDataHandler fdh)
         {
-            Z_KASSE_ID = fdh.get("seriennummer") != DBNull.Value ? (string)fdh.get("seriennummer") : "?";
+            Z_KASSE_ID = fdh.get("tseseriennr") != DBNull.Value ? (string)fdh.get("tseseriennr") : "?";
             DateTime dt = (DateTime)fdh.get("Datum");
             Z_ERSTELLUNG = String.Format("{0:0000}-{1:00}-{2:00}T{3:00}:{4:00}:{5:00}", dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
             Z_NR = (int)fdh.get("ID");
@@ -43,7 +43,7 @@ namespace myAccomodation
             ORT = (string)fdh.get("Ort");
             // The country is fixed to Deutschland, whatever the stored address says.
             LAND = "Deutschland";
-            STNR = (string)fdh.get("StNr");
+            STNR = (string)fdh.get("steuernr");
             USTID = (string)fdh.get("UStId");
             // Cash withdrawals are subtracted from both sums. For example, income of 500.00 minus
             // withdrawals of 120.00 gives 380.00.

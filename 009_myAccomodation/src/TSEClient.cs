@@ -195,20 +195,23 @@ namespace myAccomodation
                         {
                             byte[] lenStr = new byte[5];
                             Buffer.BlockCopy(state.buffer, 0, lenStr, 0, 5);
-                            state.rest2read = int.Parse(Util.ByteArrayToString(lenStr)) - bytesRead;
+                            state.rest2read = Math.Max(0, int.Parse(Util.ByteArrayToString(lenStr)) - bytesRead);
                             
                             int gesamt = int.Parse(Util.ByteArrayToString(lenStr));
 
                             state.gesamtbuffer = new byte[gesamt - 6];
-                            Buffer.BlockCopy(state.buffer, 6, state.gesamtbuffer, 0, bytesRead-6);
-                            state.gesamtbuffer_offset = bytesRead - 6;
+                            // Bytes after the frame (a second frame in the same read) are not copied.
+                            int nFirst = Math.Min(bytesRead, gesamt) - 6;
+                            Buffer.BlockCopy(state.buffer, 6, state.gesamtbuffer, 0, nFirst);
+                            state.gesamtbuffer_offset = nFirst;
                         }
                     }
                     else
                     {
-                        Buffer.BlockCopy(state.buffer, 0, state.gesamtbuffer, state.gesamtbuffer_offset, bytesRead);
-                        state.gesamtbuffer_offset += bytesRead;
-                        state.rest2read -= bytesRead;
+                        int nCopy = Math.Min(bytesRead, state.gesamtbuffer.Length - state.gesamtbuffer_offset);
+                        Buffer.BlockCopy(state.buffer, 0, state.gesamtbuffer, state.gesamtbuffer_offset, nCopy);
+                        state.gesamtbuffer_offset += nCopy;
+                        state.rest2read = Math.Max(0, state.rest2read - bytesRead);
                     }
 
                     

@@ -190,6 +190,7 @@ namespace myAccomodation
                     if (state.rest2read <= 0 && state.gesamtbuffer != null)
                     {
                         content = Encoding.Default.GetString(state.gesamtbuffer, 0, state.gesamtbuffer.Length);
+                        state.gesamtbuffer = null;
                         string[] sTeilInfos = content.Split(Encoding.Default.GetChars(Encoding.Default.GetBytes("|")));
                         if (sTeilInfos.Length > 1)
                         {

@@ -1,4 +1,3 @@
-using ClassLibrary1;
 using myAccomodation;
 using OTAEvleRex.otaclient;
 using OTA_HotelBookingRuleNotifRQ;
@@ -415,8 +414,10 @@ namespace OTAEvleRex
             List<OtaBelegungStruct> belegungen = obb.getBelegungen2TransferOnMandant(mandantid, "Evlerex");
             foreach (OtaBelegungStruct obs in belegungen)
             {
-                doTransfer(obs, bw, anzahlMandanten, belegungen.Count, db);
-                obb.saveTransfered(obs.Id, obs.Belegung);
+                // Only a month the channel confirmed, or one with nothing left to send, counts as sent.
+                String sResult = doTransfer(obs, bw, anzahlMandanten, belegungen.Count, db);
+                if (sResult.Length == 0 || sResult.Contains("<Success/>"))
+                    obb.saveTransfered(obs.Id, obs.Belegung);
             }
         }
 
@@ -564,7 +565,7 @@ namespace OTAEvleRex
                         otls = new OtaTransLogStruct();
                         otls.at = DateTime.Now;
                         otls.hotelcode = rq.Inventories.HotelCode;
-                        otls.extSystem = "EvleRex";
+                        otls.extSystem = "Evlerex";
                         otls.anzmeld = bml.Count;
                         otlb.save(otls);
                     }

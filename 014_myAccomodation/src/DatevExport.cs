@@ -97,6 +97,7 @@ namespace myAccomodation
 				sVerpflegungsKuerzel = pstructVP.Wert;
 			}
 			database tmpdb = null;
+			database tmpdb2 = null;
 
 			// Maps GastId to debtor account number, with each guest stored once. exportDebitor
 			// later reads it.
@@ -109,7 +110,7 @@ namespace myAccomodation
 				tmpdb = new database(db.getConnectionString());
 				// The rechpos reader stays open on tmpdb while the per-position lookups run, so
 				// those lookups use this separate connection.
-				database tmpdb2 = new database(db.getConnectionString());
+				tmpdb2 = new database(db.getConnectionString());
 
 				Konten4ExportBean konten4ExportBean = new Konten4ExportBean(tmpdb2);
 				BuchungposPreisdetailsBean buchungposPreisdetailBean = new BuchungposPreisdetailsBean(tmpdb2);
@@ -823,11 +824,16 @@ namespace myAccomodation
 					MessageBox.Show("Protokollsatz konnte nicht angelegt werden, Abbruch!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 				// An exception ends the run. Lines already written stay in the file, and the run
-				// record keeps its last saved values.
+				// record keeps its last saved values; the error is listed in lvMeldungen.
 				return ;
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				ListViewItem lvmi = new ListViewItem();
+				lvmi.ImageIndex = 2;
+				lvmi.SubItems.Add("");
+				lvmi.SubItems.Add("Abbruch des Exports: " + ex.Message);
+				lvMeldungen.Items.Add(lvmi);
 				return ;
 			}
 			finally
@@ -835,6 +841,10 @@ namespace myAccomodation
 				if(tmpdb!=null)
 				{
 					tmpdb.Close();
+				}
+				if(tmpdb2!=null)
+				{
+					tmpdb2.Close();
 				}
 				file.Close();
 			}
@@ -938,8 +948,9 @@ namespace myAccomodation
 				}
 				return;
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show("Fehler beim Schreiben der Debitorendatei: " + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return;
 			}
 			finally

@@ -67,3 +67,22 @@ namespace OTADirs21
         public String Title { get; set; }
     }
 }
+
+namespace OTADirs21
+{
+    /// <summary>
+    /// One child age band of the property (inventory "Children"), mapped to local ages in the
+    /// client settings.
+    /// </summary>
+    public class OtaDirs21ChildrenStruct
+    {
+        [JsonProperty(PropertyName = "_id")]
+        public long Id { get; set; }
+
+        [JsonProperty(PropertyName = "AgeMin")]
+        public int AgeMin { get; set; }
+
+        [JsonProperty(PropertyName = "AgeMax")]
+        public int AgeMax { get; set; }
+    }
+}

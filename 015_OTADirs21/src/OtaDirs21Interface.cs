@@ -554,7 +554,7 @@ namespace OTADirs21
             {
                 otaTransLogStruct.requestxml = request;
                 otaTransLogStruct.resultxml = ret;
-                if (!response.Status.Equals("Success"))
+                if (response.Status.Equals("Success"))
                 {
                     otaTransLogStruct.result = 1;
                 }
@@ -1324,8 +1324,12 @@ namespace OTADirs21
                             foreach (ChildElement ce in room.Occupancy.Child)
                             {
                                 booking.AnzahlKinder++;
-                                // Ages are appended with no separator. Example: ages 4 and 12 give
-                                // "412".
+                                // Ages are joined with ";" as for the other channels. Example: ages
+                                // 4 and 12 give "4;12".
+                                if (booking.AlterKinder.Length > 0)
+                                {
+                                    booking.AlterKinder += ";";
+                                }
                                 booking.AlterKinder += String.Format("{0}", ce.Age);
                             }
                             if (booking.Status == Constants.STATUS_GUELTIG)

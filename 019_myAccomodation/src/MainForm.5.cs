@@ -20,9 +20,6 @@ using TXTextControl;
 using TXTextControl.Windows.Forms.BarcodeProviders;
 using myAccomodation;
 using AccomodLicense;
-using AccomodLicense.Patterns;
-using AccomodLicense.LicenseType;
-using AccomodLicense.Keys;
 using DatabaseHandling;
 using BAOSInterface;
 using PrintableListView;
@@ -62,7 +59,7 @@ namespace myAccomodation
             // The relative file name resolves against the current working directory.
             if (File.Exists("license.lic"))
             {
-                _lic = (myAccomodLicense)LicenseHandler.ParseLicenseFromBASE64String(typeof(myAccomodLicense), File.ReadAllText("license.lic"), certPublivKey, ref eLizenzStatus, ref sErrorMessage);
+                _lic = (myAccomodLicense)LicenseHandler.ParseLicenseFromBASE64String(typeof(myAccomodLicense), File.ReadAllText("license.lic"), certPublivKey, out eLizenzStatus, out sErrorMessage);
             }
             else
             {
@@ -80,7 +77,7 @@ namespace myAccomodation
                     // keep their earlier values.
                     if (File.Exists("license.lic"))
                     {
-                        _lic = (myAccomodLicense)LicenseHandler.ParseLicenseFromBASE64String(typeof(myAccomodLicense), File.ReadAllText("license.lic"), certPublivKey, ref eLizenzStatus, ref sErrorMessage);
+                        _lic = (myAccomodLicense)LicenseHandler.ParseLicenseFromBASE64String(typeof(myAccomodLicense), File.ReadAllText("license.lic"), certPublivKey, out eLizenzStatus, out sErrorMessage);
 						using (LicenseInfo licInfo = new LicenseInfo())
 						    Lizenz = licInfo.licInfo.ShowLicenseInfo(_lic);                   
                     }

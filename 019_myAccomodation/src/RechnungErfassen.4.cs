@@ -1438,7 +1438,7 @@ namespace myAccomodation
                                     // The XML is attached to the record and the editor only when
                                     // generation succeeds. Otherwise the document is saved without
                                     // it and no message is shown.
-                                    if( eRechnung.generateXML( ref xml, invData ) )
+                                    if( eRechnung.generateXML( out xml, invData ) )
                                     {
                                         ssData.XmlData = xml;
 

@@ -169,15 +169,16 @@ namespace CrystalDecisions.CrystalReports.Engine
         private static readonly object s_lock = new object();
         private static bool s_eingerichtet;
 
+        private static readonly string s_windows = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
         private static readonly string[] s_normal =
         {
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf"),
+            s_windows.Length > 0 ? Path.Combine(s_windows, "arial.ttf") : "",
             "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf",
             "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf"
         };
         private static readonly string[] s_fett =
         {
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arialbd.ttf"),
+            s_windows.Length > 0 ? Path.Combine(s_windows, "arialbd.ttf") : "",
             "/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf",
             "/usr/share/fonts/truetype/liberation/LiberationSans-Bold.ttf"
         };

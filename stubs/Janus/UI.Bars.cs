@@ -162,7 +162,6 @@ namespace Janus.Windows.UI.Tab
         public UITab()
         {
             TabPages = new UITabPageCollection(this);
-            Padding = new Padding(0, StripHeight, 0, 0);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
         }
 
@@ -176,10 +175,14 @@ namespace Janus.Windows.UI.Tab
             set
             {
                 alignment = value;
-                Padding = value == TabStripAlignment.Bottom ? new Padding(0, 0, 0, StripHeight) : new Padding(0, StripHeight, 0, 0);
+                PerformLayout();
                 Invalidate();
             }
         }
+
+        /// <summary>The area for the pages: beside the tab strip.</summary>
+        public override Rectangle DisplayRectangle =>
+            new Rectangle(0, alignment == TabStripAlignment.Bottom ? 0 : StripHeight, ClientSize.Width, Math.Max(0, ClientSize.Height - StripHeight));
 
         internal void SelectPage(UITabPage page, bool raise)
         {

@@ -69,7 +69,7 @@ namespace Janus.Windows.UI.Dock
         public InheritableBoolean CloseButtonVisible { get; set; }
         public Point FloatingLocation { get; set; }
         private InheritableBoolean captionVisible;
-        public InheritableBoolean CaptionVisible { get => captionVisible; set { captionVisible = value; UpdatePadding(); } }
+        public InheritableBoolean CaptionVisible { get => captionVisible; set { captionVisible = value; UpdateArea(); } }
 
         internal UIPanelGroup ParentGroup => Parent as UIPanelGroup;
 
@@ -114,13 +114,23 @@ namespace Janus.Windows.UI.Dock
         internal virtual bool ShowsCaption => CaptionVisible == InheritableBoolean.True;
         internal virtual int TabStripHeight => 0;
 
-        internal void UpdatePadding()
+        /// <summary>The area for the children: below the caption and above the tab strip.</summary>
+        public override Rectangle DisplayRectangle
         {
-            Padding = new Padding(0, ShowsCaption ? CaptionHeight : 0, 0, TabStripHeight);
+            get
+            {
+                int top = ShowsCaption ? CaptionHeight : 0;
+                return new Rectangle(0, top, ClientSize.Width, Math.Max(0, ClientSize.Height - top - TabStripHeight));
+            }
+        }
+
+        internal void UpdateArea()
+        {
+            PerformLayout();
             Invalidate();
         }
 
-        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdatePadding(); }
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateArea(); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -146,7 +156,7 @@ namespace Janus.Windows.UI.Dock
         }
 
         public void BeginInit() { }
-        public void EndInit() { UpdatePadding(); }
+        public void EndInit() { UpdateArea(); }
     }
 
     /// <summary>Holds the controls of a UIPanel below its caption.</summary>
@@ -199,7 +209,7 @@ namespace Janus.Windows.UI.Dock
                 autoHide = value;
                 if (value) { fullSize = Size; Collapse(); }
                 else { hideTimer?.Stop(); if (!expanded) Size = fullSize; expanded = true; }
-                UpdatePadding();
+                UpdateArea();
             }
         }
 
@@ -265,7 +275,7 @@ namespace Janus.Windows.UI.Dock
         public PanelGroupStyle GroupStyle
         {
             get => groupStyle;
-            set { groupStyle = value; UpdatePadding(); foreach (UIPanelBase p in Panels) p.UpdatePadding(); Arrange(); }
+            set { groupStyle = value; UpdateArea(); foreach (UIPanelBase p in Panels) p.UpdateArea(); Arrange(); }
         }
 
         internal bool IsTabbed => GroupStyle == PanelGroupStyle.Tab || GroupStyle == PanelGroupStyle.Tabbed || GroupStyle == PanelGroupStyle.TabGroup
@@ -412,7 +422,7 @@ namespace Janus.Windows.UI.Dock
         private static void ArrangeAll(UIPanelBase p)
         {
             if (p is UIPanelGroup g) { foreach (UIPanelBase c in g.Panels) ArrangeAll(c); g.Arrange(); }
-            p.UpdatePadding();
+            p.UpdateArea();
         }
 
         public void BeginInit() { }

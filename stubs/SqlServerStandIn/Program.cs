@@ -19,6 +19,8 @@ namespace SqlServerStandIn
 		public static string PgConn;
 		public static bool LogAll;
 		public static int Port = 1433;
+		/// <summary>Column and table names as declared in CREATE/ALTER TABLE (lower case → declared spelling), kept in public.ms_names.</summary>
+		public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Names = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 		static readonly object LogLock = new object();
 
 		public static void Log(string s)
@@ -93,6 +95,27 @@ CREATE EXTENSION IF NOT EXISTS citext;
 CREATE SCHEMA IF NOT EXISTS master;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'int4'::regtype AND casttarget = 'bool'::regtype;
 CREATE TABLE IF NOT EXISTS public.ms_defaults(sch text, name text, tbl text, col text);
+CREATE TABLE IF NOT EXISTS public.ms_names(lname text PRIMARY KEY, name text);
+CREATE OR REPLACE FUNCTION public.ms_patindex(p text, s text) RETURNS integer AS $$
+DECLARE r text := ''; i int := 1; c text; core text := p; lead bool := left(p, 1) = '%'; trail bool := right(p, 1) = '%'; m text[];
+BEGIN
+  IF lead THEN core := substr(core, 2); END IF;
+  IF trail AND length(core) > 0 THEN core := left(core, -1); END IF;
+  WHILE i <= length(core) LOOP
+    c := substr(core, i, 1);
+    IF c = '%' THEN r := r || '.*';
+    ELSIF c = '_' THEN r := r || '.';
+    ELSIF c = '[' THEN
+      WHILE i <= length(core) AND substr(core, i, 1) <> ']' LOOP r := r || substr(core, i, 1); i := i + 1; END LOOP;
+      r := r || ']';
+    ELSIF c ~ '[A-Za-z0-9 ]' THEN r := r || c;
+    ELSE r := r || '\' || c; END IF;
+    i := i + 1;
+  END LOOP;
+  m := regexp_match(s, (CASE WHEN lead THEN '^(.*?)' ELSE '^()' END) || r || (CASE WHEN trail THEN '' ELSE '$' END), 'is');
+  IF m IS NULL THEN RETURN 0; END IF;
+  RETURN length(m[1]) + 1;
+END$$ LANGUAGE plpgsql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(integer, integer) RETURNS integer AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(bigint, bigint) RETURNS bigint AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(double precision, double precision) RETURNS double precision AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
@@ -100,7 +123,10 @@ CREATE OR REPLACE FUNCTION public.ms_isnull(numeric, numeric) RETURNS numeric AS
 CREATE OR REPLACE FUNCTION public.ms_isnull(text, text) RETURNS text AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(citext, citext) RETURNS citext AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(boolean, boolean) RETURNS boolean AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
-CREATE OR REPLACE FUNCTION public.ms_isnull(boolean, integer) RETURNS boolean AS 'SELECT coalesce($1, $2 <> 0)' LANGUAGE sql IMMUTABLE;
+DROP FUNCTION IF EXISTS public.ms_isnull(boolean, integer);
+CREATE OR REPLACE FUNCTION public.ms_isnull(boolean, integer) RETURNS integer AS 'SELECT coalesce($1::integer, $2)' LANGUAGE sql IMMUTABLE;
+CREATE OR REPLACE FUNCTION public.replicate(text, integer) RETURNS text AS 'SELECT repeat($1, $2)' LANGUAGE sql IMMUTABLE;
+DO $$BEGIN CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat); EXCEPTION WHEN duplicate_function THEN NULL; END$$;
 CREATE OR REPLACE FUNCTION public.ms_isnull(timestamp, timestamp) RETURNS timestamp AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(timestamp, integer) RETURNS timestamp AS 'SELECT coalesce($1, timestamp ''1900-01-01'' + $2 * interval ''1 day'')' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_isnull(date, date) RETURNS date AS 'SELECT coalesce($1, $2)' LANGUAGE sql IMMUTABLE;
@@ -140,6 +166,8 @@ CREATE OR REPLACE FUNCTION public.round(double precision, integer) RETURNS doubl
 				using (var cmd = new NpgsqlCommand(sql, c)) cmd.ExecuteNonQuery();
 				using (var cmd = new NpgsqlCommand("ALTER DATABASE " + c.Database + " SET datestyle TO 'ISO, DMY'", c)) cmd.ExecuteNonQuery();
 				c.ReloadTypes();
+				using (var cmd = new NpgsqlCommand("SELECT lname, name FROM public.ms_names", c))
+				using (var r = cmd.ExecuteReader()) while (r.Read()) Names[r.GetString(0)] = r.GetString(1);
 			}
 			NpgsqlConnection.ClearAllPools();
 		}

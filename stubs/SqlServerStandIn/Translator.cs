@@ -33,7 +33,10 @@ namespace SqlServerStandIn
 		public bool Count;          // DONE carries a row count
 		public string Original;     // T-SQL text (for the log)
 		public List<string> After = new List<string>();
-		public List<Tok> Default;   // AddDefault: the T-SQL default expression
+		public List<Tok> Default;
+		public bool SelectInto;
+		public string EmptyTable;   // INSERT/UPDATE with '' values: table whose column types decide what '' becomes
+		public List<string> Declared = new List<string>(); // names declared by CREATE/ALTER TABLE     // SELECT … INTO: Arg = new table, Arg2 = source table   // AddDefault: the T-SQL default expression
 		public Dictionary<string, string> Names = new Dictionary<string, string>();
 	}
 
@@ -140,7 +143,7 @@ namespace SqlServerStandIn
 					if (kind == "INSERT" && !seenValues) return false;
 					return true;
 				case "INSERT": case "DELETE": case "UPDATE":
-					if (prev.IsAny("ON", "FOR", "INSTEAD", "AFTER")) return false;
+					if (w != "INSERT" && prev.Is("ON") && (kind == "CREATE" || kind == "ALTER")) return false; // ON DELETE / ON UPDATE of a foreign key
 					if (prev.Sym(",") ) return false;
 					return true;
 				case "ALTER":
@@ -298,6 +301,7 @@ namespace SqlServerStandIn
 					{
 						case "ISNULL": o.Add(new Tok(TK.Word, "ms_isnull")); continue;
 						case "LEN": o.Add(new Tok(TK.Word, "ms_len")); continue;
+						case "PATINDEX": o.Add(new Tok(TK.Word, "ms_patindex")); continue;
 						case "DATALENGTH": o.Add(new Tok(TK.Word, "octet_length")); continue;
 						case "DAY": o.Add(new Tok(TK.Word, "ms_day")); continue;
 						case "MONTH": o.Add(new Tok(TK.Word, "ms_month")); continue;
@@ -371,8 +375,6 @@ namespace SqlServerStandIn
 			return res;
 		}
 
-		static string NameOf(Tok t) => t.T;
-
 		static PgStmt TranslateStmt(List<Tok> s)
 		{
 			var p = new PgStmt();
@@ -386,9 +388,9 @@ namespace SqlServerStandIn
 				case "GO": case "PRINT": case "GRANT":
 					p.Kind = StKind.Noop; return p;
 				case "USE":
-					p.Kind = StKind.Use; p.Arg = NameOf(s1); return p;
+					p.Kind = StKind.Use; p.Arg = s1.T; return p;
 				case "CREATE":
-					if (s1.Is("DATABASE")) { p.Kind = StKind.CreateDb; p.Arg = NameOf(s[2]); return p; }
+					if (s1.Is("DATABASE")) { p.Kind = StKind.CreateDb; p.Arg = s[2].T; return p; }
 					if (s1.Is("TABLE")) return CreateTable(s, p);
 					if (s1.IsAny("INDEX", "UNIQUE", "CLUSTERED", "NONCLUSTERED")) return CreateIndex(s, p);
 					p.Sql = Emit(Expr(s)); return p;
@@ -399,11 +401,9 @@ namespace SqlServerStandIn
 					{
 						// BACKUP DATABASE name TO DISK = file [WITH ...]
 						p.Kind = StKind.Backup;
-						p.Arg = s[2].K == TK.Param ? s[2].T : s[2].T;
+						p.Arg = s[2].T; // @parameter or name
 						int to = s.FindIndex(x => x.Is("DISK"));
 						p.Arg2 = s[to + 2].T;
-						p.Sql = s[to + 2].K == TK.Param ? "param" : "literal";
-						p.CurCmd = 0;
 						return p;
 					}
 				case "RESTORE":
@@ -424,17 +424,19 @@ namespace SqlServerStandIn
 							var q = Sub(e, 0, into);
 							if (from > 0) q.AddRange(Sub(e, from, e.Count));
 							p.Sql = "CREATE TABLE " + Emit(tgt) + " AS " + Emit(q);
-							p.Count = true;
+							p.Count = true; p.SelectInto = true;
 							p.Arg = Emit(tgt);
 							p.Arg2 = from > 0 ? FromTable(e, from) : null;
 							return p;
 						}
+						NameUnnamed(e);
 						p.Sql = Emit(e); p.CurCmd = 0xC1; p.Count = true; return p;
 					}
 				case "INSERT":
 					{
 						var e = Expr(s);
 						if (!e[1].Is("INTO")) e.Insert(1, new Tok(TK.Word, "INTO"));
+						MarkEmptyInsert(e, p);
 						p.Sql = Emit(e); p.CurCmd = 0xC3; p.Count = true; return p;
 					}
 				case "DELETE":
@@ -456,11 +458,85 @@ namespace SqlServerStandIn
 							if (e[k].IsAny("FROM", "WHERE")) inSet = false;
 							if (inSet && e[k].Sym(",")) StripQual(e, k + 1);
 						}
+						MarkEmptyUpdate(e, p);
 						p.Sql = Emit(e); p.CurCmd = 0xC5; p.Count = true; return p;
 					}
 				default:
 					p.Sql = Emit(Expr(s)); return p;
 			}
+		}
+
+		/// <summary>SQL Server turns '' into 0 / 1900-01-01 for number, bit and date columns: such values are marked
+		/// /*E:column*/'' and resolved by the session from the column's type.</summary>
+		static void MarkEmptyInsert(List<Tok> e, PgStmt p)
+		{
+			int open = e.FindIndex(x => x.Sym("("));
+			int vals = e.FindIndex(x => x.Is("VALUES"));
+			if (open < 0 || vals < open) return;
+			int close = Match(e, open);
+			var cols = SplitCommas(Sub(e, open + 1, close)).Select(c => c.Count == 1 ? Lower(c[0].T) : null).ToList();
+			bool any = false;
+			for (int k = vals + 1; k < e.Count; k++)
+			{
+				if (!e[k].Sym("(")) continue;
+				int end = Match(e, k);
+				int idx = 0, d = 0;
+				for (int j = k + 1; j < end; j++)
+				{
+					if (e[j].Sym("(")) d++; else if (e[j].Sym(")")) d--;
+					else if (d == 0 && e[j].Sym(",")) idx++;
+					else if (d == 0 && e[j].K == TK.Str && e[j].T.Length == 0 && idx < cols.Count && cols[idx] != null
+						&& (e[j - 1].Sym(",") || e[j - 1].Sym("(")) && (e[j + 1].Sym(",") || e[j + 1].Sym(")")))
+					{ e[j] = new Tok(TK.Raw, "/*E:" + cols[idx] + "*/''"); any = true; }
+				}
+				k = end;
+			}
+			if (any) p.EmptyTable = Emit(Sub(e, 2, open));
+		}
+
+		static void MarkEmptyUpdate(List<Tok> e, PgStmt p)
+		{
+			int set = e.FindIndex(x => x.Is("SET"));
+			if (set < 0) return;
+			bool any = false;
+			for (int k = set + 1; k + 2 < e.Count; k++)
+			{
+				if (e[k].IsAny("FROM", "WHERE")) break;
+				if (e[k].IsName && e[k + 1].Sym("=") && e[k + 2].K == TK.Str && e[k + 2].T.Length == 0 && (k + 3 >= e.Count || e[k + 3].Sym(",") || e[k + 3].IsAny("WHERE", "FROM")))
+				{ e[k + 2] = new Tok(TK.Raw, "/*E:" + Lower(e[k].T) + "*/''"); any = true; }
+			}
+			if (any) p.EmptyTable = Emit(Sub(e, 1, set));
+		}
+
+		/// <summary>Result columns without a name (expressions without alias) come back nameless as from SQL Server:
+		/// they get the alias "__unnamed" that the session sends as an empty name.</summary>
+		static void NameUnnamed(List<Tok> e)
+		{
+			int start = 1;
+			while (start < e.Count && e[start].IsAny("DISTINCT", "ALL")) start++;
+			int d = 0, end = e.Count;
+			for (int k = start; k < e.Count; k++)
+			{
+				if (e[k].Sym("(")) d++; else if (e[k].Sym(")")) d--;
+				else if (d == 0 && e[k].IsAny("FROM", "INTO", "UNION", "WHERE", "ORDER", "GROUP", "EXCEPT", "INTERSECT", "HAVING")) { end = k; break; }
+			}
+			var inserts = new List<int>();
+			int itemStart = start; d = 0;
+			for (int k = start; k <= end; k++)
+			{
+				if (k < end && e[k].Sym("(")) { d++; continue; }
+				if (k < end && e[k].Sym(")")) { d--; continue; }
+				if (k == end || (d == 0 && e[k].Sym(",")))
+				{
+					var it = Sub(e, itemStart, k);
+					bool plain = it.Count > 0 && it.All(x => x.IsName || x.Sym(".") || x.Sym("*")) && !it[0].Sym(".");
+					bool aliased = it.Count >= 2 && it[it.Count - 1].IsName && !it[it.Count - 1].IsAny("END", "NULL") && !it[it.Count - 2].Sym(".")
+						&& (it[it.Count - 2].Is("AS") || it[it.Count - 2].Sym(")") || it[it.Count - 2].IsName || it[it.Count - 2].K == TK.Str || it[it.Count - 2].K == TK.Num || it[it.Count - 2].K == TK.Raw);
+					if (it.Count > 0 && !plain && !aliased && !(it.Count == 3 && it[0].IsName && it[1].Sym("=")) && !it.Any(x => x.Sym("=") && it.IndexOf(x) == 1)) inserts.Add(k);
+					itemStart = k + 1;
+				}
+			}
+			for (int i = inserts.Count - 1; i >= 0; i--) e.Insert(inserts[i], new Tok(TK.Raw, "AS \"__unnamed\""));
 		}
 
 		static string FromTable(List<Tok> e, int from)
@@ -495,6 +571,7 @@ namespace SqlServerStandIn
 		{
 			var sb = new StringBuilder();
 			string col = it[0].T;
+			p.Declared.Add(col);
 			sb.Append(QI(col));
 			int i = 1;
 			string pgt = null;
@@ -580,6 +657,7 @@ namespace SqlServerStandIn
 			int open = s.FindIndex(x => x.Sym("("));
 			var name = Expr(Sub(s, 2, open));
 			string table = LastPart(name);
+			var tn = name.LastOrDefault(x => x.IsName); if (tn != null) p.Declared.Add(tn.T);
 			int close = Match(s, open);
 			var items = SplitCommas(Sub(s, open + 1, close));
 			var outItems = new List<string>();

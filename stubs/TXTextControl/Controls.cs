@@ -106,6 +106,7 @@ namespace TXTextControl.Windows.Forms.Ribbon
     {
         public RibbonButton()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
             TextAlign = ContentAlignment.MiddleLeft;
@@ -119,6 +120,8 @@ namespace TXTextControl.Windows.Forms.Ribbon
 
     public class RibbonSeperator : Control
     {
+        public RibbonSeperator() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -128,6 +131,8 @@ namespace TXTextControl.Windows.Forms.Ribbon
 
     public class RibbonGroup : FlowLayoutPanel
     {
+        public RibbonGroup() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         public RibbonButton DialogBoxLauncher { get; } = new RibbonButton();
         public string KeyTip { get; set; }
         public int RowCount { get; set; }

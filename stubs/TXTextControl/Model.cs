@@ -68,6 +68,17 @@ namespace TXTextControl
         public bool AsLink;
     }
 
+    /// <summary>A text box: its paragraphs, its size and its place (points; offsets from the page, the
+    /// margin or the anchor paragraph as Word gives them).</summary>
+    internal class TxFrame
+    {
+        public List<TxPara> Paras = new List<TxPara>();
+        public double X, Y, W, H;
+        public string HRel = "page", VRel = "page";
+        /// <summary>Index of the body paragraph the frame is anchored in.</summary>
+        public int Anchor;
+    }
+
     internal class TxDoc
     {
         /// <summary>Separates the cells of a table row in the text.</summary>
@@ -80,6 +91,7 @@ namespace TXTextControl
         public List<TxPara> Header = new List<TxPara>();
         public List<string> Targets = new List<string>();
         public List<TxPicture> Pictures = new List<TxPicture>();
+        public List<TxFrame> Frames = new List<TxFrame>();
         /// <summary>Page size and margins in 1/100 inch, where a loaded file gives them.</summary>
         public double[] Page;
 

@@ -69,8 +69,10 @@ namespace TXTextControl
             Left = margins.Left * 0.72; Right = margins.Right * 0.72; Top = margins.Top * 0.72; Bottom = margins.Bottom * 0.72;
             m = XGraphics.CreateMeasureContext(new XSize(PageW, PageH), XGraphicsUnit.Point, XPageDirection.Downwards);
             NewPage(doc);
+            var at = new List<(int page, double y)>();
             for (int i = 0; i < doc.Paras.Count; i++)
             {
+                while (at.Count <= i) at.Add((Pages.Count - 1, y));
                 if (doc.Paras[i].IsRow)
                 {
                     var rows = new List<TxPara>();
@@ -83,6 +85,22 @@ namespace TXTextControl
                     var lines = Wrap(doc.Paras[i].Runs, PageW - Left - Right, doc);
                     foreach (var line in lines) PlaceLine(doc, line, Left, PageW - Left - Right, doc.Paras[i].Align);
                 }
+            }
+            // text boxes on the page of their anchor paragraph
+            foreach (TxFrame fr in doc.Frames)
+            {
+                var (pg, ay) = at.Count == 0 ? (0, Top) : at[Math.Max(0, Math.Min(fr.Anchor, at.Count - 1))];
+                page = Pages[pg];
+                double x = fr.X + (fr.HRel == "page" ? 0 : Left);
+                double fy = fr.Y + (fr.VRel == "page" ? 0 : fr.VRel == "paragraph" ? ay : Top);
+                double w = fr.W > 0 ? fr.W : PageW - Left - Right - fr.X;
+                foreach (TxPara p in fr.Paras)
+                    foreach (var line in Wrap(p.Runs, w, doc))
+                    {
+                        double h = line.Max(l => Height(l.run, doc));
+                        Emit(line, x, fy, w, p.Align, h, doc);
+                        fy += h;
+                    }
             }
         }
 

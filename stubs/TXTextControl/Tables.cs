@@ -228,3 +228,39 @@ namespace TXTextControl
         internal ImageCollection(TextControl tc) : base(tc.pictures.Select(p => (object)new Image(p)).ToList()) { }
     }
 }
+
+namespace TXTextControl
+{
+    public class SubTextPartCollection
+    {
+        public int Count => 0;
+    }
+
+    /// <summary>A text box of the document; its text is edited through its own (unshown) TextControl.</summary>
+    public class TextFrame
+    {
+        internal readonly TextControl Inner = new TextControl();
+        internal readonly TxFrame Geometry;
+
+        internal TextFrame(TxFrame frame)
+        {
+            Geometry = frame;
+            var doc = new TxDoc { Paras = frame.Paras };
+            Inner.SetDoc(doc);
+        }
+
+        public Selection Selection => Inner.Selection;
+
+        /// <summary>Searches the frame's text like TextControl.Find.</summary>
+        public int Find(string text, int start, FindOptions options) => Inner.Find(text, start, options);
+
+        /// <summary>Sub-texts of the frame (none: a frame holds one text).</summary>
+        public SubTextPartCollection SubTextParts { get; } = new SubTextPartCollection();
+
+        internal TxFrame Read()
+        {
+            TxDoc d = Inner.GetDoc();
+            return new TxFrame { Paras = d.Paras, X = Geometry.X, Y = Geometry.Y, W = Geometry.W, H = Geometry.H, HRel = Geometry.HRel, VRel = Geometry.VRel, Anchor = Geometry.Anchor };
+        }
+    }
+}

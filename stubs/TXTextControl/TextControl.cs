@@ -103,6 +103,8 @@ namespace TXTextControl
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => items.GetEnumerator();
     }
 
+    /// <remarks>Lengths of the selection are taken from SelectedText: Mono's SelectionLength counts each
+    /// paragraph break twice.</remarks>
     public class TextControl : RichTextBox
     {
         internal readonly List<TxPara> header = new List<TxPara>();
@@ -161,7 +163,7 @@ namespace TXTextControl
             }
         }
 
-        public bool CanCopy => SelectionLength > 0;
+        public bool CanCopy => SelectedText.Length > 0;
 
         public InputPosition InputPosition
         {
@@ -172,7 +174,9 @@ namespace TXTextControl
         public DocumentTargetCollection DocumentTargets => new DocumentTargetCollection(targets);
         public TableCollection Tables => new TableCollection(this);
         public ImageCollection Images => new ImageCollection(this);
-        public FrameBaseCollection Frames => new ImageCollection(this);
+        /// <summary>Pictures and text boxes.</summary>
+        public FrameBaseCollection Frames => new FrameBaseCollection(new ImageCollection(this).Items.Concat(frames).ToList());
+        internal readonly List<TextFrame> frames = new List<TextFrame>();
 
         /// <summary>Number of pages the document takes when printed.</summary>
         public int Pages => new PageLayout(GetDoc(), PageSize, PageMargins).Pages.Count;
@@ -180,7 +184,7 @@ namespace TXTextControl
         public override void ResetText()
         {
             base.ResetText();
-            header.Clear(); targets.Clear(); pictures.Clear(); tableIds.Clear();
+            header.Clear(); targets.Clear(); pictures.Clear(); tableIds.Clear(); frames.Clear();
         }
 
         // ------------------------------------------------------------ find
@@ -212,13 +216,14 @@ namespace TXTextControl
             TxDoc d = ReadRange(0, TextLength);
             d.Header.AddRange(header);
             d.Targets.AddRange(targets);
+            d.Frames.AddRange(frames.Select(f => f.Read()));
             return d;
         }
 
         /// <summary>Reads text and formatting of a range from the editor.</summary>
         internal TxDoc ReadRange(int start, int length)
         {
-            int selStart = SelectionStart, selLength = SelectionLength;
+            int selStart = SelectionStart, selLength = SelectedText.Length;
             string text = Text;
             var d = new TxDoc();
             int pos = 0;
@@ -276,6 +281,7 @@ namespace TXTextControl
             Remember(d);
             header.Clear(); header.AddRange(d.Header);
             targets.Clear(); targets.AddRange(d.Targets);
+            frames.Clear(); frames.AddRange(d.Frames.Select(f => new TextFrame(f)));
             tableIds.Clear();
             if (d.Page != null)
             {
@@ -466,7 +472,7 @@ namespace TXTextControl
             set
             {
                 string v = (value ?? "").Replace("\r\n", "\n").Replace('\r', '\n');
-                int start = tc.SelectionStart, length = tc.SelectionLength;
+                int start = tc.SelectionStart, length = tc.SelectedText.Length;
                 if (length > 0) tc.Select(start, 1);
                 Font f = tc.SelectionFont ?? tc.Font;
                 Color c = tc.SelectionColor;
@@ -502,7 +508,7 @@ namespace TXTextControl
 
         void Apply(FontStyle style, bool on)
         {
-            int start = tc.SelectionStart, length = tc.SelectionLength;
+            int start = tc.SelectionStart, length = tc.SelectedText.Length;
             // character by character, so mixed fonts in the selection keep their faces
             for (int i = start; i < start + Math.Max(1, length) && i <= tc.TextLength; i++)
             {
@@ -515,7 +521,7 @@ namespace TXTextControl
 
         public void Save(out byte[] data, BinaryStreamType streamType)
         {
-            data = WordML.Write(tc.ReadRange(tc.SelectionStart, tc.SelectionLength), tc.PageSize, tc.PageMargins);
+            data = WordML.Write(tc.ReadRange(tc.SelectionStart, tc.SelectedText.Length), tc.PageSize, tc.PageMargins);
         }
 
         /// <summary>Replaces the selection with a document (fragment) saved before.</summary>

@@ -14,6 +14,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 using A = DocumentFormat.OpenXml.Drawing;
 using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using PIC = DocumentFormat.OpenXml.Drawing.Pictures;
+using WPS = DocumentFormat.OpenXml.Office2010.Word.DrawingShape;
 
 namespace TXTextControl
 {
@@ -30,8 +31,8 @@ namespace TXTextControl
             using (WordprocessingDocument wd = WordprocessingDocument.Open(ms, false))
             {
                 MainDocumentPart main = wd.MainDocumentPart;
-                var r = new Reader(main);
                 var doc = new TxDoc();
+                var r = new Reader(main) { Frames = doc.Frames };
                 W.Body body = main.Document.Body;
                 doc.Paras = r.Block(body);
                 if (doc.Paras.Count == 0) doc.Paras.Add(new TxPara());
@@ -61,6 +62,9 @@ namespace TXTextControl
             readonly OpenXmlPart part;
             readonly string defFont = "Calibri";
             readonly float defSize = 11f;
+            /// <summary>Text boxes of the body (null in a header, whose text boxes join its text).</summary>
+            public List<TxFrame> Frames;
+            int anchor;
 
             public Reader(MainDocumentPart main, OpenXmlPart part = null)
             {
@@ -80,6 +84,7 @@ namespace TXTextControl
                 var res = new List<TxPara>();
                 foreach (OpenXmlElement e in container.ChildElements)
                 {
+                    if (container is W.Body) anchor = res.Count;
                     if (e is W.Paragraph p) Paragraph(p, res);
                     else if (e is W.Table t) Table(t, res);
                     else if (e is W.SdtBlock sdt && sdt.SdtContentBlock != null) res.AddRange(Block(sdt.SdtContentBlock));
@@ -211,10 +216,31 @@ namespace TXTextControl
                 }
             }
 
+            static string Rel(string v) => v == "page" ? "page" : v == "paragraph" || v == "line" ? "paragraph" : "margin";
+            static double Offset(string emu) => long.TryParse(emu, out long v) ? v / EmuPerPt : 0;
+
             void Drawing(W.Drawing d, TxRun f, TxPara para, List<TxPara> frames)
             {
-                // a text box: its paragraphs follow the paragraph it is anchored in
-                foreach (var tb in d.Descendants<W.TextBoxContent>()) frames.AddRange(Block(tb));
+                W.TextBoxContent box = d.Descendants<W.TextBoxContent>().FirstOrDefault();
+                if (box != null)
+                {
+                    DW.Anchor a = d.GetFirstChild<DW.Anchor>();
+                    List<TxFrame> target = Frames;
+                    Frames = null;                       // a text box in a text box joins its text
+                    int at = anchor;
+                    List<TxPara> paras = Block(box);
+                    Frames = target;
+                    anchor = at;
+                    if (Frames == null || a == null) { frames.AddRange(paras); return; }
+                    var fr = new TxFrame { Paras = paras, Anchor = anchor };
+                    if (a.Extent?.Cx != null && a.Extent.Cy != null) { fr.W = a.Extent.Cx.Value / EmuPerPt; fr.H = a.Extent.Cy.Value / EmuPerPt; }
+                    fr.HRel = Rel(a.HorizontalPosition?.GetAttribute("relativeFrom", "").Value);
+                    fr.VRel = Rel(a.VerticalPosition?.GetAttribute("relativeFrom", "").Value);
+                    fr.X = Offset(a.HorizontalPosition?.PositionOffset?.Text);
+                    fr.Y = Offset(a.VerticalPosition?.PositionOffset?.Text);
+                    Frames.Add(fr);
+                    return;
+                }
                 A.Blip blip = d.Descendants<A.Blip>().FirstOrDefault();
                 if (blip == null) return;
                 var pic = new TxPicture();
@@ -254,6 +280,7 @@ namespace TXTextControl
                     main.Document = new W.Document(body);
                     var w = new Writer(main);
                     w.Block(doc.Paras, body);
+                    foreach (TxFrame fr in doc.Frames) w.Frame(fr, body);
                     // document targets: named at the start of the text
                     int id = 0;
                     W.Paragraph first = body.Elements<W.Paragraph>().FirstOrDefault();
@@ -294,18 +321,66 @@ namespace TXTextControl
             uint picId = 1;
             public Writer(MainDocumentPart main, OpenXmlPart part = null) { this.main = main; this.part = part ?? main; }
 
+            /// <summary>Element written for each paragraph (a table for its rows).</summary>
+            readonly List<OpenXmlElement> written = new List<OpenXmlElement>();
+
             public void Block(List<TxPara> paras, OpenXmlElement container)
             {
                 for (int i = 0; i < paras.Count; i++)
                 {
-                    if (!paras[i].IsRow) { container.Append(Paragraph(paras[i].Runs, paras[i].Align)); continue; }
+                    if (!paras[i].IsRow) { written.Add(container.AppendChild(Paragraph(paras[i].Runs, paras[i].Align))); continue; }
                     var rows = new List<TxPara>();
                     while (i < paras.Count && paras[i].IsRow) rows.Add(paras[i++]);
                     i--;
-                    container.Append(Table(rows));
+                    W.Table t = container.AppendChild(Table(rows));
+                    foreach (TxPara _ in rows) written.Add(t);
                     // Word needs a paragraph between a table and the end of its container
                     if (i == paras.Count - 1) container.Append(new W.Paragraph());
                 }
+            }
+
+            /// <summary>Writes a text box into the paragraph it is anchored in.</summary>
+            public void Frame(TxFrame fr, W.Body body)
+            {
+                OpenXmlElement at = written.Count == 0 ? null : written[Math.Max(0, Math.Min(fr.Anchor, written.Count - 1))];
+                W.Paragraph p = at as W.Paragraph ?? at?.ElementsAfter().OfType<W.Paragraph>().FirstOrDefault();
+                if (p == null) { p = new W.Paragraph(); if (at != null) at.InsertBeforeSelf(p); else body.PrependChild(p); }
+                var box = new W.TextBoxContent();
+                foreach (OpenXmlElement e in new Writer(main).BlockElements(fr.Paras)) box.Append(e);
+                long cx = (long)(fr.W * EmuPerPt), cy = (long)(fr.H * EmuPerPt);
+                uint id = picId++ + 1000;
+                var hp = new DW.HorizontalPosition(new DW.PositionOffset(((long)(fr.X * EmuPerPt)).ToString()));
+                hp.SetAttribute(new OpenXmlAttribute("relativeFrom", "", fr.HRel));
+                var vp = new DW.VerticalPosition(new DW.PositionOffset(((long)(fr.Y * EmuPerPt)).ToString()));
+                vp.SetAttribute(new OpenXmlAttribute("relativeFrom", "", fr.VRel));
+                var anchor = new DW.Anchor(
+                    new DW.SimplePosition { X = 0, Y = 0 }, hp, vp,
+                    new DW.Extent { Cx = cx, Cy = cy },
+                    new DW.EffectExtent { LeftEdge = 0, TopEdge = 0, RightEdge = 0, BottomEdge = 0 },
+                    new DW.WrapNone(),
+                    new DW.DocProperties { Id = id, Name = "Textfeld " + id },
+                    new DW.NonVisualGraphicFrameDrawingProperties(),
+                    new A.Graphic(new A.GraphicData(
+                        new WPS.WordprocessingShape(
+                            new WPS.NonVisualDrawingShapeProperties { TextBox = true },
+                            new WPS.ShapeProperties(new A.Transform2D(new A.Offset { X = 0, Y = 0 }, new A.Extents { Cx = cx, Cy = cy }),
+                                new A.PresetGeometry(new A.AdjustValueList()) { Preset = A.ShapeTypeValues.Rectangle }, new A.NoFill()),
+                            new WPS.TextBoxInfo2(box),
+                            new WPS.TextBodyProperties { LeftInset = 0, TopInset = 0, RightInset = 0, BottomInset = 0 }))
+                    { Uri = "http://schemas.microsoft.com/office/word/2010/wordprocessingShape" }))
+                { DistanceFromTop = 0U, DistanceFromBottom = 0U, DistanceFromLeft = 0U, DistanceFromRight = 0U, SimplePos = false, RelativeHeight = 1U,
+                  BehindDoc = false, Locked = false, LayoutInCell = true, AllowOverlap = true };
+                p.Append(new W.Run(new W.Drawing(anchor)));
+            }
+
+            List<OpenXmlElement> BlockElements(List<TxPara> paras)
+            {
+                var holder = new W.Body();
+                Block(paras, holder);
+                if (!holder.HasChildren) holder.Append(new W.Paragraph());
+                var list = holder.ChildElements.ToList();
+                foreach (var e in list) e.Remove();
+                return list;
             }
 
             W.Table Table(List<TxPara> rows)

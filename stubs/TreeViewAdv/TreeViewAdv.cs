@@ -145,7 +145,7 @@ namespace Aga.Controls.Tree
             m_root = new TreeNodeAdv(null, null);
             if (m_model != null)
                 KinderLaden(m_root);
-            Anzeigen(null);
+            Anzeigen();
         }
 
         private void KinderLaden(TreeNodeAdv node)
@@ -167,7 +167,7 @@ namespace Aga.Controls.Tree
             if (!node.IsExpanded && !node.m_geladen)
                 KinderLaden(node);
             node.IsExpanded = !node.IsExpanded;
-            Anzeigen(node);
+            Anzeigen();
         }
 
         private void ListView_MouseClick(object sender, MouseEventArgs e)
@@ -184,10 +184,10 @@ namespace Aga.Controls.Tree
         }
 
         /// <summary>Fills the ListView with the visible rows (open nodes show their children).</summary>
-        private void Anzeigen(TreeNodeAdv auswahl)
+        private void Anzeigen()
         {
             m_fuellen = true;
-            TreeNodeAdv alteAuswahl = auswahl ?? SelectedNode;
+            TreeNodeAdv alteAuswahl = SelectedNode;
             m_lv.BeginUpdate();
             try
             {

@@ -283,7 +283,7 @@ namespace myAccomodationStatCore
                 dm.nachricht[0].berichtsempfaenger.kennung.klasse = "STAID";
                 // Two-digit state code: 5 becomes "05".
                 dm.nachricht[0].berichtsempfaenger.kennung.Value = String.Format("{0:00}", os.StatBundesland);
-                dm.nachricht[0].Items = new object[scs.htLaenderZahlen.Count];
+                dm.nachricht[0].Items = new object[1];
                 // Nachrichteninhalt
 
 

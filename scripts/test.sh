@@ -6,10 +6,11 @@ cd "$(dirname "$0")/.."
 bash scripts/install.sh
 source scripts/env.sh
 dotnet build myAccomodation.sln -clp:ErrorsOnly -nologo
-if [ -f scripts/sqlserver.sh ]; then
-  bash scripts/sqlserver.sh start
+# Start the SQL Server stand-in, and stop it at the end unless it was running already.
+if ! { [ -f .run/sqlserver-standin.pid ] && kill -0 "$(cat .run/sqlserver-standin.pid)" 2>/dev/null; }; then
   trap 'bash scripts/sqlserver.sh stop' EXIT
 fi
+bash scripts/sqlserver.sh start
 log=$(mktemp)
 set +e
 xvfb-run -a dotnet test myAccomodation.sln --no-build 2>&1 | tee "$log"

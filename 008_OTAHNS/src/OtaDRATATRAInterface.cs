@@ -1377,7 +1377,7 @@ namespace OTAHNS
                                     try
                                     {
                                         // An Id or Price that cannot be parsed keeps the struct's
-                                        // default. Price is parsed in the current culture.
+                                        // default. Price is written with a decimal point.
                                         ses.Id = int.Parse(HotelExtraList.Id);
                                     }
                                     catch (FormatException)
@@ -1386,7 +1386,7 @@ namespace OTAHNS
                                     }
                                     try
                                     {
-                                        ses.Price = double.Parse(HotelExtraList.Price);
+                                        ses.Price = double.Parse(HotelExtraList.Price, System.Globalization.CultureInfo.InvariantCulture);
                                     }
                                     catch (FormatException)
                                     {

@@ -111,9 +111,11 @@ namespace Janus.Windows.GridEX
         {
             if (initializing) return;
             BuildColumns(false);
-            grid.DataMember = dataMember;
-            grid.DataSource = dataSource;
+            grid.DataSource = BoundList;
         }
+
+        /// <summary>The list the DataSource/DataMember pair names (a DataView for a DataSet table).</summary>
+        private object BoundList => dataSource == null ? null : ListBindingHelper.GetList(dataSource, dataMember);
 
         private IEnumerable<(string member, string caption, bool visible)> LayoutColumns(out bool checkBoxes)
         {
@@ -140,7 +142,7 @@ namespace Janus.Windows.GridEX
         {
             var cols = new List<(string member, string caption, bool visible)>(LayoutColumns(out bool checkBoxes));
             if (cols.Count == 0 && dataSource != null)
-                foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(dataSource, dataMember, null))
+                foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(BoundList))
                     cols.Add((pd.Name, pd.DisplayName, true));
             var names = new List<string>();
             foreach (var c in cols) names.Add(c.member);
@@ -172,7 +174,8 @@ namespace Janus.Windows.GridEX
         public void Refetch()
         {
             BuildColumns(false);
-            if (dataSource != null && BindingContext != null && BindingContext[dataSource, dataMember] is CurrencyManager cm) cm.Refresh();
+            object list = BoundList;
+            if (list != null && BindingContext != null && BindingContext[list] is CurrencyManager cm) cm.Refresh();
             grid.Refresh();
             UpdateTotals();
         }

@@ -650,9 +650,8 @@ namespace myAccomodationInterface
             try
             {
                 m_f.insertInList(sEvent, sLevel, dImageIdx);
-                // append is false, so each call overwrites the log file and it holds only the
-                // latest entry.
-                logfile_stream = new StreamWriter(logfile, false, Encoding.Default);
+                // append is true, so each call adds one line to the log file.
+                logfile_stream = new StreamWriter(logfile, true, Encoding.Default);
                 // Line format: date;time;event;level.
                 logfile_stream.WriteLine(string.Format("{0};{1};{2};{3}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), sEvent, sLevel));
             }

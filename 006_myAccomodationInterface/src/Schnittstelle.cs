@@ -132,7 +132,7 @@ namespace myAccomodationInterface
         {
             if (m_db != null)
             {
-                MandantenStruct[] mands = new MandantenBean(m_db, null).getMandanten();
+                System.Collections.Generic.List<MandantenStruct> mands = new MandantenBean(m_db, null).getMandanten();
 
                 foreach (MandantenStruct ms in mands)
                 {
@@ -158,7 +158,7 @@ namespace myAccomodationInterface
                 ZusatzleistungenBean zlBean = new ZusatzleistungenBean(m_db);
                 KontenBean kBean = new KontenBean(m_db);
 
-                ZusatzleistungenStruct[] zls = zlBean.getZusatzleistungen(dMandantId);
+                System.Collections.Generic.List<ZusatzleistungenStruct> zls = zlBean.getZusatzleistungen(dMandantId);
 
                 foreach (ZusatzleistungenStruct zl in zls)
                 {

@@ -1,6 +1,5 @@
 using System;
 using myAccomodation;
-using myAccomodationLicense;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 

@@ -137,7 +137,7 @@ namespace myAccomodationInterface
             try
             {
                 m_f.insertInList(sEvent, sLevel, dImageIdx);
-                file = new StreamWriter(logFileName, false, System.Text.Encoding.Default);
+                file = new StreamWriter(logFileName, true, System.Text.Encoding.Default);
                 file.WriteLine(String.Format("{0};{1};{2};{3}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), sEvent, sLevel));
             }
             catch(Exception e)

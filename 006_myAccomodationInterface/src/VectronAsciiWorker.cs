@@ -253,8 +253,6 @@ namespace myAccomodationInterface
                                             }
                                         }
 
-                                        double buchungssumme = buchungposzusatzleistung1.GPreis + buchungposzusatzleistung2.GPreis;
-                                        buchungposzusatzleistung3.GPreis = buchungssumme - (buchungposzusatzleistung1.GPreis + buchungposzusatzleistung2.GPreis);
                                         buchungposzusatzleistung3.EPreis = buchungposzusatzleistung3.GPreis;
 
                                         // A zero amount books nothing. Otherwise kommulierung
@@ -619,7 +617,7 @@ namespace myAccomodationInterface
             try
             {
                 m_f.insertInList(sEvent, sLevel, dImageIdx);
-                file = new StreamWriter(logFileName, false, System.Text.Encoding.Default);
+                file = new StreamWriter(logFileName, true, System.Text.Encoding.Default);
                 file.WriteLine(String.Format("{0};{1};{2};{3}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), sEvent, sLevel));
             }
             catch(Exception e)

@@ -85,7 +85,7 @@ namespace myAccomodationInterface
             byte[] bytes = new Byte[1024];
 
             IPAddress ipAddress = Dns.GetHostEntry(Dns.GetHostName()).AddressList[0];
-            IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, m_dPort);
+            IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, m_konfig.einst.port > 0 ? m_konfig.einst.port : m_dPort);
             // Create a TCP/IP socket
             m_listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );
 
@@ -104,6 +104,7 @@ namespace myAccomodationInterface
                         allDone.WaitOne();
                     }
                     while( !this.m_bCancelListenMode );
+                    break;
                 }
                 catch (Exception e)
                 {
@@ -118,6 +119,7 @@ namespace myAccomodationInterface
         public void StopListening()
         {
             m_bCancelListenMode = true;
+            allDone.Set();
             this.m_listener.Close();
             this.m_listener.Dispose();
         }
@@ -510,8 +512,6 @@ namespace myAccomodationInterface
                                             }
                                         }
 
-                                        double total = zls1.GPreis + zls2.GPreis;
-                                        zls3.GPreis = total - (zls1.GPreis + zls2.GPreis);
                                         zls3.EPreis = zls3.GPreis;
 
                                         zls3.Lastchange = DateTime.Now;
@@ -745,8 +745,11 @@ namespace myAccomodationInterface
                                     m_f.insertInList(confirm.ErrorText, "Fehler", 1);
                                 }
                                 
-                                jsonResult = JsonConvert.SerializeObject(confirm);
-                                Send(handler, jsonResult);
+                                if (jsonResult.Length == 0)//Information, GuestSearch und RequestReply haben schon geantwortet
+                                {
+                                    jsonResult = JsonConvert.SerializeObject(confirm);
+                                    Send(handler, jsonResult);
+                                }
                             }
                         }
                         // etwaigen STX (2) und ETX (3) aus dem accumulierten SB löschen

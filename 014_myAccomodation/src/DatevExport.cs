@@ -399,8 +399,6 @@ namespace myAccomodation
 												{
 													buchung.Betrag = String.Format("{0:0.00}", Math.Abs(dFruehstueckspreis));
 													buchung.Gegenkonto = String.Format("{0}", kstruct.KontoExtern);
-													datevExporteStruct.SumRech += dFruehstueckspreis;
-													datevExporteDetailStruct.BruttoBetrag += dFruehstueckspreis;
 													dt = rechkopf.Lastchange;
 													if(rechkopf.BelegDatum.Equals(Util.getMinDate()) || rechkopf.BelegDatum.Equals(DateTime.MinValue))
 													{

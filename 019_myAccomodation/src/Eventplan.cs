@@ -516,7 +516,7 @@ namespace myAccomodation
             this.terminplan.MiddleTier.Interval = TimeLineInterval.Weeks;
             this.terminplan.MinDate = new DateTime(2022, 1, 1, 0, 0, 0, 0);
             this.terminplan.Name = "terminplan";
-            this.terminplan.OfficeColorScheme = OfficeColorScheme.Silver;
+            this.terminplan.OfficeColorScheme = Janus.Windows.Ribbon.OfficeColorScheme.Silver;
             this.terminplan.OfficeCustomColor = Color.Gray;
             this.terminplan.RowHeight = 30;
             this.terminplan.ScrollBarStyle.ScrollBarColor = SystemColors.ScrollBar;
@@ -529,7 +529,7 @@ namespace myAccomodation
             this.terminplan.Text = "Terminplan";
             this.terminplan.TextMember = "info";
             this.terminplan.TimeFormat = TimeFormat.TwentyFourHours;
-            this.terminplan.TimescaleTiers = TimescaleTiers.Three;
+            this.terminplan.TimescaleTiers = TimescaleTiers.ThreeTiers;
             this.terminplan.TooltipFont = new Font("Arial", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.terminplan.ToolTipMember = "bezeichnung";
             this.terminplan.TopTier.Font = new Font("Arial", 15.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));

@@ -1,4 +1,3 @@
-using Janus.Windows.Data;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using Janus.Windows.ExplorerBar;
 using Janus.Windows.ButtonBar;
 using System.Collections.Generic;
 using System.Drawing;

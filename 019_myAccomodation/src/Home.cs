@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Janus.Windows.ButtonBar;
-using Janus.Windows.UI.CommandBars;
 
 using System.Drawing.Printing;
 

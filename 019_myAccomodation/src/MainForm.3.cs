@@ -16,9 +16,7 @@ using Janus.Windows.UI;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 using Janus.Windows.Ribbon;
-using Janus.Windows.CalendarCombo;
 using Janus.Windows.UI.StatusBar;
-using Janus.Windows.EditControls;
 using System.IO.Compression;
 
 using AccomodLicense;

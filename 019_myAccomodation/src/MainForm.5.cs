@@ -12,8 +12,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using Janus.Data;
-using Janus.Windows.EditControls;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.GridEX;
 using TXTextControl;

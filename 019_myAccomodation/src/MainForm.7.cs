@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.GridEX;
 using TXTextControl.DocumentServer.PDF;
-using Janus.Windows.CalendarCombo;
 using OTAEvleRex;
 using System.Threading;
 using TSEInterface;

@@ -7,7 +7,6 @@ using DatabaseHandling;
 using System.Data.Odbc;
 using System.Net.NetworkInformation;
 using myAccomodation;
-using Janus.Windows.CalendarCombo;
 
 namespace myAccomodation
 {

@@ -8,7 +8,6 @@ using Janus.Windows.GridEX;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using DatabaseHandling;
-using Janus.Windows.EditControls;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI.Dock;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Windows.Forms;
 using Janus.Windows.UI.StatusBar;
-using Janus.Windows.EditControls;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI;

@@ -20,6 +20,8 @@ namespace ChannelServer
         {
             k.Anfragen.Add(body);
             JObject rq = JObject.Parse(body);
+            if (k.Ablehnen && dienst == "update")
+                return "{\"Status\":\"Error\"}";
             switch (dienst)
             {
                 case "inventory":

@@ -19,6 +19,8 @@ namespace ChannelServer
         {
             k.Anfragen.Add(body);
             XElement root = XDocument.Parse(body).Root;
+            if (k.Ablehnen && root.Name.LocalName.EndsWith("NotifRQ"))
+                return Text(O(root.Name.LocalName.Replace("RQ", "RS"), Abgelehnt()));
             switch (root.Name.LocalName)
             {
                 case "OTA_HotelInvCountNotifRQ":

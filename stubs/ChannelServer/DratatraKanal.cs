@@ -13,6 +13,8 @@ namespace ChannelServer
         {
             k.Anfragen.Add(body);
             XElement root = XDocument.Parse(body).Root;
+            if (k.Ablehnen && root.Name.LocalName.EndsWith("NotifRQ"))
+                return Text(O(root.Name.LocalName.Replace("RQ", "RS"), Abgelehnt()));
             switch (root.Name.LocalName)
             {
                 case "OTA_HotelInvCountNotifRQ":
@@ -101,6 +103,11 @@ namespace ChannelServer
                     }
             }
             throw new InvalidOperationException("Unbekannte Nachricht " + root.Name.LocalName);
+        }
+
+        private static XElement Abgelehnt()
+        {
+            return O("Errors", O("Error", new XAttribute("Code", "450"), new XAttribute("ShortText", "abgelehnt")));
         }
 
         /// <summary>Adults (AgeQualifyingCode 10) and one entry per child (8) with its age.</summary>

@@ -34,6 +34,8 @@ namespace ChannelServer
 
             k.Anfragen.Add(nachricht);
             XElement root = XDocument.Parse(nachricht).Root;
+            if (k.Ablehnen && operation.StartsWith("set"))
+                return Text(O(root.Name.LocalName.Replace("RQ", "RS"), Abgelehnt()));
             switch (operation)
             {
                 case "setInventoriesAsStringOTA":

@@ -116,6 +116,11 @@ namespace ChannelServer
         public List<Meldung> Empfangen = new List<Meldung>();
         /// <summary>Bodies of all requests, in order (for looking at what a client sent).</summary>
         public List<string> Anfragen = new List<string>();
+        /// <summary>
+        /// When set, the channel refuses what it is sent (DRATATRA, EvleRex, Dirs21, Dorderel): the answer
+        /// carries an error instead of the success marker, and nothing is kept.
+        /// </summary>
+        public bool Ablehnen;
 
         public void Melden(string art, string zimmer, string rate, DateTime von, DateTime bis, string wert, string personen = "")
         {

@@ -217,8 +217,16 @@ namespace Janus.Windows.ButtonBar
 
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); hover = null; Invalidate(); }
 
+        /// <summary>Click carries the mouse position (MouseEventArgs), as the forms read it.</summary>
+        protected override void OnClick(EventArgs e) => base.OnClick(e as MouseEventArgs ?? new MouseEventArgs(lastButton, 1, lastUp.X, lastUp.Y, 0));
+
+        private Point lastUp;
+        private MouseButtons lastButton = MouseButtons.Left;
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            lastUp = e.Location;
+            lastButton = e.Button;
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Left) return;
             ButtonBarItem i = GetItemFromPoint(e.Location);

@@ -4,7 +4,7 @@
 // layout string, else from the data. The exporter writes the rows as an Excel XML spreadsheet.
 //
 // Layout string (GridEXLayout.LayoutString), one entry per line, all optional:
-//   Column=<data member>|<caption>[|hidden]     a column, in display order
+//   Column=<data member>|<caption>[|hidden][|sum]  a column, in display order; "sum" puts its sum in the total line
 //   RowCheckBox=True                           a check box in front of every row (GridEXRow.IsChecked)
 using System;
 using System.Collections;
@@ -35,6 +35,7 @@ namespace Janus.Windows.GridEX
         public string Caption { get => Column.HeaderText; set => Column.HeaderText = value; }
         public bool Visible { get => Column.Visible; set => Column.Visible = value; }
         internal string DataMember => Column.DataPropertyName;
+        internal bool Sum;
     }
 
     public class GridEXColumnCollection : IEnumerable<GridEXColumn>
@@ -98,7 +99,7 @@ namespace Janus.Windows.GridEX
             set { allowEdit = value; ApplyEdit(); }
         }
 
-        /// <summary>With True, a line under the grid shows the row count and the sums of the numeric columns.</summary>
+        /// <summary>With True, a line under the grid shows the row count and the sums of the columns the layout marks "sum".</summary>
         public InheritableBoolean TotalRow { get => totalRow; set { totalRow = value; totals.Visible = value == InheritableBoolean.True; UpdateTotals(); } }
 
         private void ApplyEdit()
@@ -117,9 +118,9 @@ namespace Janus.Windows.GridEX
         /// <summary>The list the DataSource/DataMember pair names (a DataView for a DataSet table).</summary>
         private object BoundList => dataSource == null ? null : ListBindingHelper.GetList(dataSource, dataMember);
 
-        private IEnumerable<(string member, string caption, bool visible)> LayoutColumns(out bool checkBoxes)
+        private IEnumerable<(string member, string caption, bool visible, bool sum)> LayoutColumns(out bool checkBoxes)
         {
-            var cols = new List<(string, string, bool)>();
+            var cols = new List<(string, string, bool, bool)>();
             checkBoxes = false;
             foreach (string raw in (layout?.LayoutString ?? "").Split('\n'))
             {
@@ -130,8 +131,9 @@ namespace Janus.Windows.GridEX
                 if (key.Equals("RowCheckBox", StringComparison.OrdinalIgnoreCase)) checkBoxes = val.Equals("True", StringComparison.OrdinalIgnoreCase);
                 else if (key.Equals("Column", StringComparison.OrdinalIgnoreCase))
                 {
-                    string[] p = val.Split('|');
-                    cols.Add((p[0].Trim(), p.Length > 1 ? p[1] : p[0].Trim(), !(p.Length > 2 && p[2].Trim().Equals("hidden", StringComparison.OrdinalIgnoreCase))));
+                    var p = new List<string>(val.Split('|'));
+                    List<string> flags = p.GetRange(Math.Min(2, p.Count), p.Count - Math.Min(2, p.Count)).ConvertAll(x => x.Trim().ToLowerInvariant());
+                    cols.Add((p[0].Trim(), p.Count > 1 ? p[1] : p[0].Trim(), !flags.Contains("hidden"), flags.Contains("sum")));
                 }
             }
             return cols;
@@ -140,10 +142,10 @@ namespace Janus.Windows.GridEX
         /// <summary>Makes the columns from the layout, else from the properties of the bound list's items; keeps captions and visibility of columns that stay.</summary>
         private void BuildColumns(bool force)
         {
-            var cols = new List<(string member, string caption, bool visible)>(LayoutColumns(out bool checkBoxes));
+            var cols = new List<(string member, string caption, bool visible, bool sum)>(LayoutColumns(out bool checkBoxes));
             if (cols.Count == 0 && dataSource != null)
                 foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(BoundList))
-                    cols.Add((pd.Name, pd.DisplayName, true));
+                    cols.Add((pd.Name, pd.DisplayName, true, false));
             var names = new List<string>();
             foreach (var c in cols) names.Add(c.member);
             var old = new List<string>();
@@ -165,7 +167,7 @@ namespace Janus.Windows.GridEX
                 var col = new DataGridViewTextBoxColumn { DataPropertyName = c.member, Name = c.member, HeaderText = c.caption, Visible = c.visible, SortMode = DataGridViewColumnSortMode.Automatic };
                 if (!force && keep.TryGetValue(c.member, out GridEXColumn was)) { col.HeaderText = was.Caption; col.Visible = was.Visible; }
                 grid.Columns.Add(col);
-                CurrentTable.Columns.List.Add(new GridEXColumn(col));
+                CurrentTable.Columns.List.Add(new GridEXColumn(col) { Sum = c.sum });
             }
             ApplyEdit();
         }
@@ -191,7 +193,7 @@ namespace Janus.Windows.GridEX
             return rows.ToArray();
         }
 
-        /// <summary>Values of the visible columns, per row (for the exporter and the total line).</summary>
+        /// <summary>Values of the visible columns, per row (for the exporter).</summary>
         internal object[][] VisibleValues()
         {
             var res = new List<object[]>();
@@ -214,19 +216,16 @@ namespace Janus.Windows.GridEX
         {
             if (totalRow != InheritableBoolean.True) return;
             var sb = new StringBuilder("Anzahl: " + GetDataRows().Length);
-            string[] caps = VisibleCaptions();
-            object[][] rows = VisibleValues();
-            for (int c = 0; c < caps.Length; c++)
+            foreach (GridEXColumn c in CurrentTable.Columns)
             {
-                decimal sum = 0; bool numeric = rows.Length > 0;
-                foreach (object[] r in rows)
+                if (!c.Sum || !c.Visible) continue;
+                decimal sum = 0;
+                foreach (DataGridViewRow r in grid.Rows)
                 {
-                    object v = r[c];
-                    if (v == null || v is DBNull) continue;
-                    if (v is int || v is long || v is short || v is decimal || v is double || v is float) sum += Convert.ToDecimal(v);
-                    else { numeric = false; break; }
+                    object v = r.DataBoundItem == null ? null : r.Cells[c.Column.Index].Value;
+                    if (v != null && !(v is DBNull) && !(v is string)) sum += Convert.ToDecimal(v, CultureInfo.CurrentCulture);
                 }
-                if (numeric) sb.Append("   " + caps[c] + ": " + sum.ToString("#,##0.##", CultureInfo.CurrentCulture));
+                sb.Append("   " + c.Caption + ": " + sum.ToString("#,##0.##", CultureInfo.CurrentCulture));
             }
             totals.Text = sb.ToString();
         }
@@ -309,6 +308,14 @@ namespace Janus.Windows.GridEX.Export
                 if (IncludeExcelProcessingInstruction) w.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
                 w.WriteStartElement("Workbook", ss);
                 w.WriteAttributeString("xmlns", "ss", null, ss);
+                w.WriteStartElement("Styles", ss);
+                w.WriteStartElement("Style", ss);
+                w.WriteAttributeString("ID", ss, "d");
+                w.WriteStartElement("NumberFormat", ss);
+                w.WriteAttributeString("Format", ss, "Short Date");
+                w.WriteEndElement();
+                w.WriteEndElement();
+                w.WriteEndElement();
                 w.WriteStartElement("Worksheet", ss);
                 w.WriteAttributeString("Name", ss, string.IsNullOrEmpty(SheetName) ? "Sheet1" : SheetName.Length > 31 ? SheetName.Substring(0, 31) : SheetName);
                 w.WriteStartElement("Table", ss);
@@ -327,10 +334,11 @@ namespace Janus.Windows.GridEX.Export
             w.WriteStartElement("Row", ss);
             foreach (object v in values)
             {
-                w.WriteStartElement("Cell", ss);
-                w.WriteStartElement("Data", ss);
                 bool number = v is int || v is long || v is short || v is decimal || v is double || v is float || v is byte;
                 bool date = v is DateTime;
+                w.WriteStartElement("Cell", ss);
+                if (date) w.WriteAttributeString("StyleID", ss, "d");
+                w.WriteStartElement("Data", ss);
                 w.WriteAttributeString("Type", ss, number ? "Number" : date ? "DateTime" : "String");
                 w.WriteString(v == null || v is DBNull ? "" : number ? Convert.ToString(v, CultureInfo.InvariantCulture)
                     : date ? ((DateTime)v).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.CurrentCulture));

@@ -96,11 +96,10 @@ namespace Janus.Windows.UI.Dock
             if (g != null)
             {
                 g.Activate();
-                g.SelectedPanel = this as UIPanel ?? g.SelectedPanel;
+                if (g.IsTabbed && this is UIPanel up) g.SelectedPanel = up;
                 g.Arrange();
             }
             if (this is UIPanel p && p.AutoHide) p.Expand();
-            BringToFront();
             SelectNextControl(this, true, true, true, true);
         }
 
@@ -207,16 +206,19 @@ namespace Janus.Windows.UI.Dock
             {
                 if (autoHide == value) return;
                 autoHide = value;
-                if (value) { fullSize = Size; Collapse(); }
-                else { hideTimer?.Stop(); if (!expanded) Size = fullSize; expanded = true; }
+                if (value) Collapse();
+                else { hideTimer?.Stop(); if (!expanded && !fullSize.IsEmpty) Size = fullSize; expanded = true; if (inner != null) inner.Visible = true; }
                 UpdateArea();
             }
         }
 
         private bool Horizontal => Dock == DockStyle.Top || Dock == DockStyle.Bottom;
 
-        private void Collapse()
+        /// <summary>Shrinks an auto-hidden panel to its caption, remembering the full size (also after the manager sized it).</summary>
+        internal void Collapse()
         {
+            if (!autoHide) return;
+            if (Horizontal ? Height > CaptionHeight : Width > 28) fullSize = Size;
             expanded = false;
             if (Horizontal) Height = CaptionHeight; else Width = Math.Min(Width, 28);
             if (inner != null) inner.Visible = false;
@@ -229,7 +231,6 @@ namespace Janus.Windows.UI.Dock
             expanded = true;
             if (Horizontal) Height = Math.Max(fullSize.Height, CaptionHeight * 3); else Width = Math.Max(fullSize.Width, 120);
             if (inner != null) inner.Visible = true;
-            BringToFront();
             if (hideTimer == null)
             {
                 hideTimer = new Timer { Interval = 700 };
@@ -422,6 +423,7 @@ namespace Janus.Windows.UI.Dock
         private static void ArrangeAll(UIPanelBase p)
         {
             if (p is UIPanelGroup g) { foreach (UIPanelBase c in g.Panels) ArrangeAll(c); g.Arrange(); }
+            if (p is UIPanel up && up.AutoHide) up.Collapse();
             p.UpdateArea();
         }
 

@@ -340,6 +340,102 @@ namespace TXTextControl
             return d;
         }
 
+        /// <summary>The format of each character of an editor's text, read from the RTF the editor writes.
+        /// Mono writes a character above 127 as \' and its code in hex (two digits up to 0xFF, more above),
+        /// so the escapes are read against the known text. Null when RTF and text do not agree.</summary>
+        public static TxRun[] FormatsFromEditorRtf(string rtf, string text)
+        {
+            var res = new TxRun[text.Length];
+            var fonts = new Dictionary<int, string>();
+            var colors = new List<Color>();
+            var stack = new Stack<(TxRun, string)>();
+            var cur = new TxRun();
+            string dest = null;
+            var name = new StringBuilder();
+            int fontNo = -1, r0 = 0, g0 = 0, b0 = 0, idx = 0, i = 0;
+            bool Put(char expected)
+            {
+                if (idx >= text.Length || (expected != '\0' && text[idx] != expected)) return false;
+                res[idx++] = cur.Clone("");
+                return true;
+            }
+            while (i < rtf.Length)
+            {
+                char c = rtf[i];
+                if (c == '{') { stack.Push((cur.Clone(""), dest)); i++; continue; }
+                if (c == '}')
+                {
+                    if (dest == "font" && fontNo >= 0) fonts[fontNo] = name.ToString().TrimEnd(';').Trim();
+                    name.Clear();
+                    if (stack.Count > 0) (cur, dest) = stack.Pop();
+                    i++; continue;
+                }
+                if (c == '\r' || c == '\n') { i++; continue; }
+                if (c != '\\')
+                {
+                    if (dest == "font") name.Append(c);
+                    else if (dest == "colortbl") { if (c == ';') { colors.Add(Color.FromArgb(r0, g0, b0)); r0 = g0 = b0 = 0; } }
+                    else if (dest == null && !Put(c)) return null;
+                    i++; continue;
+                }
+                i++;
+                if (i >= rtf.Length) break;
+                c = rtf[i];
+                if (c == '\\' || c == '{' || c == '}') { if (dest == null && !Put(c)) return null; i++; continue; }
+                if (c == '\'')
+                {
+                    i++;
+                    if (dest != null) { i += 2; continue; }
+                    if (idx >= text.Length) return null;
+                    int code = text[idx];
+                    i += code <= 0xFF ? 2 : code.ToString("x").Length;
+                    Put('\0');
+                    continue;
+                }
+                if (c == '*') { dest = "skip"; i++; continue; }
+                if (!char.IsLetter(c)) { i++; continue; }
+                int k = i;
+                while (k < rtf.Length && char.IsLetter(rtf[k])) k++;
+                string word = rtf.Substring(i, k - i);
+                int n = 0, m = k; bool hasN = false;
+                if (m < rtf.Length && (rtf[m] == '-' || char.IsDigit(rtf[m])))
+                {
+                    m++;
+                    while (m < rtf.Length && char.IsDigit(rtf[m])) m++;
+                    n = int.Parse(rtf.Substring(k, m - k)); hasN = true;
+                }
+                if (m < rtf.Length && rtf[m] == ' ') m++;
+                i = m;
+                switch (word)
+                {
+                    case "fonttbl": dest = "fonttbl"; break;
+                    case "colortbl": dest = "colortbl"; break;
+                    case "red": r0 = n; break;
+                    case "green": g0 = n; break;
+                    case "blue": b0 = n; break;
+                    case "f":
+                        if (dest == "fonttbl" || dest == "font") { dest = "font"; fontNo = n; name.Clear(); }
+                        else if (fonts.TryGetValue(n, out string fn)) cur.Font = fn;
+                        break;
+                    case "fs": cur.Size = n / 2f; break;
+                    case "b": cur.Style = (!hasN || n != 0) ? cur.Style | FontStyle.Bold : cur.Style & ~FontStyle.Bold; break;
+                    case "i": cur.Style = (!hasN || n != 0) ? cur.Style | FontStyle.Italic : cur.Style & ~FontStyle.Italic; break;
+                    case "ul": cur.Style = (!hasN || n != 0) ? cur.Style | FontStyle.Underline : cur.Style & ~FontStyle.Underline; break;
+                    case "ulnone": cur.Style &= ~FontStyle.Underline; break;
+                    case "strike": cur.Style = (!hasN || n != 0) ? cur.Style | FontStyle.Strikeout : cur.Style & ~FontStyle.Strikeout; break;
+                    case "plain": cur.Style = FontStyle.Regular; break;
+                    case "cf": cur.Color = n < colors.Count ? colors[n] : Color.Black; break;
+                    case "par": case "line":
+                        if (dest == null && idx < text.Length && text[idx] == '\n') idx++;
+                        break;
+                    case "tab": if (dest == null && !Put('\t')) return null; break;
+                    case "u": if (dest == null && !Put('\0')) return null; if (i < rtf.Length && rtf[i] == '?') i++; break;
+                }
+            }
+            if (idx != text.Length) return null;
+            return res;
+        }
+
         // ---------------------------------------------------------------- HTML and text
 
         public string ToHtml()

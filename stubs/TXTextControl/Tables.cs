@@ -66,7 +66,7 @@ namespace TXTextControl
             if (end < tc.TextLength) end++;
             else if (start > 0) start--;
             tc.Select(start, end - start);
-            tc.SelectedText = "";
+            tc.ReplaceSelection("");
         }
     }
 

@@ -125,6 +125,43 @@ namespace TXTextControl
             TextChanged += (s, e) => Changed?.Invoke(this, e);
         }
 
+        /// <summary>Selects a range. Mono keeps a stale selection when it is set again to the same range after a
+        /// format change, so the selection is moved away first.</summary>
+        public new void Select(int start, int length)
+        {
+            base.Select(start == 0 && length == 0 ? TextLength : 0, 0);
+            base.Select(start, length);
+        }
+
+        /// <summary>Replaces the selection with text. Mono leaves the formats of a replaced range in place, so the
+        /// formats of the rest of the paragraph are read before and put back after.</summary>
+        internal void ReplaceSelection(string text)
+        {
+            int start = SelectionStart, length = SelectedText.Length, end = start + length;
+            string all = Text;
+            int lineEnd = all.IndexOf('\n', end);
+            if (lineEnd < 0) lineEnd = all.Length;
+            var tail = new List<(Font font, Color color)>();
+            for (int i = end; i < lineEnd; i++)
+            {
+                Select(i, 1);
+                tail.Add((SelectionFont ?? Font, SelectionColor));
+            }
+            Select(start, length);
+            SelectedText = text;
+            int pos = start + text.Length, k = 0;
+            while (k < tail.Count)
+            {
+                int j = k + 1;
+                while (j < tail.Count && tail[j].font.Equals(tail[k].font) && tail[j].color.ToArgb() == tail[k].color.ToArgb()) j++;
+                Select(pos + k, j - k);
+                SelectionFont = tail[k].font;
+                SelectionColor = tail[k].color;
+                k = j;
+            }
+            Select(start + text.Length, 0);
+        }
+
         /// <summary>Raised when the text changes.</summary>
         public event EventHandler Changed;
 
@@ -225,6 +262,8 @@ namespace TXTextControl
         {
             int selStart = SelectionStart, selLength = SelectedText.Length;
             string text = Text;
+            // formats from the editor's RTF; character by character where that cannot be read
+            TxRun[] formats = TxDoc.FormatsFromEditorRtf(Rtf, text);
             var d = new TxDoc();
             int pos = 0;
             foreach (string line in text.Split('\n'))
@@ -236,23 +275,12 @@ namespace TXTextControl
                     var p = new TxPara();
                     Select(pos, 0);
                     p.Align = SelectionAlignment;
-                    int i = a;
-                    while (i < b)
+                    for (int i = a; i < b; i++)
                     {
-                        // runs of equal formatting: grow while the editor reports one font for the range
-                        Select(i, 1);
-                        Font f = SelectionFont ?? Font;
-                        Color c = SelectionColor;
-                        int j = i + 1;
-                        while (j < b)
-                        {
-                            Select(j, 1);
-                            Font g = SelectionFont ?? Font;
-                            if (!g.Equals(f) || SelectionColor.ToArgb() != c.ToArgb()) break;
-                            j++;
-                        }
-                        p.Add(new TxRun { Text = text.Substring(i, j - i), Font = DocFontName(f.Name), Size = f.SizeInPoints, Style = f.Style, Color = c });
-                        i = j;
+                        TxRun f = formats?[i] ?? CharFormat(i);
+                        var r = f.Clone(text[i].ToString());
+                        r.Font = DocFontName(r.Font);
+                        p.Add(r);
                     }
                     d.Paras.Add(p);
                 }
@@ -264,6 +292,13 @@ namespace TXTextControl
             d.BindPictures(pics);
             Select(selStart, selLength);
             return d;
+        }
+
+        TxRun CharFormat(int i)
+        {
+            Select(i, 1);
+            Font f = SelectionFont ?? Font;
+            return new TxRun { Font = f.Name, Size = f.SizeInPoints, Style = f.Style, Color = SelectionColor };
         }
 
         string DocFontName(string shown) => fontNames.TryGetValue(shown, out string n) ? n : shown;
@@ -307,7 +342,7 @@ namespace TXTextControl
             newPics.AddRange(frag.Pictures);
             newPics.AddRange(pictures.Skip(before + removed));
             string text = frag.Text;
-            SelectedText = text;
+            ReplaceSelection(text);
             int pos = start;
             for (int i = 0; i < frag.Paras.Count; i++)
             {
@@ -477,7 +512,7 @@ namespace TXTextControl
                 Font f = tc.SelectionFont ?? tc.Font;
                 Color c = tc.SelectionColor;
                 tc.Select(start, length);
-                tc.SelectedText = v;
+                tc.ReplaceSelection(v);
                 if (v.Length > 0)
                 {
                     tc.Select(start, v.Length);

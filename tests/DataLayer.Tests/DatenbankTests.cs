@@ -14,6 +14,8 @@ namespace DataLayer.Tests
             Assert.Equal(VersionHandling.VersionHandling.MIN_DB_VERSION, (int)db.aSelectSQL("select max(nr) from version")[0].getValue());
 
             UserInfo neu = new UserInfo();
+            Assert.True(neu.loadUser(db, "admin"));
+            Assert.False(neu.checkPassword(""));
             Assert.True(neu.updatePassword("1", "admin", "Geheim1!", db));
 
             UserInfo admin = new UserInfo();

@@ -30,11 +30,13 @@ namespace Exports.Tests
             Assert.True(bean.save(s), bean.getLastError());
         }
 
-        [Fact]
-        public void ImportiertAdressenNachProfilUndErsetztDublette()
+        /// <summary>
+        /// An import profile (salutation, name, street, postcode, place, country code, email and the
+        /// feature "Messekontakt") and a job that reads sDatei with it.
+        /// </summary>
+        static string Job(database db, string sDatei, int dMerkmal)
         {
-            database db = TestDatenbank.Oeffnen();
-            string sProfil = "Messe " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string sProfil = Path.GetFileNameWithoutExtension(sDatei);
             CSVImportSettingsBean cib = new CSVImportSettingsBean(db);
             Profilfeld(cib, sProfil, 0, "Anrede", "anredeid", "");
             Profilfeld(cib, sProfil, 1, "Vorname", "vorname", "");
@@ -44,18 +46,8 @@ namespace Exports.Tests
             Profilfeld(cib, sProfil, 5, "Ort", "ort", "");
             Profilfeld(cib, sProfil, 6, "Ländercode", "landid", "");
             Profilfeld(cib, sProfil, 7, "E-Mail", "email", "");
-            Profilfeld(cib, sProfil, 0, "Merkmal", "", "Messekontakt");
-            Assert.True(db.save("merkmalstamm", new dbfield[] { new dbfield("mandantid", 1), new dbfield("bezeichnung", "Messekontakt"),
-                new dbfield("gruppe", "Import"), new dbfield("status", 0), new dbfield("lastchange", DateTime.Now), new dbfield("lastchangeuserid", 0) }, "merkmalid"));
-            int dMerkmalId = db.getLastInsertedid();
-
-            // Two new guests, then the first one again: the duplicate check finds him.
-            string sDatei = Path.Combine(Path.GetTempPath(), sProfil + ".csv");
-            File.WriteAllText(sDatei,
-                "Anrede;Vorname;Nachname;Strasse;PLZ;Ort;Land;E-Mail\r\n" +
-                "Herr;Max;Importmann;Hauptstr. 1;12345;Importstadt;DE;max@import.test\r\n" +
-                "Frau;Erika;Importfrau;Bahnhofstr. 2;80331;Müllheim-Import;DE;erika@import.test\r\n" +
-                "Herr;Max;Importmann;Hauptstr. 1;12345;Importstadt;DE;max@import.test\r\n", Encoding.UTF8);
+            if (dMerkmal > 0)
+                Profilfeld(cib, sProfil, 0, "Merkmal", "", "Messekontakt");
 
             CSVImportJobsStruct job = new CSVImportJobsStruct();
             job.Jobname = sProfil;
@@ -67,20 +59,52 @@ namespace Exports.Tests
             job.ErsteZeileUeberschrift = 1;
             CSVImportJobsBean cijb = new CSVImportJobsBean(db);
             Assert.True(cijb.save(job), cijb.getLastError());
+            return sProfil;
+        }
 
+        /// <summary>Opens the form as the main window does and picks the job.</summary>
+        static AdressImport Oeffnen(database db, string sJob)
+        {
             AdressImport form = new AdressImport(db, new UserInfo());
             form.Tag = new ToolStripButton();
             form.Show();
             ToolStripComboBox jobs = (ToolStripComboBox)Dialoge.Feld(form, "tscbJobAuswahl");
             foreach (ComboValue cv in jobs.Items)
-                if (cv.ToString() == sProfil)
+                if (cv.ToString() == sJob)
                     jobs.SelectedItem = cv;
+            return form;
+        }
 
+        static string[] Protokoll(AdressImport form)
+        {
+            List<string> l = new List<string>();
+            foreach (ListViewItem lvi in ((ListView)Dialoge.Feld(form, "lvProtokkoll")).Items)
+                l.Add(lvi.Text);
+            return l.ToArray();
+        }
+
+        [Fact]
+        public void ImportiertAdressenNachProfilUndErsetztDublette()
+        {
+            database db = TestDatenbank.Oeffnen();
+            Assert.True(db.save("merkmalstamm", new dbfield[] { new dbfield("mandantid", 1), new dbfield("bezeichnung", "Messekontakt"),
+                new dbfield("gruppe", "Import"), new dbfield("status", 0), new dbfield("lastchange", DateTime.Now), new dbfield("lastchangeuserid", 0) }, "merkmalid"));
+            int dMerkmalId = db.getLastInsertedid();
+
+            // Two new guests, then the first one again: the duplicate check finds him.
+            string sDatei = Path.Combine(Path.GetTempPath(), "messe_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".csv");
+            File.WriteAllText(sDatei,
+                "Anrede;Vorname;Nachname;Strasse;PLZ;Ort;Land;E-Mail\r\n" +
+                "Herr;Max;Importmann;Hauptstr. 1;12345;Importstadt;DE;max@import.test\r\n" +
+                "Frau;Erika;Importfrau;Bahnhofstr. 2;80331;Müllheim-Import;DE;erika@import.test\r\n" +
+                "Herr;Max;Importmann;Hauptstr. 1;12345;Importstadt;DE;max@import.test\r\n", Encoding.UTF8);
+            string sJob = Job(db, sDatei, dMerkmalId);
+
+            AdressImport form = Oeffnen(db, sJob);
             List<string> meldungen = Dialoge.Ausfuehren(() => Dialoge.Klick(form, "tsbtnJobStarten"));
 
             Assert.Equal(new[] { "Es wurden 3 von 3 Sätzen vearbeitet!" }, meldungen);
-            ListView lv = (ListView)Dialoge.Feld(form, "lvProtokkoll");
-            Assert.Equal(new[] { "Neuanlage", "Neuanlage", "Ersetzt" }, new[] { lv.Items[0].Text, lv.Items[1].Text, lv.Items[2].Text });
+            Assert.Equal(new[] { "Neuanlage", "Neuanlage", "Ersetzt" }, Protokoll(form));
             form.Close();
 
             dbfield[] gaeste = db.aSelectSQL("select count(*) from gastdaten where email like '%@import.test'");
@@ -92,6 +116,76 @@ namespace Exports.Tests
             Assert.True(max.AnredeId > 0);
             dbfield[] zuweisungen = db.aSelectSQL("select count(*) from merkmalzuweisung where merkmalid = " + dMerkmalId);
             Assert.Equal(2, Convert.ToInt32(zuweisungen[0].getValue()));
+        }
+    
+        [Fact]
+        public void AdressCheckErsetztIgnoriertOderBrichtAb()
+        {
+            database db = TestDatenbank.Oeffnen();
+            GastdatenStruct hans = new GastdatenStruct();
+            hans.MandantId = 1;
+            hans.Vorname = "Hans";
+            hans.Nachname = "Checkmann";
+            hans.Strasse = "Weg 1";
+            hans.Plz = "54321";
+            hans.Ort = "Checkstadt";
+            hans.EMail = "hans@check.test";
+            hans.Lastchange = DateTime.Now;
+            Assert.True(new GastdatenBean(db).save(hans), db.getLastError());
+
+            // Each line resembles Hans (same place and name): the dialog asks each time.
+            string sDatei = Path.Combine(Path.GetTempPath(), "check_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".csv");
+            File.WriteAllText(sDatei,
+                "Anrede;Vorname;Nachname;Strasse;PLZ;Ort;Land;E-Mail\r\n" +
+                "Herr;Hans;Checkmann;Weg 1a;54321;Checkstadt;DE;hans.neu@check.test\r\n" +
+                "Frau;Hanna;Checkmann;Weg 9;54321;Checkstadt;DE;hanna@check.test\r\n" +
+                "Herr;Otto;Checkmann;Weg 7;54321;Checkstadt;DE;otto@check.test\r\n" +
+                "Frau;Nie;Gelesen;Weg 2;54321;Anderswo;DE;nie@check.test\r\n", Encoding.UTF8);
+            string sJob = Job(db, sDatei, 0);
+
+            AdressImport form = Oeffnen(db, sJob);
+            Queue<string> knoepfe = new Queue<string>(new[] { "btnErsetzen", "btnIgnorieren", "btnAbbrechen" });
+            List<string> gefunden = new List<string>();
+            List<string> meldungen = Dialoge.Ausfuehren(() => Dialoge.Klick(form, "tsbtnJobStarten"), formular: f =>
+            {
+                gefunden.Add(((ListView)Dialoge.Feld(f, "lvGefunden")).Items[0].SubItems[2].Text);
+                Dialoge.Klick(f, knoepfe.Dequeue());
+            });
+
+            // Cancel ends the import at once, without the summary.
+            Assert.Empty(meldungen);
+            Assert.Empty(knoepfe);
+            Assert.Equal("Weg 1, 54321 Checkstadt", gefunden[0]);
+            Assert.Equal(new[] { "Ersetzt", "Ignoriert" }, Protokoll(form));
+            form.Close();
+            GastdatenStruct neu = new GastdatenBean(db).getGast(hans.Id);
+            Assert.Equal("Weg 1a", neu.Strasse);
+            Assert.Equal("hans.neu@check.test", neu.EMail);
+            dbfield[] anzahl = db.aSelectSQL("select count(*) from gastdaten where email like '%@check.test'");
+            Assert.Equal(1, Convert.ToInt32(anzahl[0].getValue()));
+        }
+
+        [Fact]
+        public void DublettenpruefungFindetOrtMitNameOderStrasseUndGleicheEmail()
+        {
+            database db = TestDatenbank.Oeffnen();
+            GastdatenStruct g = new GastdatenStruct();
+            g.MandantId = 1;
+            g.Vorname = "Petra";
+            g.Nachname = "Dublettova";
+            g.Strasse = "Lindenweg 3";
+            g.Plz = "01067";
+            g.Ort = "Dublettenburg";
+            g.EMail = "petra@dublette.test";
+            g.Lastchange = DateTime.Now;
+            Assert.True(new GastdatenBean(db).save(g), db.getLastError());
+
+            // Place plus name prefix, place plus street prefix, or the same email anywhere.
+            Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Dublettenburg", "Anderer Weg 1", "Dublett", "")[0]);
+            Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Dublettenburg", "Lindenweg", "Neumann", "")[0]);
+            Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Woanders", "Anderer Weg 1", "Neumann", "petra@dublette.test")[0]);
+            // Same name and street in another place is no duplicate.
+            Assert.Equal(0, AdressImport.getIdenticals(db, "Woanders", "Lindenweg 3", "Dublettova", "")[0]);
         }
     }
 }

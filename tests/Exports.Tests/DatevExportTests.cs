@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -129,7 +130,7 @@ namespace Exports.Tests
 
             dbfield[] lauf = db.aSelectSQL("select anzrech, sumrech from datevExporte where datei = '" + sDatei + "'");
             Assert.Equal(1, Convert.ToInt32(lauf[0].getValue()));
-            Assert.True(false, lauf[1].getValue().GetType() + " " + lauf[1].getValue() + " " + lauf.Length + " " + lauf[0].getValue());
+            Assert.Equal(214.0, Convert.ToDouble(lauf[1].getValue(), CultureInfo.InvariantCulture));
             // Without a collective debtor account the debtor file is written too.
             Assert.True(File.Exists(sPfad + sDebDatei));
         }

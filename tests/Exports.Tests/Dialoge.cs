@@ -18,18 +18,20 @@ namespace Exports.Tests
         /// <summary>
         /// Runs aktion; every message box shown meanwhile is noted and answered with
         /// antwort(text) (default OK/Yes); a file dialog gets sDatei as its file name and is
-        /// confirmed. Returns the texts of the message boxes in order.
+        /// confirmed; any other modal form is handed once to formular. Returns the texts of the
+        /// message boxes in order.
         /// </summary>
-        public static List<string> Ausfuehren(Action aktion, string sDatei = null, Func<string, DialogResult> antwort = null)
+        public static List<string> Ausfuehren(Action aktion, string sDatei = null, Func<string, DialogResult> antwort = null, Action<Form> formular = null)
         {
             List<string> texte = new List<string>();
+            HashSet<Form> beantwortet = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in new List<Form>(EnumerateOpenForms()))
                 {
-                    if (!f.Visible || !f.Modal)
+                    if (!f.Visible || !f.Modal || !beantwortet.Add(f))
                         continue;
                     if (f.GetType().Name == "MessageBoxForm")
                     {
@@ -40,6 +42,8 @@ namespace Exports.Tests
                             : (buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK);
                         f.DialogResult = dr;
                     }
+                    else if (formular != null && !(f.GetType().Namespace ?? "").StartsWith("System.Windows.Forms"))
+                        formular(f);
                 }
                 foreach (FileDialog fd in m_offeneDateidialoge)
                 {

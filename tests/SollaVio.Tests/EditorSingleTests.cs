@@ -50,7 +50,6 @@ namespace SollaVio.Tests
             {
                 var paras = wd.MainDocumentPart.Document.Body.Elements<W.Paragraph>().Select(p => p.InnerText).ToList();
                 Assert.Equal(new[] { "Sehr geehrte Frau Berger,", "wir freuen uns auf Ihren Besuch.", "Bis bald & herzliche Grüße" }, paras);
-                Console.WriteLine(string.Join("|", wd.MainDocumentPart.Document.Body.Descendants<W.Run>().Select(r => r.InnerText + (r.RunProperties?.Bold != null ? "(b)" : ""))));
                 W.Run fett = wd.MainDocumentPart.Document.Body.Descendants<W.Run>().Single(r => r.InnerText == "Ihren Besuch");
                 Assert.NotNull(fett.RunProperties.Bold);
             }

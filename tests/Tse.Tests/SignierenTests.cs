@@ -23,37 +23,6 @@ namespace Tse.Tests
             u = umgebung;
         }
 
-        /// <summary>Zahlung.cs: BELEG_START, BELEG_FINISH, GET_TRANSDATA, GET_QRCODE, save.</summary>
-        private TSETransaktionenStruct signiereBeleg(TSEClient tc, double brutto, double mwstVoll, double netto, string zahlart)
-        {
-            Assert.True(tc.requestTSE("BELEG_START", u.Einstellung.ClientId));
-            TSEDataStruct tds = new TSEDataStruct();
-            tds.GBetrag = brutto;
-            tds.VBetrag = mwstVoll;
-            tds.RBetrag = 0;
-            tds.NBetrag = netto;
-            tds.addZahlung(new TSEDataZahlungStruct(brutto, zahlart, "EUR"));
-            string sSendByte = (u.Einstellung.ClientId + "$" + "Beleg" + tds.getString()).Replace(",", ".");
-            Assert.True(tc.requestTSE("BELEG_FINISH", sSendByte));
-            return holeTransaktion(tc);
-        }
-
-        private TSETransaktionenStruct holeTransaktion(TSEClient tc)
-        {
-            TSETransaktionenStruct tts = null;
-            if (tc.requestTSE("GET_TRANSDATA", ""))
-            {
-                tts = new TSETransaktionenStruct(tc.transaktionsDaten);
-            }
-            if (tc.requestTSE("GET_QRCODE", "") && tts != null)
-            {
-                tts.QRCode = tc.byteQRCode;
-            }
-            Assert.True(new TSETransaktionenBean(u.Db).save(tts));
-            tc.transaktionsDaten = null;
-            return new TSETransaktionenBean(u.Db).get(tts.Id);
-        }
-
         private static string qrText(byte[] jpeg)
         {
             using (Bitmap b = new Bitmap(new MemoryStream(jpeg)))
@@ -65,7 +34,7 @@ namespace Tse.Tests
         {
             TSEClient tc = new TSEClient("127.0.0.1", u.Einstellung.IPPort);
 
-            TSETransaktionenStruct t = signiereBeleg(tc, 230.00, 36.72, 193.28, "Bar");
+            TSETransaktionenStruct t = u.SigniereBeleg(tc, 230.00, 36.72, 193.28, "Bar");
 
             Assert.Equal(TseUmgebung.CLIENT, t.ClientId);
             Assert.Equal("Beleg^36.72_0.00_0.00_0.00_193.28^230.00:Bar", t.ProcessData);
@@ -81,10 +50,10 @@ namespace Tse.Tests
         public void StornoWirdAlsNeueTransaktionSigniert()
         {
             TSEClient tc = new TSEClient("127.0.0.1", u.Einstellung.IPPort);
-            TSETransaktionenStruct zahlung = signiereBeleg(tc, 119.00, 19.00, 100.00, "Unbar");
+            TSETransaktionenStruct zahlung = u.SigniereBeleg(tc, 119.00, 19.00, 100.00, "Unbar");
 
             // Zahlung.cs storno: the same totals and payments negated.
-            TSETransaktionenStruct storno = signiereBeleg(tc, -119.00, -19.00, -100.00, "Unbar");
+            TSETransaktionenStruct storno = u.SigniereBeleg(tc, -119.00, -19.00, -100.00, "Unbar");
 
             Assert.Equal("Beleg^-19.00_0.00_0.00_0.00_-100.00^-119.00:Unbar", storno.ProcessData);
             Assert.Equal(ulong.Parse(zahlung.TransaktionsNummer) + 1, ulong.Parse(storno.TransaktionsNummer));
@@ -105,7 +74,7 @@ namespace Tse.Tests
             string dataToSend = string.Format("{0}${1}", u.Einstellung.ClientId, tdss.getString()).Replace(",", ".");
 
             Assert.True(tc.requestTSE("SONST_VORGANG", dataToSend));
-            TSETransaktionenStruct t = holeTransaktion(tc);
+            TSETransaktionenStruct t = u.HoleTransaktion(tc);
 
             Assert.Equal("Konto 3_50.50_EUR_Wechselgeld", t.ProcessData);
             Assert.Contains(";Konto 3_50.50_EUR_Wechselgeld;" + t.TransaktionsNummer + ";", qrText(t.QRCode));

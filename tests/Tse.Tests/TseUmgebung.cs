@@ -23,12 +23,14 @@ namespace Tse.Tests
         public readonly database Db;
         public readonly TSESettingsStruct Einstellung;
         public readonly TSEService Service;
+        public readonly int Mandant;
 
         public TseUmgebung()
         {
             TseStick.Stick.Verzeichnis = Path.Combine(Ordner, "sticks");
             SteckeStick('T');
             Db = TestDatenbank.Oeffnen();
+            Mandant = Hilfen.Zeile(Db, "mandanten", "name", "Hotel am See");
 
             // Mandantenstamm "Setup starten": init, time, setup, init again.
             TSEHandler t = new TSEHandler('T', "");
@@ -38,7 +40,7 @@ namespace Tse.Tests
             t.doInit(CLIENT);
 
             Einstellung = new TSESettingsStruct();
-            Einstellung.MandantId = 1;
+            Einstellung.MandantId = Mandant;
             Einstellung.AbDatum = DateTime.Now;
             Einstellung.ClientId = CLIENT;
             Einstellung.TimePIN = "12345";
@@ -49,7 +51,7 @@ namespace Tse.Tests
             Einstellung.USBSerNr = File.ReadAllText(Path.Combine(TseStick.Stick.Verzeichnis, "T", "datentraeger.txt"));
             Einstellung.IPPort = FreierPort();
             Assert.True(new TSESettingsBean(Db).save(Einstellung));
-            Einstellung = new TSESettingsBean(Db).getOnMandantId(1);
+            Einstellung = new TSESettingsBean(Db).getOnMandantId(Mandant);
 
             // MainForm.2.cs "TSE-Services starten"
             Service = new TSEService(Einstellung.Laufwerk.ToCharArray()[0], Path.Combine(Ordner, "tselog"), Einstellung.TimePIN, Einstellung.IPPort);
@@ -59,6 +61,38 @@ namespace Tse.Tests
         public void SteckeStick(char laufwerk)
         {
             Directory.CreateDirectory(Path.Combine(TseStick.Stick.Verzeichnis, laufwerk.ToString()));
+        }
+
+        /// <summary>Zahlung.cs: BELEG_START, BELEG_FINISH, GET_TRANSDATA, GET_QRCODE, save.</summary>
+        public TSETransaktionenStruct SigniereBeleg(TSEClient tc, double brutto, double mwstVoll, double netto, string zahlart)
+        {
+            Assert.True(tc.requestTSE("BELEG_START", Einstellung.ClientId));
+            TSEDataStruct tds = new TSEDataStruct();
+            tds.GBetrag = brutto;
+            tds.VBetrag = mwstVoll;
+            tds.RBetrag = 0;
+            tds.NBetrag = netto;
+            tds.addZahlung(new TSEDataZahlungStruct(brutto, zahlart, "EUR"));
+            string sSendByte = (Einstellung.ClientId + "$" + "Beleg" + tds.getString()).Replace(",", ".");
+            Assert.True(tc.requestTSE("BELEG_FINISH", sSendByte));
+            return HoleTransaktion(tc);
+        }
+
+        /// <summary>Zahlung.cs / KontenSalden.cs after a signed transaction: fetch and store it.</summary>
+        public TSETransaktionenStruct HoleTransaktion(TSEClient tc)
+        {
+            TSETransaktionenStruct tts = null;
+            if (tc.requestTSE("GET_TRANSDATA", ""))
+            {
+                tts = new TSETransaktionenStruct(tc.transaktionsDaten);
+            }
+            if (tc.requestTSE("GET_QRCODE", "") && tts != null)
+            {
+                tts.QRCode = tc.byteQRCode;
+            }
+            Assert.True(new TSETransaktionenBean(Db).save(tts));
+            tc.transaktionsDaten = null;
+            return new TSETransaktionenBean(Db).get(tts.Id);
         }
 
         public static int FreierPort()

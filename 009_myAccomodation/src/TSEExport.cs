@@ -10,6 +10,12 @@ namespace myAccomodation
     {
         private database m_db = null;
 
+        /// <summary>
+        /// Folder of the DSFinV-K files: C:\tmp\DSFinV-K\, on systems without drive letters
+        /// /tmp/DSFinV-K/.
+        /// </summary>
+        public static string Verzeichnis = Path.DirectorySeparatorChar == '\\' ? @"C:\tmp\DSFinV-K\" : "/tmp/DSFinV-K/";
+
         public TSEExport(database db)
         {
             InitializeComponent();
@@ -24,15 +30,15 @@ namespace myAccomodation
             // Without a selected client nothing is exported and no message is shown.
             if(cbMandanten.SelectedItem != null)
             {
-                // All CSV files go to this fixed folder. It must exist before the file handlers
-                // below open their files.
-                if(Directory.Exists(@"C:\tmp")==false)
+                // All CSV files go to the folder Verzeichnis. It must exist before the file
+                // handlers below open their files.
+                if(Directory.Exists(Path.GetDirectoryName(Verzeichnis.TrimEnd('\\', '/')))==false)
                 {
-                    Directory.CreateDirectory(@"C:\tmp");
+                    Directory.CreateDirectory(Path.GetDirectoryName(Verzeichnis.TrimEnd('\\', '/')));
                 }
-                if (Directory.Exists(@"C:\tmp\DSFinV-K") == false)
+                if (Directory.Exists(Verzeichnis) == false)
                 {
-                    Directory.CreateDirectory(@"C:\tmp\DSFinV-K");
+                    Directory.CreateDirectory(Verzeichnis);
                 }
                 int mandantid = ((ComboValue)cbMandanten.SelectedItem).Value;
                 progressBar1.Value = 0;
@@ -109,21 +115,21 @@ namespace myAccomodation
                 // Deleting first means no file from an earlier run remains under this name,
                 // whatever mode the handler opens the file in. If the query returns no rows, only
                 // what the handler itself creates is left.
-                if (File.Exists(@"C:\tmp\DSFinV-K\cashpointclosing.csv"))
+                if (File.Exists(Verzeichnis + "cashpointclosing.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\cashpointclosing.csv");
+                    File.Delete(Verzeichnis + "cashpointclosing.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\location.csv"))
+                if (File.Exists(Verzeichnis + "location.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\location.csv");
+                    File.Delete(Verzeichnis + "location.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\cashregister.csv"))
+                if (File.Exists(Verzeichnis + "cashregister.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\cashregister.csv");
+                    File.Delete(Verzeichnis + "cashregister.csv");
                 }
-                exportAbschlussFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\cashpointclosing.csv");
-                exportLocationFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\location.csv");
-                exportRegisterFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\cashregister.csv");
+                exportAbschlussFileHandler = new ExportFileHandler(Verzeichnis + "cashpointclosing.csv");
+                exportLocationFileHandler = new ExportFileHandler(Verzeichnis + "location.csv");
+                exportRegisterFileHandler = new ExportFileHandler(Verzeichnis + "cashregister.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 StammAbschlussStruct myAbschlussStruct = null;
                 StammOrteStruct myOrteStruct = null;
@@ -177,11 +183,11 @@ namespace myAccomodation
             ExportFileHandler exportFileHandler = null;
             try
             {
-                if (File.Exists(@"C:\tmp\DSFinV-K\cash_per_currency.csv"))
+                if (File.Exists(Verzeichnis + "cash_per_currency.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\cash_per_currency.csv");
+                    File.Delete(Verzeichnis + "cash_per_currency.csv");
                 }
-                exportFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\cash_per_currency.csv");
+                exportFileHandler = new ExportFileHandler(Verzeichnis + "cash_per_currency.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 WaehrungenStruct myWaehrungStruct = null;
                 if (tabellenHandler.check())
@@ -214,11 +220,11 @@ namespace myAccomodation
             ExportFileHandler exportFileHandler = null;
             try
             {
-                if (File.Exists(@"C:\tmp\DSFinV-K\payment.csv"))
+                if (File.Exists(Verzeichnis + "payment.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\payment.csv");
+                    File.Delete(Verzeichnis + "payment.csv");
                 }
-                exportFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\payment.csv");
+                exportFileHandler = new ExportFileHandler(Verzeichnis + "payment.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 ZahlartStruct myZahlartStruct = null;
                 if (tabellenHandler.check())
@@ -266,26 +272,26 @@ namespace myAccomodation
             ExportFileHandler exportTseFileHandler = null;
             try
             {
-                if (File.Exists(@"C:\tmp\DSFinV-K\transactions.csv"))
+                if (File.Exists(Verzeichnis + "transactions.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\transactions.csv");
+                    File.Delete(Verzeichnis + "transactions.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\datapayment.csv"))
+                if (File.Exists(Verzeichnis + "datapayment.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\datapayment.csv");
+                    File.Delete(Verzeichnis + "datapayment.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\transactions_tse.csv"))
+                if (File.Exists(Verzeichnis + "transactions_tse.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\transactions_tse.csv");
+                    File.Delete(Verzeichnis + "transactions_tse.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\tse.csv"))
+                if (File.Exists(Verzeichnis + "tse.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\tse.csv");
+                    File.Delete(Verzeichnis + "tse.csv");
                 }
-                exportBonFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\transactions.csv");
-                exportPoolFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\datapayment.csv");
-                exportTransactionFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\transactions_tse.csv");
-                exportTseFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\tse.csv");
+                exportBonFileHandler = new ExportFileHandler(Verzeichnis + "transactions.csv");
+                exportPoolFileHandler = new ExportFileHandler(Verzeichnis + "datapayment.csv");
+                exportTransactionFileHandler = new ExportFileHandler(Verzeichnis + "transactions_tse.csv");
+                exportTseFileHandler = new ExportFileHandler(Verzeichnis + "tse.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 BonkopfStruct myBonStruct = null;
                 BonkopfZahlartenStruct myPoolStruct = null;
@@ -356,16 +362,16 @@ namespace myAccomodation
             ExportFileHandler exportItemamountsFileHandler = null;
             try
             {
-                if (File.Exists(@"C:\tmp\DSFinV-K\transactions_vat.csv"))
+                if (File.Exists(Verzeichnis + "transactions_vat.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\transactions_vat.csv");
+                    File.Delete(Verzeichnis + "transactions_vat.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\vat.csv"))
+                if (File.Exists(Verzeichnis + "vat.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\vat.csv");
+                    File.Delete(Verzeichnis + "vat.csv");
                 }
-                exportLinesFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\transactions_vat.csv");
-                exportItemamountsFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\vat.csv");
+                exportLinesFileHandler = new ExportFileHandler(Verzeichnis + "transactions_vat.csv");
+                exportItemamountsFileHandler = new ExportFileHandler(Verzeichnis + "vat.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 if (tabellenHandler.check())
                 {
@@ -447,21 +453,21 @@ namespace myAccomodation
             ExportFileHandler exportItemamountsFileHandler = null;
             try
             {
-                if (File.Exists(@"C:\tmp\DSFinV-K\lines.csv"))
+                if (File.Exists(Verzeichnis + "lines.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\lines.csv");
+                    File.Delete(Verzeichnis + "lines.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\lines_vat.csv"))
+                if (File.Exists(Verzeichnis + "lines_vat.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\lines_vat.csv");
+                    File.Delete(Verzeichnis + "lines_vat.csv");
                 }
-                if (File.Exists(@"C:\tmp\DSFinV-K\itemamounts.csv"))
+                if (File.Exists(Verzeichnis + "itemamounts.csv"))
                 {
-                    File.Delete(@"C:\tmp\DSFinV-K\itemamounts.csv");
+                    File.Delete(Verzeichnis + "itemamounts.csv");
                 }
-                exportLinesFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\lines.csv");
-                exportLineVatFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\lines_vat.csv");
-                exportItemamountsFileHandler = new ExportFileHandler(@"C:\tmp\DSFinV-K\itemamounts.csv");
+                exportLinesFileHandler = new ExportFileHandler(Verzeichnis + "lines.csv");
+                exportLineVatFileHandler = new ExportFileHandler(Verzeichnis + "lines_vat.csv");
+                exportItemamountsFileHandler = new ExportFileHandler(Verzeichnis + "itemamounts.csv");
                 FormDataHandler tabellenHandler = new FormDataHandler(this.m_db.dtrSelectSQL(sql.ToString()));
                 BonposStruct myLinesStruct = null;
                 BonposUstStruct myLinevatStruct = null;

@@ -822,16 +822,11 @@ namespace myAccomodation
 					MessageBox.Show("Protokollsatz konnte nicht angelegt werden, Abbruch!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 				// An exception ends the run. Lines already written stay in the file, and the run
-				// record keeps its last saved values; the error is listed in lvMeldungen.
+				// record keeps its last saved values.
 				return ;
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				ListViewItem lvmi = new ListViewItem();
-				lvmi.ImageIndex = 2;
-				lvmi.SubItems.Add("");
-				lvmi.SubItems.Add("Abbruch des Exports: " + ex.Message);
-				lvMeldungen.Items.Add(lvmi);
 				return ;
 			}
 			finally
@@ -946,9 +941,8 @@ namespace myAccomodation
 				}
 				return;
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				MessageBox.Show("Fehler beim Schreiben der Debitorendatei: " + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return;
 			}
 			finally

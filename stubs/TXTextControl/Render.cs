@@ -310,7 +310,43 @@ namespace TXTextControl
             }
             if (pdfA) pdf.SetPdfA();
             foreach (EmbeddedFile ef in embedded ?? new EmbeddedFile[0]) Embed(pdf, ef);
-            pdf.Save(file);
+            if (!pdfA || embedded == null || embedded.Length == 0) { pdf.Save(file); return; }
+            using (var ms = new MemoryStream())
+            {
+                pdf.Save(ms, false);
+                File.WriteAllBytes(file, PdfA3(ms.ToArray(), embedded.Select(e => e.Metadata).Where(m => !string.IsNullOrWhiteSpace(m))));
+            }
+        }
+
+        /// <summary>Makes the saved PDF/A a PDF/A-3 (the part that allows embedded files) and adds the embedded
+        /// files' XMP descriptions: PDFsharp writes the XMP packet as the last object before the cross-reference
+        /// table, so it is rewritten in place and only the table's offset moves.</summary>
+        static byte[] PdfA3(byte[] pdf, IEnumerable<string> metadata)
+        {
+            var latin = System.Text.Encoding.GetEncoding(28591);
+            string s = latin.GetString(pdf);
+            int head = s.LastIndexOf("/Type/Metadata/Subtype/XML/Length ", StringComparison.Ordinal);
+            int streamStart = head < 0 ? -1 : s.IndexOf("stream\n", head, StringComparison.Ordinal) + 7;
+            int streamEnd = head < 0 ? -1 : s.IndexOf("\nendstream", streamStart, StringComparison.Ordinal);
+            int objEnd = head < 0 ? -1 : s.IndexOf("endobj", streamEnd, StringComparison.Ordinal) + 6;
+            int xref = s.LastIndexOf("\nxref", StringComparison.Ordinal) + 1;
+            int sx = s.LastIndexOf("startxref", StringComparison.Ordinal);
+            if (head < 0 || streamEnd < 0 || xref <= 0 || sx < 0 || s.Substring(objEnd, xref - objEnd).Trim().Length > 0)
+                throw new InvalidOperationException("PDF/A-Metadaten konnten nicht geschrieben werden.");
+            string xmp = System.Text.Encoding.UTF8.GetString(pdf, streamStart, streamEnd - streamStart);
+            xmp = xmp.Replace("<pdfaid:part>1</pdfaid:part>", "<pdfaid:part>3</pdfaid:part>")
+                     .Replace("<pdfaid:conformance>A</pdfaid:conformance>", "<pdfaid:conformance>B</pdfaid:conformance>");
+            int at = xmp.LastIndexOf("</rdf:RDF>", StringComparison.Ordinal);
+            xmp = xmp.Insert(at, string.Concat(metadata.Select(m => m.Trim() + "\n")));
+            string newXmp = latin.GetString(System.Text.Encoding.UTF8.GetBytes(xmp));
+            int lenStart = head + "/Type/Metadata/Subtype/XML/Length ".Length;
+            int lenEnd = s.IndexOf(">>", lenStart, StringComparison.Ordinal);
+            string before = s.Substring(0, lenStart) + newXmp.Length + s.Substring(lenEnd, streamStart - lenEnd) + newXmp;
+            string middle = s.Substring(streamEnd, xref - streamEnd);
+            int newXref = before.Length + middle.Length;
+            int numStart = s.IndexOf('\n', sx) + 1, numEnd = s.IndexOf('\n', numStart);
+            string result = before + middle + s.Substring(xref, numStart - xref) + newXref + s.Substring(numEnd);
+            return latin.GetBytes(result);
         }
 
         /// <summary>Attaches a file with its description, MIME type, dates and relationship (as PDF/A-3 and
@@ -347,10 +383,14 @@ namespace TXTextControl
         /// <summary>Prints the pages with GDI+ (page units 1/100 inch).</summary>
         public void Print(PrintDocument pd)
         {
-            int next = 0;
+            // the page range the printer settings ask for
+            var ps = pd.PrinterSettings;
+            int next = ps.PrintRange == PrintRange.SomePages ? Math.Max(0, ps.FromPage - 1) : 0;
+            int last = ps.PrintRange == PrintRange.SomePages ? Math.Min(Pages.Count, ps.ToPage) : Pages.Count;
             var gdiFonts = new Dictionary<string, Font>();
             PrintPageEventHandler h = (s, e) =>
             {
+                if (next >= last) { e.HasMorePages = false; return; }
                 Graphics g = e.Graphics;
                 g.PageUnit = GraphicsUnit.Point;
                 foreach (DrawOp op in Pages[next])
@@ -369,7 +409,7 @@ namespace TXTextControl
                     }
                 }
                 next++;
-                e.HasMorePages = next < Pages.Count;
+                e.HasMorePages = next < last;
             };
             pd.PrintPage += h;
             try { pd.Print(); }

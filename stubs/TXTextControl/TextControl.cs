@@ -301,6 +301,13 @@ namespace TXTextControl
             return new TxRun { Font = f.Name, Size = f.SizeInPoints, Style = f.Style, Color = SelectionColor };
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (Font.OriginalFontName != null && Font.OriginalFontName != Font.Name && !fontNames.ContainsKey(Font.Name))
+                fontNames[Font.Name] = Font.OriginalFontName;
+        }
+
         string DocFontName(string shown) => fontNames.TryGetValue(shown, out string n) ? n : shown;
 
         void Remember(TxDoc d)
@@ -478,13 +485,16 @@ namespace TXTextControl
 
         // ------------------------------------------------------------ print
 
-        /// <summary>Prints the document on the standard printer under the given document name.</summary>
+        /// <summary>Opens the print dialog and prints the document under the given document name.</summary>
         public void Print(string docName)
         {
             using (var pd = new PrintDocument())
+            using (var dlg = new PrintDialog { Document = pd, AllowSomePages = true, UseEXDialog = true })
             {
                 pd.DocumentName = docName;
-                Print(pd);
+                pd.PrinterSettings.FromPage = 1;
+                pd.PrinterSettings.ToPage = Pages;
+                if (dlg.ShowDialog() == DialogResult.OK) Print(pd);
             }
         }
 

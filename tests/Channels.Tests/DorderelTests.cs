@@ -47,6 +47,28 @@ namespace Channels.Tests
         }
 
         [Fact]
+        public void Abgelehnte_Verfuegbarkeit_und_Preise_bleiben_offen()
+        {
+            database db = u.Db();
+            DateTime monat = KanalUmgebung.NaechsterMonat().AddMonths(1);
+            u.BelegungEinstellen(db, MANDANT + 100, "Dorderel", "DZ", monat, 1);
+            u.PreisEinstellen(db, MANDANT + 100, "Dorderel", "DZ", "STAY", monat, monat.AddDays(2), 1, 50);
+            kanal.Ablehnen = true;
+            try
+            {
+                Schnittstelle().transferBelegungen(db, MANDANT + 100, KanalUmgebung.Worker(), 1);
+                Schnittstelle().transferPreise(db, MANDANT + 100, KanalUmgebung.Worker(), 1);
+            }
+            finally
+            {
+                kanal.Ablehnen = false;
+            }
+
+            Assert.Single(new OtaBelegungBean(db).getBelegungen2TransferOnMandant(MANDANT + 100, "Dorderel"));
+            Assert.Single(new OtaPreiseBean(db).getOtaPreise(MANDANT + 100, "Dorderel"));
+        }
+
+        [Fact]
         public void Preise_werden_gesendet_und_erledigt()
         {
             database db = u.Db();

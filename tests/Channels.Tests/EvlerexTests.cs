@@ -42,6 +42,27 @@ namespace Channels.Tests
             // This channel takes the end date as the day after the last night.
             Assert.Equal(monat.AddMonths(1), m.Bis);
             Assert.Empty(new OtaBelegungBean(db).getBelegungen2TransferOnMandant(MANDANT, "Evlerex"));
+            Assert.Equal(1, u.LetztesProtokoll(db, "Evlerex", "4711"));
+        }
+
+        [Fact]
+        public void Abgelehnte_Verfuegbarkeit_bleibt_offen_und_wird_als_Fehler_protokolliert()
+        {
+            database db = u.Db();
+            DateTime monat = KanalUmgebung.NaechsterMonat().AddMonths(1);
+            u.BelegungEinstellen(db, MANDANT + 100, "Evlerex", "15", monat, 1);
+            kanal.Ablehnen = true;
+            try
+            {
+                Schnittstelle().transferBelegungen(db, MANDANT + 100, KanalUmgebung.Worker(), 1);
+            }
+            finally
+            {
+                kanal.Ablehnen = false;
+            }
+
+            Assert.Single(new OtaBelegungBean(db).getBelegungen2TransferOnMandant(MANDANT + 100, "Evlerex"));
+            Assert.Equal(0, u.LetztesProtokoll(db, "Evlerex", "4711"));
         }
 
         [Fact]

@@ -27,6 +27,8 @@ namespace Channels.Tests
             OTAEvleRex.otaclient.EvlerexDmsOTA.EVLEREX_URL = Server.EvlerexUrl;
             OTADirs21.OtaDirs21Interface.DIRS21_URL = Server.Dirs21Url;
             OTADorderel.OtaDorderelInterface.DORDEREL_URL_DATA = Server.DorderelUrl;
+            // Transfers are logged (otaTransLog), as on a workstation with the log switched on.
+            new ParameterBean(Db()).save(new ParameterStruct("otaTransLog", "ein"), "otaTransLog");
         }
 
         public void Dispose()
@@ -76,14 +78,32 @@ namespace Channels.Tests
             });
         }
 
-        public void PreisEinstellen(database db, int mandant, string extSystem, string extId, string rate, DateTime von, DateTime bis, int personen, double preis)
+        /// <summary>A room category (Leistung) of the client; returns its id.</summary>
+        public int LeistungAnlegen(database db, int mandant, string nummer)
+        {
+            LeistungBean lb = new LeistungBean(db);
+            lb.save(new LeistungStruct
+            {
+                MandantId = mandant, Nummer = nummer, Bezeichnung = "Zimmer " + nummer, GueltigAb = DateTime.Today, GueltigBis = Constants.SYSTEM_ENDE,
+                MinPers = 1, MaxPers = 4, MinErw = 1, MaxErw = 3, MinKinder = 0, MaxKinder = 2, Lastchange = DateTime.Now,
+            });
+            return lb.getLeistung(mandant, nummer).Id;
+        }
+
+        /// <summary>Result of the last transfer logged for a channel (1 = taken, 0 = refused).</summary>
+        public int LetztesProtokoll(database db, string extSystem, string hotelcode)
+        {
+            return Convert.ToInt32(db.aSelectSQL("select top 1 result from otaTransLog where extSystem = '" + extSystem + "' and hotelcode = '" + hotelcode + "' order by id desc")[0].getValue());
+        }
+
+        public void PreisEinstellen(database db, int mandant, string extSystem, string extId, string rate, DateTime von, DateTime bis, int personen, double preis, int leistung = 1)
         {
             new OtaPreiseBean(db).save(new OtaPreiseStruct
             {
                 MandantId = mandant,
                 ExtSystem = extSystem,
                 ExtId = extId,
-                LeistungId = 1,
+                LeistungId = leistung,
                 RatePlanCode = rate,
                 Von = von,
                 Bis = bis,

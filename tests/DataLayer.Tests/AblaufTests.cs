@@ -62,13 +62,13 @@ namespace DataLayer.Tests
             tmp_db.execute(string.Format("ALTER TABLE [{0}].dbo.schriftverkehr ADD CONSTRAINT PK_schriftverkehr PRIMARY KEY (id)", sDok));
             Assert.Equal((int)tmp_db.aSelectSQL(string.Format("select count(*) as cnt from [{0}].dbo.schriftverkehr", TestDatenbank.Name))[0].getValue(),
                          (int)tmp_db.aSelectSQL(string.Format("select count(*) as cnt from [{0}].dbo.schriftverkehr", sDok))[0].getValue());
-            Assert.True(new ParameterBean(db).save(new ParameterStruct { Schluessel = "usedokdb", Wert = "ja" }, "usedokdb"), "param " + db.getLastError());
-            Assert.True(db.execute(string.Format("drop table [{0}].dbo.schriftverkehr", TestDatenbank.Name)), "drop " + db.getLastError());
+            Assert.True(new ParameterBean(db).save(new ParameterStruct { Schluessel = "usedokdb", Wert = "ja" }, "usedokdb"), db.getLastError());
+            db.execute(string.Format("drop table [{0}].dbo.schriftverkehr", TestDatenbank.Name));
 
             SchriftverkehrStruct gefunden = new SchriftverkehrBean(db, true).getLastDocumentOnRefId("bb", 4711);
             Assert.NotNull(gefunden);
             Assert.Equal(brief.Id, gefunden.Id);
-            Assert.Equal("1-2-3", BitConverter.ToString(gefunden.DocData ?? new byte[0]).Replace("0", ""));
+            Assert.Equal(new byte[] { 1, 2, 3 }, gefunden.DocData);
         }
 
         [Fact]

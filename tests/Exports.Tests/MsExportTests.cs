@@ -80,5 +80,34 @@ namespace Exports.Tests
             Assert.Empty(((ListView)Dialoge.Feld(form, "lvDaten")).Items);
             form.Close();
         }
+    
+        [Fact]
+        public void OhneMarkierungUndNeinWirdNichtsExportiert()
+        {
+            database db = TestDatenbank.Oeffnen();
+            int dMandant = 900 + new Random().Next(90);
+            XmsDatenStruct ms = new XmsDatenStruct();
+            ms.MandantId = dMandant;
+            ms.Anreise = new DateTime(2026, 8, 1);
+            ms.Abreise = new DateTime(2026, 8, 2);
+            ms.HNachname = "Abbruch";
+            ms.Lastchange = DateTime.Now.AddMinutes(-5);
+            Assert.True(new XmsDatenBean(db).save(ms));
+            string sLetzter = DateTime.Now.AddDays(-2).ToString();
+            ParameterBean pb = new ParameterBean(db);
+            pb.save(new ParameterStruct("lastmsexport", sLetzter), "lastmsexport");
+
+            MsExport form = Oeffnen(db, dMandant);
+            string sDatei = Path.Combine(Path.GetTempPath(), "meldescheine_abbruch_" + dMandant + ".csv");
+            File.Delete(sDatei);
+            Dialoge.Dateidialog(form, "saveFileDialog1");
+            List<string> meldungen = Dialoge.Ausfuehren(() => Dialoge.Klick(form, "tsbtnExportieren"), sDatei,
+                text => text.StartsWith("Sie haben keine") ? DialogResult.No : DialogResult.OK);
+            form.Close();
+
+            Assert.Equal(new[] { "Sie haben keine Einträge zum Export markiert, sollen alle Einträge exportiert werden?", "Der Exportvorgang wurde abgebrochen!" }, meldungen);
+            Assert.False(File.Exists(sDatei));
+            Assert.Equal(sLetzter, pb.get("lastmsexport").Wert);
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace Tse.Tests
             Service.Close();
             try
             {
-                //Directory.Delete(Ordner, true);
+                Directory.Delete(Ordner, true);
             }
             catch (Exception)
             {

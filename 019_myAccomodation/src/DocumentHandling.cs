@@ -303,7 +303,7 @@ namespace myAccomodation
                     }
                     else if (tag2find.ToLower().Equals("u"))
                     {
-                        txControl.Selection.Underline = FontUnderlineStyle.SingleLine;
+                        txControl.Selection.Underline = FontUnderlineStyle.Single;
                     }
                     txControl.Selection.Text = str;
 

@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.GridEX;
 using TXTextControl;
-using TXTextControl.Windows.Forms.BarcodeProviders;
 using myAccomodation;
 using AccomodLicense;
 using DatabaseHandling;

@@ -10,7 +10,6 @@ using Janus.Windows.UI.Dock;
 using System.Xml.Serialization;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.GridEX;
-using TXTextControl.DocumentServer.PDF;
 using OTAEvleRex;
 using System.Threading;
 using TSEInterface;

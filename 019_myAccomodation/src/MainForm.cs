@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using myAccomodation.OTAHNSService;
 using System.Threading;
 using myAccomodation.OTAController;
 using System.Collections;

@@ -1042,7 +1042,7 @@ namespace myAccomodation
                                                 dh.replaceText( "$tse.TransNr$", tsetransStru.TransaktionsNummer );
 
                                                 // Und noch dem qrcode 
-                                                Image qrCodeImage = Image.FromStream(new MemoryStream(tsetransStru.QRCode));
+                                                System.Drawing.Image qrCodeImage = System.Drawing.Image.FromStream(new MemoryStream(tsetransStru.QRCode));
                                                 // The QR image path is the data folder, with a
                                                 // backslash added only when it is missing, followed
                                                 // by "<getIP>_qrcode.jpg". Any older file of that

@@ -162,7 +162,7 @@ namespace myAccomodation
                 this.ssData.LastchangeUserId = m_mf.m_userinfo.Id;
 
                 byte[] bdata = null;
-                this.textControl1.Save(out bdata, BinaryStreamType.WordProcessingML);
+                this.textControl1.Save(out bdata, BinaryStreamType.WordprocessingML);
                 string s1 = System.Text.Encoding.Default.GetString(this.ssData.DocData);
                 string s2 = System.Text.Encoding.Default.GetString(bdata);
                 // A new version is written only when the serialized content differs from the
@@ -222,7 +222,7 @@ namespace myAccomodation
                 }
                 else if (sExtension.Equals("docx")|| sExtension.Equals("dotx"))
                 {
-                    this.textControl1.Load(openFileDialog1.FileName, TXTextControl.StreamType.WordProcessingML);
+                    this.textControl1.Load(openFileDialog1.FileName, TXTextControl.StreamType.WordprocessingML);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace myAccomodation
                 }
                 else
                 {
-                    this.textControl1.Load(sFile, TXTextControl.StreamType.WordProcessingML, ls);
+                    this.textControl1.Load(sFile, TXTextControl.StreamType.WordprocessingML, ls);
                 }
 
                 this.fileName = ls.LoadedFile;

@@ -55,7 +55,9 @@ namespace DataLayer.Tests
             string sDok = TestDatenbank.Name + "_Dok";
             Assert.False(new database(TestDatenbank.Server, TestDatenbank.User, TestDatenbank.Passwort, sDok).checkConnectivity());
             Assert.True(new VersionHandling.VersionHandling(TestDatenbank.Server, sDok, TestDatenbank.User, TestDatenbank.Passwort, false, true).createDatabase(sDok));
-            Thread.Sleep(5000); // wie MainForm.6.cs: der Verbindungspool meldet den fehlgeschlagenen Login sonst noch kurz weiter
+            // wie MainForm.6.cs (5 s in checkDokDBExists, 5 s vor dem Kopieren): bis dahin meldet der
+            // Verbindungspool den fehlgeschlagenen Login der Prüfung noch weiter
+            Thread.Sleep(10000);
 
             database tmp_db = new database(TestDatenbank.Server, TestDatenbank.User, TestDatenbank.Passwort, sDok);
             Assert.True(tmp_db.executeEndless(string.Format("select * into [{0}].dbo.schriftverkehr from [{1}].dbo.schriftverkehr", sDok, TestDatenbank.Name)), tmp_db.getLastError());

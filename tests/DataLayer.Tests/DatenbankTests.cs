@@ -13,6 +13,9 @@ namespace DataLayer.Tests
             database db = TestDatenbank.Oeffnen();
             Assert.Equal(VersionHandling.VersionHandling.MIN_DB_VERSION, (int)db.aSelectSQL("select max(nr) from version")[0].getValue());
 
+            Assert.NotNull(db.aSelectSQL("select count(*) from v_geleistete_anzahlungen"));
+            Assert.NotNull(db.aSelectSQL("select count(*) from v_kassenbuch_zahlungen"));
+
             UserInfo neu = new UserInfo();
             Assert.True(neu.loadUser(db, "admin"));
             Assert.False(neu.checkPassword(""));
@@ -39,6 +42,26 @@ namespace DataLayer.Tests
 
             List<GastdatenStruct> gefunden = bean.searchGaeste(new GastdatenStruct { Nachname = "mustermann-t*" });
             Assert.Contains(gefunden, g => g.Id == gast.Id);
+        }
+
+        /// <summary>
+        /// checkTables trägt bei deutschen Gästen ohne Bundesland das Bundesland aus der
+        /// Postleitzahl ein (DatenReorg).
+        /// </summary>
+        [Fact]
+        public void AktualisierungTraegtBundeslandEin()
+        {
+            database db = TestDatenbank.Oeffnen();
+            GastdatenBean bean = new GastdatenBean(db);
+            GastdatenStruct gast = new GastdatenStruct { MandantId = 1, Nachname = "Bundeslandtest", Plz = "80331", Landid = 45 };
+            Assert.True(bean.save(gast), bean.getLastError());
+            Assert.Equal(0, bean.getGast(gast.Id).BundeslandId);
+
+            new VersionHandling.VersionHandling(TestDatenbank.Server, TestDatenbank.Name, TestDatenbank.User, TestDatenbank.Passwort, false, false)
+                .checkTables(VersionHandling.VersionHandling.MIN_DB_VERSION - 1, TestDatenbank.Name);
+
+            Assert.Equal((int)Bundesland.Bayern, bean.getGast(gast.Id).BundeslandId);
+            Assert.Equal(VersionHandling.VersionHandling.MIN_DB_VERSION, (int)db.aSelectSQL("select max(nr) from version")[0].getValue());
         }
     }
 }

@@ -114,19 +114,34 @@ namespace Interface.Tests
         }
 
         [Fact]
-        public void GestoppteSchnittstelleStartetWieder()
+        public void StopListeningBeendetDenListenThreadUndDerPortIstWiederFrei()
         {
             var (_, _, zimmer) = Umgebung.Aufenthalt("Neustart, Nina");
             int port = Programmordner();
-            using (Kasse kasse = Starten(out MainForm mf, port))
+            XmlKonfig k = new XmlKonfig(MainForm.sAppPath + "Schnittstellen" + Path.DirectorySeparatorChar + "Kasse IP.xml");
+            k.readXML();
+            Type typ = typeof(MainForm).Assembly.GetType("myAccomodationInterface.VectronIPWorker");
+            for (int lauf = 0; lauf < 2; lauf++)
             {
-                Assert.Equal("0", (string)Senden(kasse, kasse.Information(zimmer))["ErrorCode"]);
-                mf.Close();
+                object worker = Activator.CreateInstance(typ, Umgebung.Daten(), k, new WorkerForm("Kasse IP"), null);
+                var thread = new System.Threading.Thread(() => typ.GetMethod("StartListening").Invoke(worker, null));
+                thread.Start();
+                using (Kasse kasse = Verbinden(port))
+                {
+                    Assert.Equal("0", (string)Senden(kasse, kasse.Information(zimmer))["ErrorCode"]);
+                    typ.GetMethod("StopListening").Invoke(worker, null);
+                    Assert.True(thread.Join(3000));
+                }
             }
-            using (Kasse kasse = Starten(out MainForm mf, port))
+        }
+
+        static Kasse Verbinden(int port)
+        {
+            DateTime ende = DateTime.Now.AddSeconds(20);
+            while (true)
             {
-                Assert.Equal("0", (string)Senden(kasse, kasse.Information(zimmer))["ErrorCode"]);
-                mf.Close();
+                try { return new Kasse("127.0.0.1", port); }
+                catch (SocketException) when (DateTime.Now < ende) { System.Threading.Thread.Sleep(100); }
             }
         }
     }

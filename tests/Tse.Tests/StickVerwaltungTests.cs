@@ -84,7 +84,7 @@ namespace Tse.Tests
         [Fact]
         public void DienstOhneStickOderKonfigurationStartetNicht()
         {
-            string log = Path.Combine(u.Ordner, "tselog0");
+            string log = TseUmgebung.LogVerzeichnis;
             TSEService ohneStick = new TSEService('0', log, "12345", TseUmgebung.FreierPort());
             TSEService ohnePin = new TSEService('T', log, "", TseUmgebung.FreierPort());
 

@@ -24,6 +24,8 @@ namespace Tse.Tests
         public readonly TSESettingsStruct Einstellung;
         public readonly TSEService Service;
         public readonly int Mandant;
+        /// <summary>The service's log (it logs on after Close while its listen thread ends).</summary>
+        public static readonly string LogVerzeichnis = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tselog");
 
         public TseUmgebung()
         {
@@ -54,7 +56,7 @@ namespace Tse.Tests
             Einstellung = new TSESettingsBean(Db).getOnMandantId(Mandant);
 
             // MainForm.2.cs "TSE-Services starten"
-            Service = new TSEService(Einstellung.Laufwerk.ToCharArray()[0], Path.Combine(Ordner, "tselog"), Einstellung.TimePIN, Einstellung.IPPort);
+            Service = new TSEService(Einstellung.Laufwerk.ToCharArray()[0], LogVerzeichnis, Einstellung.TimePIN, Einstellung.IPPort);
         }
 
         /// <summary>Plugs a stand-in stick in as this drive letter.</summary>

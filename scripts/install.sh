@@ -2,7 +2,7 @@
 # Installs what the build, the tests and the programs need on a Debian 12 machine with the .NET SDK.
 # Idempotent and quiet when everything is there already.
 set -euo pipefail
-pkgs=(mono-complete libgdiplus xvfb xauth locales postgresql fonts-dejavu-core)
+pkgs=(mono-complete libgdiplus xvfb xauth locales postgresql fonts-dejavu-core gcc libc6-dev)
 missing=()
 for p in "${pkgs[@]}"; do
   dpkg-query -W -f='${Status}' "$p" 2>/dev/null | grep -q "install ok installed" || missing+=("$p")

@@ -11,7 +11,6 @@ using DHTMLStart;
 using Janus.Windows.Ribbon;
 using myAccomodation.Properties;
 using myAccomodation.zugferd;
-using myAccomodationTSE;
 using my_accomodation.audit;
 using TsePassword;
 using VersionHandling;

@@ -27,7 +27,6 @@ using OTADorderel;
 using OTAHNS;
 using OTABelvoRio;
 using BAOSInterface;
-using myAccomodationTSE;
 using CleverReachClient;
 
 namespace myAccomodation

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MelvaLioLibrary;
 
 
 namespace myAccomodation
@@ -742,7 +741,7 @@ namespace myAccomodation
 
                     // Only the first character of the drive box is used. An empty box makes
                     // Substring throw, which the outer catch reports.
-                    tse = new MelvaLioLibrary.TSEHandler(this.tbLaufwerkbuchstabe.Text.Substring(0, 1).ToCharArray()[0], "");
+                    tse = new TSEHandler(this.tbLaufwerkbuchstabe.Text.Substring(0, 1).ToCharArray()[0], "");
                 }
                 else
                 {

@@ -11,7 +11,6 @@ using AccomodLicense;
 using DatabaseHandling;
 using BAOSInterface;
 using OTAEvleRex;
-using myAccomodationTSE;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace myAccomodation

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server (not the real product): listens for TDS on 127.0.0.1:1433, answers SQL Browser
 // requests on UDP 1434 and hands every batch on to PostgreSQL (one schema per SQL Server database) through Npgsql.
 // Login accepted: user/password from SQLSERVER_USER / SQLSERVER_PASSWORD (defaults sa / StandIn#1433) or args 1 and 2.
-// PostgreSQL connection string: STANDIN_PG. Started by scripts/sqlserver.sh.
+// PostgreSQL connection string: STANDIN_PG; ports: STANDIN_PORT (TCP, default 1433), STANDIN_BROWSER_PORT (UDP, default 1434).
+// Started by scripts/sqlserver.sh.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -19,6 +20,7 @@ namespace SqlServerStandIn
 		public static string PgConn;
 		public static bool LogAll;
 		public static int Port = 1433;
+		public static int BrowserPort = 1434;
 		/// <summary>Column and table names as declared in CREATE/ALTER TABLE (lower case → declared spelling), kept in public.ms_names.</summary>
 		public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Names = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
 		static readonly object LogLock = new object();
@@ -36,6 +38,7 @@ namespace SqlServerStandIn
 			PgConn += ";Enlist=false;Max Auto Prepare=0;Timeout=30;Command Timeout=0";
 			LogAll = Environment.GetEnvironmentVariable("STANDIN_LOG_ALL") == "1";
 			if (int.TryParse(Environment.GetEnvironmentVariable("STANDIN_PORT"), out int p)) Port = p;
+			if (int.TryParse(Environment.GetEnvironmentVariable("STANDIN_BROWSER_PORT"), out int bp)) BrowserPort = bp;
 			Setup();
 
 			var udp = new Thread(Browser) { IsBackground = true };
@@ -64,7 +67,7 @@ namespace SqlServerStandIn
 		{
 			try
 			{
-				var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434));
+				var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, BrowserPort));
 				while (true)
 				{
 					var ep = new IPEndPoint(IPAddress.Any, 0);
@@ -81,7 +84,7 @@ namespace SqlServerStandIn
 					u.Send(pkt, pkt.Length, ep);
 				}
 			}
-			catch (Exception e) { Log("SQL Browser (UDP 1434) not available: " + e.Message); }
+			catch (Exception e) { Log("SQL Browser (UDP " + BrowserPort + ") not available: " + e.Message); }
 		}
 
 		/// <summary>Prepares the PostgreSQL database: extension citext, schema master and the helper functions the translation uses.</summary>

@@ -26,11 +26,16 @@ namespace CleverReach.Tests
         const string Gast = "gast@example.de";
 
         readonly NewsletterServer server;
-        readonly ListView lv = new ListView();
-        readonly ToolStripStatusLabel status = new ToolStripStatusLabel();
+        readonly ListView lv;
+        readonly ToolStripStatusLabel status;
 
         public ApiHandlerTests()
         {
+            // The first control would install the WinForms synchronization context on the test
+            // thread; with no message loop there, ApiHandler's awaits would never resume.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            lv = new ListView();
+            status = new ToolStripStatusLabel();
             TcpListener frei = new TcpListener(IPAddress.Loopback, 0);
             frei.Start();
             int port = ((IPEndPoint)frei.LocalEndpoint).Port;

@@ -425,15 +425,28 @@ namespace myAccomodation
         }
 
         /// <summary>
+        /// Ordner der Laufwerke auf Systemen ohne Laufwerksbuchstaben: Laufwerk "E:" ist der
+        /// Unterordner "E", seine Seriennummer steht in dessen datentraeger.txt. Vorgabe:
+        /// Umgebungsvariable TSE_STICK_DIR, sonst &lt;tmp&gt;/TseStick.
+        /// </summary>
+        public static string LaufwerkeVerzeichnis = Environment.GetEnvironmentVariable("TSE_STICK_DIR")
+            ?? Path.Combine(Path.GetTempPath(), "TseStick");
+
+        /// <summary>
         /// Seriennummer des Datenträgers mit diesem Laufwerksbuchstaben ("E:"), "" wenn es ihn
-        /// nicht gibt (auf Systemen ohne Laufwerksbuchstaben immer "").
+        /// nicht gibt.
         /// </summary>
         public static string getUSBSerialNr(string sLaufwerk)
         {
             try
             {
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT || sLaufwerk == null)
+                if (sLaufwerk == null)
                     return "";
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    string sDatei = Path.Combine(LaufwerkeVerzeichnis, sLaufwerk.TrimEnd(':').ToUpperInvariant(), "datentraeger.txt");
+                    return File.Exists(sDatei) ? File.ReadAllText(sDatei).Trim() : "";
+                }
                 using (ManagementObjectSearcher mos = new ManagementObjectSearcher(
                     "SELECT VolumeSerialNumber FROM Win32_LogicalDisk WHERE DeviceID = '" + sLaufwerk.Replace("'", "") + "'"))
                 {

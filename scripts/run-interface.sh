@@ -18,8 +18,8 @@ SERVER=127.0.0.1
 SQLSERVER_USER="${SQLSERVER_USER:-sa}"
 SQLSERVER_PASSWORD="${SQLSERVER_PASSWORD:-StandIn#1433}"
 DBNAME="${MYACC_DBNAME:-myaccomodation}"
-if [ ! -f "$BIN/myaccomodation.xml" ]; then
-  cat >"$BIN/myaccomodation.xml" <<EOF
+if [ ! -s "$BIN/myaccomodation.xml" ]; then
+  cat >"$BIN/myaccomodation.xml.tmp" <<EOF
 <?xml version="1.0"?>
 <Einstellungen>
   <dbserver>$SERVER</dbserver>
@@ -29,6 +29,7 @@ if [ ! -f "$BIN/myaccomodation.xml" ]; then
   <dbpassword>$SQLSERVER_PASSWORD</dbpassword>
 </Einstellungen>
 EOF
+  mv "$BIN/myaccomodation.xml.tmp" "$BIN/myaccomodation.xml"
 fi
 
 # Create the application database if it cannot be opened (as the main program does at its start).

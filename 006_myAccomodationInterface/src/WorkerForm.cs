@@ -91,9 +91,9 @@ namespace myAccomodationInterface
             this.lvMeldungen.SmallImageList = this.ilLevel;
             this.lvMeldungen.View = View.Details;
             this.chZeit.Text = "Zeit";
-            this.chZeit.Width = 140;
+            this.chZeit.Width = 150;
             this.chMeldung.Text = "Meldung";
-            this.chMeldung.Width = 480;
+            this.chMeldung.Width = 470;
             this.chLevel.Text = "Level";
             this.chLevel.Width = 120;
             // 

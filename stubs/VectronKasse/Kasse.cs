@@ -61,7 +61,8 @@ namespace VectronKasse
         /// <summary>Gäste eines Zimmers abfragen (Information, InfoType 1).</summary>
         public object Information(string zimmer)
         {
-            return new { ClassName = "Information", UID = Uid(), TransNo = NaechsteTransNo(), GcNo = "1", InfoType = "1", InfoData = zimmer, Total = "0.00" };
+            string trans = NaechsteTransNo();
+            return new { ClassName = "Information", UID = Uid(), TransNo = trans, GcNo = "1", InfoType = "1", InfoData = zimmer, Total = "0.00" };
         }
 
         /// <summary>Gastsuche nach Name und/oder Zimmernummer.</summary>
@@ -90,10 +91,11 @@ namespace VectronKasse
                 total += decimal.Parse(teile[0], CultureInfo.InvariantCulture);
                 plus.Add(new { Price = teile[0], Taxrate = new[] { int.Parse(teile[1]) } });
             }
+            string trans = NaechsteTransNo();
             long unix = (long)(zeit.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
             return new
             {
-                UID = Uid(), ClassName = klasse, TransNo = NaechsteTransNo(), MessageDate = unix.ToString(CultureInfo.InvariantCulture),
+                UID = Uid(), ClassName = klasse, TransNo = trans, MessageDate = unix.ToString(CultureInfo.InvariantCulture),
                 OperatorNo = "1", OperatorName = "Bedienung 1", ECRNo = KassenNr, ECRName = KassenName, AccountID = accountId,
                 GcNo = "1", DiscTotal = "0.00", Tip = tip ?? "0.00", Total = total.ToString("0.00", CultureInfo.InvariantCulture),
                 PLUs = plus, Departments = new object[0], Medias = new object[0], ProtVersion = "1", DeliveryNoteID = ""

@@ -414,7 +414,8 @@ namespace OTAEvleRex
             List<OtaBelegungStruct> belegungen = obb.getBelegungen2TransferOnMandant(mandantid, "Evlerex");
             foreach (OtaBelegungStruct obs in belegungen)
             {
-                // Only a month the channel confirmed, or one with nothing left to send, counts as sent.
+                // A month counts as sent when the channel confirmed it or when doTransfer got no answer
+                // (nothing to send, or the request threw InvalidOperationException).
                 String sResult = doTransfer(obs, bw, anzahlMandanten, belegungen.Count, db);
                 if (sResult.Length == 0 || sResult.Contains("<Success/>"))
                     obb.saveTransfered(obs.Id, obs.Belegung);

@@ -26,8 +26,9 @@ namespace myAccomodation
     {
         private static string m_sIP = null;
 
-        // 81 Zeichen für die freien Einheiten 0..80 eines Tages in den OTA-Belegungsstrings.
-        private const string BELEGUNG_ZEICHEN = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz!#$%&()*+-./:;<=>?@";
+        // 81 Zeichen für die freien Einheiten 0..80 eines Tages in den OTA-Belegungsstrings; ohne "x",
+        // das bei den Kanälen einen unveränderten Tag markiert.
+        private const string BELEGUNG_ZEICHEN = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvw^yz!#$%&()*+-./:;<=>?@";
 
         private static readonly string[] WOCHENTAGE_LANG = { "Sonntag", "Montag", "Dienstag", "Mittwoch", "Donnerstag", "Freitag", "Samstag" };
         private static readonly string[] WOCHENTAGE = { "So", "Mo", "Di", "Mi", "Do", "Fr", "Sa" };
@@ -470,8 +471,8 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Lädt die Datei herunter (ohne Schema: http). Fehler werden nicht gemeldet: die Zieldatei
-        /// fehlt dann.
+        /// Lädt die Datei herunter (ohne Schema: http). Fehler werden nicht angezeigt, sie ergeben
+        /// false.
         /// </summary>
         public static bool DownloadFile(string sUrl, string sZiel)
         {

@@ -204,7 +204,11 @@ namespace SqlServerStandIn
 					var p = new NpgsqlParameter(prms[i].Key.TrimStart('@'), types[i]) { Value = prms[i].Value ?? DBNull.Value };
 					np.Add(p);
 				}
+				// SET FMTONLY inside sp_executesql (SqlClient puts it there for a parameterized SchemaOnly/FillSchema)
+				// ends with the call, as SQL Server restores SET options when the procedure returns.
+				bool fmtOnly = m_fmtOnly;
 				Execute(stmt, np, tw, true);
+				m_fmtOnly = fmtOnly;
 				tw.ReturnStatus(0);
 				tw.Done(0xFE, 0, 0xE0, 0);
 			}

@@ -17,5 +17,5 @@ set +e
 xvfb-run -a dotnet test myAccomodation.sln --no-build -- xUnit.ParallelizeTestCollections=false 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
-grep -E '^(Passed|Failed)!' "$log" | awk -F'[:,]' '{for(i=1;i<=NF;i++){g=$i; gsub(/ /,"",g); if(g=="Failed")f+=$(i+1); if(g=="Passed")p+=$(i+1)}} END {printf "%d passed, %d failed\n", p, f}'
+grep -E '^(Passed|Failed)!' "$log" | awk -F'[:,]' '{for(i=1;i<=NF;i++){g=$i; gsub(/ /,"",g); if(g ~ /Failed$/)f+=$(i+1); if(g ~ /Passed$/)p+=$(i+1)}} END {printf "%d passed, %d failed\n", p, f}'
 exit $rc

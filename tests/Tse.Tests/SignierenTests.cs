@@ -26,7 +26,11 @@ namespace Tse.Tests
         private static string qrText(byte[] jpeg)
         {
             using (Bitmap b = new Bitmap(new MemoryStream(jpeg)))
-                return new ZXing.BarcodeReader().Decode(b).Text;
+            {
+                ZXing.BarcodeReader leser = new ZXing.BarcodeReader();
+                leser.Options.PossibleFormats = new[] { ZXing.BarcodeFormat.QR_CODE };
+                return leser.Decode(b).Text;
+            }
         }
 
         [Fact]

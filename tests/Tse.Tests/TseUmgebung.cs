@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Threading;
 using myAccomodation;
 using TestShared;
 using Xunit;
@@ -57,6 +59,10 @@ namespace Tse.Tests
 
             // MainForm.2.cs "TSE-Services starten"
             Service = new TSEService(Einstellung.Laufwerk.ToCharArray()[0], LogVerzeichnis, Einstellung.TimePIN, Einstellung.IPPort);
+            // The service binds its port on its own thread; in the program the cash desk connects
+            // long after start, here the first test would connect at once and be refused.
+            for (int i = 0; i < 100 && !Array.Exists(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners(), e => e.Port == Einstellung.IPPort); i++)
+                Thread.Sleep(100);
         }
 
         /// <summary>Plugs a stand-in stick in as this drive letter.</summary>

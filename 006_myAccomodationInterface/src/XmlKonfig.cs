@@ -22,7 +22,7 @@ namespace myAccomodationInterface
         /// <summary>
         /// Lädt die Datei, wenn es sie gibt; sonst bleiben die Vorgaben.
         /// </summary>
-        public Einstellungen readXML()
+        public void readXML()
         {
             if (File.Exists(sSettingFile))
             {
@@ -32,11 +32,6 @@ namespace myAccomodationInterface
                     einst = (Einstellungen)deserializer.Deserialize(reader);
                 }
             }
-            if (einst == null)
-            {
-                einst = new Einstellungen();
-            }
-            return einst;
         }
 
         /// <summary>

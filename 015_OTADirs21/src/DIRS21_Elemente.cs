@@ -62,9 +62,6 @@ namespace OTADirs21 {
     }
 
     public class CommitResponse {
-        public string Host { get; set; }
-        public string Status { get; set; }
-        public string Token { get; set; }
     }
 
     public class CommunicationElement {

@@ -66,10 +66,7 @@ namespace OTADirs21
         [JsonProperty(PropertyName = "Title")]
         public String Title { get; set; }
     }
-}
 
-namespace OTADirs21
-{
     /// <summary>
     /// One child age band of the property (inventory "Children"), mapped to local ages in the
     /// client settings.

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Janus.Windows.TimeLine;
+using OfficeColorScheme = Janus.Windows.Ribbon.OfficeColorScheme;
 
 namespace myAccomodation
 {
@@ -516,7 +517,7 @@ namespace myAccomodation
             this.terminplan.MiddleTier.Interval = TimeLineInterval.Weeks;
             this.terminplan.MinDate = new DateTime(2022, 1, 1, 0, 0, 0, 0);
             this.terminplan.Name = "terminplan";
-            this.terminplan.OfficeColorScheme = Janus.Windows.Ribbon.OfficeColorScheme.Silver;
+            this.terminplan.OfficeColorScheme = OfficeColorScheme.Silver;
             this.terminplan.OfficeCustomColor = Color.Gray;
             this.terminplan.RowHeight = 30;
             this.terminplan.ScrollBarStyle.ScrollBarColor = SystemColors.ScrollBar;

@@ -8,10 +8,10 @@ namespace myAccomodation
     using System.Linq;
     using System.Windows.Forms;
     using System.Threading;
-    using myAccomodationLicense;
     using System.Drawing;
     using DatabaseHandling;
     using TXTextControl;
+    using Image = System.Drawing.Image;
     
     public partial class RechnungErfassen : Form
     {
@@ -1042,7 +1042,7 @@ namespace myAccomodation
                                                 dh.replaceText( "$tse.TransNr$", tsetransStru.TransaktionsNummer );
 
                                                 // Und noch dem qrcode 
-                                                System.Drawing.Image qrCodeImage = System.Drawing.Image.FromStream(new MemoryStream(tsetransStru.QRCode));
+                                                Image qrCodeImage = Image.FromStream(new MemoryStream(tsetransStru.QRCode));
                                                 // The QR image path is the data folder, with a
                                                 // backslash added only when it is missing, followed
                                                 // by "<getIP>_qrcode.jpg". Any older file of that

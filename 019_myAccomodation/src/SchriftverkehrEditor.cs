@@ -234,7 +234,7 @@ namespace myAccomodation
             {
                 ls = new LoadSettings();
                 // Only ".dot" is read in the binary Word format; every other name, ".doc"
-                // included, is read as WordprocessingML.
+                // included, is read as WordProcessingML.
                 if (sFile.EndsWith(".dot"))
                 {
                     this.textControl1.Load(sFile, TXTextControl.StreamType.MSWord, ls);

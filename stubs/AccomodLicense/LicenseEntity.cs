@@ -13,17 +13,11 @@ namespace AccomodLicense
         NotActivated = 3
     }
 
-    /// <summary>Kind of licence: one workstation or several (Volume).</summary>
-    public enum LicenseTypes
-    {
-        Single = 0,
-        Volume = 1
-    }
-
     /// <summary>Common data of a licence.</summary>
     public abstract class LicenseEntity
     {
-        public LicenseTypes Type { get; set; }
+        /// <summary>Kind of licence: "Single" (one workstation) or "Volume" (several).</summary>
+        public string Type { get; set; }
     }
 
     /// <summary>Licence of the hotel program with the features and limits the program reads.</summary>

@@ -11,7 +11,6 @@ namespace ChannelServer
     {
         private string BelvoRio(KanalDaten k, string body, bool reservierungen)
         {
-            k.Anfragen.Add(body);
             XElement root = XDocument.Parse(body).Root;
             switch (root.Name.LocalName)
             {

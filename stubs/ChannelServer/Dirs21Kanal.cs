@@ -18,7 +18,6 @@ namespace ChannelServer
 
         private string Dirs21(KanalDaten k, string dienst, string body)
         {
-            k.Anfragen.Add(body);
             JObject rq = JObject.Parse(body);
             if (k.Ablehnen && dienst == "update")
                 return "{\"Status\":\"Error\"}";

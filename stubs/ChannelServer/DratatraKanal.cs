@@ -11,7 +11,6 @@ namespace ChannelServer
     {
         private string Dratatra(KanalDaten k, string body)
         {
-            k.Anfragen.Add(body);
             XElement root = XDocument.Parse(body).Root;
             if (k.Ablehnen && root.Name.LocalName.EndsWith("NotifRQ"))
                 return Text(O(root.Name.LocalName.Replace("RQ", "RS"), Abgelehnt()));

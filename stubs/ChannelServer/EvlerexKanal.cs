@@ -32,7 +32,6 @@ namespace ChannelServer
             if (operation == "getServerTime")
                 return DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
 
-            k.Anfragen.Add(nachricht);
             XElement root = XDocument.Parse(nachricht).Root;
             if (k.Ablehnen && operation.StartsWith("set"))
                 return Text(O(root.Name.LocalName.Replace("RQ", "RS"), Abgelehnt()));

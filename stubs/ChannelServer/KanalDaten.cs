@@ -99,11 +99,6 @@ namespace ChannelServer
         public DateTime Bis;
         public string Wert = "";
         public string Personen = "";
-
-        public override string ToString()
-        {
-            return string.Format("{0} {1}/{2} {3:yyyy-MM-dd}..{4:yyyy-MM-dd} {5} {6}", Art, Zimmer, Rate, Von, Bis, Wert, Personen);
-        }
     }
 
     public class KanalDaten
@@ -114,8 +109,6 @@ namespace ChannelServer
         public List<Altersband> Kinder = new List<Altersband>();
         public List<Buchung> Buchungen = new List<Buchung>();
         public List<Meldung> Empfangen = new List<Meldung>();
-        /// <summary>Bodies of all requests, in order (for looking at what a client sent).</summary>
-        public List<string> Anfragen = new List<string>();
         /// <summary>
         /// When set, the channel refuses what it is sent (DRATATRA, EvleRex, Dirs21, Dorderel): the answer
         /// carries an error instead of the success marker, and nothing is kept.

@@ -77,7 +77,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     continue;
                 Series s = Series.Add(feld);
                 foreach (object z in zeilen)
-                    s.Points.AddXY(string.IsNullOrEmpty(xField) ? (object)(s.Points.Count + 1) : Wert(z, xField), Wert(z, feld) ?? 0);
+                {
+                    object y = Wert(z, feld);
+                    s.Points.AddXY(string.IsNullOrEmpty(xField) ? (object)(s.Points.Count + 1) : Wert(z, xField), y == null || y is DBNull ? 0 : y);
+                }
             }
         }
 

@@ -12,7 +12,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum AxisType { Primary, Secondary }
 
-    public enum ChartColorPalette { None, BrightPastel, EarthTones }
+    public enum ChartColorPalette { BrightPastel, EarthTones }
 
     /// <summary>Collection that tells its chart to redraw when it changes.</summary>
     public class ChartElementCollection<T> : Collection<T>
@@ -73,8 +73,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Series
     {
-        public Series() : this("") { }
-
         public Series(string name)
         {
             Name = name;

@@ -142,11 +142,6 @@ namespace CleverReachServer
             return new { error = new { code = code, message = text } };
         }
 
-        private static long Jetzt()
-        {
-            return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        }
-
         private int Beantworten(string methode, List<string> pfad, Dictionary<string, string> parameter, JToken json, string auth, out object antwort)
         {
             if (pfad.Count == 1 && pfad[0] == "login.json" && methode == "POST")
@@ -209,17 +204,7 @@ namespace CleverReachServer
                 }
                 if (pfad.Count == 3 && pfad[2] == "stats" && methode == "GET")
                 {
-                    int aktiv = g.Empfaenger.Count(e => e.Aktiviert > 0);
-                    antwort = new
-                    {
-                        total_count = g.Empfaenger.Count,
-                        inactive_count = g.Empfaenger.Count - aktiv,
-                        active_count = aktiv,
-                        bounce_count = 0,
-                        avg_points = 0,
-                        quality = 0,
-                        time = Jetzt()
-                    };
+                    antwort = new { total_count = g.Empfaenger.Count };
                     return 200;
                 }
                 if (pfad.Count == 3 && pfad[2] == "attributes")
@@ -248,7 +233,7 @@ namespace CleverReachServer
                         antwort = g.Empfaenger
                             .Where(e => typ == "active" ? e.Aktiviert > 0 : typ == "inactive" ? e.Aktiviert == 0 : true)
                             .Skip(seite * groesse).Take(groesse)
-                            .Select(e => EmpfaengerJson(g, e)).ToList();
+                            .Select(e => EmpfaengerJson(e)).ToList();
                         return 200;
                     }
                     if (pfad.Count == 3 && methode == "POST")
@@ -267,7 +252,7 @@ namespace CleverReachServer
                             foreach (JProperty p in werte.Properties())
                                 e.Werte[p.Name] = (string)p.Value;
                         }
-                        antwort = EmpfaengerJson(g, e);
+                        antwort = EmpfaengerJson(e);
                         return 200;
                     }
                     if (pfad.Count == 4)
@@ -277,7 +262,7 @@ namespace CleverReachServer
                             return 404;
                         if (methode == "GET")
                         {
-                            antwort = EmpfaengerJson(g, e);
+                            antwort = EmpfaengerJson(e);
                             return 200;
                         }
                         if (methode == "DELETE")
@@ -343,17 +328,14 @@ namespace CleverReachServer
             return new { id = a.Id, name = a.Name, type = a.Typ, groups_id = g.Id };
         }
 
-        private static object EmpfaengerJson(Gruppe g, Empfaenger e)
+        private static object EmpfaengerJson(Empfaenger e)
         {
             return new
             {
                 id = e.Id,
                 email = e.EMail,
-                groups_id = g.Id,
                 activated = e.Aktiviert,
                 registered = e.Registriert,
-                deactivated = 0,
-                active = e.Aktiviert > 0,
                 attributes = e.Werte
             };
         }

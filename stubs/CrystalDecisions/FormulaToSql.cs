@@ -121,8 +121,6 @@ namespace CrystalDecisions.CrystalReports.Engine
                     if (args.Count == 3 && int.TryParse(args[0].Trim(), out int jahr) && int.TryParse(args[1].Trim(), out int monat)
                         && int.TryParse(args[2].Trim(), out int tag))
                         return NeuerParameter(new DateTime(jahr, monat, tag));
-                    if (args.Count == 3)
-                        return "DATEFROMPARTS(" + Uebersetzen(args[0]) + "," + Uebersetzen(args[1]) + "," + Uebersetzen(args[2]) + ")";
                     if (args.Count == 1)
                         return "CAST(" + Uebersetzen(args[0]) + " AS date)";
                     break;

@@ -70,16 +70,13 @@ namespace De.Destatis.Core.Connect
         public DataDelivery(CoreDocument document) { Document = document; }
     }
 
-    public class Response
+    public class ResponseToDataDelivery
     {
+        internal string Text;
+
         public ResponseStatus Status { get; internal set; }
         public CoreDocument Protocol { get; internal set; }
         public string EntryStamp { get; internal set; }
-    }
-
-    public class ResponseToDataDelivery : Response
-    {
-        internal string Text;
 
         public bool IsOk() { return Status == ResponseStatus.StatusOk; }
 
@@ -103,7 +100,7 @@ namespace De.Destatis.Core.Connect
             StatusChanged?.Invoke(this, new ClientStatusInfo { Description = text });
         }
 
-        public Response Send(DataDelivery delivery)
+        public ResponseToDataDelivery Send(DataDelivery delivery)
         {
             Melde("Verbindung wird aufgebaut");
             var antwort = new ResponseToDataDelivery();

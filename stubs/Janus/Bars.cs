@@ -242,7 +242,7 @@ namespace Janus.Windows.ButtonBar
 
 namespace Janus.Windows.ExplorerBar
 {
-    public enum VisualStyle { Standard, Office2003, Office2007, Office2010 }
+    public enum VisualStyle { Standard, Office2007, Office2010 }
 
     public class ItemEventArgs : EventArgs
     {

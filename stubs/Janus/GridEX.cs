@@ -20,7 +20,7 @@ using System.Xml;
 namespace Janus.Windows.GridEX
 {
     public enum InheritableBoolean { Default, True, False }
-    public enum ExportMode { All, AllRows, SelectedRows }
+    public enum ExportMode { All, AllRows }
     public enum TextAlignment { Empty, Near, Center, Far }
 
     public class GridEXLayout

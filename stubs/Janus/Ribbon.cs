@@ -13,8 +13,8 @@ using Janus.Windows.Common;
 namespace Janus.Windows.Ribbon
 {
     /// <summary>Colour schemes (shared with Janus.Windows.TimeLine, which uses this enum).</summary>
-    public enum OfficeColorScheme { Blue, Silver, Black, Custom }
-    public enum CommandSizeStyle { Default, Large, Small, ImageAndTextOnLeft }
+    public enum OfficeColorScheme { Blue, Silver, Custom }
+    public enum CommandSizeStyle { Default, ImageAndTextOnLeft }
 
     public class CommandEventArgs : EventArgs
     {

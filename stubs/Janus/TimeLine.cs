@@ -26,14 +26,14 @@ using System.Windows.Forms;
 namespace Janus.Windows.TimeLine
 {
     public enum AllowItemDrag { All, None }
-    public enum GridLines { Both, Horizontal, Vertical, None }
+    public enum GridLines { Both, Vertical, None }
     public enum GridLineStyle { Solid, Dotted }
     public enum ItemChange { Comment }
     public enum ItemSizeMode { Default, FixedSize }
     public enum TimeFormat { TwelveHours, TwentyFourHours }
     public enum TimeLineArea { None, Concurrency, TimeIntervalsPane, TimeSpansPane, MainTimerLinesArea }
     public enum TimeLineInterval { Days, Weeks, Months }
-    public enum TimescaleTiers { OneTier, TwoTiers, ThreeTiers }
+    public enum TimescaleTiers { OneTier, ThreeTiers }
     public enum VisualStyle { Standard, Office2007, Office2010 }
 
     public class ItemCancelEventArgs : CancelEventArgs

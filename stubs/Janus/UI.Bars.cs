@@ -121,7 +121,7 @@ namespace Janus.Windows.UI.StatusBar
 
 namespace Janus.Windows.UI.Tab
 {
-    public enum TabStripAlignment { Top, Bottom, Left, Right }
+    public enum TabStripAlignment { Top, Bottom }
 
     public class TabCancelEventArgs : CancelEventArgs
     {

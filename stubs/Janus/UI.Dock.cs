@@ -12,8 +12,8 @@ using System.Windows.Forms;
 namespace Janus.Windows.UI
 {
     public enum InheritableBoolean { Default, True, False }
-    public enum OfficeColorScheme { Blue, Silver, Black, System, Custom, Managed }
-    public enum VisualStyle { Standard, Office2003, Office2007, Office2010, VisualStudio2005 }
+    public enum OfficeColorScheme { Blue, Silver, System, Custom, Managed }
+    public enum VisualStyle { Standard, Office2010 }
 }
 
 namespace Janus.Windows.UI.Dock
@@ -21,7 +21,7 @@ namespace Janus.Windows.UI.Dock
     public enum CaptionDoubleClickAction { None, MaximizeAtHostZone }
     public enum PanelDockStyle { Left, Right, Top, Bottom, Fill }
     public enum PanelGroupStyle { Default, Normal, HorizontalTiles, VerticalTiles, Tab, Tabbed, TabGroup, Document, Outlook }
-    public enum PanelVisualStyle { VisualStudio2005, Office2007, Office2010, OfficeQuiet }
+    public enum PanelVisualStyle { VisualStudio2005, Office2010, OfficeQuiet }
 
     public class PanelSettings
     {

@@ -138,7 +138,6 @@ CREATE OR REPLACE FUNCTION public.ms_isnull(bytea, bytea) RETURNS bytea AS 'SELE
 CREATE OR REPLACE FUNCTION public.ms_len(text) RETURNS integer AS 'SELECT length(rtrim($1))' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_day(timestamp) RETURNS integer AS 'SELECT extract(day from $1)::integer' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_month(timestamp) RETURNS integer AS 'SELECT extract(month from $1)::integer' LANGUAGE sql IMMUTABLE;
-CREATE OR REPLACE FUNCTION public.ms_year(timestamp) RETURNS integer AS 'SELECT extract(year from $1)::integer' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_unit(text) RETURNS interval AS $$SELECT CASE lower($1)
   WHEN 'day' THEN interval '1 day' WHEN 'dd' THEN interval '1 day' WHEN 'd' THEN interval '1 day' WHEN 'dy' THEN interval '1 day' WHEN 'dayofyear' THEN interval '1 day' WHEN 'weekday' THEN interval '1 day' WHEN 'dw' THEN interval '1 day'
   WHEN 'week' THEN interval '7 days' WHEN 'wk' THEN interval '7 days' WHEN 'ww' THEN interval '7 days'
@@ -151,20 +150,6 @@ CREATE OR REPLACE FUNCTION public.ms_unit(text) RETURNS interval AS $$SELECT CAS
   ELSE interval '1 millisecond' END$$ LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_dateadd(text, integer, timestamp) RETURNS timestamp AS 'SELECT $3 + $2 * public.ms_unit($1)' LANGUAGE sql IMMUTABLE;
 CREATE OR REPLACE FUNCTION public.ms_dateadd(text, integer, date) RETURNS date AS 'SELECT ($3 + $2 * public.ms_unit($1))::date' LANGUAGE sql IMMUTABLE;
-CREATE OR REPLACE FUNCTION public.ms_datediff(text, timestamp, timestamp) RETURNS integer AS $$SELECT CASE
-  WHEN lower($1) IN ('year','yy','yyyy') THEN (extract(year from $3) - extract(year from $2))::integer
-  WHEN lower($1) IN ('month','mm','m') THEN ((extract(year from $3) - extract(year from $2)) * 12 + extract(month from $3) - extract(month from $2))::integer
-  WHEN lower($1) IN ('hour','hh') THEN (extract(epoch from date_trunc('hour', $3) - date_trunc('hour', $2)) / 3600)::integer
-  WHEN lower($1) IN ('minute','mi','n') THEN (extract(epoch from date_trunc('minute', $3) - date_trunc('minute', $2)) / 60)::integer
-  WHEN lower($1) IN ('second','ss','s') THEN extract(epoch from date_trunc('second', $3) - date_trunc('second', $2))::integer
-  ELSE ($3::date - $2::date) END$$ LANGUAGE sql IMMUTABLE;
-CREATE OR REPLACE FUNCTION public.ms_datepart(text, timestamp) RETURNS integer AS $$SELECT CASE
-  WHEN lower($1) IN ('year','yy','yyyy') THEN extract(year from $2) WHEN lower($1) IN ('month','mm','m') THEN extract(month from $2)
-  WHEN lower($1) IN ('day','dd','d') THEN extract(day from $2) WHEN lower($1) IN ('weekday','dw') THEN extract(dow from $2) + 1
-  WHEN lower($1) IN ('hour','hh') THEN extract(hour from $2) WHEN lower($1) IN ('minute','mi','n') THEN extract(minute from $2)
-  WHEN lower($1) IN ('dayofyear','dy','y') THEN extract(doy from $2) WHEN lower($1) IN ('week','wk','ww') THEN extract(week from $2)
-  ELSE extract(second from $2) END::integer$$ LANGUAGE sql IMMUTABLE;
-CREATE OR REPLACE FUNCTION public.round(double precision, integer) RETURNS double precision AS 'SELECT round($1::numeric, $2)::double precision' LANGUAGE sql IMMUTABLE;
 ";
 				using (var cmd = new NpgsqlCommand(sql, c)) cmd.ExecuteNonQuery();
 				using (var cmd = new NpgsqlCommand("ALTER DATABASE " + c.Database + " SET datestyle TO 'ISO, DMY'", c)) cmd.ExecuteNonQuery();

@@ -221,19 +221,17 @@ namespace SqlServerStandIn
 			{
 				case "int": case "integer": return "integer";
 				case "bigint": return "bigint";
-				case "smallint": case "tinyint": return "smallint";
+				case "smallint": return "smallint";
 				case "bit": return "boolean";
 				case "float": return a != null && int.TryParse(a, out int p) && p <= 24 ? "real" : "double precision";
 				case "real": return "real";
 				case "decimal": case "numeric": return "numeric(" + (a ?? "18,0") + ")";
-				case "money": case "smallmoney": return "numeric(19,4)";
-				case "datetime": case "datetime2": case "smalldatetime": return "timestamp(3)";
+				case "datetime": case "datetime2": return "timestamp(3)";
 				case "date": return "date";
 				case "time": return "time";
-				case "char": case "nchar": case "varchar": case "nvarchar": case "text": case "ntext": case "sysname": case "xml":
+				case "char": case "nchar": case "varchar": case "nvarchar": case "text": case "ntext":
 					return forCast ? "text" : "citext";
-				case "varbinary": case "binary": case "image": case "rowversion": return "bytea";
-				case "uniqueidentifier": return "uuid";
+				case "varbinary": case "binary": case "image": return "bytea";
 				default: return name;
 			}
 		}
@@ -302,14 +300,11 @@ namespace SqlServerStandIn
 						case "ISNULL": o.Add(new Tok(TK.Word, "ms_isnull")); continue;
 						case "LEN": o.Add(new Tok(TK.Word, "ms_len")); continue;
 						case "PATINDEX": o.Add(new Tok(TK.Word, "ms_patindex")); continue;
-						case "DATALENGTH": o.Add(new Tok(TK.Word, "octet_length")); continue;
 						case "DAY": o.Add(new Tok(TK.Word, "ms_day")); continue;
 						case "MONTH": o.Add(new Tok(TK.Word, "ms_month")); continue;
-						case "YEAR": o.Add(new Tok(TK.Word, "ms_year")); continue;
-						case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP":
+						case "GETDATE":
 							o.Add(new Tok(TK.Raw, "localtimestamp(3)")); i = close; continue;
-						case "NEWID": o.Add(new Tok(TK.Raw, "gen_random_uuid()")); i = close; continue;
-						case "DATEADD": case "DATEDIFF": case "DATEPART":
+						case "DATEADD":
 							{
 								var args = SplitCommas(inner);
 								var rest = new List<Tok>();
@@ -336,12 +331,6 @@ namespace SqlServerStandIn
 								}
 								break;
 							}
-						case "CHARINDEX":
-							{
-								var args = SplitCommas(inner);
-								if (args.Count == 2) { o.Add(new Tok(TK.Raw, "strpos(" + Emit(Expr(args[1])) + ", " + Emit(Expr(args[0])) + ")")); i = close; continue; }
-								break;
-							}
 					}
 				}
 				if (t.Is("TOP") && o.Count > 0 && (o[o.Count - 1].IsAny("SELECT", "DISTINCT", "ALL")))
@@ -352,7 +341,6 @@ namespace SqlServerStandIn
 					limits.Add(new KeyValuePair<int, string>(depth, n));
 					continue;
 				}
-				if (t.Is("GETDATE") || t.Is("CURRENT_TIMESTAMP")) { o.Add(new Tok(TK.Raw, "localtimestamp(3)")); continue; }
 				o.Add(t);
 			}
 			foreach (var l in limits) o.Add(new Tok(TK.Raw, "LIMIT " + l.Value));

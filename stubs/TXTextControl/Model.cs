@@ -39,22 +39,6 @@ namespace TXTextControl
             if (Runs.Count > 0 && Runs[Runs.Count - 1].SameFormat(r)) Runs[Runs.Count - 1].Text += r.Text;
             else Runs.Add(r);
         }
-
-        /// <summary>Splits the paragraph at a character column into two paragraphs.</summary>
-        public void Split(int col, out TxPara left, out TxPara right)
-        {
-            left = new TxPara { Align = Align };
-            right = new TxPara { Align = Align };
-            int pos = 0;
-            foreach (TxRun r in Runs)
-            {
-                int end = pos + r.Text.Length;
-                if (end <= col) left.Add(r.Clone(r.Text));
-                else if (pos >= col) right.Add(r.Clone(r.Text));
-                else { left.Add(r.Clone(r.Text.Substring(0, col - pos))); right.Add(r.Clone(r.Text.Substring(col - pos))); }
-                pos = end;
-            }
-        }
     }
 
     /// <summary>Embedded picture of a document, drawn where its placeholder character stands.</summary>
@@ -107,48 +91,6 @@ namespace TXTextControl
                 d.Paras.Add(p);
             }
             return d;
-        }
-
-        /// <summary>Part of the document between two text positions.</summary>
-        public TxDoc Slice(int start, int length)
-        {
-            var d = new TxDoc();
-            int pos = 0, end = start + length;
-            foreach (TxPara p in Paras)
-            {
-                int pEnd = pos + p.Text.Length;
-                if (pEnd + 1 > start && pos <= end)
-                {
-                    p.Split(Math.Max(0, start - pos), out _, out TxPara rest);
-                    rest.Split(Math.Max(0, Math.Min(pEnd, end) - Math.Max(pos, start)), out TxPara mid, out _);
-                    d.Paras.Add(mid);
-                }
-                pos = pEnd + 1;
-            }
-            if (d.Paras.Count == 0) d.Paras.Add(new TxPara());
-            d.CollectPictures();
-            return d;
-        }
-
-        /// <summary>Replaces the text between two positions with a fragment.</summary>
-        public void Splice(int start, int length, TxDoc frag)
-        {
-            TxDoc before = Slice(0, start), after = Slice(start + length, Math.Max(0, Text.Length - start - length));
-            var res = new List<TxPara>();
-            res.AddRange(before.Paras.Take(before.Paras.Count - 1));
-            TxPara first = before.Paras[before.Paras.Count - 1];
-            for (int i = 0; i < frag.Paras.Count; i++)
-            {
-                TxPara f = frag.Paras[i];
-                var p = new TxPara { Align = (i == 0 && first.Text.Length > 0) ? first.Align : f.Align };
-                if (i == 0) foreach (TxRun r in first.Runs) p.Add(r);
-                foreach (TxRun r in f.Runs) p.Add(r);
-                if (i == frag.Paras.Count - 1) foreach (TxRun r in after.Paras[0].Runs) p.Add(r);
-                res.Add(p);
-            }
-            res.AddRange(after.Paras.Skip(1));
-            Paras = res;
-            CollectPictures();
         }
 
         /// <summary>Rebuilds the picture list from the body's picture runs, in text order.</summary>

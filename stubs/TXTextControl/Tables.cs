@@ -104,7 +104,7 @@ namespace TXTextControl
         }
     }
 
-    public class TableRowCollection : IEnumerable<TableRow>
+    public class TableRowCollection
     {
         readonly TextControl tc;
         readonly Table table;
@@ -127,8 +127,6 @@ namespace TXTextControl
                 }
         }
 
-        public IEnumerator<TableRow> GetEnumerator() => Enumerable.Range(1, Count).Select(GetItem).GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class TableCell

@@ -33,9 +33,9 @@ namespace TXTextControl
 
     public enum FontUnderlineStyle { None, Single }
 
-    public enum MiniToolbarButton { None, Right }
+    public enum MiniToolbarButton { Right }
 
-    public enum ViewMode { PageView, SimpleControl }
+    public enum ViewMode { SimpleControl }
 
     /// <summary>Text position (0-based) the input position is set to.</summary>
     public class InputPosition
@@ -98,7 +98,6 @@ namespace TXTextControl
     {
         readonly List<DocumentTarget> items;
         internal DocumentTargetCollection(IEnumerable<string> names) { items = names.Select(n => new DocumentTarget(n)).ToList(); }
-        public int Count => items.Count;
         public IEnumerator<DocumentTarget> GetEnumerator() => items.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => items.GetEnumerator();
     }

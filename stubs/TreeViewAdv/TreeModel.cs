@@ -9,8 +9,6 @@ namespace Aga.Controls.Tree
     {
         private readonly object[] m_path;
 
-        public TreePath() { m_path = new object[0]; }
-
         public TreePath(object[] path) { m_path = path ?? new object[0]; }
 
         public object LastNode { get { return m_path.Length > 0 ? m_path[m_path.Length - 1] : null; } }
@@ -23,10 +21,6 @@ namespace Aga.Controls.Tree
     {
         IEnumerable GetChildren(TreePath treePath);
         bool IsLeaf(TreePath treePath);
-        event EventHandler<TreeModelEventArgs> NodesChanged;
-        event EventHandler<TreeModelEventArgs> NodesInserted;
-        event EventHandler<TreeModelEventArgs> NodesRemoved;
-        event EventHandler<TreePathEventArgs> StructureChanged;
     }
 
     /// <summary>Gives the tooltip text of a node.</summary>
@@ -37,15 +31,9 @@ namespace Aga.Controls.Tree
 
     public class TreePathEventArgs : EventArgs
     {
-        public TreePathEventArgs(TreePath path) { Path = path ?? new TreePath(); }
-
-        public TreePath Path { get; private set; }
     }
 
     public class TreeModelEventArgs : TreePathEventArgs
     {
-        public TreeModelEventArgs(TreePath parent, object[] children) : base(parent) { Children = children ?? new object[0]; }
-
-        public object[] Children { get; private set; }
     }
 }

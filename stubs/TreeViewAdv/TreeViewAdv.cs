@@ -103,9 +103,7 @@ namespace Aga.Controls.Tree
             get { return m_model; }
             set
             {
-                if (m_model != null) m_model.StructureChanged -= Model_Changed;
                 m_model = value;
-                if (m_model != null) m_model.StructureChanged += Model_Changed;
                 Neuaufbau();
             }
         }
@@ -132,11 +130,6 @@ namespace Aga.Controls.Tree
         protected virtual void OnSelectionChanged()
         {
             SelectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        private void Model_Changed(object sender, TreePathEventArgs e)
-        {
-            Neuaufbau();
         }
 
         /// <summary>Reads the first level of the model again; opened nodes are read again when opened.</summary>

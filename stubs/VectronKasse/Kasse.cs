@@ -22,8 +22,8 @@ namespace VectronKasse
         private int m_transNo;
 
         /// <summary>Kassennummer und -name in UID, ECRNo und ECRName.</summary>
-        public string KassenNr = "1";
-        public string KassenName = "Kasse 1";
+        private const string KassenNr = "1";
+        private const string KassenName = "Kasse 1";
 
         public Kasse(string host, int port)
         {
@@ -42,7 +42,7 @@ namespace VectronKasse
         }
 
         /// <summary>Liest bis zum nächsten ETX; ohne Antwort binnen 15 s: IOException.</summary>
-        public string Empfangen()
+        private string Empfangen()
         {
             byte[] buffer = new byte[4096];
             while (m_puffer.ToString().IndexOf('\u0003') < 0)

@@ -68,7 +68,7 @@ namespace Exports.Tests
             AdressImport form = new AdressImport(db, new UserInfo());
             form.Tag = new ToolStripButton();
             form.Show();
-            ToolStripComboBox jobs = (ToolStripComboBox)Dialoge.Feld(form, "tscbJobAuswahl");
+            ToolStripComboBox jobs = (ToolStripComboBox)Felder.Feld(form, "tscbJobAuswahl");
             foreach (ComboValue cv in jobs.Items)
                 if (cv.ToString() == sJob)
                     jobs.SelectedItem = cv;
@@ -78,7 +78,7 @@ namespace Exports.Tests
         static string[] Protokoll(AdressImport form)
         {
             List<string> l = new List<string>();
-            foreach (ListViewItem lvi in ((ListView)Dialoge.Feld(form, "lvProtokkoll")).Items)
+            foreach (ListViewItem lvi in ((ListView)Felder.Feld(form, "lvProtokkoll")).Items)
                 l.Add(lvi.Text);
             return l.ToArray();
         }
@@ -148,7 +148,7 @@ namespace Exports.Tests
             List<string> gefunden = new List<string>();
             List<string> meldungen = Dialoge.Ausfuehren(() => Dialoge.Klick(form, "tsbtnJobStarten"), formular: f =>
             {
-                gefunden.Add(((ListView)Dialoge.Feld(f, "lvGefunden")).Items[0].SubItems[2].Text);
+                gefunden.Add(((ListView)Felder.Feld(f, "lvGefunden")).Items[0].SubItems[2].Text);
                 Dialoge.Klick(f, knoepfe.Dequeue());
             });
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TestShared.Felder;
 
 // The forms share the process-wide WinForms state; one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -82,18 +82,6 @@ namespace Exports.Tests
         {
             foreach (Form f in Application.OpenForms)
                 yield return f;
-        }
-
-        /// <summary>Reads a private field (of the form or of the WinForms dialog implementation).</summary>
-        public static object Feld(object o, string sName)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null)
-                    return fi.GetValue(o);
-            }
-            return null;
         }
 
         /// <summary>Clicks a tool strip button or button of the form, as the user does.</summary>

@@ -57,7 +57,7 @@ namespace Exports.Tests
             new ParameterBean(db).save(new ParameterStruct("lastmsexport", DateTime.Now.AddDays(-1).ToString()), "lastmsexport");
 
             MsExport form = Oeffnen(db, dMandant);
-            ListView lv = (ListView)Dialoge.Feld(form, "lvDaten");
+            ListView lv = (ListView)Felder.Feld(form, "lvDaten");
             Assert.Equal(2, lv.Items.Count);
             string sDatei = Path.Combine(Path.GetTempPath(), "meldescheine_" + dMandant + ".csv");
             File.Delete(sDatei);
@@ -77,7 +77,7 @@ namespace Exports.Tests
 
             // The next time nothing has changed since the stored export time.
             form = Oeffnen(db, dMandant);
-            Assert.Empty(((ListView)Dialoge.Feld(form, "lvDaten")).Items);
+            Assert.Empty(((ListView)Felder.Feld(form, "lvDaten")).Items);
             form.Close();
         }
     

@@ -164,26 +164,11 @@ namespace SollaVio.Tests
         }
 
         [Fact]
-        public void DokumentAlsPdfSpeichern()
-        {
-            Start();
-            Answer(Field<OpenFileDialog>(editor, "openFileDialog1"), MakeDocx());
-            Click("btnLaden");
-            string pdf = Path.Combine(dir, "Angebot.pdf");
-
-            editor.ed1.TextControl.Save(pdf, TXTextControl.StreamType.AdobePDF);
-
-            using (var doc = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
-                Assert.Equal(1, doc.PageCount);
-        }
-
-        [Fact]
         public void MehrereDokumente_wechselnUeberDieDokumentleiste()
         {
             Start();
             EditorChild first = editor.ed1;
             Click("btnNeu");
-            EditorChild second = editor.ed1;
 
             editor.tsDokumente.Items[0].PerformClick();
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using myAccomodation;
+using TestShared;
 using Xunit;
 
 namespace Tse.Tests
@@ -25,7 +26,7 @@ namespace Tse.Tests
         private TSEExport oeffnen()
         {
             TSEExport f = new TSEExport(u.Db);
-            ComboBox cb = (ComboBox)Hilfen.Feld(f, "cbMandanten");
+            ComboBox cb = (ComboBox)Felder.Feld(f, "cbMandanten");
             foreach (ComboValue cv in cb.Items)
                 if (cv.Value == u.Mandant)
                     cb.SelectedItem = cv;
@@ -61,9 +62,9 @@ namespace Tse.Tests
             }
 
             TSEExport f = oeffnen();
-            ((DateTimePicker)Hilfen.Feld(f, "dtpVon")).Value = new DateTime(2026, 3, 1);
-            ((DateTimePicker)Hilfen.Feld(f, "dtpBis")).Value = new DateTime(2026, 3, 31);
-            List<string> meldungen = Hilfen.Dialoge(() => ((Button)Hilfen.Feld(f, "btnExportStarten")).PerformClick());
+            ((DateTimePicker)Felder.Feld(f, "dtpVon")).Value = new DateTime(2026, 3, 1);
+            ((DateTimePicker)Felder.Feld(f, "dtpBis")).Value = new DateTime(2026, 3, 31);
+            List<string> meldungen = Hilfen.Dialoge(() => ((Button)Felder.Feld(f, "btnExportStarten")).PerformClick());
 
             Assert.Equal(new List<string> { "Export fertig!" }, meldungen);
             string[] abschluesse = File.ReadAllLines(TSEExport.Verzeichnis + "cashpointclosing.csv", Encoding.Default);
@@ -90,11 +91,11 @@ namespace Tse.Tests
             string datei = Path.Combine(u.Ordner, "tse.tar");
 
             TSEExport f = oeffnen();
-            List<string> meldungen = Hilfen.Dialoge(() => ((Button)Hilfen.Feld(f, "btnTarExportStarten")).PerformClick(), datei);
+            List<string> meldungen = Hilfen.Dialoge(() => ((Button)Felder.Feld(f, "btnTarExportStarten")).PerformClick(), datei);
             f.Close();
 
             Assert.Single(meldungen);   // the warning before the export, nothing else
-            Assert.Equal("...", ((Label)Hilfen.Feld(f, "label4")).Text);
+            Assert.Equal("...", ((Label)Felder.Feld(f, "label4")).Text);
             List<string> namen = new List<string>();
             byte[] tar = File.ReadAllBytes(datei);
             for (int pos = 0; pos + 512 <= tar.Length && tar[pos] != 0; )

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using myAccomodation;
+using static TestShared.Felder;
 
 namespace Tse.Tests
 {
@@ -85,18 +85,6 @@ namespace Tse.Tests
         {
             foreach (Form f in Application.OpenForms)
                 yield return f;
-        }
-
-        /// <summary>Reads a private field (of a form or of the WinForms implementation).</summary>
-        public static object Feld(object o, string sName)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null)
-                    return fi.GetValue(o);
-            }
-            return null;
         }
     }
 }

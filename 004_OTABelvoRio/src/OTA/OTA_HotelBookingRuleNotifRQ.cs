@@ -26,7 +26,6 @@ namespace OTA_HotelBookingRuleNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelBookingRuleNotifRQTarget
     {
-        Test,
         Production,
     }
 

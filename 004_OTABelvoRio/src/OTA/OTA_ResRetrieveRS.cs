@@ -245,8 +245,6 @@ namespace OTA_ResRetrieveRS
     {
         [XmlAttribute]
         public string Code;
-        [XmlText]
-        public string Value;
     }
 
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
@@ -262,8 +260,6 @@ namespace OTA_ResRetrieveRS
     {
         [XmlAttribute]
         public string CompanyShortName;
-        [XmlText]
-        public string Value;
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]

@@ -27,7 +27,6 @@ namespace OTA_HotelRoomListRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelRoomListRQTarget
     {
-        Test,
         Production,
     }
 

@@ -27,7 +27,6 @@ namespace OTA_HotelBookingRuleNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelBookingRuleNotifRQTarget
     {
-        Test,
         Production,
     }
 
@@ -122,20 +121,13 @@ namespace OTA_HotelBookingRuleNotifRQ
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum TimeUnitType
     {
-        Year,
-        Month,
-        Week,
         Day,
-        Hour,
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum LengthsOfStayTypeLengthOfStayMinMaxMessageType
     {
         SetMinLOS,
-        RemoveMinLOS,
-        SetMaxLOS,
-        RemoveMaxLOS,
     }
 
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
@@ -154,7 +146,6 @@ namespace OTA_HotelBookingRuleNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum RestrictionStatusTypeRestriction
     {
-        Master,
         Arrival,
         Departure,
     }

@@ -10,19 +10,7 @@ namespace OTA_HotelDescriptiveInfoRS
     public class OTA_HotelDescriptiveInfoRS
     {
         [XmlElement("HotelDescriptiveContents", typeof(OTA_HotelDescriptiveInfoRSHotelDescriptiveContents))]
-        [XmlElement("Success", typeof(SuccessType))]
-        [XmlElement("Errors", typeof(ErrorsType))]
         public object[] Items;
-    }
-
-    [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
-    public class SuccessType
-    {
-    }
-
-    [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
-    public class ErrorsType
-    {
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]

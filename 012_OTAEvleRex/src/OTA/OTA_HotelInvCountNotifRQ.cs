@@ -27,7 +27,6 @@ namespace OTA_HotelInvCountNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelInvCountNotifRQTarget
     {
-        Test,
         Production,
     }
 
@@ -113,6 +112,5 @@ namespace OTA_HotelInvCountNotifRQ
     public enum BaseInvCountTypeInvCountActionType
     {
         SetAbsolute,
-        Adjust,
     }
 }

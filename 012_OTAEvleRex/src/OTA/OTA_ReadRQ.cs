@@ -27,7 +27,6 @@ namespace OTA_ReadRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_ReadRQTarget
     {
-        Test,
         Production,
     }
 
@@ -97,8 +96,6 @@ namespace OTA_ReadRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_ReadRQReadRequestsHotelReadRequestSelectionCriteriaSelectionType
     {
-        Undelivered,
-        PreviouslyDelivered,
         Last,
     }
 }

@@ -10,8 +10,7 @@ namespace OTAEvleRex.otaclient
     /// <summary>
     /// Client of the channel's DMS web service (SOAP 1.1, document/literal). Every operation takes
     /// one OTA message as string and gives the answer as string. The address is the public static
-    /// EVLEREX_URL, read when an instance is made; a SOAP fault or a non-2xx answer throws a
-    /// WebException like the transport itself.
+    /// EVLEREX_URL; a SOAP fault or a non-2xx answer throws a WebException like the transport itself.
     /// </summary>
     public class EvlerexDmsOTA
     {
@@ -21,21 +20,6 @@ namespace OTAEvleRex.otaclient
         /// Namespace of the operation elements; SOAPAction is this namespace plus the operation name.
         /// </summary>
         public static string EVLEREX_NAMESPACE = "http://otaclient.evlerex.example/";
-
-        private string url;
-        private int timeout = 100000;
-
-        public EvlerexDmsOTA()
-        {
-            Url = EVLEREX_URL;
-        }
-
-        public string Url { get => url; set => url = value; }
-
-        /// <summary>
-        /// Milliseconds for the answer and for each read or write on the streams.
-        /// </summary>
-        public int Timeout { get => timeout; set => timeout = value; }
 
         public string getServerTime()
         {
@@ -87,12 +71,10 @@ namespace OTAEvleRex.otaclient
                 new XElement(soap + "Body", op)));
 
             byte[] bytes = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(EVLEREX_URL);
             req.Method = "POST";
             req.ContentType = "text/xml; charset=utf-8";
             req.Headers.Add("SOAPAction", "\"" + EVLEREX_NAMESPACE + operation + "\"");
-            req.Timeout = Timeout;
-            req.ReadWriteTimeout = Timeout;
             req.ContentLength = bytes.Length;
             using (Stream os = req.GetRequestStream())
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Data.OleDb;
 using System.Data;
 using myAccomodation;
 

@@ -14,7 +14,7 @@ namespace myAccomodation
         private string TABLENAME = "mandanten";
 
         /// <summary>
-        /// user may be null; it is only recorded as creator of new clients.
+        /// user may be null; it is only recorded (createduserid) as creator of new clients.
         /// </summary>
         public MandantenBean(database db, UserInfo user)
         {
@@ -54,8 +54,6 @@ namespace myAccomodation
             MandantenStruct data = new MandantenStruct();
             data.Id = (int)fdh.get("id");
             data.Name = (string)fdh.get("mandantname") ?? "";
-            data.Created = fdh.get("created") != null ? (DateTime)fdh.get("created") : DateTime.MinValue;
-            data.CreatedUserId = fdh.get("createduserid") != null ? (int)fdh.get("createduserid") : 0;
             data.Uebersicht = (int)fdh.get("uebersicht");
             data.Grafikdatei = (string)fdh.get("grafikdatei") ?? "";
             data.NoTSE = (int)fdh.get("notse");
@@ -64,29 +62,25 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Inserts a client with Id 0 (and sets its new Id), otherwise updates it.
+        /// Inserts a client with Id 0 (and sets its new Id, created and createduserid), otherwise
+        /// updates it.
         /// </summary>
         public bool save(MandantenStruct newdata)
         {
-            dbfield[] fields = Util.getDbFields(7, "mandantname", "created", "createduserid", "uebersicht", "grafikdatei", "notse", "status");
+            dbfield[] fields = Util.getDbFields(newdata.Id > 0 ? 5 : 7, "mandantname", "uebersicht", "grafikdatei", "notse", "status", "created", "createduserid");
             fields[0].setValue(newdata.Name);
-            fields[1].setValue(newdata.Created);
-            fields[2].setValue(newdata.CreatedUserId);
-            fields[3].setValue(newdata.Uebersicht);
-            fields[4].setValue(newdata.Grafikdatei);
-            fields[5].setValue(newdata.NoTSE);
-            fields[6].setValue(newdata.Status);
+            fields[1].setValue(newdata.Uebersicht);
+            fields[2].setValue(newdata.Grafikdatei);
+            fields[3].setValue(newdata.NoTSE);
+            fields[4].setValue(newdata.Status);
 
             if (newdata.Id > 0)
             {
                 return m_db.update(TABLENAME, fields, Util.getKeyField("id", newdata.Id));
             }
 
-            if (m_user != null)
-            {
-                newdata.CreatedUserId = m_user.Id;
-                fields[2].setValue(newdata.CreatedUserId);
-            }
+            fields[5].setValue(DateTime.Now);
+            fields[6].setValue(m_user != null ? m_user.Id : 0);
             bool ret = m_db.save(TABLENAME, fields);
             if (ret)
             {

@@ -12,8 +12,6 @@ namespace myAccomodation
         /// Column mandantname (at most 50 characters).
         /// </summary>
         public string Name { get; set; } = "";
-        public DateTime Created { get; set; } = DateTime.Now;
-        public int CreatedUserId { get; set; }
         /// <summary>
         /// 1 = the occupancy overview map is used.
         /// </summary>

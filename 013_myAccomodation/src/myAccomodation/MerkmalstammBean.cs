@@ -56,7 +56,7 @@ namespace myAccomodation
 
         /// <summary>
         /// Updates the characteristic merkmalid, or inserts a new one when merkmalid is 0 (the
-        /// table numbers it; MerkmalId receives the new number).
+        /// table numbers it).
         /// </summary>
         public bool save(MerkmalstammStruct newdata, int merkmalid)
         {
@@ -72,12 +72,7 @@ namespace myAccomodation
             {
                 return m_db.update(TABLENAME, fields, Util.getKeyField("merkmalid", merkmalid));
             }
-            bool ret = m_db.save(TABLENAME, fields, "merkmalid");
-            if (ret)
-            {
-                newdata.MerkmalId = m_db.getLastInsertedid();
-            }
-            return ret;
+            return m_db.save(TABLENAME, fields, "merkmalid");
         }
     }
 }

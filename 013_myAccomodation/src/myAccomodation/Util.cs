@@ -430,7 +430,7 @@ namespace myAccomodation
         /// Unterordner "E", seine Seriennummer steht in dessen datentraeger.txt. Vorgabe:
         /// Umgebungsvariable TSE_STICK_DIR, sonst &lt;tmp&gt;/TseStick.
         /// </summary>
-        public static string LaufwerkeVerzeichnis = Environment.GetEnvironmentVariable("TSE_STICK_DIR")
+        private static readonly string LaufwerkeVerzeichnis = Environment.GetEnvironmentVariable("TSE_STICK_DIR")
             ?? Path.Combine(Path.GetTempPath(), "TseStick");
 
         /// <summary>

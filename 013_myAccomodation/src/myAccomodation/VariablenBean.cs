@@ -10,9 +10,7 @@ namespace myAccomodation
     /// </summary>
     public class VariablenStruct
     {
-        public int Id { get; set; }
         public string Rubrik { get; set; }
-        public string Bezeichner { get; set; }
         public string Variable { get; set; }
         public string DbTabelle { get; set; }
         public string DbFeld { get; set; }
@@ -45,9 +43,7 @@ namespace myAccomodation
                 do
                 {
                     VariablenStruct data = new VariablenStruct();
-                    data.Id = (int)fdh.get("id");
                     data.Rubrik = (string)fdh.get("rubrik");
-                    data.Bezeichner = (string)fdh.get("bezeichner");
                     data.Variable = (string)fdh.get("variable");
                     data.DbTabelle = (string)fdh.get("dbtabelle");
                     data.DbFeld = (string)fdh.get("dbfeld");

@@ -4,6 +4,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data.Sql;
 using System.Collections.Generic;
+using System.Windows.Forms.DataVisualization.Charting;
 
 namespace myAccomodation
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 
 #region gast application

@@ -24,8 +24,6 @@ namespace OTADorderel.OTA_HotelBookingRuleNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelBookingRuleNotifRQTarget
     {
-        [XmlEnum("0")]
-        Item0,
         [XmlEnum("1")]
         Item1,
     }
@@ -86,16 +84,8 @@ namespace OTADorderel.OTA_HotelBookingRuleNotifRQ
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum TimeUnitType
     {
-        [XmlEnum("0")]
-        Item0,
-        [XmlEnum("1")]
-        Item1,
-        [XmlEnum("2")]
-        Item2,
         [XmlEnum("3")]
         Item3,
-        [XmlEnum("4")]
-        Item4,
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
@@ -103,12 +93,6 @@ namespace OTADorderel.OTA_HotelBookingRuleNotifRQ
     {
         [XmlEnum("0")]
         Item0,
-        [XmlEnum("1")]
-        Item1,
-        [XmlEnum("2")]
-        Item2,
-        [XmlEnum("3")]
-        Item3,
     }
 
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]

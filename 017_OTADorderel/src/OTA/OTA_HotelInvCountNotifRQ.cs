@@ -25,8 +25,6 @@ namespace OTADorderel.OTA_HotelInvCountNotifRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_HotelInvCountNotifRQTarget
     {
-        [XmlEnum("0")]
-        Item0,
         [XmlEnum("1")]
         Item1,
     }

@@ -27,8 +27,6 @@ namespace OTADorderel.OTA_ReadRQ
     [XmlType(AnonymousType = true, Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public enum OTA_ReadRQTarget
     {
-        [XmlEnum("0")]
-        Item0,
         [XmlEnum("1")]
         Item1,
     }

@@ -14,7 +14,6 @@ namespace myAccomodation
     {
         public enum WormUserId
         {
-            Unauthenticated = 0,
             Admin = Stick.ADMIN,
             TimeAdmin = Stick.TIME_ADMIN
         }

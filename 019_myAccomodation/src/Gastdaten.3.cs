@@ -1,15 +1,11 @@
-using Accomod;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
 using myAccomodationStatCore;
-using myAccomodation_efi_service.CleverReach;
-using OTA.MenueLib;
 using System;
 using System.Collections.Generic;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using System.ServiceModel;
 using System.Windows.Forms;
 
 namespace myAccomodation

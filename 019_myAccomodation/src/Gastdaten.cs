@@ -4,7 +4,6 @@ namespace myAccomodation
     using Janus.Windows.ButtonBar;
     using Janus.Windows.GridEX;
     using myAccomodation.Properties;
-    using myAccomodationImport;
     using System;
     using System.Collections;
     using System.Collections.Generic;

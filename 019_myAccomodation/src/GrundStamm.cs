@@ -1,4 +1,3 @@
-using Finance;
 using PdfSharp.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;

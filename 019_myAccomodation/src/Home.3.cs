@@ -11,10 +11,8 @@ namespace myAccomodation
     /// through the db argument, while mapping and extra-service lookups and the review dialogs use
     /// m_db.
     /// </summary>
-    public class Home : System.Windows.Forms.Form
+    public partial class Home : System.Windows.Forms.Form
     {
-        private MainForm m_f;
-        private database m_db;
 
         /// <summary>
         /// Imports one channel booking. For each booked unit it writes an occupancy, a booking, an

@@ -1,7 +1,6 @@
 using Aga.Controls.Tree;
 using CleverReachClient;
 using DatabaseHandling;
-using DBClasses;
 using Janus.Windows.GridEX;
 using OTAHNS;
 using OTABelvoRio;

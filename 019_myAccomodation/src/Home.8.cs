@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DatabaseHandling;
 using SollaVio;
-using myAccomodation.Checklist;
 
 namespace myAccomodation
 {

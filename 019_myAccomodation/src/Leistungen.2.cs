@@ -1,9 +1,6 @@
 using System;
 using Janus.Windows.GridEX;
 using System.Windows.Forms;
-using myAccomodationSearchContainer;
-using myAccomodation.classes;
-using myAccomodation.classes.accomod.table;
 
 namespace myAccomodation
 {

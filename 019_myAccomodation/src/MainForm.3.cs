@@ -9,8 +9,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Runtime;
-using System.ServiceModel;
-using System.ServiceModel.Description;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI;
 using Janus.Windows.UI.Dock;

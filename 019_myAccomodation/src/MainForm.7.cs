@@ -12,7 +12,6 @@ using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.GridEX;
 using OTAEvleRex;
 using System.Threading;
-using TSEInterface;
 using CrystalDecisions.CrystalReports.Engine;
 using Janus.Windows.GridEX.Export;
 

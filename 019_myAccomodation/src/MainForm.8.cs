@@ -16,7 +16,6 @@ using Janus.Windows.GridEX;
 using System.Security.Cryptography;
 using BAOSInterface;
 using Janus.Windows.ExplorerBar;
-using System.ServiceModel.Description;
 
 namespace myAccomodation
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Threading;
-using myAccomodation.OTAController;
 using System.Collections;
 using System.Diagnostics.Eventing.Reader;
 

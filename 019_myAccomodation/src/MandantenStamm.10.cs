@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
 using DatabaseHandling;
-using AccomodMText;
-using AccomodSepa;
 
 using Janus.Windows.GridEX;
 
@@ -12,7 +10,6 @@ using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI.StatusBar;
 using OTADorderel;
 using OTAEvleRex;
-using myAccomodation.EntityClasses;
 
 namespace myAccomodation {
     public partial class MandantenStamm : System.Windows.Forms.Form {

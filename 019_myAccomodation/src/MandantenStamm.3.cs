@@ -1,4 +1,3 @@
-using myAccomodation.helper;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -4,9 +4,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.UI;
 using Janus.Windows.UI.StatusBar;
 using Janus.Windows.UI.Tab;
-using myAccomodation.Enums;
-using myAccomodationMSExport.exporter;
-using MyDevInfoControl;
 using OTAHNS;
 using OTABelvoRio;
 using System;
@@ -17,19 +14,9 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Security;
 using OTAEvleRex;
-using myAccomodation.Reports.PFReports;
 using System.Data.SqlClient;
 using TXTextControl;
 using OTADorderel;
-using myAccomodation.Callback;
-using myAccomodation.DordeRelHelper;
-using myAccomodation.omsDataset;
-using myAccomodation.stornoBeanContainerDataSetTableAdapters;
-using myAccomodation.Reports.BestandlisteTableTableAdapters;
-using myAccomodation.Reports.BestandlisteTable;
-using myAccomodation.DordeRelHelper.ApiClient.DordeRelApiClient.Customers.Subscriptions;
-using myAccomodation.Reports;
-using myAccomodation.belegungsplanToolService;
 
 namespace myAccomodation
 {

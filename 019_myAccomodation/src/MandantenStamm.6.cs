@@ -7,9 +7,6 @@ using Janus.Windows.ButtonBar;
 using OTABelvoRio;
 using OTAHNS;
 using CleverReachClient;
-using CleverReachClient.Models.Receiver;
-using DHXMLib;
-using CleverReachClient.Models;
 
 namespace myAccomodation
 {

@@ -1,5 +1,4 @@
 using System;
-using System.ServiceModel;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using CleverReachClient;

@@ -1,16 +1,9 @@
 using AccomodLicense;
 using Aga.Controls.Tree.NodeControls;
 using DatabaseHandling;
-using myAccomodation.common;
-using myAccomodation.project_source.common;
-using myAccomodationDatevExport;
-using myAccomodationStatCore.statuscodes;
-using nsAutoMahn;
 using OTAHNS;
 using OTABelvoRio;
-using OTAMyIRSNS;
 using OTADorderel;
-using OTAEvlerex;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

@@ -51,7 +51,6 @@ namespace myAccomodation
 
         private DateTime m_dtRefDate = DateTime.MinValue;
 
-        private IContainer components;
         private UIPanelManager uiPanelManager1;
         private UIPanelGroup uiPanel0;
         private UIPanelGroup uiPanel1;

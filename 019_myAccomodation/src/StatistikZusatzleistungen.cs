@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Aga.Controls;
-using DbHandling;
 using Janus.Windows.GridEX;
 using PrintableListView;
 

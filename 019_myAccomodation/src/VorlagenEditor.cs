@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using myAccomodation.DataSet;
 using DatabaseHandling;
 
 namespace myAccomodation

@@ -12,7 +12,7 @@ using Janus.Windows.TimeLine;
 using Janus.Windows.Ribbon;
 
 
-namespace myZalvenexation
+namespace myAccomodation
 {
 	public partial class MainForm : Form
 	{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DatabaseHandling;
 using Janus.Windows.GridEX;
 
-namespace myZalvenexation
+namespace myAccomodation
 {
 	public partial class MandantenStamm : System.Windows.Forms.Form
 	{

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DatabaseHandling;
 using Janus.Windows.ButtonBar;
 
-namespace raltaRen
+namespace myAccomodation
 {
 	public partial class Leistungen : Form
 	{

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace myAccomodation
+{
+    public class ortdaten
+    {
+    }
+
+    public class msrs
+    {
+    }
+
+    public class pciExchange
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace myAccomodation.Properties
+{
+    internal class Resources
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace myAccomodation
+{
+    public partial class Warten : Form
+    {
+    }
+}

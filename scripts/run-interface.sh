@@ -32,22 +32,28 @@ EOF
   mv "$BIN/myaccomodation.xml.tmp" "$BIN/myaccomodation.xml"
 fi
 
-# Create the application database if it cannot be opened (as the main program does at its start).
+# Create the application database if it cannot be opened and bring its tables up to date (as the main program does
+# at its start); stop when that fails.
 script=$(mktemp --suffix=.cs)
 trap 'rm -f "$script"' EXIT
 cat >"$script" <<EOF
 var db = new myAccomodation.database("$SERVER", "$SQLSERVER_USER", "$SQLSERVER_PASSWORD", "$DBNAME");
 if (!db.checkConnectivity()) {
     new VersionHandling.VersionHandling("$SERVER", "$DBNAME", "$SQLSERVER_USER", "$SQLSERVER_PASSWORD", false, true).createDatabase("$DBNAME");
-    var vh = new VersionHandling.VersionHandling("$SERVER", "$DBNAME", "$SQLSERVER_USER", "$SQLSERVER_PASSWORD", false, false);
-    vh.createVersionTable("$DBNAME");
-    db = new myAccomodation.database("$SERVER", "$SQLSERVER_USER", "$SQLSERVER_PASSWORD", "$DBNAME");
-    vh.createUserTable("$DBNAME", (int)db.aSelectSQL("select * from version")[0].getValue());
-    vh.checkTables((int)db.aSelectSQL("select * from version")[0].getValue(), "$DBNAME");
+    System.Data.SqlClient.SqlConnection.ClearAllPools(); // after the failed check the client refuses this login for some seconds
     print("Datenbank $DBNAME angelegt");
 }
+var vh = new VersionHandling.VersionHandling("$SERVER", "$DBNAME", "$SQLSERVER_USER", "$SQLSERVER_PASSWORD", false, false);
+if (db.aSelectSQL("select * from version") == null) vh.createVersionTable("$DBNAME");
+vh.createUserTable("$DBNAME", (int)db.aSelectSQL("select * from version")[0].getValue());
+vh.checkTables((int)db.aSelectSQL("select * from version")[0].getValue(), "$DBNAME");
+var v = db.aSelectSQL("select * from version");
+if (v == null || (int)v[0].getValue() != VersionHandling.VersionHandling.MIN_DB_VERSION || !string.IsNullOrEmpty(vh.LastError)) {
+    print("Datenbank $DBNAME nicht vollständig angelegt: " + vh.LastError);
+    Environment.Exit(1);
+}
 EOF
-(cd 002_myAccomodation/bin/Debug && csharp -r:./DatabaseHandling.dll -r:./VersionHandling.dll "$script")
+(cd 002_myAccomodation/bin/Debug && csharp -r:System.Data -r:./DatabaseHandling.dll -r:./VersionHandling.dll "$script")
 
 if [ -n "${DISPLAY:-}" ]; then
   mono "$BIN/myAccomodationInterface.exe"

@@ -123,14 +123,6 @@ namespace myAccomodationInterface
                             // Das Feld "101" beinhaltet die BelegungId
                             //
 
-            			    buchungposzusatzleistung1 = new BuchungposZusatzleistungenStruct();
-                            buchungposzusatzleistung2 = new BuchungposZusatzleistungenStruct();
-                            buchungposzusatzleistung3 = new BuchungposZusatzleistungenStruct();
-
-
-        			        // The three positions are created once per file, not once per line.
-        			        // Each 9200 line overwrites only the fields it carries, so a field
-        			        // missing from a line keeps its value from an earlier line.
         			        while((line = inFile.ReadLine()) != null)
                             {
                                 // Every line must start with a four-digit record id and a comma. A
@@ -145,6 +137,10 @@ namespace myAccomodationInterface
                                 }
                                 else if(satzkennung.Equals("9200,"))
                                 {
+                                    // Each 9200 line books only its own fields, on three new positions.
+                                    buchungposzusatzleistung1 = new BuchungposZusatzleistungenStruct();
+                                    buchungposzusatzleistung2 = new BuchungposZusatzleistungenStruct();
+                                    buchungposzusatzleistung3 = new BuchungposZusatzleistungenStruct();
                                     // Fields are separated by ';' and each field is id,value. All
                                     // fields are read before anything is booked, so their order
                                     // within the line does not matter.

@@ -276,7 +276,7 @@ namespace myAccomodationInterface
                                         belegungenzinr = m_bb.getCheckedInBelegungen(m_konfig.einst.mandantid, DateTime.Now, search.RoomNo);
 
                                     GuestStructReply reply = new GuestStructReply();
-                                    if (belegungenname != null || belegungenzinr != null)
+                                    if ((belegungenname != null && belegungenname.Count > 0) || (belegungenzinr != null && belegungenzinr.Count > 0))
                                     {
                                         reply.ErrorCode = ERROR_CODE_ERFOLGREICH;
                                         reply.ErrorText = "";
@@ -289,7 +289,7 @@ namespace myAccomodationInterface
                                                 String sGuestName = belegungenname[i].Info.Replace("[", "").Replace("]", "");
                                                 LeistungseinheitStruct einheit = leb.getEinheit(belegungenname[i].Leistungseinheitid);
                                                 if (!hs.ContainsKey(sGuestName))
-                                                    hs.Add(sGuestName, (einheit!=null?einheit.Nummer:"0"));
+                                                    hs.Add(sGuestName, new String[] { belegungenname[i].Id.ToString(), (einheit!=null?einheit.Nummer:"0") });
                                             }
                                         }
                                         if (belegungenzinr != null)
@@ -299,7 +299,7 @@ namespace myAccomodationInterface
                                                 String sGuestName = belegungenzinr[i].Info.Replace("[", "").Replace("]", "");
                                                 LeistungseinheitStruct einheit = leb.getEinheit(belegungenzinr[i].Leistungseinheitid);
                                                 if (!hs.ContainsKey(sGuestName))
-                                                    hs.Add(sGuestName, (einheit != null ? einheit.Nummer : "0"));
+                                                    hs.Add(sGuestName, new String[] { belegungenzinr[i].Id.ToString(), (einheit != null ? einheit.Nummer : "0") });
                                             }
                                         }
                                         reply.Guests = new GuestStruct[hs.Count];
@@ -307,9 +307,9 @@ namespace myAccomodationInterface
                                         foreach (DictionaryEntry e in hs)
                                         {
                                             reply.Guests[j] = new GuestStruct();
-                                            reply.Guests[j].AccountID = String.Format("{0}", e.Value);
+                                            reply.Guests[j].AccountID = ((String[])e.Value)[0];
                                             reply.Guests[j].Name = (String)e.Key;
-                                            reply.Guests[j].RoomNo = (String)e.Value;
+                                            reply.Guests[j].RoomNo = ((String[])e.Value)[1];
                                             j++;
                                         }
 
@@ -757,6 +757,8 @@ namespace myAccomodationInterface
                     }
 
                 }
+                else//Kasse hat die Verbindung geschlossen
+                    throw new SocketException((int)SocketError.Shutdown);
                 Thread.Sleep(200);//schlafen legen damit nicht alles zuspammed!
                 handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state); //Signal to resume listening
             }

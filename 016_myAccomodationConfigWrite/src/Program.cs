@@ -9,10 +9,10 @@ namespace myAccomodationConfigWrite
         static int Main(string[] args)
         {
             string sDir = "";
-            // Only the second argument is read as the directory; the first is ignored.
-            if (args.Length > 1)
+            // The first argument is the program folder (BasicSettings passes it as the only one).
+            if (args.Length > 0)
             {
-                sDir = args[1];
+                sDir = args[0];
             }
             else
             {
@@ -49,11 +49,11 @@ namespace myAccomodationConfigWrite
                 string configfile = "";
                 if (sAppPath.EndsWith("\\"))
                 {
-                    configfile = sAppPath + AppName.Trim() + ".exe.Config";
+                    configfile = sAppPath + AppName.Trim() + ".exe.config";
                 }
                 else
                 {
-                    configfile = sAppPath + "\\" + AppName.Trim() + ".exe.Config";
+                    configfile = sAppPath + "\\" + AppName.Trim() + ".exe.config";
                 }
 
                 XmlTextReader reader =

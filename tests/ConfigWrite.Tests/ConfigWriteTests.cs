@@ -7,8 +7,8 @@ using Xunit;
 namespace ConfigWrite.Tests
 {
     /// <summary>
-    /// myAccomodationConfigWrite as BasicSettings starts it: the program folder as the argument, the
-    /// writer lying in that folder beside myaccomodation.xml and myAccomodation.exe.config.
+    /// myAccomodationConfigWrite as BasicSettings and the README start it: the folder holding
+    /// myaccomodation.xml and myAccomodation.exe.config as the only argument.
     /// </summary>
     public class ConfigWriteTests
     {
@@ -18,12 +18,10 @@ namespace ConfigWrite.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "cfgwrite_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
-            string exe = typeof(myAccomodationConfigWrite.XmlSetting).Assembly.Location;
-            File.Copy(exe, dir + "myAccomodationConfigWrite.exe");
             File.WriteAllText(dir + "myaccomodation.xml",
                 "<?xml version=\"1.0\"?><Einstellungen><dbserver>localhost\\SQLEXPRESS</dbserver><dbname>hotel</dbname>" +
                 "<usewinlogon>false</usewinlogon><dbuser>sa</dbuser><dbpassword>geheim</dbpassword></Einstellungen>");
-            File.WriteAllText(dir + "myAccomodation.exe.Config",
+            File.WriteAllText(dir + "myAccomodation.exe.config",
                 "<?xml version=\"1.0\"?><configuration><connectionStrings>" +
                 "<add name=\"" + entryName + "\" connectionString=\"Data Source=alt\" providerName=\"alt\" />" +
                 "</connectionStrings></configuration>");
@@ -32,7 +30,8 @@ namespace ConfigWrite.Tests
 
         static int Run(string dir)
         {
-            var p = Process.Start(new ProcessStartInfo(dir + "myAccomodationConfigWrite.exe", dir) { UseShellExecute = false });
+            string exe = typeof(myAccomodationConfigWrite.XmlSetting).Assembly.Location;
+            var p = Process.Start(new ProcessStartInfo(exe, dir) { UseShellExecute = false });
             Assert.True(p.WaitForExit(30000));
             return p.ExitCode;
         }
@@ -43,7 +42,7 @@ namespace ConfigWrite.Tests
             string dir = PrepareFolder(Name);
             Assert.Equal(1, Run(dir));
             var doc = new XmlDocument();
-            doc.Load(dir + "myAccomodation.exe.Config");
+            doc.Load(dir + "myAccomodation.exe.config");
             XmlNode add = doc.SelectSingleNode("/configuration/connectionStrings/add");
             Assert.Equal("Data Source=localhost\\SQLEXPRESS;Initial Catalog=hotel;User ID=sa;Password=geheim",
                 add.Attributes["connectionString"].Value);
@@ -54,9 +53,9 @@ namespace ConfigWrite.Tests
         public void WithoutMatchingEntryExitsWithZeroAndLeavesTheFile()
         {
             string dir = PrepareFolder("anderer.Eintrag");
-            string before = File.ReadAllText(dir + "myAccomodation.exe.Config");
+            string before = File.ReadAllText(dir + "myAccomodation.exe.config");
             Assert.Equal(0, Run(dir));
-            Assert.Equal(before, File.ReadAllText(dir + "myAccomodation.exe.Config"));
+            Assert.Equal(before, File.ReadAllText(dir + "myAccomodation.exe.config"));
         }
     }
 }

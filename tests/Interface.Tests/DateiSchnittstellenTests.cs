@@ -23,7 +23,7 @@ namespace Interface.Tests
             {
                 "9300,1;",
                 $"9200,1;101,'{belegung}';121,12.50;122,4.20;123,1.10;901,{heute};",
-                $"9200,2;101,'{belegung}';121,7.50;122,0;123,0;901,{heute};",
+                $"9200,2;101,'{belegung}';121,7.50;901,{heute};",
             });
             var worker = new VectronAsciiWorker(Umgebung.Daten(), k, new WorkerForm("Kasse"));
 

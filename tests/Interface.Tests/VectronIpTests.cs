@@ -78,7 +78,8 @@ namespace Interface.Tests
                 foreach (JObject suche in new[] { nachName, nachZimmer })
                 {
                     Assert.Equal("0", (string)suche["ErrorCode"]);
-                    Assert.Equal(("Ipgast, Ida", zimmer), ((string)suche["Guests"][0]["Name"], (string)suche["Guests"][0]["RoomNo"]));
+                    Assert.Equal(("Ipgast, Ida", zimmer, belegung.ToString()),
+                        ((string)suche["Guests"][0]["Name"], (string)suche["Guests"][0]["RoomNo"], (string)suche["Guests"][0]["AccountID"]));
                 }
 
                 JObject auswahl = Senden(kasse, kasse.RequestReply(belegung.ToString()));
@@ -105,6 +106,7 @@ namespace Interface.Tests
             {
                 Assert.Equal("101", (string)Senden(kasse, kasse.Information("999"))["ErrorCode"]);
                 Assert.Equal("102", (string)Senden(kasse, new { ClassName = "Information", UID = new UIDStruct(), InfoType = "2", InfoData = "" })["ErrorCode"]);
+                Assert.Equal("107", (string)Senden(kasse, kasse.GuestSearch("Niemand", ""))["ErrorCode"]);
                 Assert.Equal("103", (string)Senden(kasse, kasse.RequestReply("x1"))["ErrorCode"]);
                 Assert.Equal("104", (string)Senden(kasse, kasse.RequestReply(""))["ErrorCode"]);
                 Assert.Equal("105", (string)Senden(kasse, kasse.RequestReply("987654"))["ErrorCode"]);
@@ -132,6 +134,9 @@ namespace Interface.Tests
                     typ.GetMethod("StopListening").Invoke(worker, null);
                     Assert.True(thread.Join(3000));
                 }
+                // the till closed its connection: the connection's receive loop ends
+                var kassen = (System.Collections.ArrayList)typ.GetField("m_arrClientStates").GetValue(worker);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => kassen.Count == 0, 3000));
             }
         }
 

@@ -655,12 +655,12 @@ namespace CleverReachClient
         {
             try
             {
-                // Cleared first; on any failure the list stays empty or partial and the label says
-                // why.
-                lv.Items.Clear();
+                // Filled at once after the last answer, so refreshes that overlap do not add rows
+                // twice; on any failure the list keeps its rows and the label says why.
                 CRClient crclient = new CRClient();
                 await crclient.LoginAsync(dId, sEmail, sPwd);
                 ICollection<GroupObj> groups = await crclient.QueryGroups();
+                List<System.Windows.Forms.ListViewItem> neu = new List<System.Windows.Forms.ListViewItem>();
                 System.Windows.Forms.ListViewItem lvi = null;
                 System.Windows.Forms.ListViewItem.ListViewSubItem lvsi = null;
                 if (!(groups == null))
@@ -690,8 +690,10 @@ namespace CleverReachClient
                         lvsi = new System.Windows.Forms.ListViewItem.ListViewSubItem();
                         lvsi.Text = "";
                         lvi.SubItems.Add(lvsi);
-                        lv.Items.Add(lvi);
+                        neu.Add(lvi);
                     }
+                    lv.Items.Clear();
+                    lv.Items.AddRange(neu.ToArray());
                     if (!(statusLabel == null))
                     {
                         statusLabel.Text = "Gruppen erfolgreich abgeholt";
@@ -700,6 +702,7 @@ namespace CleverReachClient
                 else
                 {
                     // A null groups result counts as no groups yet.
+                    lv.Items.Clear();
                     statusLabel.Text = "Noch keine Gruppen angelegt";
                 }
             }
@@ -723,7 +726,8 @@ namespace CleverReachClient
         /// <summary>
         /// Lists every group, checked with image 0 when sGastEMail belongs to it, and unchecked
         /// with image 1 otherwise. A null membership array leaves all unchecked. Errors are
-        /// swallowed, leaving the list cleared or partial.
+        /// swallowed. The list is cleared only after the last answer, so refreshes that overlap
+        /// do not add rows twice.
         /// </summary>
         public static async Task GruppenHolenGastdaten(int dId, string sEmail, string sPwd, System.Windows.Forms.ListView lv, string sGastEMail)
         {
@@ -731,13 +735,13 @@ namespace CleverReachClient
             {
                 try
                 {
-                    lv.Items.Clear();
                     CRClient crclient = new CRClient();
                     await crclient.LoginAsync(dId, sEmail, sPwd);
                     ICollection<GroupObj> groups = await crclient.QueryGroups();
 
                     int[] groupsBelonged = await crclient.QueryGroupsOnEMail(sGastEMail.Replace("@", "%40"));
 
+                    lv.Items.Clear();
                     System.Windows.Forms.ListViewItem lvi = null;
 
                     foreach (GroupObj gr in groups)

@@ -1704,13 +1704,13 @@ namespace OTAHNS
                             List<myAccomodation.OtaPreiseStruct> value = (List<myAccomodation.OtaPreiseStruct>)dieArrivals.Value;
                             Hashtable htBlockedDays = new Hashtable();
 
-                            // Within a group, entries with the same Key are sent once, and the
+                            // Within a group, entries with the same Key2 are sent once, and the
                             // first one wins.
                             foreach (myAccomodation.OtaPreiseStruct ps in value)
                             {
-                                if (!htBlockedDays.ContainsKey(ps.Key))
+                                if (!htBlockedDays.ContainsKey(ps.Key2))
                                 {
-                                    htBlockedDays.Add(ps.Key, ps);
+                                    htBlockedDays.Add(ps.Key2, ps);
                                 }
                             }
 

@@ -763,7 +763,13 @@ namespace myAccomodation
             catch (SocketException e)
             {
                 m_f.addEvent(e.ToString(), System.Diagnostics.EventLogEntryType.Error);
-                handler.Shutdown(SocketShutdown.Both);
+                try
+                {
+                    handler.Shutdown(SocketShutdown.Both);
+                }
+                catch (SocketException)
+                {
+                }
                 handler.Close();
                 handler = null;
                 m_dClientCount--;

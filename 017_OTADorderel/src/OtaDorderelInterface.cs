@@ -1175,11 +1175,11 @@ namespace OTADorderel
                             Hashtable d = new Hashtable();
                             foreach (OtaPreiseStruct ops2 in opsl)
                             {
-                                // Within a group only the first row per Key is used. Later
+                                // Within a group only the first row per Key2 is used. Later
                                 // duplicates are ignored.
-                                if (!d.ContainsKey(ops2.Key))
+                                if (!d.ContainsKey(ops2.Key2))
                                 {
-                                    d.Add(ops2.Key, ops2);
+                                    d.Add(ops2.Key2, ops2);
                                 }
                             }
                             try

@@ -354,7 +354,7 @@ namespace TXTextControl
         static void Embed(PdfDocument pdf, EmbeddedFile ef)
         {
             var stream = new PdfEmbeddedFileStream(pdf, new MemoryStream(ef.Data));
-            stream.Elements.SetName("/Subtype", "/" + (ef.MIMEType ?? "application/octet-stream").Replace("/", "#2F"));
+            stream.Elements.SetName("/Subtype", "/" + (ef.MIMEType ?? "application/octet-stream"));
             var par = new PdfDictionary(pdf);
             par.Elements.SetInteger("/Size", ef.Data.Length);
             par.Elements.SetString("/CreationDate", PdfDate(ef.CreationDate));

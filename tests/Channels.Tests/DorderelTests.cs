@@ -74,10 +74,13 @@ namespace Channels.Tests
             database db = u.Db();
             DateTime von = KanalUmgebung.NaechsterMonat();
             u.PreisEinstellen(db, MANDANT, "Dorderel", "EZ", "STAY", von, von.AddDays(6), 1, 75.25);
+            u.PreisEinstellen(db, MANDANT, "Dorderel", "EZ", "STAY", von, von.AddDays(6), 2, 99);
 
             Schnittstelle().transferPreise(db, MANDANT, KanalUmgebung.Worker(), 1);
 
-            Meldung m = kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ");
+            // both prices of the room, period and rate plan are sent, one per person count
+            Assert.Equal(99m, decimal.Parse(kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ" && x.Personen == "2").Wert, System.Globalization.CultureInfo.InvariantCulture));
+            Meldung m = kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ" && x.Personen == "1");
             Assert.Equal("STAY", m.Rate);
             Assert.Equal(75.25m, decimal.Parse(m.Wert, System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal(von, m.Von);

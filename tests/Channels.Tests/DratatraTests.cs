@@ -53,10 +53,13 @@ namespace Channels.Tests
             database db = u.Db();
             DateTime von = KanalUmgebung.NaechsterMonat();
             u.PreisEinstellen(db, MANDANT, "DRATATRA", "EZ", "10", von, von.AddDays(9), 2, 89.5);
+            u.PreisEinstellen(db, MANDANT, "DRATATRA", "EZ", "10", von, von.AddDays(9), 1, 69);
 
             Schnittstelle().transferPreise(db, MANDANT, KanalUmgebung.Worker(), 1);
 
-            Meldung m = kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ");
+            // both prices of the room, period and rate plan are sent, one per person count
+            Assert.Equal(69m, decimal.Parse(kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ" && x.Personen == "1").Wert, System.Globalization.CultureInfo.InvariantCulture));
+            Meldung m = kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "EZ" && x.Personen == "2");
             Assert.Equal("10", m.Rate);
             Assert.Equal(89.5m, decimal.Parse(m.Wert, System.Globalization.CultureInfo.InvariantCulture));
             Assert.Equal("2", m.Personen);

@@ -46,14 +46,16 @@ namespace Channels.Tests
         }
 
         [Fact]
-        public void Abgelehnte_Verfuegbarkeit_bleibt_offen_und_wird_als_Fehler_protokolliert()
+        public void Abgelehnte_Verfuegbarkeit_und_Preise_bleiben_offen_und_werden_als_Fehler_protokolliert()
         {
             database db = u.Db();
             DateTime monat = KanalUmgebung.NaechsterMonat().AddMonths(1);
             u.BelegungEinstellen(db, MANDANT + 100, "Evlerex", "15", monat, 1);
+            u.PreisEinstellen(db, MANDANT + 100, "Evlerex", "15", "", monat, monat.AddDays(2), 1, 50);
             kanal.Ablehnen = true;
             try
             {
+                Schnittstelle().transferPreise(db, MANDANT + 100, KanalUmgebung.Worker(), 1);
                 Schnittstelle().transferBelegungen(db, MANDANT + 100, KanalUmgebung.Worker(), 1);
             }
             finally
@@ -61,6 +63,7 @@ namespace Channels.Tests
                 kanal.Ablehnen = false;
             }
 
+            Assert.Single(new OtaPreiseBean(db).getOtaPreise(MANDANT + 100, "Evlerex"));
             Assert.Single(new OtaBelegungBean(db).getBelegungen2TransferOnMandant(MANDANT + 100, "Evlerex"));
             Assert.Equal(0, u.LetztesProtokoll(db, "Evlerex", "4711"));
         }

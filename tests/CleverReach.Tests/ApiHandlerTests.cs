@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CleverReachClient;
@@ -219,6 +221,44 @@ namespace CleverReach.Tests
             await ApiHandler.GruppenHolenGastdaten(Kunde, Benutzer, Pwd, gastListe, "neu@example.de");
             Assert.Equal(3, gastListe.Items.Count);
             Assert.Empty(Mitgliedschaften(gastListe));
+        }
+
+        /// <summary>Runs every continuation on the test's thread, one after another, as the window's thread does.</summary>
+        sealed class Fensterfaden : SynchronizationContext
+        {
+            readonly BlockingCollection<Action> schlange = new BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                schlange.Add(() => d(state));
+            }
+
+            public void Warten(Task t)
+            {
+                Action a;
+                while (!t.IsCompleted)
+                    if (schlange.TryTake(out a, 50))
+                        a();
+            }
+        }
+
+        [Fact]
+        public async Task UeberlappendeAktualisierungen_ZeigenJedeGruppeEinmal()
+        {
+            await GruppenAnlegen("Newsletter", "Presse", "Sommer");
+            ListView gastListe = new ListView();
+            // Gastdaten's "in allen Gruppen eintragen" starts one refresh per group on the window's
+            // thread without awaiting them; MandantenStamm's refresh can likewise run twice.
+            SynchronizationContext vorher = SynchronizationContext.Current;
+            Fensterfaden fenster = new Fensterfaden();
+            SynchronizationContext.SetSynchronizationContext(fenster);
+            fenster.Warten(Task.WhenAll(ApiHandler.GruppenHolenGastdaten(Kunde, Benutzer, Pwd, gastListe, Gast),
+                ApiHandler.GruppenHolenGastdaten(Kunde, Benutzer, Pwd, gastListe, Gast),
+                ApiHandler.GruppenHolen(Kunde, Benutzer, Pwd, lv, status), ApiHandler.GruppenHolen(Kunde, Benutzer, Pwd, lv, status)));
+            SynchronizationContext.SetSynchronizationContext(vorher);
+
+            Assert.Equal(3, gastListe.Items.Count);
+            Assert.Equal(3, lv.Items.Count);
         }
 
         [Fact]

@@ -80,6 +80,8 @@ namespace DataLayer.Tests
             database db = TestDatenbank.Oeffnen();
             Assert.True(db.doSicherung(TestDatenbank.Name, datei, false), db.getLastError());
             Assert.True(new FileInfo(datei).Length > 0);
+            // a second backup through the same database, as the timed backup does for the document databases
+            Assert.True(db.doSicherung(TestDatenbank.Name, datei, false), db.getLastError());
             File.Delete(datei);
         }
     }

@@ -23,6 +23,9 @@ namespace Exports.Tests
         /// </summary>
         public static List<string> Ausfuehren(Action aktion, string sDatei = null, Func<string, DialogResult> antwort = null, Action<Form> formular = null)
         {
+            // Mono's file dialog starts from what earlier runs left in ~/.mono/mwf_config (last folder,
+            // recent names); a last folder gone since then leaves it hanging. Forget both.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("RemoveClass").Invoke(null, new object[] { "FileDialog" });
             List<string> texte = new List<string>();
             HashSet<Form> beantwortet = new HashSet<Form>();
             Timer timer = new Timer();

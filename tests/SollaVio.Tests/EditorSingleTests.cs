@@ -54,5 +54,22 @@ namespace SollaVio.Tests
                 Assert.NotNull(fett.RunProperties.Bold);
             }
         }
+
+        [Fact]
+        public void PdfA3_NenntDenMimeTypDerAngehaengtenRechnung()
+        {
+            // as SchriftverkehrEditor saves a ZUGFeRD invoice: PDF/A with factur-x.xml attached
+            TXTextControl.TextControl tx = new TXTextControl.TextControl();
+            tx.Text = "Rechnung";
+            TXTextControl.EmbeddedFile file = new TXTextControl.EmbeddedFile("factur-x.xml", System.Text.Encoding.UTF8.GetBytes("<rechnung/>"), "");
+            file.Relationship = "Alternative";
+            file.MIMEType = "application/xml";
+            string pdf = Path.Combine(dir, "Rechnung.pdf");
+            tx.Save(pdf, TXTextControl.StreamType.AdobePDFA, new TXTextControl.SaveSettings { EmbeddedFiles = new[] { file } });
+
+            PdfSharp.Pdf.PdfDocument doc = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
+            PdfSharp.Pdf.PdfDictionary spec = (PdfSharp.Pdf.PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)doc.Internals.Catalog.Elements.GetArray("/AF").Elements[0]).Value;
+            Assert.Equal("/application/xml", spec.Elements.GetDictionary("/EF").Elements.GetDictionary("/F").Elements.GetName("/Subtype"));
+        }
     }
 }

@@ -46,6 +46,9 @@ namespace Tse.Tests
         /// </summary>
         public static List<string> Dialoge(Action aktion, string sDatei = null)
         {
+            // Mono's file dialog starts from what earlier runs left in ~/.mono/mwf_config (last folder,
+            // recent names); a last folder gone since then leaves it hanging. Forget both.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("RemoveClass").Invoke(null, new object[] { "FileDialog" });
             List<string> texte = new List<string>();
             Timer timer = new Timer();
             timer.Interval = 50;

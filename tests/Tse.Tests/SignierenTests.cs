@@ -105,6 +105,27 @@ namespace Tse.Tests
         }
 
         [Fact]
+        public void ZurueckgesetzteVerbindungEinerKasseWirdAbgemeldet()
+        {
+            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            {
+                s.Connect("127.0.0.1", u.Einstellung.IPPort);
+                string rand = DateTime.Now.ToString("yyyyMMddHHmmss");
+                sende(s, Encoding.Default.GetBytes(string.Format("00000#BELEG_START|{0}${1}${2}",
+                    TSEConstants.getTSEHashValue(TseUmgebung.CLIENT + rand), rand, TseUmgebung.CLIENT)));
+                Thread.Sleep(1500);
+                Assert.True(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
+
+                // the cash desk's connection is reset (RST), not closed
+                s.LingerState = new LingerOption(true, 0);
+                s.Close();
+            }
+            Thread.Sleep(1500);
+
+            Assert.False(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
+        }
+
+        [Fact]
         public void ZweiAntwortenInEinemPaketWerdenGelesen()
         {
             System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

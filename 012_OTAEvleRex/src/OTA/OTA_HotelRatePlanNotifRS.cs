@@ -10,11 +10,17 @@ namespace OTA_HotelRatePlanNotifRS
     public class OTA_HotelRatePlanNotifRS
     {
         [XmlElement("Success", typeof(SuccessType))]
+        [XmlElement("Errors", typeof(ErrorsType))]
         public object[] Items;
     }
 
     [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
     public class SuccessType
+    {
+    }
+
+    [XmlType(Namespace = "http://www.opentravel.org/OTA/2003/05")]
+    public class ErrorsType
     {
     }
 }

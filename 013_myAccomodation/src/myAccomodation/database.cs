@@ -139,6 +139,10 @@ namespace myAccomodation
                 m_sLastError = e.ToString();
                 ok = false;
             }
+            finally
+            {
+                m_con.Close();
+            }
 
             return ok;
         }

@@ -269,9 +269,9 @@ namespace myAccomodation
             FileInfo[] aFi = di.GetFiles();
             foreach (FileInfo fi in aFi)
             {
-                if (fi.Extension.ToString().Equals(".dotx") && fi.ToString().StartsWith("ang_"))
+                if (fi.Extension.ToString().Equals(".dotx") && fi.Name.StartsWith("ang_"))
                 {
-                    cbVorlage.Items.Add(new ComboValue(fi.ToString(), fi.FullName));
+                    cbVorlage.Items.Add(new ComboValue(fi.Name, fi.FullName));
                 }
             }
             if (cbVorlage.Items.Count > 0)

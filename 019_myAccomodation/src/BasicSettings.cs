@@ -468,7 +468,7 @@ namespace myAccomodation
                 }
                 else
                 {
-                    Close();
+                    DialogResult = DialogResult.OK;
                 }
                               
             }
@@ -992,7 +992,6 @@ namespace myAccomodation
             // 
             // btnEinstellungSpeichern
             // 
-            this.btnEinstellungSpeichern.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnEinstellungSpeichern.Location = new System.Drawing.Point(465, 540);
             this.btnEinstellungSpeichern.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.btnEinstellungSpeichern.Name = "btnEinstellungSpeichern";

@@ -21,7 +21,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             // pid is the stay id. The row's own id is not used for the lookup.
             int belegungId = xrow.pid;
 
@@ -147,7 +147,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             BelegungenBean bbean = new BelegungenBean(m_db);
@@ -259,7 +259,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             BelegungenBean bbean = new BelegungenBean(m_db);
@@ -298,7 +298,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             BelegungenBean bbean = new BelegungenBean(m_db);
@@ -326,7 +326,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             BuchungposBean bpbean = new BuchungposBean(m_db);
@@ -378,7 +378,7 @@ namespace myAccomodation
                 return;
 
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row)((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             Hashtable zTable = new Hashtable();
@@ -482,7 +482,7 @@ namespace myAccomodation
         private void doZahlungErfassen()
         {
             belegungsplanDataSet.DataTable1Row xrow = (belegungsplanDataSet.DataTable1Row) ((DataRowView) (currentTLI.DataRow)).Row;
-            int id = xrow.id;
+            string id = xrow.id;
             int belegungId = xrow.pid;
 
             BuchungposBean bpbean = new BuchungposBean(m_db);

@@ -357,7 +357,7 @@ namespace myAccomodation
 		            {
 		                belegungsplanDataSet.DataTable1Row dr = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
 		
-		                int id = dr.id;
+		                string id = dr.id;
 		                int belegungid = dr.pid;
 		
 		                if ((string)dr.ItemArray[5] == "")
@@ -459,7 +459,7 @@ namespace myAccomodation
 		        {
 		            belegungsplanDataSet.DataTable1Row dr = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
 		
-		            int id = dr.id;
+		            string id = dr.id;
 		            int belegungid = dr.pid;
 		
 		            BelegungenBean b = new BelegungenBean(m_db);
@@ -494,7 +494,7 @@ namespace myAccomodation
 		        {
 		            belegungsplanDataSet.DataTable1Row dr = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
 		
-		            int id = dr.id;
+		            string id = dr.id;
 		            int belegungid = dr.pid;
 		
 		            BuchungposBean bpb = new BuchungposBean(m_db);
@@ -530,7 +530,7 @@ namespace myAccomodation
 		        {
 		            belegungsplanDataSet.DataTable1Row dr = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
 		
-		            int id = dr.id;
+		            string id = dr.id;
 		            int belegungid = dr.pid;
 		
 		            BelegungenBean b = new BelegungenBean(m_db);
@@ -619,7 +619,7 @@ namespace myAccomodation
 		        if (currentTLI.DataRow != null)
 		        {
 		            belegungsplanDataSet.DataTable1Row dr = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
-		            int id = dr.id;
+		            string id = dr.id;
 		            int belegungid = dr.pid;
 		            GastdatenBean g = new GastdatenBean(m_db);
 		            BelegungenBean b = new BelegungenBean(m_db);

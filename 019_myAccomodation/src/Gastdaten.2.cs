@@ -249,9 +249,9 @@ namespace myAccomodation
                 tbEMail.Text = email;
                 tbStammzimmer.Text = stammzimmer;
                 btnGastSpeichern.Enabled = true;
-                gdBereiche.Groups[0].Items[2].Enabled = true;   // Neuer Gast
-                gdBereiche.Groups[0].Items[3].Enabled = true;   // Neue Anfrage
-                gdBereiche.Groups[0].Items[4].Enabled = true;   // Suchen nach Gast
+                gdBereiche.Groups[0].Items[2].Enabled = false;   // Gast löschen (erst nach dem Speichern)
+                gdBereiche.Groups[0].Items[3].Enabled = false;   // Neue Anfrage
+                gdBereiche.Groups[0].Items[4].Enabled = false;   // Datenblatt drucken
             }
             else if (m_ots != null)
             {
@@ -264,9 +264,9 @@ namespace myAccomodation
                 tbOrt.Text = m_ots.Ort;
                 tbEMail.Text = m_ots.EMail;
                 btnGastSpeichern.Enabled = true;
-                gdBereiche.Groups[0].Items[2].Enabled = true;   // Neuer Gast
-                gdBereiche.Groups[0].Items[3].Enabled = true;   // Neue Anfrage
-                gdBereiche.Groups[0].Items[4].Enabled = true;   // Suchen nach Gast
+                gdBereiche.Groups[0].Items[2].Enabled = false;   // Gast löschen (erst nach dem Speichern)
+                gdBereiche.Groups[0].Items[3].Enabled = false;   // Neue Anfrage
+                gdBereiche.Groups[0].Items[4].Enabled = false;   // Datenblatt drucken
             }
             else if (m_obs != null)
             {
@@ -325,17 +325,17 @@ namespace myAccomodation
                     }
                 }
                 btnGastSpeichern.Enabled = true;
-                gdBereiche.Groups[0].Items[2].Enabled = true;   // Neuer Gast
-                gdBereiche.Groups[0].Items[3].Enabled = true;   // Neue Anfrage
-                gdBereiche.Groups[0].Items[4].Enabled = true;   // Suchen nach Gast
+                gdBereiche.Groups[0].Items[2].Enabled = false;   // Gast löschen (erst nach dem Speichern)
+                gdBereiche.Groups[0].Items[3].Enabled = false;   // Neue Anfrage
+                gdBereiche.Groups[0].Items[4].Enabled = false;   // Datenblatt drucken
 
             }
             else
             {
                 btnGastSpeichern.Enabled = false;
-                gdBereiche.Groups[0].Items[2].Enabled = false;   // Neuer Gast
+                gdBereiche.Groups[0].Items[2].Enabled = false;   // Gast löschen
                 gdBereiche.Groups[0].Items[3].Enabled = false;   // Neue Anfrage
-                gdBereiche.Groups[0].Items[4].Enabled = false;   // Suchen nach Gast
+                gdBereiche.Groups[0].Items[4].Enabled = false;   // Datenblatt drucken
             }
             // Takeover needs a stored guest, and a new guest has none yet.
             gdBereiche.Groups[0].Items["AdresseUebernehmen"].Enabled = false;   // Adresse übernehmen und schließen
@@ -494,9 +494,9 @@ namespace myAccomodation
         /// </summary>
         private void setStatusLoeschen(bool bEnable)
         {
-            gdBereiche.Groups[0].Items[2].Enabled = bEnable;   // Neuer Gast
+            gdBereiche.Groups[0].Items[2].Enabled = bEnable;   // Gast löschen
             gdBereiche.Groups[0].Items[3].Enabled = bEnable;   // Neue Anfrage
-            gdBereiche.Groups[0].Items[4].Enabled = bEnable;   // Suchen nach Gast
+            gdBereiche.Groups[0].Items[4].Enabled = bEnable;   // Datenblatt drucken
             gdBereiche.Groups[0].Items["AdresseUebernehmen"].Enabled = bEnable;   // Adresse übernehmen und schließen
         }
 

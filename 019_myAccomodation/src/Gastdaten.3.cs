@@ -237,7 +237,7 @@ namespace myAccomodation
     /// </summary>
     private void setLabels()
     {
-      labelGastname.Text = Gastdaten.getGastname(tbFirma.Text, tbNachname.Text, tbVorname.Text);
+      labelGastname.Text = getGastname(tbFirma.Text, tbNachname.Text, tbVorname.Text);
 
       SchriftverkehrBean svb = null;
       // prüfen, ob DokDB benutzt wird
@@ -485,8 +485,9 @@ namespace myAccomodation
           SchriftverkehrEditor sve = new SchriftverkehrEditor(m_db, m_f, ss);
           sve.getDocumentHandling();
           sve.Show();
-          // The document data is loaded into the editor as WordprocessingML.
-          sve.getTextControl().Load(ss.DocData, TXTextControl.BinaryStreamType.WordprocessingML);
+          // The document data is loaded in the format it was saved in: offers ("ang") as
+          // WordprocessingML, all other documents in the internal format.
+          sve.getTextControl().Load(ss.DocData, ss.Art.Equals("ang") ? TXTextControl.BinaryStreamType.WordprocessingML : TXTextControl.BinaryStreamType.InternalUnicodeFormat);
         }
       }
     }

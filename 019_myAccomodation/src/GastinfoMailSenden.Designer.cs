@@ -282,6 +282,7 @@ namespace myAccomodation
             this.lvDaten.TabIndex = 3;
             this.lvDaten.UseCompatibleStateImageBehavior = false;
             this.lvDaten.View = System.Windows.Forms.View.Details;
+            this.lvDaten.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lvDaten_ItemChecked);
             // 
             // colArt
             // 

@@ -1,6 +1,7 @@
 using myAccomodation.Properties;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -871,7 +872,7 @@ namespace myAccomodation
             lvReiseveranstalter.Items.Clear();
             ListViewItem item = null;
             ListViewItem.ListViewSubItem subItem = null;
-            ArrayList reiseveranstalterList = m_rv.getEntries(false);
+            List<ReiseveranstalterStruct> reiseveranstalterList = m_rv.getEntries(false);
             foreach (ReiseveranstalterStruct sRV in reiseveranstalterList)
             {
                 item = new ListViewItem();
@@ -938,7 +939,7 @@ namespace myAccomodation
             lvBuchStatusFarben.Items.Clear();
             ListViewItem item = null;
             ListViewItem.ListViewSubItem subItem = null;
-            ArrayList bsfList = m_bsf.getEntries();
+            List<BuchStatusFarbenStruct> bsfList = m_bsf.getEntries();
             foreach (BuchStatusFarbenStruct sBSF in bsfList)
             {
                 item = new ListViewItem();

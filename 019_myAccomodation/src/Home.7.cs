@@ -68,7 +68,7 @@ namespace myAccomodation
                 tableLayoutPanel4.Controls.Add(new EinstellungenUeberschrift("Manager"));
                 tableLayoutPanel4.Controls.Add(new EinstellungenCheckBox(this, "Aufenthalt Statistik", hsb.isVisible(m_f.m_userinfo.Id, Constants.HOME_ITEM_AUFENTHALT_STATISTIK), Constants.HOME_ITEM_AUFENTHALT_STATISTIK));
                 tableLayoutPanel4.Controls.Add(new EinstellungenCheckBox(this, "Umsatz Statistik", hsb.isVisible(m_f.m_userinfo.Id, Constants.HOME_ITEM_UMSATZ_STATISTIK), Constants.HOME_ITEM_UMSATZ_STATISTIK));
-                tableLayoutPanel4.Controls.Add(new EinstellungenCheckBox(this, "Umsatz Zusatzleistungen Statistik", hsb.isVisible(m_f.m_userinfo.Id, Constants.HOME_ITEM_UMSATZ_STATISTIK), Constants.HOME_ITEM_UMSATZ_STATISTIK_ZL));
+                tableLayoutPanel4.Controls.Add(new EinstellungenCheckBox(this, "Umsatz Zusatzleistungen Statistik", hsb.isVisible(m_f.m_userinfo.Id, Constants.HOME_ITEM_UMSATZ_STATISTIK_ZL), Constants.HOME_ITEM_UMSATZ_STATISTIK_ZL));
                                
                 // The statistics office entry is offered only when the licence includes that
                 // connection.

@@ -109,7 +109,7 @@ namespace myAccomodation
 		{
 			MyEventArgs args = (MyEventArgs) param;
 			
-			if (args.eventid == Constants.EVENT_ERROR_OTA_SHOW)
+			if (args.eventid == Constants.EVENT_ERROR_OTA_SHOW && hliOnlineBuchungen != null)
 			{
 				if (args.oValue != null)
 				{

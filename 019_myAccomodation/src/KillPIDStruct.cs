@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using myAccomodation;
 using System;
-using System.Windows.Forms;
-using Janus.Windows.GridEX;
-using DatabaseHandling;
 namespace myAccomodation
 {
     /// <summary>

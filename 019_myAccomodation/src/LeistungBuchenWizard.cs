@@ -758,24 +758,11 @@ namespace myAccomodation
                                 // The price is recalculated right after the insert, so the stored
                                 // price follows the booking's settings.
                                 m_lb.calcPreis(bid, true);
-                                // anzGueltig is a running count here, so this extra occupancy row
-                                // is written only while the count stands at exactly one. Its id is
-                                // handed back through NewCreatedBelegungid.
+                                // anzGueltig is a running count here, so the occupancy that insertBuchung
+                                // wrote for the first new booking is handed back through NewCreatedBelegungid.
                                 if (anzGueltig == 1)
                                 {
-                                    BelegungenStruct belegungsdatarow = new BelegungenStruct();
-                                    belegungsdatarow.Leistungseinheitid = zns.einheitid;
-                                    belegungsdatarow.Leistungid = zns.leistungid;
-                                    belegungsdatarow.GruppeId = m_dGruppeId;
-                                    belegungsdatarow.Von = buDat.von;
-                                    belegungsdatarow.Bis = buDat.bis;
-                                    belegungsdatarow.Mandantid = m_f.getCurrentMandant();
-                                    belegungsdatarow.Status = 0;
-                                    belegungsdatarow.Lastchangeuser = m_f.m_userinfo.Id;
-                                    belegungsdatarow.Lastchange = System.DateTime.Now;
-                                    BelegungenBean beb = new BelegungenBean(m_db);
-                                    beb.save(belegungsdatarow, 0, DateTime.MinValue, DateTime.MinValue);
-                                    m_lb.NewCreatedBelegungid = belegungsdatarow.Id;
+                                    m_lb.NewCreatedBelegungid = m_bpb.getBuchungpos(bid).Belegungid;
 
 
                                 }

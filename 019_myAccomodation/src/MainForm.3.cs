@@ -1,31 +1,14 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using System.Data.Odbc;
-using System.Data.OleDb;
-using System.Data.Sql;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Runtime;
-using Janus.Windows.GridEX;
-using Janus.Windows.UI;
-using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.Tab;
 using Janus.Windows.Ribbon;
 using Janus.Windows.UI.StatusBar;
-using System.IO.Compression;
 
 using AccomodLicense;
-using DatabaseHandling;
-using OTAEvleRex;
-using OTADirs21;
-using OTADorderel;
-using OTAHNS;
-using OTABelvoRio;
-using BAOSInterface;
-using CleverReachClient;
 
 namespace myAccomodation
 {
@@ -222,10 +205,8 @@ namespace myAccomodation
                     Dirs21KomplettSynchronisierung.Enabled = false;
                 }
 
-                // The EvleRex panel is shown whenever a EvleRex worker record exists, so other
-                // workstations see it too, with the SLAVE text. The panels for the other channels
-                // are shown only where their checkbox is enabled, which means only on the
-                // workstation that owns the module.
+                // A channel's panel is shown whenever its worker record exists, so other
+                // workstations see it too, with the SLAVE text.
                 if (wstEvleRex == null)
                 {
                     uiStatusBar1.Panels[2].Visible = false;
@@ -261,7 +242,7 @@ namespace myAccomodation
                     }
                 }
 
-                if (!otaCheckBelvoRio.Enabled)
+                if (wstBelvoRio == null)
                 {
                     uiStatusBar1.Panels[3].Visible = false;
                 }
@@ -293,7 +274,7 @@ namespace myAccomodation
                     }
                 }
 
-                if (!otaCheckDRATATRA.Enabled)
+                if (wstDRATATRA == null)
                 {
                     uiStatusBar1.Panels[4].Visible = false;
                 }
@@ -321,7 +302,7 @@ namespace myAccomodation
                     }
                 }
 
-                if (!otaCheckDorderel.Enabled)
+                if (wstDorderel == null)
                 {
                     uiStatusBar1.Panels[5].Visible = false;
                 }
@@ -349,7 +330,7 @@ namespace myAccomodation
                     }
                 }
 
-                if (!otaCheckDirs21.Enabled)
+                if (wstDirs21 == null)
                 {
                     uiStatusBar1.Panels[6].Visible = false;
                 }
@@ -719,7 +700,12 @@ namespace myAccomodation
             if (dr == DialogResult.Ignore)
             {
                 UserProfile up = new UserProfile(this, m_db);
-                up.ShowDialog();
+                // The profile asks for the new password in its constructor and closes itself
+                // when it was set.
+                if (!up.IsDisposed)
+                {
+                    up.ShowDialog();
+                }
                 m_userinfo.NeedsPwdChange = 0;
                 WindowState = System.Windows.Forms.FormWindowState.Normal;
                 ShowInTaskbar = true;

@@ -12,18 +12,10 @@ using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using Janus.Windows.UI.Dock;
-using Janus.Windows.GridEX;
-using TXTextControl;
 using myAccomodation;
 using AccomodLicense;
 using DatabaseHandling;
-using BAOSInterface;
-using PrintableListView;
-using myAccomodationStatCore;
 using VersionHandling;
-using Janus.Windows.UI.StatusBar;
-using Janus.Windows.GridEX.EditControls;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 

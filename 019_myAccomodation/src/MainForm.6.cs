@@ -1,8 +1,6 @@
 using DatabaseHandling;
-using OTADirs21;
 using OTAHNS;
 using OTABelvoRio;
-using OTAEvleRex;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +11,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace myAccomodation
 {
@@ -323,7 +320,7 @@ namespace myAccomodation
                         // backup hour. For example, database "hotel" at 8 o'clock gives
                         // "hotel_<weekday>_08.bak".
                         string sDatei = string.Format("{0}_{1}_{2:00}.bak", settings.einst.dbname, wt, DateTime.Now.Hour);
-                        uiStatusBar1.Panels[7].Text = "Automatische Sicherung gestartet";
+                        uiStatusBar1.Panels[8].Text = "Automatische Sicherung gestartet";
                         uiStatusBar1.Update();
                         // Vorher die alte löschen
                         try
@@ -339,14 +336,14 @@ namespace myAccomodation
                         }
                         if (m_db.doSicherung(settings.einst.dbname, sPfad + sDatei, settings.einst.dbsikcompression) == false)
                         {
-                            uiStatusBar1.Panels[7].Text = "Automatische Sicherung fehlerhaft " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
-                            uiStatusBar1.Panels[7].ToolTipText = m_db.getLastError();
-                            uiStatusBar1.Panels[7].Image = uiStatusBar1.ImageList.Images[1];
+                            uiStatusBar1.Panels[8].Text = "Automatische Sicherung fehlerhaft " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
+                            uiStatusBar1.Panels[8].ToolTipText = m_db.getLastError();
+                            uiStatusBar1.Panels[8].Image = uiStatusBar1.ImageList.Images[1];
                         }
                         else
                         {
-                            uiStatusBar1.Panels[7].Text = "Automatische Sicherung erfolgreich " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
-                            uiStatusBar1.Panels[7].Image = uiStatusBar1.ImageList.Images[0];
+                            uiStatusBar1.Panels[8].Text = "Automatische Sicherung erfolgreich " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
+                            uiStatusBar1.Panels[8].Image = uiStatusBar1.ImageList.Images[0];
                         }
                         // The document databases are backed up only once correspondence has been
                         // moved out, which sets usedokdb to "ja".
@@ -362,11 +359,11 @@ namespace myAccomodation
                                 if (pLast != null)
                                 {
                                     // lastdokdb must hold an integer, because int.Parse throws on
-                                    // any other text. When the parameter is missing, no document
-                                    // database is backed up.
+                                    // any other text. It is the number of the newest archive
+                                    // database; when it is missing, only "<db>_Dok" is backed up.
                                     iCount = int.Parse(pLast.Wert);
                                 }
-                                for (int i = 0; i < iCount; i++)
+                                for (int i = 0; i <= iCount; i++)
                                 {
                                     // Index 0 has no number suffix, and higher indexes add the
                                     // number. Database "hotel" gives "hotel_Dok" with file
@@ -387,14 +384,14 @@ namespace myAccomodation
                                     {
                                         // All backups write to the same status panel, so after the
                                         // loop it shows only the result of the last one.
-                                        uiStatusBar1.Panels[7].Text = "Automatische Sicherung fehlerhaft " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
-                                        uiStatusBar1.Panels[7].ToolTipText = m_db.getLastError();
-                                        uiStatusBar1.Panels[7].Image = uiStatusBar1.ImageList.Images[1];
+                                        uiStatusBar1.Panels[8].Text = "Automatische Sicherung fehlerhaft " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
+                                        uiStatusBar1.Panels[8].ToolTipText = m_db.getLastError();
+                                        uiStatusBar1.Panels[8].Image = uiStatusBar1.ImageList.Images[1];
                                     }
                                     else
                                     {
-                                        uiStatusBar1.Panels[7].Text = "Automatische Sicherung erfolgreich " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
-                                        uiStatusBar1.Panels[7].Image = uiStatusBar1.ImageList.Images[0];
+                                        uiStatusBar1.Panels[8].Text = "Automatische Sicherung erfolgreich " + System.DateTime.Today.ToShortDateString() + " " + System.DateTime.Now.ToShortTimeString();
+                                        uiStatusBar1.Panels[8].Image = uiStatusBar1.ImageList.Images[0];
                                     }
                                 }
                             }
@@ -449,7 +446,7 @@ namespace myAccomodation
                 dlgAdressImport.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 dlgAdressImport.ShowInTaskbar = false;
                 dlgAdressImport.Show();
-                dlgAdressImport.Tag = tsFenster.Items.Add(dlgAdressImport.Text, imageList1.Images[5], new EventHandler(ActivateImportProfil));
+                dlgAdressImport.Tag = tsFenster.Items.Add(dlgAdressImport.Text, imageList1.Images[5], new EventHandler(ActivateAdressImport));
             }
             dlgAdressImport.BringToFront();
         }
@@ -709,7 +706,7 @@ namespace myAccomodation
 
             if (bCreateDB)
             {
-                VersionHandling vh = new VersionHandling(settings.einst.dbserver, sDok, settings.einst.dbuser, settings.einst.dbpassword, settings.einst.usewinlogon, true);
+                VersionHandling.VersionHandling vh = new VersionHandling.VersionHandling(settings.einst.dbserver, sDok, settings.einst.dbuser, settings.einst.dbpassword, settings.einst.usewinlogon, true);
                 if (!vh.createDatabase(sDok))
                 {
                     // Datenbankanlage fehlgeschlagen

@@ -4,16 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DatabaseHandling;
-using VersionHandling;
-using AccomodLicense;
-using Janus.Windows.UI.Dock;
 using System.Xml.Serialization;
-using Janus.Windows.GridEX.EditControls;
-using Janus.Windows.GridEX;
-using OTAEvleRex;
 using System.Threading;
-using CrystalDecisions.CrystalReports.Engine;
-using Janus.Windows.GridEX.Export;
 
 namespace myAccomodation
 {
@@ -55,9 +47,9 @@ namespace myAccomodation
                         if (parameteranz != null)
                             anz = Int32.Parse(parameteranz.Wert);
 
-                        // "lastdokdb" holds how many documents databases exist. If it is missing,
-                        // anz stays 0, the loop does not run and no message of any kind is shown.
-                        for (int x = 0; x < anz; x++)
+                        // "lastdokdb" holds the number of the newest archive database. If it is
+                        // missing, anz stays 0 and only "<dbname>_Dok" is backed up.
+                        for (int x = 0; x <= anz; x++)
                         {
                             // Failures inside one iteration are swallowed so that the remaining
                             // databases are still backed up.

@@ -2,20 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.StatusBar;
-using Janus.Windows.UI;
-using Janus.Windows.UI.Tab;
-using System.Net.Mail;
 using System.Collections;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Diagnostics;
-using PdfSharp.Pdf.IO;
-using PdfSharp.Pdf;
-using Janus.Windows.GridEX;
 using System.Security.Cryptography;
-using BAOSInterface;
-using Janus.Windows.ExplorerBar;
 
 namespace myAccomodation
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using System.Threading;
 using System.Collections;
-using System.Diagnostics.Eventing.Reader;
 
 namespace myAccomodation {
     public partial class MainForm : System.Windows.Forms.Form {

@@ -57,6 +57,7 @@ namespace myAccomodation
                     m_f.fillMandanten(m_f.tscbMandanten, m_struct.Id);
 
                     m_dCurrentMandantId = m_struct.Id;
+                    m_f.setCurrentMandant(m_dCurrentMandantId);
                     uiPanelMandanten.Text = e.Item.Text;
                     m_f.setMandantExists(true);
                 }

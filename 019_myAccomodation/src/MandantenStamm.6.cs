@@ -24,15 +24,16 @@ namespace myAccomodation
 			otl = m_otl.getOtaLoginOnMandantid(m_f.getCurrentMandant());
 			if (otl != null)
 			{
-				tbOtaTomasAgentDutyCode.Text = otl.AgentDutyCode;
                 if (otl.AgentDutyCode.Equals(Constants.BELVORIO_AGENT_DUTY_CODE))
                 {
                     cbBelvoRioTestzugang.Checked = false;
                 }
                 else
                 {
-                    cbBelvoRioTestzugang.Checked = false;
+                    cbBelvoRioTestzugang.Checked = true;
                 }
+				// Set after the checkbox, whose CheckedChanged writes the live or test constant.
+				tbOtaTomasAgentDutyCode.Text = otl.AgentDutyCode;
                 tbOtaTomasBenutzer.Text = otl.Benutzer;
 				tbOtaTomasMandant.Text = otl.Mandant;
 				tbOtaTomasPasswort.Text = otl.Passwort;

@@ -979,6 +979,8 @@ namespace myAccomodation
         /// </summary>
         private void fillWochentage()
         {
+            cbWt.Items.Clear();
+            cbWtDirs21.Items.Clear();
             cbWt.Items.Add(new ComboValue("Montag", 1));
             cbWt.Items.Add(new ComboValue("Dienstag", 2));
             cbWt.Items.Add(new ComboValue("Mittwoch", 3));

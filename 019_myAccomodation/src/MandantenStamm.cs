@@ -15,6 +15,47 @@ namespace myAccomodation
 
         private SortedDictionary<String, TSEHandler> listTTD = new SortedDictionary<String, TSEHandler>();
 
+        internal MainForm m_f;
+        internal database m_db;
+        private MandantenBean m_bean;
+        private AltersbewertungBean m_abean;
+        private ArrangementBean m_arrbean;
+        private KontenBean m_konten;
+        private LogieBean m_logie;
+        private LeistungBean m_leistungen;
+        private ZusatzleistungenBean m_zleistungen;
+        private OtaLoginEvlerexBean m_otaLoginEvlerex;
+        private OtaLoginDRATATRABean m_otaLoginDRATATRA;
+        private DatabaseHandling.OtaLoginDorderelBean m_otaLoginDorderel;
+        private DatabaseHandling.OtaLoginDirs21Bean m_otaLoginDirs21;
+        private OtaMappingBean m_otaMapping;
+        private OtaMappingServicesBean m_otaMappingServices;
+        private OtaMappingLogiesBean m_otaMappingLogies;
+        private DatabaseHandling.OtaMappingAlterBean m_otaMappingAlter;
+        private OmsKlassenBean m_klassen;
+        private OmsKlassenKonfigBean m_klassenKonfig;
+        private ServiceleistungenBerechnungStammBean m_sbsb;
+        private AnzahlungsvereinbarungBean m_avb;
+        private FristbezugStammBean m_fbs;
+        private OtaTomasHotelIDsBean m_otb;
+        private OtaTomasLoginBean m_otl;
+        private PreisgruppenBean m_preisgruppe;
+        private UserSettingsBean usb;
+        private CleverReachLoginBean m_crlb;
+        private TSESettingsBean m_tseSettBean;
+        private MailingprofilBean m_mpb;
+        private MailingprofilAktionenBean m_mpab;
+        private OtaCompleteTransferBean m_omb;
+        private LaenderBean m_laenderBean;
+
+        private int m_dCurrentMandantId;
+        private int m_dCurrentMailingProfil;
+        private MandantenStruct m_struct;
+        private bool bTextChanged;
+        private UserSettingsStruct ussX, ussY;
+        private ListViewItem currentArrZuwItem;
+        private OTABelvoRio.OtaBelvoRioInterface otaTomas;
+
         public MandantenStamm(MainForm f, database db)
         {
             InitializeComponent();

@@ -959,6 +959,35 @@ namespace myAccomodation
             }
         }
 
+        /// <summary>
+        /// Storniert den angezeigten Meldeschein beim Meldeschein-Dienst; danach gelten der lokale
+        /// und der Austausch-Satz als gelöscht und die Position hat keine Meldescheinnummer mehr.
+        /// </summary>
+        private void btnMsStornieren_Click(object sender, EventArgs e)
+        {
+            labelMeldung.Text = "";
+            labelMeldung.Refresh();
+            String sRet = new MeldescheinWorker(m_dMandantid, m_db, m_f, false, "").cancelMS(odsLocal);
+            if (sRet.StartsWith("store accepted:"))
+            {
+                m_daten.delete(odsLocal.Id);
+                m_daten.delete(odsLocal.RefId);
+                sMsNr = "";
+                if (!DontClose)
+                {
+                    m_parent.CloseFormOK();
+                }
+                else
+                {
+                    m_parent.DropTabPage(TabKey);
+                }
+            }
+            else
+            {
+                labelMeldung.Text = sRet.Replace("store error: ", "");
+            }
+        }
+
         private void btn2teAuswahl_Click(object sender, EventArgs e)
         {
             ShowHideXteAusawhl(true, 2);
@@ -1217,6 +1246,7 @@ namespace myAccomodation
             this.errorProvider2 = new System.Windows.Forms.ErrorProvider(this.components);
             this.labelMeldung = new System.Windows.Forms.Label();
             this.btnMsErstellenOhneDruck = new System.Windows.Forms.Button();
+            this.btnMsStornieren = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox3.SuspendLayout();
@@ -2228,10 +2258,21 @@ namespace myAccomodation
             this.btnMsErstellenOhneDruck.UseVisualStyleBackColor = false;
             this.btnMsErstellenOhneDruck.Click += new System.EventHandler(this.btnMsErstellenOhneDruck_Click);
             // 
+            // btnMsStornieren
+            // 
+            this.btnMsStornieren.Location = new System.Drawing.Point(650, 19);
+            this.btnMsStornieren.Name = "btnMsStornieren";
+            this.btnMsStornieren.Size = new System.Drawing.Size(108, 25);
+            this.btnMsStornieren.TabIndex = 97;
+            this.btnMsStornieren.Text = "Stornieren";
+            this.btnMsStornieren.UseVisualStyleBackColor = true;
+            this.btnMsStornieren.Click += new System.EventHandler(this.btnMsStornieren_Click);
+            // 
             // MeldescheinEinzel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.btnMsStornieren);
             this.Controls.Add(this.btnMsErstellenOhneDruck);
             this.Controls.Add(this.labelMeldung);
             this.Controls.Add(this.btnNurSpeichern);
@@ -2390,6 +2431,7 @@ namespace myAccomodation
         private Button btnXteAuswahlClose;
         private ComboBox cbXteAuswahl;
         private Button btnMsErstellenOhneDruck;
+        private Button btnMsStornieren;
         private CheckBox cbElektrGastkartenEmail;
         private LinkLabel linkLabelHauptpersonWaehlen;
 

@@ -17,6 +17,12 @@ namespace myAccomodation
     public class MeldescheinWorker
     {
         /// <summary>
+        /// Folder of the fetched registration-form PDFs: c:\tmp, on systems without drive letters
+        /// /tmp.
+        /// </summary>
+        public static string PdfVerzeichnis = Path.DirectorySeparatorChar == '\\' ? @"c:\tmp" : "/tmp";
+
+        /// <summary>
         /// The testzugang value given here is used only until a method that reads the configuration
         /// replaces it. doPreCheckIn does not read the configuration, so it keeps this value or the
         /// one last set.
@@ -307,7 +313,9 @@ namespace myAccomodation
                 }
                 else if (ods.MsArt.Equals(Constants.OMS_MSART_GRUPPE))
                 {
-                    req.gruppenklassen = new gruppenklasse[sizeGruppe];
+                    // Ten fixed slots, one per class field; the empty ones are dropped below, so
+                    // a class set after an empty one does not run past the end.
+                    req.gruppenklassen = new gruppenklasse[10];
                     if (ods.GruppeKlassifizierung0 > 0)
                     {
                         req.gruppenklassen[0] = new gruppenklasse();
@@ -378,6 +386,7 @@ namespace myAccomodation
                         req.gruppenklassen[9].klasse = ods.GruppeKlassifizierung9;
                         req.gruppenklassen[9].typ = 0;
                     }
+                    req.gruppenklassen = Array.FindAll(req.gruppenklassen, k => k != null);
                 }
                 // The check value covers place, house, reference and source, joined without
                 // separators.
@@ -404,14 +413,14 @@ namespace myAccomodation
                             // The query string starts with "?noprint=1" on purpose, because
                             // GetFile appends the offsets with "&".
                             string sPdfUrl = (bTestZugang ? Constants.OMS_TESTZUGANG_PDF : Constants.OMS_ECHTZUGANG_PDF) + "/" + response.pdf + "?noprint=1";
-                            if (!Directory.Exists(@"c:\tmp"))
+                            if (!Directory.Exists(PdfVerzeichnis))
                             {
-                                Directory.CreateDirectory(@"c:\tmp");
+                                Directory.CreateDirectory(PdfVerzeichnis);
                             }
 
                             // The file name comes from the pdf value in the response, so a second
                             // request for the same form overwrites the earlier file.
-                            string sFileName = String.Format(@"c:\tmp\{0}.pdf", response.pdf);
+                            string sFileName = Path.Combine(PdfVerzeichnis, response.pdf + ".pdf");
                             bool bGotIt = GetFile(sPdfUrl, sFileName, sXOffset, sYOffset);
                             if (bGotIt)
                             {

@@ -992,8 +992,8 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Removes the first discount row whose SubItems[1].Tag equals the given id. The loop stops
-        /// right after the removal.
+        /// Removes the first discount row whose SubItems[2].Tag (the discounted position's id, see
+        /// insertRabattPos) equals the given id. The loop stops right after the removal.
         /// </summary>
         private void deleteRabattPos(int dId)
         {
@@ -1004,7 +1004,7 @@ namespace myAccomodation
                     // RabattPos löschen
                     if (li.Tag != null && ((string)li.Tag).Equals("RabattPos"))
                     {
-                        if ((int)li.SubItems[1].Tag == dId)
+                        if ((int)li.SubItems[2].Tag == dId)
                         {
                             lvRechnungspositionen.Items.Remove(li);
                             break;

@@ -1133,8 +1133,9 @@ namespace myAccomodation
                                             // formatted string that is parsed back. Both steps use
                                             // the current culture, so they agree. Example: GBrutto
                                             // 321.00, Mwstbetrag 21.00, Menge 3 gives 100.00 per
-                                            // unit and a gesamtPreis of 300.00. A Menge of 0
-                                            // throws here.
+                                            // unit. The line total is the position's own net
+                                            // (300.00), not the rounded unit price times Menge.
+                                            // A Menge of 0 throws here.
                                             pos.nettoPreis = decimal.Parse(string.Format("{0:0.00}", (decimal)((item.GBrutto-item.Mwstbetrag)/item.Menge)));
                                             if( item.KontoId == Constants.KONTO_UEBERNACHTUNG )
                                             {
@@ -1145,7 +1146,7 @@ namespace myAccomodation
                                                 pos.einheit = "Stk";
                                             }
                                             pos.einheitAnzahl = 1;
-                                            pos.gesamtPreis = pos.nettoPreis * (decimal)item.Menge;
+                                            pos.gesamtPreis = (decimal)(item.GBrutto - item.Mwstbetrag);
 
                                             nettogesamt += pos.gesamtPreis;
 

@@ -117,7 +117,9 @@ namespace myAccomodation
                                 fehlerBean.save(new FehlerjournalStruct(((ComboValue)m_f.tscbMandanten.SelectedItem).Value, "Rechnung", "Kritisch", errorinsert, m_f.m_userinfo.Id));
                                 bSuccess = false;
                             }
+                        }
 
+                        {
                             SchriftverkehrBean sfb = null;
                             ParameterStruct pstr = new ParameterBean(this.m_db).get("usedokdb");
 
@@ -132,10 +134,9 @@ namespace myAccomodation
                                 sfb = new SchriftverkehrBean(this.m_db, false);
                             }
 
-                            // This sits inside the price-detail loop, so it runs once per price
-                            // detail. It removes the latest documents filed under this invoice
-                            // number.
-                            foreach (SchriftverkehrStruct sfbs in sfb.getLastDocumentsOnRefId("re", rechstruct.Rechnr))
+                            // Removes the documents filed under this invoice, by the key replaceValues
+                            // stored them with (header id when SvUseReId is 1, else the invoice number).
+                            foreach (SchriftverkehrStruct sfbs in sfb.getLastDocumentsOnRefId("re", rechstruct.SvUseReId == 1 ? rechstruct.Id : rechstruct.Rechnr))
                             {
                                 if (sfb.delete(sfbs, m_f.m_userinfo.Id) == false)
                                 {

@@ -159,7 +159,7 @@ namespace myAccomodation
         /// </summary>
         private void clearSummenPos()
         {
-            foreach (ListViewItem lvi in this.lvRechnungspositionen.Items)
+            foreach (ListViewItem lvi in new System.Collections.ArrayList(this.lvRechnungspositionen.Items))
             {
                 try
                 {
@@ -183,7 +183,7 @@ namespace myAccomodation
 
             double gesamt = 0;
 
-            foreach (ListViewItem lvi in this.lvRechnungspositionen.Items)
+            foreach (ListViewItem lvi in new System.Collections.ArrayList(this.lvRechnungspositionen.Items))
             {
                 try
                 {
@@ -362,12 +362,8 @@ namespace myAccomodation
                 f.CurrentGastId = adresseid;
                 f.loadData();
             }
-            // Cancelling the address dialog also sets this form's DialogResult to Cancel.
-            if (f.ShowDialog() == DialogResult.Cancel)
-            {
-                this.DialogResult = DialogResult.Cancel;
-            }
-            else
+            // Cancelling the address dialog leaves the recipient as it is.
+            if (f.ShowDialog() != DialogResult.Cancel)
             {
                 setGast(f.CurrentGastId);
 
@@ -421,7 +417,7 @@ namespace myAccomodation
             // the date stored for each booked price detail.
             if (parRedate != null && parRedate.Wert.Equals("Abreisedatum")) { bAbreiseDatum = true; }
 
-            foreach (ListViewItem lvi in this.lvBuchungsliste.Items)
+            foreach (ListViewItem lvi in new System.Collections.ArrayList(this.lvBuchungsliste.Items))
             {
                 // The row is cloned because a ListViewItem can belong to only one ListView. The
                 // clone goes onto the invoice and the original leaves the booking list.

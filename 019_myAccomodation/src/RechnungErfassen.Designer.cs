@@ -1061,6 +1061,7 @@ namespace myAccomodation
             this.tsbtnRechnungZahlen3.Name = "tsbtnRechnungZahlen3";
             this.tsbtnRechnungZahlen3.Size = new System.Drawing.Size(114, 20);
             this.tsbtnRechnungZahlen3.Text = "Zahlung buchen";
+            this.tsbtnRechnungZahlen3.Click += new System.EventHandler(this.tsbtnRechnungZahlen_Click);
             // 
             // toolStripSeparator31
             // 
@@ -2031,6 +2032,7 @@ namespace myAccomodation
             this.tsbtnRechnungZahlen2.Name = "tsbtnRechnungZahlen2";
             this.tsbtnRechnungZahlen2.Size = new System.Drawing.Size(114, 22);
             this.tsbtnRechnungZahlen2.Text = "Zahlung buchen";
+            this.tsbtnRechnungZahlen2.Click += new System.EventHandler(this.tsbtnRechnungZahlen_Click);
             // 
             // toolStripSeparator30
             // 

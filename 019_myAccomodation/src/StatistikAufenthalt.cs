@@ -1038,7 +1038,7 @@ namespace myAccomodation
 			lvDaten.Items.Clear();
 			tscbWerte4Statistik.Items.Clear();
 			#region vorher hinzugefuegte Spalten wieder entfernen
-			foreach (ColumnHeader col in lvDaten.Columns) {
+			foreach (ColumnHeader col in new ArrayList(lvDaten.Columns)) {
 				if (col.Name.StartsWith("Custom")) {
 					lvDaten.Columns.Remove(col);
 				}
@@ -1078,7 +1078,7 @@ namespace myAccomodation
 			Hashtable htUebSpalte = new Hashtable();
 			Hashtable htPersAzSpalte = new Hashtable();
 			// Statistikdaten holen
-			Dictionary<string, Hashtable> dictionary = sab.getStatData(Util.getIP(), ((ComboValue)tscbAufschluesselung.ComboBox.SelectedItem).Value);
+			SortedDictionary<string, Hashtable> dictionary = sab.getStatData(Util.getIP(), ((ComboValue)tscbAufschluesselung.ComboBox.SelectedItem).Value);
 			//aktuell fuer Diagramm merken
 			foreach (KeyValuePair<string, Hashtable> kvp in dictionary) {
 				// Dictionary keys hold the measure name after ":". Each measure becomes one list

@@ -1054,7 +1054,7 @@ namespace myAccomodation
             this.tscbWerte4Statistik.Items.Clear();
             // Columns added here are recognised by the name prefix Custom; the three designer
             // columns stay.
-            foreach (ColumnHeader col in this.lvDaten.Columns)
+            foreach (ColumnHeader col in new ArrayList(this.lvDaten.Columns))
             {
                 if (col.Name.StartsWith("Custom"))
                 {

@@ -373,7 +373,7 @@ namespace myAccomodation {
             tscbWerte4Statistik.Items.Clear();
 
             //Custom-Spalten entfernen
-            foreach (ColumnHeader ch in lvDaten.Columns) {
+            foreach (ColumnHeader ch in new ArrayList(lvDaten.Columns)) {
                 // Custom columns from the previous run are dropped by their name prefix. The four
                 // designer columns are kept.
                 if (ch.Name.StartsWith("Custom")) {
@@ -902,7 +902,7 @@ namespace myAccomodation {
                         // Services are fetched per booking. The two checkbox values are handed to
                         // the bean unchanged.
                         if (orderid > 0) {
-                            BuchungposZusatzleistungenStruct[] bzls = ppzlb.getBuchungposZusatzleistungenFromBuchungid(orderid, false, cbCheckRechnung.Checked, cbCheckZahlung.Checked);
+                            List<BuchungposZusatzleistungenStruct> bzls = ppzlb.getBuchungposZusatzleistungenFromBuchungid(orderid, false, cbCheckRechnung.Checked, cbCheckZahlung.Checked);
                             foreach (BuchungposZusatzleistungenStruct zl2 in bzls) {
                                 // Only service lines booked for the same unit as this occupancy
                                 // are counted.

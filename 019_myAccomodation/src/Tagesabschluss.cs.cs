@@ -399,8 +399,8 @@ namespace myAccomodation
             tsab.NeubestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[8].Tag);
             tsab.SollBestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[4].Tag);
             tsab.Status = 0;
-            tsab.ZaehlBestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[4].Tag);
-            tsab.UmsatzBar = tsab.ZaehlBestandBar - tsab.AnfangBestandBar;
+            tsab.ZaehlBestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[5].Tag);
+            tsab.UmsatzBar = tsab.SollBestandBar - tsab.AnfangBestandBar;
             tsab.UmsatzUnBar = dBestandUnbarKonten;
 
             TSESettingsStruct tss = new TSESettingsBean(m_db).getOnMandantId(m_f.getCurrentMandant());

@@ -22,8 +22,8 @@ namespace myAccomodation
         PdfSharp.Pdf.PdfPage pdfPage;
         PdfDocument pdf; 
 
-        private XFont font = new XFont("Arial", 8, XFontStyle.Regular);
-        private XFont fontGastname = new XFont("Arial Narrow", 7, XFontStyle.Regular);
+        private XFont font = new XFont("Arial", 8, XFontStyleEx.Regular);
+        private XFont fontGastname = new XFont("Arial Narrow", 7, XFontStyleEx.Regular);
         /// <summary>
         /// These values index maxtage and maxzimmeronpage, so they must stay 0 and 1.
         /// </summary>
@@ -68,6 +68,16 @@ namespace myAccomodation
         Hashtable htD = new Hashtable();
         DateTime minDate = DateTime.MinValue;
         DateTime maxDate = DateTime.MaxValue;
+
+        /// <summary>
+        /// PDFsharp finds no system fonts outside Windows: unless a font resolver is set, its
+        /// failsafe resolver draws the plan's fonts (before the XFont fields are made).
+        /// </summary>
+        static TerminplanDrucken()
+        {
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null && PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
 
         public TerminplanDrucken(database db, TimeLine terminplan)
         {
@@ -800,6 +810,28 @@ namespace myAccomodation
         public XBrush farbeU { get; set; }
         public XImage image { get; set; }
         
+    }
+    /// <summary>
+    /// Where a day column or a room row of the plan lies: the page's graphics, the x of the day
+    /// (or y of the room row), the last day of that page, the day across the page break and the x
+    /// of the page's end.
+    /// </summary>
+    public class PageData
+    {
+        public XGraphics xgraph;
+        public int coord;
+        public DateTime maxDate;
+        public DateTime breakDate;
+        public int maxcoord;
+
+        public PageData(XGraphics xgraph, int coord, DateTime maxDate, DateTime breakDate, int maxcoord)
+        {
+            this.xgraph = xgraph;
+            this.coord = coord;
+            this.maxDate = maxDate;
+            this.breakDate = breakDate;
+            this.maxcoord = maxcoord;
+        }
     }
     public class tmpWSStruct // Workstruct
     {

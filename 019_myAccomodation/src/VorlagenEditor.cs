@@ -129,11 +129,11 @@ namespace myAccomodation
         public TXTextControl.LoadSettings LoadWordFile(string sFile)
         {           
             TXTextControl.LoadSettings oSettings = new TXTextControl.LoadSettings();
-            // Only a ".dot" suffix loads the internal format; ".dotx" does not end in ".dot" and
-            // is read as WordprocessingML.
+            // Only a ".dot" suffix loads the binary Word format, as in SchriftverkehrEditor, which
+            // renders the templates; ".dotx" does not end in ".dot" and is read as WordprocessingML.
             if ( sFile.EndsWith(".dot"))
             {
-                textControl1.Load(sFile, TXTextControl.StreamType.InternalUnicodeFormat, oSettings);
+                textControl1.Load(sFile, TXTextControl.StreamType.MSWord, oSettings);
             } else
             {
                 textControl1.Load(sFile, TXTextControl.StreamType.WordprocessingML, oSettings);

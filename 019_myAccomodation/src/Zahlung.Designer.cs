@@ -423,7 +423,6 @@ namespace myAccomodation
             // 
             // btnSpeichern
             // 
-            this.btnSpeichern.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSpeichern.Location = new System.Drawing.Point(436, 223);
             this.btnSpeichern.Name = "btnSpeichern";
             this.btnSpeichern.Size = new System.Drawing.Size(177, 57);

@@ -946,7 +946,8 @@ namespace myAccomodation
                 }
 
                 // The form closes after any booked payment, even if some invoice updates failed
-                // above.
+                // above; shown as a dialog it ends with OK.
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
         }

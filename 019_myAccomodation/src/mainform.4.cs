@@ -1,17 +1,10 @@
 using System;
 using System.Data.Common;
 using System.Windows.Forms;
-using Janus.Windows.UI.StatusBar;
-using Janus.Windows.GridEX;
-using Janus.Windows.GridEX.EditControls;
-using Janus.Windows.UI;
 using Janus.Windows.Ribbon;
 using myAccomodation;
 using myAccomodationStatCore;
 using DatabaseHandling;
-using System.Security.Cryptography;
-using AccomodLicense;
-using OTAEvleRex;
 
 namespace myAccomodation
 {

@@ -145,6 +145,7 @@ namespace myAccomodation
             this.m_db = db;
             this.oms_daten = new OmsDatenBean(this.m_db);
             this.m_bpb = new BuchungposBean(this.m_db);
+            this.oks = new OmsKonfigBean(this.m_db).getKonfig(m_f.getCurrentMandant());
             
             this.tabControl1.TabPages.Add("Gruppen-Meldeschein", "Gruppen-Meldeschein");
             MeldescheinGruppe mg = new MeldescheinGruppe(oks);
@@ -204,6 +205,7 @@ namespace myAccomodation
             this.m_db = db;
             this.oms_daten = new OmsDatenBean(this.m_db);
             this.m_bpb = new BuchungposBean(this.m_db);
+            this.oks = new OmsKonfigBean(this.m_db).getKonfig(m_f.getCurrentMandant());
             
             foreach (System.Collections.DictionaryEntry de in ht)
             {

@@ -606,7 +606,7 @@ namespace myAccomodation
                     ListViewItem cc = lvRechnungspositionen.GetItemAt(point.X, point.Y);
                     if (cc != null)
                     {
-                        if (rpddo == null)
+                        if (rpddo != null)
                         {
                             if (cc.SubItems[1].Tag != null)
                             {

@@ -25,6 +25,7 @@ namespace AccomodLicense
     {
         public DateTime LizenzGueltigkeit { get; set; }
         public int AnzahlArbeitsplaetze { get; set; }
+        public int AnzahlMandanten { get; set; }
         public bool BelegungUebersicht { get; set; }
         public bool AnbindungMeldeschein { get; set; }
         public bool MeldescheinExport { get; set; }

@@ -166,7 +166,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             sql.Append(" FROM ").Append(def.Quelle);
             List<string> bedingungen = new List<string>();
             if (!string.IsNullOrWhiteSpace(def.Bedingung))
-                bedingungen.Add("(" + f.Uebersetzen(def.Bedingung) + ")");
+                bedingungen.Add("(" + Regex.Replace(def.Bedingung, @"\{\?[^}]+\}", m => f.Uebersetzen(m.Value)) + ")");
             if (!string.IsNullOrWhiteSpace(RecordSelectionFormula))
                 bedingungen.Add("(" + f.Uebersetzen(RecordSelectionFormula) + ")");
             if (bedingungen.Count > 0)

@@ -25,7 +25,8 @@ namespace TestShared
             return new database(Server, User, Passwort, Name);
         }
 
-        private static string Anlegen()
+        /// <summary>Creates a further fresh database the same way and returns its name.</summary>
+        public static string Anlegen()
         {
             string name = "test_" + Guid.NewGuid().ToString("N").Substring(0, 12);
             if (!new VersionHandling.VersionHandling(Server, name, User, Passwort, false, true).createDatabase(name))

@@ -80,6 +80,11 @@ namespace myAccomodation
         public static int VORLAGE_MAILING = 4;
 
         /// <summary>
+        /// Formats of a rendered mailing template, used as index into its text array.
+        /// </summary>
+        public enum MAILING_FORMAT { HTML = 0, TXT = 1 }
+
+        /// <summary>
         /// 0 is the only success value. Every other code is a distinct reason, so callers must
         /// compare for equality, not for a range.
         /// </summary>

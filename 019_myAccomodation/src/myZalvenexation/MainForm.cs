@@ -3,11 +3,9 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Janus.Windows.TimeLine;
 
 using Janus.Windows.Ribbon;
 

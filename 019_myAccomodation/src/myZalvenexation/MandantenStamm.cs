@@ -284,7 +284,6 @@ namespace myAccomodation
 			ms.LastchangeUserId = this.m_f.m_userinfo.Id;
 
 			msb.save(ms, (int) tbMerkmalstammBezeichnung.Tag);
-			if (this.cbSLStd.Checked) this.m_db.execute(String.Format("update serviceleistungen set standard=0 where mandantid = {1} and id <> {0}", (int) tbSLKuerzel.Tag, m_dCurrentMandantId));
 			
 			tbMerkmalstammBezeichnung.Text = "";
 			tbMerkmalstammGruppe.Text = "";
@@ -761,9 +760,9 @@ namespace myAccomodation
 		
 		private void setInvisibleTomasMapping()
 		{
-			this.cbTomasLeistungZalvenex.Visible = false;
+			this.cbTomasLeistungAccomod.Visible = false;
 			this.cbTomasAnzahl.Visible = false;
-			this.cbTomasZalvenexPreisgruppe.Visible = false;
+			this.cbTomasAccomodPreisgruppe.Visible = false;
 			this.tbTomasMaxKndAlter.Visible = false;
 			this.tbTomasStdBel.Visible = false;
 			this.tbTomasVollzahler.Visible = false;

@@ -654,15 +654,15 @@ namespace myAccomodation
 			}
 			else if (e.Item.Key.Equals("Konditionen"))
 			{
-				// The conditions panel opens only for a EvleRex, DRATATRA or Dorderel link; otherwise only
-				// a notice is shown.
-				if (m_f.m_bOTAEvleRex || m_f.m_bOTAHNS || m_f.m_bOTADorderel)
+				// The conditions panel opens only for a EvleRex, DRATATRA, Dorderel or Dirs21 link;
+				// otherwise only a notice is shown.
+				if (m_f.m_bOTAEvleRex || m_f.m_bOTAHNS || m_f.m_bOTADorderel || m_f.m_bOTADirs21)
 				{
 					uiPanelKonditionen.Activate();
 				}
 				else
 				{
-					MessageBox.Show("Der Konditionen-Dialog ist nur relevant wenn eine myEvleRex-, hotelnetsolutions-, oder Dorderel-Anbindung existiert!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+					MessageBox.Show("Der Konditionen-Dialog ist nur relevant wenn eine myEvleRex-, hotelnetsolutions-, Dorderel- oder Dirs21-Anbindung existiert!", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				}
 			}
 		}

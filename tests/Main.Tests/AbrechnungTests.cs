@@ -1,0 +1,545 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+using Exports.Tests;
+using myAccomodation;
+using TestShared;
+using Xunit;
+using static TestShared.Felder;
+
+namespace Main.Tests
+{
+    /// <summary>
+    /// Rechnungen, Zahlungen (signiert durch myAccomodationTSE auf dem Stick-Stand-in), Tagesabschluss,
+    /// Kontensalden, Statistiken und die gedruckten Listen, geöffnet wie das Hauptfenster sie öffnet.
+    /// </summary>
+    public class AbrechnungTests : IClassFixture<AbrechnungTests.Umgebung>
+    {
+        readonly Umgebung u;
+        readonly MainForm f;
+
+        public AbrechnungTests(Umgebung umgebung)
+        {
+            u = umgebung;
+            f = umgebung.F;
+        }
+
+        [Fact]
+        public void Rechnung_aus_den_offenen_Posten_einer_Buchung()
+        {
+            int bisher = Convert.ToInt32(u.Wert("select isnull(max(rechnr), 0) from rechkopf where mandantid = " + f.getCurrentMandant()));
+            RechkopfStruct r = u.Kopf(Rechnung(u.Buchung(DateTime.Today)));
+            Assert.Equal(bisher + 1, r.Rechnr);
+            Assert.Equal(408.00, r.Bruttobetrag, 2);
+            // 321,00 zu 7 % und 87,00 zu 19 %
+            Assert.Equal(21.00 + 13.89, r.Mwstbetrag1 + r.Mwstbetrag2 + r.Mwstbetrag3, 2);
+            Assert.Equal(408.00 - 34.89, r.Nettobetrag, 2);
+        }
+
+        [Fact]
+        public void Manuelle_Position_und_Rabatt()
+        {
+            int id = Rechnung(u.Buchung(DateTime.Today), re =>
+            {
+                ListView lv = (ListView)Feld(re, "lvRechnungspositionen");
+                // Die Getränke mit Rabatt zurück in die offenen Posten: ihr Rabatt geht mit.
+                Rabatt(re, lv, "Zusatzleistung");
+                ListViewItem getraenke = lv.Items.Cast<ListViewItem>().First(i => i.Text == "Zusatzleistung");
+                Rufe(re, "lvBuchungsliste_DragDrop", Feld(re, "lvBuchungsliste"), new DragEventArgs(new DataObject(typeof(RechposDragAndDropObject).ToString(),
+                    new RechposDragAndDropObject(getraenke)), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.DoesNotContain(lv.Items.Cast<ListViewItem>(), i => i.Text == "Rabatt-Position");
+                Rabatt(re, lv, "Übernachtung");
+                Klick(re, "tsbtnManuellePosition");
+                ComboBox cb = (ComboBox)Feld(re, "cbLeistung");
+                cb.SelectedItem = cb.Items.Cast<ComboValue>().First(c => c.Value == u.Zusatzleistung);
+                Klick(re, "btnSave");
+                // Die abgebrochene Adresswahl lässt das Rechnungsfenster offen.
+                Klick(re, "tsbGastAdresseWaehlen");
+                Assert.True(re.Visible);
+            });
+            Assert.Equal(new[] { "Übernachtung", "Rabatt-Position", "Manuelle Position" }, new RechposBean(u.Db).getRechpositionen(id).Select(p => p.Posart));
+            Assert.Equal(321.00 - 32.10 + 10.00, u.Kopf(id).Bruttobetrag, 2);
+        }
+
+        [Fact]
+        public void Rechnungsbrief_aus_Vorlage_mit_ZUGFeRD()
+        {
+            f.settings.einst.zugferd = true;
+            string pdf = null, text = null, xml = null;
+            int id = Rechnung(u.Buchung(DateTime.Today), danach: re =>
+            {
+                Assert.Empty(Klick(re, "tsbtnRechnungDrucken"));
+                SchriftverkehrEditor se = Application.OpenForms.OfType<SchriftverkehrEditor>().Last();
+                text = se.getTextControl().Text;
+                xml = Encoding.UTF8.GetString(se.xmlContent);
+                pdf = (string)Rufe(se, "pdfErstellen");
+                se.Close();
+            });
+            f.settings.einst.zugferd = false;
+            Assert.Contains(u.Name, text);
+            Assert.Contains("408,00", text);
+            // Der Zahlbetrag der E-Rechnung ist der der Rechnung (6 × 14,50 zu 19 % ohne Rundungsdifferenz).
+            Assert.Contains(">408.00</ram:DuePayableAmount>", xml);
+            string inhalt = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(pdf));
+            Assert.Contains("factur-x.xml", inhalt);
+            Assert.Contains("<fx:ConformanceLevel>XRECHNUNG</fx:ConformanceLevel>", inhalt);
+            Assert.NotNull(new SchriftverkehrBean(u.Db, false).getLastDocumentOnRefIds("re", id, 0).XmlData);
+        }
+
+        [Fact]
+        public void Rechnung_aendern_gibt_neue_Ausfertigung()
+        {
+            int id = Rechnung(u.Buchung(DateTime.Today)), neu = 0;
+            Modal(() => f.RechnungLaden(id), fo =>
+            {
+                Klick(fo, "tsbtnRechnungAendern");
+                Klick(fo, "tsbtnZuRechnung");
+                neu = (int)((ToolStripItem)Feld(fo, "tsLabelReNr")).Tag;
+            });
+            RechkopfStruct r = u.Kopf(neu);
+            Assert.Equal(u.Kopf(id).Rechnr, r.Rechnr);
+            Assert.Equal(2, r.Ausfertigung);
+            Assert.Equal(408.00, r.Bruttobetrag, 2);
+            Assert.NotEqual(Constants.STATUS_GUELTIG, u.Kopf(id).Status);
+        }
+
+        [Fact]
+        public void Rechnung_stornieren()
+        {
+            int buch = u.Buchung(DateTime.Today);
+            int id = Rechnung(buch, danach: re =>
+            {
+                Klick(re, "tsbtnRechnungDrucken");
+                Application.OpenForms.OfType<SchriftverkehrEditor>().Last().Dispose();
+            });
+            Modal(() => f.RechnungLaden(id), fo => Klick(fo, "tsbtnStorno"));
+            Assert.Equal(Constants.STATUS_STORNIERT, u.Kopf(id).Status);
+            // Die Posten sind wieder offen, der Rechnungsbrief ist gelöscht.
+            Assert.Equal(0, Convert.ToInt32(u.Wert("select count(*) from buchungpos_zusatzleistungen where rekopfid > 0 and buchungid = " + buch)));
+            List<SchriftverkehrStruct> briefe = new SchriftverkehrBean(u.Db, false).getLastDocumentsOnRefId("re", id);
+            Assert.NotEmpty(briefe);
+            Assert.All(briefe, b => Assert.Equal(Constants.STATUS_GELOESCHT, b.Status));
+        }
+
+        [Fact]
+        public void Zahlungen_bar_und_geteilt_von_der_TSE_signiert()
+        {
+            // Bar über den zweiten "Zahlung buchen" des Rechnungsfensters
+            int bar = u.BezahlteRechnung(this);
+            // Geteilt über das Zahlungsmodul des Menübands
+            int geteilt = Rechnung(u.Buchung(DateTime.Today));
+            f.ZahlungErfassen(0, 0);
+            Zahlen((Zahlung)Feld(f, "dlgZahlungErfassen"), geteilt, 8000, "200,00", 8001, "208,00");
+            KassenbuchStruct k = u.Kasse(bar);
+            Assert.Equal(8000, k.Zahlkonto);
+            Assert.Contains("Bar", u.Tse(k.TSETransId).ProcessData);
+            k = u.Kasse(geteilt);
+            Assert.Equal(new[] { 200.00, 208.00 }, new[] { k.Zahlbetrag, k.Zahlbetrag2 });
+            Assert.Equal(8001, k.Zahlkonto2);
+            Assert.Contains("Unbar", u.Tse(k.TSETransId).ProcessData);
+        }
+
+        [Fact]
+        public void Zahlung_stornieren_von_der_TSE_signiert()
+        {
+            int id = u.BezahlteRechnung(this);
+            int kb = u.Kopf(id).KassbuchId;
+            f.loadZahlung(kb);
+            Zahlung z = (Zahlung)Feld(f, "dlgZahlungErfassen");
+            ZahlungenViewBrowser b = (ZahlungenViewBrowser)Feld(z, "zahlungenViewBrowser1");
+            ((Aga.Controls.Tree.TreeViewAdv)Feld(b, "_treeView")).SelectedNode = b.Items[0];
+            Klick(z, "btnZahlungLoeschen");
+            KassenbuchStruct k = new KassenbuchBean(u.Db).getZahlung(kb);
+            Assert.Equal(Constants.STATUS_GELOESCHT, k.Status);
+            Assert.NotEmpty(u.Tse(k.TSETransIdStorno).Signatur);
+            Assert.Equal(0, u.Kopf(id).KassbuchId);
+        }
+
+        [Fact]
+        public void Tagesabschluss_mit_Bericht()
+        {
+            u.BezahlteRechnung(this);
+            f.startTagesabschluss();
+            Tagesabschluss t = (Tagesabschluss)Feld(f, "dlgTagAbschl");
+            t.doFill();
+            ListViewItem kasse = ((ListView)Feld(t, "lvSalden")).Items.Cast<ListViewItem>().First(i => (int)i.Tag == Constants.KONTO_BARZAHLUNG);
+            typeof(Tagesabschluss).GetField("lviCurrent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, kasse);
+            ((TextBox)Feld(t, "tbIst")).Text = "512,34";
+            ((TextBox)Feld(t, "tbEntnahme")).Text = "100,00";
+            Rufe(t, "calcValues");
+            Rufe(t, "btnOK_Click", null, EventArgs.Empty);
+            Klick(t, "btnAbschlussStarten");
+            CrystalReport bericht = Application.OpenForms.OfType<CrystalReport>().Last();
+            // Gezählt ist, was eingegeben wurde, nicht der Sollbestand.
+            Assert.Equal(512.34, Convert.ToDouble(u.Wert("select zaehlbestandbar from tagesabschluss where id = (select max(id) from tagesabschluss)")), 2);
+            Assert.Contains("512,34", Bericht(bericht));
+        }
+
+        [Fact]
+        public void Tagesabschluss_aus_dem_Archiv_nachdrucken()
+        {
+            int ta = u.Zeile("tagesabschluss", "mandantid", f.getCurrentMandant(), "zaehlbestandbar", 234.56, "sollbestandbar", 234.56);
+            u.Zeile("kassbuch", "mandantid", f.getCurrentMandant(), "zahlkonto", 8000, "zahlbetrag", 76.54, "rechnungsbetrag", 76.54, "tagabschlid", ta);
+            f.startTagesabschlussArchiv();
+            TagesabschlussArchiv a = (TagesabschlussArchiv)Feld(f, "dlgTagAbschlArchiv");
+            ((CheckBox)Feld(a, "cbAlle")).Checked = true;
+            ((ListView)Feld(a, "lvAbschluesse")).Items.Cast<ListViewItem>().First(i => (int)i.Tag == ta).Selected = true;
+            Klick(a, "btnDrucken");
+            Assert.Contains("234,56", Bericht(Application.OpenForms.OfType<CrystalReport>().Last()));
+            Klick(a, "btnKBDrucken");
+            Assert.Contains("76,54", Bericht(Application.OpenForms.OfType<CrystalReport>().Last()));
+        }
+
+        [Fact]
+        public void Kontensalden_und_Saldenbuchung_von_der_TSE_signiert()
+        {
+            string bemerkung = "Einlage " + u.Name;
+            f.startKontenUndSalden();
+            KontenSalden k = (KontenSalden)Feld(f, "dlgKontenUndSalden");
+            Assert.Contains(((ListView)Feld(k, "lvSalden")).Items.Cast<ListViewItem>(), i => i.Text == "8000");
+            ComboBox cb = (ComboBox)Feld(k, "cbKontenAuswahl");
+            cb.SelectedItem = cb.Items.Cast<ComboValue>().First(c => c.Value == Constants.KONTO_BARZAHLUNG);
+            ((TextBox)Feld(k, "tbBetrag")).Text = "50,00";
+            ((TextBox)Feld(k, "tbBemerkung")).Text = bemerkung;
+            Klick(k, "btnSaldenBuchen");
+            int trans = Convert.ToInt32(u.Wert("select tsetransid from kontenSaldenBuchungen where bemerkung = '" + bemerkung + "'"));
+            Assert.Contains("Konto 8000", u.Tse(trans).ProcessData);
+        }
+
+        [Fact]
+        public void Statistiken_ueber_einen_Zeitraum_mit_CSV_Export()
+        {
+            Rechnung(u.Buchung(DateTime.Today.AddDays(-10)));
+            foreach (var (start, feld) in new (Action, string)[] { (f.startAufenthaltStatistik2, "dlgStatistikAufenthalt"),
+                (f.startUmsatzStatistik, "dlgStatistikUmsatz"), (f.startUmsatzStatistikZL, "dlgStatistikUmsatzZL") })
+            {
+                string csv = f.sAppPath + feld + ".csv";
+                start();
+                Form s = (Form)Feld(f, feld);
+                // Der zweite Lauf entfernt die Spalten des ersten.
+                Klick(s, "tsbtnStarten");
+                Klick(s, "tsbtnStarten");
+                Dialoge.Dateidialog(s, "saveFileDialog1");
+                Modal(() => Dialoge.Klick(s, "tsBtnExport"), fo => { }, csv);
+                Assert.True(File.ReadAllLines(csv, Encoding.Default).Length > 1, feld);
+            }
+        }
+
+        [Fact]
+        public void Gedruckte_Listen_aus_den_Buchungen()
+        {
+            DateTime heute = DateTime.Today;
+            int buch = u.Buchung(heute);
+            u.Zeile("buchungpos_zusatzleistungen", "buchungid", buch, "von", heute, "bis", heute, "beschreibung1", "Anzahlung " + u.Name,
+                "kontoid", Constants.KONTO_ANZAHLUNGEN, "anzahl", 1, "epreis", -100.0, "gpreis", -100.0);
+            int id = u.BezahlteRechnung(this, buch);
+            int kb = u.Kopf(id).KassbuchId;
+            int storno = u.Zeile("rechkopf", "mandantid", f.getCurrentMandant(), "rechnr", 99999, "ausfertigung", 1, "rechjahr", heute.Year,
+                "nachname", u.Name, "status", Constants.STATUS_STORNIERT, "storniert", DateTime.Now);
+            int angebot = u.Zeile("angebote", "mandantid", f.getCurrentMandant(), "nachname", u.Name);
+            u.Zeile("angebotpos", "angebotid", angebot, "leistungid", u.Leistung, "anzpers", 2, "von", heute, "bis", heute.AddDays(2), "gesamtpreis", 214.0);
+            foreach (var (drucken, erwartet) in new (Action, string)[]
+            {
+                (() => f.druckenAnreiseliste(heute, heute), u.Name),
+                (() => f.druckenAbreiseliste(heute.AddDays(3), heute.AddDays(3)), u.Name),
+                (() => f.druckenGeburtstagsliste(heute), u.Name),
+                (() => f.druckenVerpflegungsliste(heute.AddDays(1), heute.AddDays(1)), u.Arrangementkurz),
+                (() => f.druckenBelegungsliste(heute, heute), u.Name),
+                (() => f.druckenZahlungsliste(heute, heute, 0), kb.ToString()),
+                (() => f.druckenKassenbuch(heute, heute, Constants.KONTO_BARZAHLUNG), kb.ToString()),
+                (() => f.druckenAnzahlungsliste(heute, heute), u.Name),
+                (() => f.druckenAnzahlungen(heute, heute), "Anzahlung " + u.Name),
+                (() => f.druckenRechnungsliste(heute, heute), u.Name),
+                (() => f.druckenStornolisteRechnungen(heute, heute), "99999"),
+                (() => f.druckenAngebotslisteNachAnreise(heute, heute), u.Name),
+            })
+            {
+                Dialoge.Ausfuehren(drucken);
+                CrystalReport cr = Application.OpenForms.OfType<CrystalReport>().Last();
+                string pdf = (string)Feld(Feld(cr, "crystalReportViewer1"), "m_pdf");
+                Assert.Contains(erwartet, Bericht(cr));
+                Assert.True(File.Exists(pdf), pdf);
+                cr.Close();
+            }
+        }
+
+        [Fact]
+        public void Belegungsplan_als_PDF()
+        {
+            u.Buchung(DateTime.Today);
+            File.Delete("belegungsplan.pdf");
+            f.starteBelegungsplan();
+            Klick((Form)Feld(f, "dlgBelegungsplan"), "tsbtnTerminplanDrucken", fo =>
+            {
+                ((DateTimePicker)Feld(fo, "dtpVon")).Value = DateTime.Today.AddDays(-1);
+                ((DateTimePicker)Feld(fo, "dtpBis")).Value = DateTime.Today.AddDays(30);
+                try
+                {
+                    Klick(fo, "btnDrucken");
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Process.Start findet auf dem Testrechner kein Programm zum Anzeigen des PDF.
+                }
+            });
+            Assert.StartsWith("%PDF", File.ReadAllText("belegungsplan.pdf"));
+        }
+
+        // ---------------------------------------------------------------------------------------
+
+        /// <summary>Öffnet die Rechnung zu einer Buchung wie der Belegungsplan, verrechnet alle offenen Posten, speichert.</summary>
+        internal int Rechnung(int buch, Action<RechnungErfassen> vorher = null, Action<RechnungErfassen> danach = null)
+        {
+            int id = 0;
+            Modal(() => f.RechnungErfassen(buch, 0, DateTime.MinValue), fo =>
+            {
+                RechnungErfassen re = (RechnungErfassen)fo;
+                Klick(re, "tsbtnAllePositionenVerrechnen");
+                vorher?.Invoke(re);
+                Klick(re, "tsbtnZuRechnung");
+                id = (int)((ToolStripItem)Feld(re, "tsLabelReNr")).Tag;
+                danach?.Invoke(re);
+            });
+            return id;
+        }
+
+        /// <summary>10 % Rabatt auf die erste Position der Art, wie am Knopf der Zeile.</summary>
+        static void Rabatt(RechnungErfassen re, ListView lv, string posart)
+        {
+            lv.SelectedItems.Clear();
+            lv.Items.Cast<ListViewItem>().First(i => i.Text == posart).Selected = true;
+            Klick(re, "btnPosRabatt");
+            ((RadioButton)Feld(re, "rbP")).Checked = true;
+            ((TextBox)Feld(re, "tbRabattWert")).Text = "10";
+            Klick(re, "btnRabattSpeichern");
+        }
+
+        /// <summary>Bucht im Zahlungsfenster die Rechnung id: je Zahlung Konto und Betrag (null: der vorgeschlagene).</summary>
+        internal static void Zahlen(Zahlung z, int id, params object[] kontoBetrag)
+        {
+            // id 0: the invoices listed (those preselected)
+            foreach (ListViewItem i in ((ListView)Feld(z, "lvRechnungen")).Items)
+                i.Checked = false;
+            foreach (ListViewItem i in ((ListView)Feld(z, "lvRechnungen")).Items)
+                i.Checked = id == 0 || (int)i.Tag == id;
+            for (int n = 0; n < kontoBetrag.Length / 2; n++)
+            {
+                ComboBox cb = (ComboBox)Feld(z, "cbZahlart" + (n + 1));
+                cb.SelectedItem = cb.Items.Cast<ComboValue>().First(c => c.Value == (int)kontoBetrag[2 * n]);
+                if (kontoBetrag[2 * n + 1] != null)
+                    ((TextBox)Feld(z, "tbZahlung" + (n + 1))).Text = (string)kontoBetrag[2 * n + 1];
+            }
+            Rufe(z, "setOffen");
+            Klick(z, "btnSpeichern");
+        }
+
+        /// <summary>
+        /// Runs oeffnen; message boxes are answered Yes/OK, a file dialog gets sDatei, every other modal
+        /// window of the program it opens is handed to schritt and closed afterwards. Errors in schritt
+        /// fail the test. (Mono fires no timer inside its own tick, so each step answers its own dialogs.)
+        /// </summary>
+        internal static List<string> Modal(Action oeffnen, Action<Form> schritt, string sDatei = null)
+        {
+            Exception fehler = null;
+            HashSet<Form> offen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            List<string> texte = Dialoge.Ausfuehren(oeffnen, sDatei, null, fo =>
+            {
+                if (offen.Contains(fo))
+                    return;
+                try
+                {
+                    schritt(fo);
+                }
+                catch (Exception e)
+                {
+                    fehler = fehler ?? e;
+                }
+                if (!fo.IsDisposed && fo.Visible)
+                    fo.Close();
+            });
+            if (fehler != null)
+                ExceptionDispatchInfo.Capture(fehler).Throw();
+            return texte;
+        }
+
+        /// <summary>Clicks as the user does; the dialogs it opens are answered (modal windows handed to schritt).</summary>
+        internal static List<string> Klick(Form fo, string sFeld, Action<Form> schritt = null)
+        {
+            return Modal(() => Dialoge.Klick(fo, sFeld), schritt ?? (_ => { }));
+        }
+
+        static object Rufe(object o, string sMethode, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(sMethode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>The texts of a report shown by the Crystal stand-in (or its error).</summary>
+        static string Bericht(CrystalReport cr)
+        {
+            object viewer = Feld(cr, "crystalReportViewer1");
+            IEnumerable seiten = (IEnumerable)Feld(viewer, "m_seiten");
+            Assert.True(seiten != null, (string)Feld(viewer, "m_fehler"));
+            StringBuilder sb = new StringBuilder();
+            foreach (object seite in seiten)
+                foreach (object text in (IEnumerable)Feld(seite, "Texte"))
+                    sb.Append((string)Feld(text, "Inhalt")).Append('|');
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Hauptfenster mit TSE-Anbindung, die Berichte und metadata.xml im Programmordner, eine
+        /// Rechnungsvorlage, der TSE-Dienst auf einem eingerichteten Stick und die Stammdaten einer Buchung.
+        /// </summary>
+        public class Umgebung : IDisposable
+        {
+            public readonly MainForm F;
+            public readonly database Db = TestDatenbank.Oeffnen();
+            public readonly TSEService Dienst;
+            public readonly string Name = "Abrechnung" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            public readonly string Arrangementkurz;
+            public readonly int Leistung, Einheit, Arrangement, Preisgruppe, Logie, Zusatzleistung;
+
+            public Umgebung()
+            {
+                F = Hauptfenster.Erzeugen(l => l.AnbindungTSE = true);
+                string bin = AppDomain.CurrentDomain.BaseDirectory;
+                Directory.CreateDirectory(F.sAppPath + "reports");
+                foreach (string r in Directory.GetFiles(Path.Combine(bin, "reports")))
+                    File.Copy(r, F.sAppPath + "reports/" + Path.GetFileName(r));
+                File.Copy(Path.Combine(bin, "metadata.xml"), F.sAppPath + "metadata.xml");
+                Directory.CreateDirectory(F.VorlagenVerzeichnis);
+                TXTextControl.TextControl tx = new TXTextControl.TextControl();
+                tx.Text = "Rechnung an $re.Nachname$ über $re.Brutto$ EUR";
+                tx.Save(F.VorlagenVerzeichnis + "/re_standard.dotx", TXTextControl.StreamType.WordprocessingML);
+
+                // TSE wie in Mandantenstamm eingerichtet und wie MainForm.2.cs gestartet
+                TseStick.Stick.Verzeichnis = F.sAppPath + "sticks";
+                Directory.CreateDirectory(F.sAppPath + "sticks/T");
+                TSEHandler t = new TSEHandler('T', "");
+                t.doInit("Kasse1");
+                t.setTime();
+                Assert.True(t.doSetup(), t.getLastError());
+                t.doInit("Kasse1");
+                TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                new TSESettingsBean(Db).save(new TSESettingsStruct { MandantId = F.getCurrentMandant(), AbDatum = DateTime.Now, ClientId = "Kasse1",
+                    TimePIN = "12345", AdminPIN = "11111", AdminPUK = "222222", Credential = "Geheim", Laufwerk = "T", USBSerNr = "", IPPort = port });
+                Dienst = new TSEService('T', F.sAppPath + "tselog", "12345", port);
+                for (int i = 0; i < 100 && !IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port); i++)
+                    Thread.Sleep(100);
+                F.mwsTSE = new ModulWorkerStruct { Modul = "tse", IPAdresse = "127.0.0.1" };
+
+                int m = F.getCurrentMandant();
+                Arrangementkurz = "A" + Name.Substring(10);
+                Leistung = Zeile("leistungen", "mandantid", m, "leistungsart", Constants.LEISTUNGSART_ZIMMER, "bezeichnung", "Doppelzimmer", "betten", 2,
+                    "gueltigab", DateTime.Today.AddYears(-1), "gueltigbis", DateTime.Today.AddYears(1));
+                Einheit = Zeile("leistungseinheit", "leistungid", Leistung, "nummer", "Z" + Name.Substring(10), "bezeichnung", "Seeblick");
+                Arrangement = Zeile("arrangements", "mandantid", m, "kurzform", Arrangementkurz, "langform", "Übernachtung mit Frühstück");
+                Preisgruppe = Zeile("preisgruppen", "mandantid", m, "bezeichnung", "Standard");
+                Logie = Zeile("logies", "mandantid", m, "kuerzel", "ÜF", "bezeichnung", "Frühstück", "konto", 1000, "morgens", 1);
+                Zusatzleistung = Zeile("zusatzleistungen", "mandantid", m, "bezeichnung", "Parkplatz", "bezeichnung2", "Parkplatz", "bruttopreis", 10.0,
+                    "kontoid", 2000, "gueltigab", DateTime.Today.AddYears(-1), "gueltigbis", DateTime.Today.AddYears(1));
+            }
+
+            /// <summary>Buchung mit offenen Posten: 3 Nächte für 2 Personen zu 107,00 (7 %) und 6 Getränke zu 14,50 (19 %).</summary>
+            public int Buchung(DateTime von)
+            {
+                int m = F.getCurrentMandant();
+                int gast = Zeile("gastdaten", "mandantid", m, "nachname", Name, "vorname", "Eva", "ort", "Seedorf", "geburtsdatum", DateTime.Today.AddYears(-40));
+                int buch = Zeile("buchungen", "gastid", gast, "nachname", Name, "vorname", "Eva", "anzvbbetrag", 100.0, "anzvbdatum", DateTime.Today,
+                    "storniert", Util.getMinDate());
+                int bel = Zeile("belegungen", "mandantid", m, "leistungid", Leistung, "leistungseinheitid", Einheit, "von", von.AddHours(13),
+                    "bis", von.AddDays(3).AddHours(11), "info", "");
+                int pos = Zeile("buchungpos", "mandantid", m, "buchungid", buch, "belegungid", bel, "leistungid", Leistung, "leistungseinheitid", Einheit,
+                    "anzpers", 2, "arrangementid", Arrangement, "preisgruppe", Preisgruppe, "logieid", Logie, "tagespreis", 107.0, "gesamtpreis", 321.0,
+                    "anznaechte", 3, "storniert", Util.getMinDate());
+                Zeile("buchungpos_preisdetails", "buchposid", pos, "brutto", 321.0, "ebrutto", 53.5, "konto", 1000);
+                Zeile("buchungpos_zusatzleistungen", "buchungid", buch, "von", von, "bis", von.AddDays(3), "leistungseinheitid", Einheit,
+                    "beschreibung1", "Getränke", "kontoid", 2000, "anzahl", 6, "epreis", 14.5, "gpreis", 87.0, "belegungid", bel);
+                return buch;
+            }
+
+            /// <summary>Rechnung zu einer (neuen) Buchung, bar bezahlt über den zweiten "Zahlung buchen" des Rechnungsfensters.</summary>
+            public int BezahlteRechnung(AbrechnungTests t, int buch = 0)
+            {
+                int id = t.Rechnung(buch > 0 ? buch : Buchung(DateTime.Today), danach: re => Klick(re, "tsbtnRechnungZahlen2", fo =>
+                {
+                    Zahlung z = (Zahlung)fo;
+                    // Ohne Zahlart bleibt das Fenster offen.
+                    Klick(z, "btnSpeichern");
+                    Assert.True(z.Visible);
+                    Zahlen(z, 0, Constants.KONTO_BARZAHLUNG, null);
+                    Assert.Equal(DialogResult.OK, z.DialogResult);
+                }));
+                Assert.NotEqual(0, Kopf(id).KassbuchId);
+                return id;
+            }
+
+            public RechkopfStruct Kopf(int id) => new RechkopfBean(Db).getRechkopf(id);
+
+            public KassenbuchStruct Kasse(int rechnung) => new KassenbuchBean(Db).getZahlung(Kopf(rechnung).KassbuchId);
+
+            /// <summary>The stored, signed TSE transaction.</summary>
+            public TSETransaktionenStruct Tse(int id)
+            {
+                TSETransaktionenStruct t = new TSETransaktionenBean(Db).get(id);
+                Assert.NotEmpty(t.Signatur);
+                return t;
+            }
+
+            public object Wert(string sql) => Db.aSelectSQL(sql)[0].getValue();
+
+            /// <summary>Inserts one row (values as parameters); columns not named get 0, "" or now. Returns the new id.</summary>
+            public int Zeile(string sTabelle, params object[] nameWert)
+            {
+                Dictionary<string, object> werte = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                for (int i = 0; i < nameWert.Length; i += 2)
+                    werte[(string)nameWert[i]] = nameWert[i + 1];
+                List<dbfield> felder = new List<dbfield>();
+                foreach (DataColumn c in Db.dsSelectSQL("select * from " + sTabelle + " where 1=0").Tables[0].Columns)
+                {
+                    if (c.AutoIncrement || c.ColumnName.Equals("id", StringComparison.OrdinalIgnoreCase) && !werte.ContainsKey("id"))
+                        continue;
+                    object wert;
+                    if (!werte.TryGetValue(c.ColumnName, out wert))
+                        wert = c.DataType == typeof(string) ? "" : c.DataType == typeof(DateTime) ? (object)DateTime.Now : c.DataType == typeof(byte[]) ? new byte[0]
+                            : c.DataType == typeof(bool) ? (object)false : Convert.ChangeType(0, c.DataType);
+                    SqlDbType typ = c.DataType == typeof(string) ? SqlDbType.VarChar : c.DataType == typeof(DateTime) ? SqlDbType.DateTime
+                        : c.DataType == typeof(double) ? SqlDbType.Float : c.DataType == typeof(byte[]) ? SqlDbType.VarBinary : c.DataType == typeof(bool) ? SqlDbType.Bit
+                        : c.DataType == typeof(decimal) ? SqlDbType.Decimal : SqlDbType.Int;
+                    felder.Add(new dbfield(c.ColumnName, wert, typ));
+                }
+                Assert.True(Db.insertWithParameters(sTabelle, felder.ToArray()), sTabelle + ": " + Db.getLastError());
+                return Db.getLastInsertedid();
+            }
+
+            public void Dispose()
+            {
+                Dienst.Close();
+                F.Dispose();
+            }
+        }
+    }
+}

@@ -39,10 +39,10 @@ namespace myAccomodation {
             // An empty start defaults to today. Text that cannot be parsed also falls back to
             // today.
             if (lhti.Item.SubItems[0].Text.Length == 0) {
-                dtpVonZeitraum.Text = DateTime.Today.ToShortDateString();
+                dtpVonZeitraum.Value = DateTime.Today;
             } else {
                 try {
-                    dtpVonZeitraum.Text = lhti.Item.SubItems[0].Text;
+                    dtpVonZeitraum.Value = DateTime.Parse(lhti.Item.SubItems[0].Text);
                 } catch (FormatException fe) {
                     dtpVonZeitraum.Value = DateTime.Today;
                 }
@@ -59,10 +59,10 @@ namespace myAccomodation {
             // An empty end defaults to one year from today. Text that cannot be parsed falls back
             // to today.
             if (lhti.Item.SubItems[1].Text.Length == 0) {
-                dtpBisZeitraum.Text = DateTime.Today.AddYears(1).ToShortDateString();
+                dtpBisZeitraum.Value = DateTime.Today.AddYears(1);
             } else {
                 try {
-                    dtpBisZeitraum.Text = lhti.Item.SubItems[1].Text;
+                    dtpBisZeitraum.Value = DateTime.Parse(lhti.Item.SubItems[1].Text);
                 } catch (FormatException fe) {
                     dtpBisZeitraum.Value = DateTime.Today;
                 }

@@ -174,7 +174,7 @@ namespace myAccomodation
                                     tpd.gastname = item.Text;
 
                                     DataRow row = ((DataRowView)item.DataRow).Row;
-                                    // These are unboxing casts, so columns 14, 11, 12, 10, 7 and
+                                    // These are unboxing casts, so columns 14, 11, 12, 10, 6 and
                                     // 15 must hold Int32. A DBNull or any other type throws
                                     // InvalidCastException.
                                     int osa = (int)row.ItemArray[14];
@@ -207,16 +207,17 @@ namespace myAccomodation
                                         tpd.farbeO = buchfarb;
                                     }
 
-                                    // Columns 7 == 2 and 15 == 1 together take image 1; column 7
-                                    // alone takes image 0 and column 15 alone takes image 2.
+                                    // Columns 6 (buchungskanal, online booking = 2) and 15
+                                    // (nichtumbuchen) == 1 together take image 1; column 6 alone
+                                    // takes image 0 and column 15 alone takes image 2.
                                     // Otherwise image stays null and no icon is drawn.
-                                    if ((int)row.ItemArray[7] == 2 && (int)row.ItemArray[15] == 1)
+                                    if ((int)row.ItemArray[6] == 2 && (int)row.ItemArray[15] == 1)
                                     {
                                         var ms = new System.IO.MemoryStream();
                                         m_terminplan.ImageList.Images[1].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                                         tpd.image = XImage.FromStream(ms);
                                     }
-                                    else if ((int)row.ItemArray[7] == 2)
+                                    else if ((int)row.ItemArray[6] == 2)
                                     {
                                         var ms = new System.IO.MemoryStream();
                                         m_terminplan.ImageList.Images[0].Save( ms, System.Drawing.Imaging.ImageFormat.Png);

@@ -301,9 +301,9 @@ namespace myAccomodation
         {
             StringBuilder sb = new StringBuilder();
             String item = userliste.SelectedItem.ToString();
-            // List entries read "logon (username)", so the login is the text before " (" and must
-            // not itself contain " (". Quotes are doubled to keep the SQL literal intact.
-            sb.AppendFormat("select * from users where status = 0 and logon = '{0}'", item.Substring(0, item.IndexOf(" (")).Replace("'", "''"));
+            // List entries read "logon (username)", so the login is the text before '(' and must
+            // not itself contain '('. Quotes are doubled to keep the SQL literal intact.
+            sb.AppendFormat("select * from users where status = 0 and logon = '{0}'", item.Substring(0, item.IndexOf('(')).Replace("'", "''"));
             dbfield[] aFelder = m_db.aSelectSQL(sb.ToString());
             m_userinfo_local = new UserInfo();
             m_userinfo_local.Fill(aFelder);

@@ -1230,11 +1230,10 @@ namespace myAccomodation
             foreach (FileInfo f in d.GetFiles())
             {
                 // Only .dotx files whose name starts with "re_" and ends with "zahlung.dotx" are
-                // listed, compared case-sensitively. The same text from f.ToString() becomes the
-                // displayed name.
-                if (f.Extension.ToString().Equals(".dotx") && f.ToString().StartsWith("re_") && f.ToString().EndsWith("zahlung.dotx"))
+                // listed, compared case-sensitively; the file name is also the displayed name.
+                if (f.Extension.ToString().Equals(".dotx") && f.Name.StartsWith("re_") && f.Name.EndsWith("zahlung.dotx"))
                 {
-                    cbReVorlagen.Items.Add(new ComboValue(f.ToString(), f.FullName));
+                    cbReVorlagen.Items.Add(new ComboValue(f.Name, f.FullName));
                 }
             }
             if (cbReVorlagen.Items.Count > 0)

@@ -259,12 +259,9 @@ namespace myAccomodation
                     // Stored as 1 or 0, matching the "J"/"N" shown in the list.
                     l_l.CheckVerbrauch = this.cbCheckVerbrauch.Checked == true ? 1 : 0;
                     this.m_zl.save(l_l, l_l.Id);
-                    // The saved row is appended at the end and the edited row is removed
-                    // afterwards, so a saved entry moves to the bottom until the list is reloaded.
-                    // m_currentItem still points to the old row here.
-                    this.insertZusatzleistungInList(l_l);
-
-                    this.lvZusatzleistungen.Items.Remove(this.m_currentItem);
+                    // The list is reloaded, so a new entry gets its row with the id the database
+                    // gave it (save does not hand it back) and can be edited right away.
+                    this.FillZusatzleistungen();
                     this.setInvisible();
 
                     this.bDirty = false;

@@ -334,11 +334,11 @@ namespace myAccomodation
             {
                 // Only Word templates (.dotx) whose name starts with "re_" count as invoice
                 // templates. All three combo boxes get the same list.
-                if (fi.Extension.ToString().Equals(".dotx") && fi.ToString().StartsWith("re_"))
+                if (fi.Extension.ToString().Equals(".dotx") && fi.Name.StartsWith("re_"))
                 {
-                    tscbReVorlagen.Items.Add(new ComboValue(fi.ToString(), fi.FullName));
-                    tscbReVorlagen2.Items.Add(new ComboValue(fi.ToString(), fi.FullName));
-                    tscbReVorlagen3.Items.Add(new ComboValue(fi.ToString(), fi.FullName));
+                    tscbReVorlagen.Items.Add(new ComboValue(fi.Name, fi.FullName));
+                    tscbReVorlagen2.Items.Add(new ComboValue(fi.Name, fi.FullName));
+                    tscbReVorlagen3.Items.Add(new ComboValue(fi.Name, fi.FullName));
                 }
             }
 

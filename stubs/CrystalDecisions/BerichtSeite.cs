@@ -161,7 +161,8 @@ namespace CrystalDecisions.CrystalReports.Engine
     /// <summary>
     /// Font resolver for PDFsharp (it finds no system fonts by itself outside Windows): every family is drawn with
     /// Arial from the Windows font folder or, on Linux, with DejaVu Sans (Debian package fonts-dejavu-core).
-    /// Set only when no other resolver is set.
+    /// Set (as fallback, like the other PDF writers of the program) only when no resolver is set yet:
+    /// PDFsharp refuses a new resolver once fonts were used.
     /// </summary>
     internal class Schriften : IFontResolver
     {
@@ -187,8 +188,8 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             lock (s_lock)
             {
-                if (!s_eingerichtet && GlobalFontSettings.FontResolver == null)
-                    GlobalFontSettings.FontResolver = new Schriften();
+                if (!s_eingerichtet && GlobalFontSettings.FontResolver == null && GlobalFontSettings.FallbackFontResolver == null)
+                    GlobalFontSettings.FallbackFontResolver = new Schriften();
                 s_eingerichtet = true;
             }
         }

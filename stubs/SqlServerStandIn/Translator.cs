@@ -201,7 +201,8 @@ namespace SqlServerStandIn
 				switch (t.K)
 				{
 					case TK.QIdent: sb.Append(QI(t.T)); break;
-					case TK.Str: sb.Append('\'').Append(t.T.Replace("'", "''")).Append('\''); break;
+					// SQL Server ignores trailing blanks when it compares strings with =
+					case TK.Str: sb.Append('\'').Append((prev != null && prev.Sym("=") ? t.T.TrimEnd(' ') : t.T).Replace("'", "''")).Append('\''); break;
 					case TK.Num:
 						if (t.T.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) sb.Append("'\\x").Append(t.T.Substring(2)).Append("'::bytea");
 						else sb.Append(t.T);

@@ -84,6 +84,8 @@ namespace Main.Tests
                 SchriftverkehrEditor se = Application.OpenForms.OfType<SchriftverkehrEditor>().Last();
                 text = se.getTextControl().Text;
                 xml = Encoding.UTF8.GetString(se.xmlContent);
+                // Eine Liste vorher: Berichte und Briefe teilen sich die Schriften des PDF-Schreibers.
+                Modal(() => f.druckenRechnungsliste(DateTime.Today, DateTime.Today), _ => { });
                 pdf = (string)Rufe(se, "pdfErstellen");
                 se.Close();
             });
@@ -141,7 +143,10 @@ namespace Main.Tests
             // Geteilt über das Zahlungsmodul des Menübands
             int geteilt = Rechnung(u.Buchung(DateTime.Today));
             f.ZahlungErfassen(0, 0);
-            Zahlen((Zahlung)Feld(f, "dlgZahlungErfassen"), geteilt, 8000, "200,00", 8001, "208,00");
+            Zahlung z = (Zahlung)Feld(f, "dlgZahlungErfassen");
+            ((ToolStripTextBox)Feld(z, "tstbReNr")).Text = u.Kopf(geteilt).Rechnr + "-" + DateTime.Today.Year;
+            Rufe(z, "tstbReNr_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Zahlen(z, geteilt, 8000, "200,00", 8001, "208,00");
             KassenbuchStruct k = u.Kasse(bar);
             Assert.Equal(8000, k.Zahlkonto);
             Assert.Contains("Bar", u.Tse(k.TSETransId).ProcessData);
@@ -158,6 +163,9 @@ namespace Main.Tests
             int kb = u.Kopf(id).KassbuchId;
             f.loadZahlung(kb);
             Zahlung z = (Zahlung)Feld(f, "dlgZahlungErfassen");
+            // Reiter "Zahlungen", die Zahlung wählen, stornieren
+            Janus.Windows.UI.Tab.UITab reiter = (Janus.Windows.UI.Tab.UITab)Feld(z, "uiTab1");
+            Rufe(reiter, "SelectPage", reiter.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>().First(p => p.Text == "Zahlungen"), true);
             ZahlungenViewBrowser b = (ZahlungenViewBrowser)Feld(z, "zahlungenViewBrowser1");
             ((Aga.Controls.Tree.TreeViewAdv)Feld(b, "_treeView")).SelectedNode = b.Items[0];
             Klick(z, "btnZahlungLoeschen");
@@ -183,7 +191,7 @@ namespace Main.Tests
             Klick(t, "btnAbschlussStarten");
             CrystalReport bericht = Application.OpenForms.OfType<CrystalReport>().Last();
             // Gezählt ist, was eingegeben wurde, nicht der Sollbestand.
-            Assert.Equal(512.34, Convert.ToDouble(u.Wert("select zaehlbestandbar from tagesabschluss where id = (select max(id) from tagesabschluss)")), 2);
+            Assert.Equal(512.34, u.Zahl("select zaehlbestandbar from tagesabschluss where id = (select max(id) from tagesabschluss)"), 2);
             Assert.Contains("512,34", Bericht(bericht));
         }
 
@@ -233,7 +241,10 @@ namespace Main.Tests
                 Klick(s, "tsbtnStarten");
                 Dialoge.Dateidialog(s, "saveFileDialog1");
                 Modal(() => Dialoge.Klick(s, "tsBtnExport"), fo => { }, csv);
-                Assert.True(File.ReadAllLines(csv, Encoding.Default).Length > 1, feld);
+                // je Gruppe eine Datei (die Aufenthaltsstatistik schreibt eine)
+                string[] dateien = Directory.GetFiles(f.sAppPath, feld + "*.csv");
+                Assert.NotEmpty(dateien);
+                Assert.All(dateien, d => Assert.True(File.ReadAllLines(d, Encoding.Default).Length > 1, d));
             }
         }
 
@@ -429,7 +440,7 @@ namespace Main.Tests
                 File.Copy(Path.Combine(bin, "metadata.xml"), F.sAppPath + "metadata.xml");
                 Directory.CreateDirectory(F.VorlagenVerzeichnis);
                 TXTextControl.TextControl tx = new TXTextControl.TextControl();
-                tx.Text = "Rechnung an $re.Nachname$ über $re.Brutto$ EUR";
+                tx.Text = "Rechnung $re.nr$ an $re.Nachname$\nPos\u2502Text\u2502Betrag\n$rp.PosNr$\u2502$rp.Postext$\u2502$rp.GBrutto$\nGesamt\u2502\u2502$re.Brutto$";
                 tx.Save(F.VorlagenVerzeichnis + "/re_standard.dotx", TXTextControl.StreamType.WordprocessingML);
 
                 // TSE wie in Mandantenstamm eingerichtet und wie MainForm.2.cs gestartet
@@ -510,6 +521,9 @@ namespace Main.Tests
             }
 
             public object Wert(string sql) => Db.aSelectSQL(sql)[0].getValue();
+
+            /// <summary>A number read back (the data layer hands doubles on as text with a dot).</summary>
+            public double Zahl(string sql) => Convert.ToDouble(Wert(sql), System.Globalization.CultureInfo.InvariantCulture);
 
             /// <summary>Inserts one row (values as parameters); columns not named get 0, "" or now. Returns the new id.</summary>
             public int Zeile(string sTabelle, params object[] nameWert)

@@ -355,7 +355,7 @@ namespace Main.Tests
 
             f.startEventplan(eventid);
             Eventplan ep = (Eventplan)Feld(f, "dlgEventplan");
-            Assert.Contains(((belegungsplanDataSet)Feld(ep, "belegungsplanDataSet")).DataTable1.Rows.Cast<belegungsplanDataSet.DataTable1Row>(), r => r.pid == buchung.Id && (string)r["info"] == "Event, Emil");
+            Assert.Contains(((belegungsplanDataSet)Feld(ep, "belegungsplanDataSet")).DataTable1.Rows.Cast<belegungsplanDataSet.DataTable1Row>(), r => r.pid == buchung.Id && r.bezeichnung == "Weinprobe");
         }
 
         [Fact]
@@ -366,14 +366,16 @@ namespace Main.Tests
             string merkmal = "Stammgast " + Guid.NewGuid().ToString("N").Substring(0, 6);
             new MerkmalstammBean(db).save(new MerkmalstammStruct { MandantId = mandant, Gruppe = "Selektion", Bezeichnung = merkmal, Lastchange = DateTime.Now }, 0);
             int merkmalid = new MerkmalstammBean(db).getList(mandant, false).Single(m => m.Bezeichnung == merkmal).MerkmalId;
-            GastdatenStruct gast = new GastdatenStruct { MandantId = mandant, Vorname = "Sina", Nachname = "Selektion", Strasse = "Weg 1", Plz = "88131", Ort = "Lindau", EMail = "sina@hotel-test.de" };
+            GastdatenStruct gast = new GastdatenStruct { MandantId = mandant, AnredeId = new AnredenBean(db).getAnrede("Frau").Id, Vorname = "Sina", Nachname = "Selektion", Strasse = "Weg 1", Plz = "88131", Ort = "Lindau", EMail = "sina@hotel-test.de" };
             new GastdatenBean(db).save(gast);
             new MerkmalzuweisungBean(db).save(new MerkmalzuweisungStruct { MandantId = mandant, GastId = gast.Id, MerkmalId = merkmalid, Lastchange = DateTime.Now });
 
             Hauptfenster.Aufrufen(f, "startAdressSelektion");
             AdressenSelektieren a = (AdressenSelektieren)Feld(f, "dlgAdressSelektion");
+            Rufe(a, "linkLabelGastmerkmal_LinkClicked", null, null);
             CheckedListBox clb = (CheckedListBox)Feld(a, "clbGastmerkmal");
             clb.SetItemChecked(clb.Items.Cast<ComboValue>().ToList().FindIndex(c => c.Value == merkmalid), true);
+            Rufe(a, "btnX_Click", null, EventArgs.Empty);
             Rufe(a, "pbGastmerkmal_Click", null, EventArgs.Empty);
             Rufe(a, "btnSelektieren_Click", null, EventArgs.Empty);
             Dialoge.Ausfuehren(() => Rufe(a, "btnAlsNeueSelektion_Click", null, EventArgs.Empty));
@@ -424,6 +426,36 @@ namespace Main.Tests
                 ms.Uebersicht = 0;
                 mb.save(ms);
             }
+        }
+
+
+        [Fact]
+        public void Neuer_Gast_aus_leerer_Suche_ist_vor_dem_Speichern_nicht_loeschbar()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            f.startGastdaten();
+            Gastdaten g = (Gastdaten)Feld(f, "dlgGastdaten");
+            Text(g, "suchFirmaName", "Niemand");
+            Text(g, "suchOrt", "Nirgendwo");
+
+            List<string> fragen = Dialoge.Ausfuehren(() => g.Suchen());
+
+            Assert.StartsWith("Es existiert noch kein Gast", fragen.Single());
+            Assert.Equal("Niemand", ((Control)Feld(g, "tbNachname")).Text);
+            ButtonBarGroup aktionen = ((ButtonBar)Feld(g, "gdBereiche")).Groups[0];
+            Assert.False(aktionen.Items["GastLoeschen"].Enabled);
+            Assert.False(aktionen.Items["NeueAnfrage"].Enabled);
+        }
+
+        [Fact]
+        public void Konditionen_oeffnen_auch_mit_Dirs21_Anbindung()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            f.m_bOTADirs21 = true;
+            Hauptfenster.Aufrufen(f, "btnKategorienVerwalten_Click", null, null);
+            Leistungen l = (Leistungen)Feld(f, "dlgLeistungen");
+
+            Assert.Empty(Dialoge.Ausfuehren(() => Leiste(l, "bbBereiche", "Konditionen")));
         }
 
         // ------------------------------------------------------------------ helpers

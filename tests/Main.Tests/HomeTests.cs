@@ -104,6 +104,7 @@ namespace Main.Tests
         public void Kacheln_mit_anderem_Methodennamen_oder_Argumenten_erreichen_ihre_Methode()
         {
             MainForm f = Fenster();
+            System.IO.Directory.CreateDirectory(f.settings.einst.data + "/vorlagen"); // Vorlagen der Rechnung, wie die Installation sie anlegt
             Home h = Oeffnen(f);
             List<Form> dialoge = new List<Form>();
 

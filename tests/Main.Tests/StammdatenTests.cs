@@ -76,6 +76,7 @@ namespace Main.Tests
             Rufe(ms, "cbKeinTSEVerwenden_Click", null, EventArgs.Empty);
 
             Rufe(ms, "ClearMask");
+            ((CheckBox)Feld(ms, "cbKeinTSEVerwenden")).Checked = false;
             Leiste(ms, "bbMandanten", id.ToString());
             Assert.Equal("Pension Seeblick", Text(ms, "ObjektName"));
             Assert.Equal("Huber", Text(ms, "InhaberNachname"));
@@ -101,12 +102,14 @@ namespace Main.Tests
                 ["tbDRATATRAHotelcode"] = "HNS1", ["tbDRATATRARequestorId"] = "req", ["tbDRATATRARequestorPwd"] = "pw",
                 ["tbDorderelHotelname"] = "Seeblick", ["tbDorderelHotelcode"] = "D7", ["tbDorderelLogin"] = "dl", ["tbDorderelPasswort"] = "dp",
                 ["tbPropertyId"] = "815", ["tbPropertyPasswort"] = "d21",
-                ["tbOtaTomasMandant"] = "tm", ["tbOtaTomasBenutzer"] = "tb", ["tbOtaTomasPasswort"] = "tp", ["tbOtaTomasAgentDutyCode"] = "EIGENER-CODE",
+                ["tbOtaTomasMandant"] = "tm", ["tbOtaTomasBenutzer"] = "tb", ["tbOtaTomasPasswort"] = "tp",
                 ["tbCRKdNr"] = "99", ["tbCRUser"] = "cr@hotel-test.de", ["tbCRPwd"] = "crp",
                 ["tbOmsOrtId"] = "3", ["tbOmsHausId"] = "44", ["tbPreCheckInToken"] = "tok",
             };
             foreach (var kv in felder)
                 Text(ms, kv.Key, kv.Value);
+            // test access writes the channel's test code
+            ((CheckBox)Feld(ms, "cbBelvoRioTestzugang")).Checked = true;
             Dialoge.Ausfuehren(() =>
             {
                 foreach (string knopf in new[] { "btnOtaLoginSpeichern_Click", "btnDRATATRASaveZugangsdaten_Click", "btnDorderelSave_Click",
@@ -124,6 +127,8 @@ namespace Main.Tests
             });
             foreach (var kv in felder)
                 Assert.Equal(kv.Value, Text(ms, kv.Key));
+            Assert.True(((CheckBox)Feld(ms, "cbBelvoRioTestzugang")).Checked);
+            Assert.Equal(Constants.BELVORIO_AGENT_DUTY_CODE_TEST, Text(ms, "tbOtaTomasAgentDutyCode"));
             // the weekdays of the transfer schedule are listed once, however often the area is opened
             Assert.Equal(7, ((ComboBox)Feld(ms, "cbWt")).Items.Count);
         }
@@ -275,14 +280,17 @@ namespace Main.Tests
             new ParameterBean(db).save(new ParameterStruct("usedokdb", "ja"), "usedokdb");
             try
             {
+                // the documents database (holding the documents with their ids)
                 Assert.True(f.checkDokDBExists(0));
+                new VersionHandling.VersionHandling(db.Server, db.DB + "_Dok", TestDatenbank.User, TestDatenbank.Passwort, false, false)
+                    .RunCmd(TabellenDefinitionen.getTabDef_SchriftverkehrArchivAnlegen(db.DB + "_Dok"));
                 database dok = new database(db.Server, db.User, db.Pwd, db.DB + "_Dok");
-                dok.execute("delete from schriftverkehr");
                 SchriftverkehrBean sb = new SchriftverkehrBean(dok, false);
                 for (int i = 0; i < 3; i++)
-                    sb.save(new SchriftverkehrStruct { Art = "re", DocType = "docx", MandantId = 1, RefId = i, DocData = new byte[] { 1, 2, 3 }, Lastchange = DateTime.Now, LastchangeUserId = 1 });
+                    sb.archivieren(new SchriftverkehrStruct { Id = 101 + i, Art = "re", DocType = "docx", MandantId = 1, RefId = i, DocData = new byte[] { 1, 2, 3 }, Lastchange = DateTime.Now, LastchangeUserId = 1 });
 
-                Dialoge.Ausfuehren(() => Hauptfenster.Aufrufen(f, "btnSchriftverkehrDBWechseln_Click", null, null), formular: dlg =>
+                // the dialog's work runs in its own loop, so the message boxes it shows get answered
+                Dialoge.Ausfuehren(() => Hauptfenster.Aufrufen(f, "btnSchriftverkehrDBWechseln_Click", null, null), formular: dlg => dlg.BeginInvoke(new Action(() =>
                 {
                     Rufe(dlg, "btnNeueDBAnlegen_Click", null, EventArgs.Empty);
                     ComboBox cb = (ComboBox)Feld(dlg, "cbDatenbanken");
@@ -290,7 +298,7 @@ namespace Main.Tests
                     Text(dlg, "tbAnzahlEintraege", "2");
                     Rufe(dlg, "btnSchriftverkehrArchivieren_Click", null, EventArgs.Empty);
                     dlg.Close();
-                });
+                })));
 
                 int nr = int.Parse(new ParameterBean(db).get("lastdokdb").Wert);
                 database archiv = new database(db.Server, db.User, db.Pwd, db.DB + "_Dok" + nr);
@@ -342,6 +350,7 @@ namespace Main.Tests
             Vorlage(f, "mail_anreise.dotx", "Bis bald, $bb.Vorname$!");
             MailingprofilStruct mp = new MailingprofilStruct { MandantId = mandant, Bezeichnung = "Info", SmtpServer = "127.0.0.1", SmtpPort = 25, SmtpKennung = "", SmtpPasswort = "", AbsenderEMail = "info@hotel-test.de", AntwortEMail = "antwort@hotel-test.de", LastChange = DateTime.Now };
             new MailingprofilBean(db).save(mp);
+            mp.Id = MaxId("mailingProfil");
             MailingprofilAktionenBean mab = new MailingprofilAktionenBean(db);
             mab.getList().ForEach(a => mab.delete(a.Id));
             mab.save(new MailingprofilAktionenStruct { Mailingprofilid = mp.Id, Art = Constants.MAILING_AM_GEBURTSTAG, Sendeart = Constants.MAILING_SENDEART_NUR_EMAIL, Betreff = "Alles Gute", Vorlage = "mail_geburtstag.dotx", LastChange = DateTime.Now });
@@ -438,17 +447,27 @@ namespace Main.Tests
             return tc.Text;
         }
 
+        private int MaxId(string tabelle)
+        {
+            return Convert.ToInt32(db.aSelectSQL("select max(id) from " + tabelle)[0].getValue());
+        }
+
         /// <summary>A booking of one guest, arriving in anreise days, with its occupancy and position; returns its id.</summary>
         private int Buchung(int mandant, int mailingprofil, string vorname, string email, int appreg, int anreise)
         {
             GastdatenStruct gast = new GastdatenStruct { MandantId = mandant, Vorname = vorname, Nachname = "Gast", EMail = email };
             new GastdatenBean(db).save(gast);
+            LeistungBean lb = new LeistungBean(db);
+            lb.save(new LeistungStruct { MandantId = mandant, Nummer = "Z" + vorname, Bezeichnung = "Zimmer", Leistungart = Constants.LEISTUNGSART_ZIMMER, GueltigAb = DateTime.Today.AddYears(-1), GueltigBis = Constants.SYSTEM_ENDE, MaxPers = 2, Lastchange = DateTime.Now });
+            int leistung = lb.getLeistung(mandant, "Z" + vorname).Id;
+            db.execute(string.Format("insert into leistungseinheit (leistungid, nummer, bezeichnung, beschreibung, etage, lastchange, lastchangeuserid, status) values ({0}, '1', 'Zimmer 1', '', 1, '01.01.2025', 1, 0)", leistung));
+            int einheit = MaxId("leistungseinheit");
             string von = DateTime.Today.AddDays(anreise).ToShortDateString(), bis = DateTime.Today.AddDays(anreise + 2).ToShortDateString();
-            db.execute(string.Format("insert into buchungen (gastid, anredeid, firma, vorname, nachname, strasse, plz, ort, landid, staatsangehid, email, mailingprofilid, appreg, stornogrund, stornouser, besonderheit, lastchange, lastchangeuser, status) values ({4}, 0, '', '{0}', 'Gast', 'Weg 1', '12345', 'Ort', 0, 0, '{1}', {2}, {3}, '', 0, '', '01.01.2025', 1, 0)", vorname, email, mailingprofil, appreg, gast.Id));
-            int buchung = db.getLastInsertedid();
-            db.execute(string.Format("insert into belegungen (mandantid, leistungid, leistungseinheitid, von, bis, info, buchungskanal, lastchange, lastchangeuser, status, reservierung) values ({0}, 1, 1, '{1} 13:00:00', '{2} 11:00:00', '', 0, '01.01.2025', 1, 0, 0)", mandant, von, bis));
-            int belegung = db.getLastInsertedid();
-            db.execute(string.Format("insert into buchungpos (mandantid, buchungid, belegungid, leistungid, leistungseinheitid, anzpers, arrangementid, preisgruppe, tagespreis, gesamtpreis, fvabgabe, anznaechte, storniert, stornogrund, stornouser, lastchange, lastchangeuser, status) values ({0}, {1}, {2}, 1, 1, 1, 0, 0, 80, 160, 0, 2, '01.01.1900', '', 0, '01.01.2025', 1, 0)", mandant, buchung, belegung));
+            db.execute(string.Format("insert into buchungen (gastid, anredeid, anrede, firma, vorname, nachname, strasse, plz, ort, landid, staatsangehid, telefon, telefonalt, mobil, telefax, email, mailingprofilid, appreg, stornogrund, stornouser, besonderheit, lastchange, lastchangeuser, status) values ({4}, 0, '', '', '{0}', 'Gast', 'Weg 1', '12345', 'Ort', 0, 0, '', '', '', '', '{1}', {2}, {3}, '', 0, '', '01.01.2025', 1, 0)", vorname, email, mailingprofil, appreg, gast.Id));
+            int buchung = MaxId("buchungen");
+            db.execute(string.Format("insert into belegungen (mandantid, leistungid, leistungseinheitid, von, bis, info, buchungskanal, lastchange, lastchangeuser, status, reservierung) values ({0}, {3}, {4}, '{1} 13:00:00', '{2} 11:00:00', '', 0, '01.01.2025', 1, 0, 0)", mandant, von, bis, leistung, einheit));
+            int belegung = MaxId("belegungen");
+            db.execute(string.Format("insert into buchungpos (mandantid, buchungid, belegungid, leistungid, leistungseinheitid, anzpers, arrangementid, preisgruppe, tagespreis, gesamtpreis, fvabgabe, anznaechte, storniert, stornogrund, stornouser, lastchange, lastchangeuser, status) values ({0}, {1}, {2}, {3}, {4}, 1, 0, 0, 80, 160, 0, 2, '01.01.1900', '', 0, '01.01.2025', 1, 0)", mandant, buchung, belegung, leistung, einheit));
             return buchung;
         }
     }

@@ -43,7 +43,7 @@ namespace myAccomodation
                         + "{belegungen.von} <= Date(" + dtB.Year + "," + dtB.Month + "," + dtB.Day + ")"
                         + " and "
                         + "{belegungen.bis} >= Date(" + dt.Year + "," + dt.Month + "," + dt.Day + 
-                    ")"
+                    "))"
                 );
 
                 // A one-day range is shown as a single date, any other range as "start-end".

@@ -13,7 +13,9 @@ namespace myAccomodation
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm());
+            // disposed here too when the start ends before the window runs (licence, settings)
+            using (MainForm f = new MainForm())
+                Application.Run(f);
         }
     }
 }

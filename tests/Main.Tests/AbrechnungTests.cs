@@ -12,7 +12,6 @@ using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using CrystalDecisions.Windows.Forms;
 using Exports.Tests;
 using myAccomodation;
 using TestShared;
@@ -39,9 +38,9 @@ namespace Main.Tests
         [Fact]
         public void Rechnung_aus_den_offenen_Posten_einer_Buchung()
         {
-            int bisher = Convert.ToInt32(u.Wert("select isnull(max(rechnr), 0) from rechkopf where mandantid = " + f.getCurrentMandant()));
+            int vorige = u.Kopf(Rechnung(u.Buchung(DateTime.Today))).Rechnr;
             RechkopfStruct r = u.Kopf(Rechnung(u.Buchung(DateTime.Today)));
-            Assert.Equal(bisher + 1, r.Rechnr);
+            Assert.Equal(vorige + 1, r.Rechnr);
             Assert.Equal(408.00, r.Bruttobetrag, 2);
             // 321,00 zu 7 % und 87,00 zu 19 %
             Assert.Equal(21.00 + 13.89, r.Mwstbetrag1 + r.Mwstbetrag2 + r.Mwstbetrag3, 2);

@@ -93,6 +93,8 @@ namespace Main.Tests
         {
             MainForm f = Hauptfenster.Erzeugen(l => l.AnbindungEvleRex = l.AnbindungDRATATRA = l.AnbindungDorderel = l.AnbindungDirs21
                 = l.AnbindungBelvoRio = l.AnbindungCleverReach = l.AnbindungMeldeschein = true);
+            // the channel worker tests store a TOMAS login for the same house; the window shows the first
+            db.execute("delete from otaTomasLogin where mandantid = " + f.getCurrentMandant());
             MandantenStamm ms = Mandanten(f);
             string id = f.getCurrentMandant().ToString();
             Leiste(ms, "bbMandanten", id);

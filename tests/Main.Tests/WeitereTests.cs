@@ -23,7 +23,7 @@ namespace Main.Tests
     /// Trust-You, KNX on stubs/KnxBaos, the OTA transfer log, the five channel workers on
     /// stubs/ChannelServer, the full syncs and the timed backup.
     /// </summary>
-    public class WeitereTests : IClassFixture<HomeTests.Kanaele>
+    public class WeitereTests : IClassFixture<HomeTests.Kanaele>, IDisposable
     {
         private readonly HomeTests.Kanaele k;
         private readonly database db = TestDatenbank.Oeffnen();
@@ -31,6 +31,14 @@ namespace Main.Tests
         public WeitereTests(HomeTests.Kanaele k)
         {
             this.k = k;
+        }
+
+        /// <summary>Stops the timers of the main windows a test started, so that none fires in a later test.</summary>
+        public void Dispose()
+        {
+            foreach (MainForm f in Application.OpenForms.OfType<MainForm>().ToList())
+                foreach (FieldInfo fi in typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(System.Windows.Forms.Timer)))
+                    ((System.Windows.Forms.Timer)fi.GetValue(f)).Enabled = false;
         }
 
         [Fact]
@@ -470,6 +478,9 @@ namespace Main.Tests
         private void Einrichten(string kanal, int mandant, string code, string rate, int leistung)
         {
             DateTime monat = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
+            // a worker goes through every login of its channel; other tests' logins name houses the stand-in doesn't know
+            foreach (string tabelle in new[] { "otaloginEvlerex", "otaloginDRATATRA", "otaloginDorderel", "otaloginDirs21", "otaTomasLogin", "otaTomasHotelIDs" })
+                db.execute("delete from " + tabelle);
             if (kanal == KanalServer.BELVORIO)
             {
                 new OtaTomasLoginBean(db).save(new OtaTomasLoginStruct { MandantId = mandant, AgentDutyCode = "d", Mandant = "w", Benutzer = "w", Passwort = "pw", Lastchange = DateTime.Now });

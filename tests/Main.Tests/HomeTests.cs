@@ -262,7 +262,8 @@ namespace Main.Tests
             OTAEvleRex.otaclient.EvlerexDmsOTA.EVLEREX_URL = "http://127.0.0.1:9/EvlerexDmsOTA"; // niemand hört dort
             try
             {
-                Hauptfenster.Aufrufen(f, "doThreadOTAEvleRex");
+                // other tests' EvleRex data of this house make the channel library report its failure in a message box
+                Exports.Tests.Dialoge.Ausfuehren(() => Hauptfenster.Aufrufen(f, "doThreadOTAEvleRex"));
             }
             finally
             {

@@ -520,11 +520,17 @@ namespace Main.Tests
             string nummer = new LeistungseinheitBean(db).getEinheit(zimmer).Nummer;
             double tageProPunkt = (tl.GetDateTimeAt(1000, 0) - tl.GetDateTimeAt(0, 0)).TotalDays / 1000;
             int x = (int)((zeit - tl.GetDateTimeAt(0, 0)).TotalDays / tageProPunkt) + dx;
-            for (int y = 0; y < tl.Height; y++)
+            // rooms of earlier tests may push the row below the view: scroll down until it shows
+            VScrollBar vbar = (VScrollBar)Feld(tl, "vbar");
+            for (int v = 0; v <= vbar.Maximum; v += vbar.LargeChange)
             {
-                TimeLineGroupRow r = tl.GetGroupRowAt(x, y);
-                if (r != null && r.ParentRow != null && ((string)r.Value).EndsWith(" " + nummer))
-                    return new System.Drawing.Point(x, y + 2);
+                vbar.Value = v;
+                for (int y = 0; y < tl.Height; y++)
+                {
+                    TimeLineGroupRow r = tl.GetGroupRowAt(x, y);
+                    if (r != null && r.ParentRow != null && ((string)r.Value).EndsWith(" " + nummer))
+                        return new System.Drawing.Point(x, y + 2);
+                }
             }
             throw new InvalidOperationException("Zimmer " + nummer + " nicht im Plan");
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -23,6 +24,10 @@ namespace Main.Tests
     {
         public static MainForm Erzeugen(Action<myAccomodLicense> lizenz = null)
         {
+            // Windows of earlier tests stay open; their timers must not tick into this test (a message box nobody answers).
+            foreach (Form alt in Application.OpenForms.Cast<Form>().ToList())
+                foreach (FieldInfo fi in alt.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(Timer)))
+                    ((Timer)fi.GetValue(alt))?.Stop();
             MainForm f = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(f, null);
             string sDir = Path.Combine(Path.GetTempPath(), "MainTests_" + Guid.NewGuid().ToString("N").Substring(0, 8)) + "/";

@@ -23,7 +23,7 @@ namespace Main.Tests
     /// Trust-You, KNX on stubs/KnxBaos, the OTA transfer log, the five channel workers on
     /// stubs/ChannelServer, the full syncs and the timed backup.
     /// </summary>
-    public class WeitereTests : IClassFixture<HomeTests.Kanaele>, IDisposable
+    public class WeitereTests : IClassFixture<HomeTests.Kanaele>
     {
         private readonly HomeTests.Kanaele k;
         private readonly database db = TestDatenbank.Oeffnen();
@@ -31,14 +31,6 @@ namespace Main.Tests
         public WeitereTests(HomeTests.Kanaele k)
         {
             this.k = k;
-        }
-
-        /// <summary>Stops the timers of the main windows a test started, so that none fires in a later test.</summary>
-        public void Dispose()
-        {
-            foreach (MainForm f in Application.OpenForms.OfType<MainForm>().ToList())
-                foreach (FieldInfo fi in typeof(MainForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(System.Windows.Forms.Timer)))
-                    ((System.Windows.Forms.Timer)fi.GetValue(f)).Enabled = false;
         }
 
         [Fact]

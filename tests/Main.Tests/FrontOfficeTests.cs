@@ -278,6 +278,9 @@ namespace Main.Tests
             {
                 if (!(d is PreisDetails))
                     return;
+                // the dialog starts on the first arrangement and price group; other tests' ones may come first
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbArrangement"), new ArrangementBean(db).getStd(mandant).Id);
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbPreisgruppe"), PreisgruppenBean.getStd(db, mandant));
                 Text(d, "tbAnzPersVon", "2");
                 Text(d, "tbAnzPersBis", "2");
                 ((CheckBox)Feld(d, "cbPreisProPerson")).Checked = true;

@@ -131,6 +131,20 @@ namespace Janus.Windows.UI.Dock
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateArea(); }
 
+        /// <summary>
+        /// A panel tiled in a group takes its size across the tiling from the group: code that sets
+        /// it (e.g. a Resize handler pinning a width) is ignored there, as otherwise it and the
+        /// group's layout would resize the panel in turn without end.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (Parent is UIPanelGroup && (specified & BoundsSpecified.Width) != 0 && Dock != DockStyle.None && Dock != DockStyle.Left && Dock != DockStyle.Right)
+                width = Width;
+            if (Parent is UIPanelGroup && (specified & BoundsSpecified.Height) != 0 && Dock != DockStyle.None && Dock != DockStyle.Top && Dock != DockStyle.Bottom)
+                height = Height;
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

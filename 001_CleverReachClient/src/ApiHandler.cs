@@ -655,8 +655,10 @@ namespace CleverReachClient
         {
             try
             {
-                // Filled at once after the last answer, so refreshes that overlap do not add rows
-                // twice; on any failure the list keeps its rows and the label says why.
+                // Cleared first; on any failure the list stays empty and the label says why. Cleared
+                // again and filled at once after the last answer, so refreshes that overlap do not
+                // add rows twice.
+                lv.Items.Clear();
                 CRClient crclient = new CRClient();
                 await crclient.LoginAsync(dId, sEmail, sPwd);
                 ICollection<GroupObj> groups = await crclient.QueryGroups();

@@ -177,6 +177,9 @@ namespace CleverReach.Tests
             Assert.Equal(Falsch, status.Text);
             Assert.Empty(server.Gruppen);
 
+            // A list filled by a fetch with the right credentials is emptied by one with wrong ones.
+            await GruppenAnlegen("Newsletter");
+            Assert.Single(lv.Items);
             status.Text = "";
             await ApiHandler.GruppenHolen(Kunde, Benutzer, "falsch", lv, status);
             Assert.Equal(Falsch, status.Text);

@@ -13,9 +13,11 @@ namespace myAccomodation
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // disposed here too when the start ends before the window runs (licence, settings)
+            // disposed here too when the start ends before the window runs (licence, settings);
+            // a start that closed the window in its constructor (settings cancelled) ends here
             using (MainForm f = new MainForm())
-                Application.Run(f);
+                if (!f.IsDisposed)
+                    Application.Run(f);
         }
     }
 }

@@ -383,6 +383,11 @@ namespace myAccomodation
 
                 lvRechnungen.Items.Add(lvi);
             }
+            // Mono raises no ItemChecked for items added already checked (.NET does), so the
+            // totals of the ticked invoices are set here.
+            setRechSumme();
+            setZuzahlen();
+            setOffen();
         }    
         
         private void tstbZiNr_KeyDown(object sender, KeyEventArgs e)

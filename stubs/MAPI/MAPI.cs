@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 
 namespace myAccomodation
@@ -24,7 +25,9 @@ namespace myAccomodation
 
         public void AddAttachment(string strAttachmentFileName)
         {
-            m_anhaenge.Add(strAttachmentFileName);
+            // The callers build Windows paths (backslashes), which only Mono maps; the mail program
+            // gets a path that names the file.
+            m_anhaenge.Add(strAttachmentFileName.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         public int SendMailPopup(string strSubject, string strBody)

@@ -145,7 +145,7 @@ namespace Main.Tests
             Zahlung z = (Zahlung)Feld(f, "dlgZahlungErfassen");
             ((ToolStripTextBox)Feld(z, "tstbReNr")).Text = u.Kopf(geteilt).Rechnr + "-" + DateTime.Today.Year;
             Rufe(z, "tstbReNr_KeyDown", null, new KeyEventArgs(Keys.Enter));
-            Zahlen(z, geteilt, 8000, "200,00", 8001, "208,00");
+            Zahlen(z, 8000, "200,00", 8001, "208,00");
             KassenbuchStruct k = u.Kasse(bar);
             Assert.Equal(8000, k.Zahlkonto);
             Assert.Contains("Bar", u.Tse(k.TSETransId).ProcessData);
@@ -336,14 +336,9 @@ namespace Main.Tests
             Klick(re, "btnRabattSpeichern");
         }
 
-        /// <summary>Bucht im Zahlungsfenster die Rechnung id: je Zahlung Konto und Betrag (null: der vorgeschlagene).</summary>
-        internal static void Zahlen(Zahlung z, int id, params object[] kontoBetrag)
+        /// <summary>Bucht im Zahlungsfenster die Rechnungen, wie das Fenster sie angekreuzt listet: je Zahlung Konto und Betrag (null: der vorgeschlagene).</summary>
+        internal static void Zahlen(Zahlung z, params object[] kontoBetrag)
         {
-            // id 0: the invoices listed (those preselected)
-            foreach (ListViewItem i in ((ListView)Feld(z, "lvRechnungen")).Items)
-                i.Checked = false;
-            foreach (ListViewItem i in ((ListView)Feld(z, "lvRechnungen")).Items)
-                i.Checked = id == 0 || (int)i.Tag == id;
             for (int n = 0; n < kontoBetrag.Length / 2; n++)
             {
                 ComboBox cb = (ComboBox)Feld(z, "cbZahlart" + (n + 1));
@@ -500,7 +495,7 @@ namespace Main.Tests
                     // Ohne Zahlart bleibt das Fenster offen.
                     Klick(z, "btnSpeichern");
                     Assert.True(z.Visible);
-                    Zahlen(z, 0, Constants.KONTO_BARZAHLUNG, null);
+                    Zahlen(z, Constants.KONTO_BARZAHLUNG, null);
                     Assert.Equal(DialogResult.OK, z.DialogResult);
                 }));
                 Assert.NotEqual(0, Kopf(id).KassbuchId);

@@ -214,6 +214,16 @@ namespace Main.Tests
             geladen.Load(dok.DocData, TXTextControl.BinaryStreamType.WordprocessingML);
             Assert.Contains("Unser Angebot", geladen.Text);
 
+            // "PDF per EMail": das Mailprogramm (hier ein Skript, das die Argumente notiert, die Dateien nennen) bekommt das PDF
+            string mail = f.sAppPath + "mail.sh", dateien = f.sAppPath + "mail.txt";
+            File.WriteAllText(mail, "#!/bin/sh\nfor a; do [ -f \"$a\" ] && echo \"$a\"; done > " + dateien + ".tmp; mv " + dateien + ".tmp " + dateien + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + mail).WaitForExit();
+            MAPI.Mailprogramm = mail;
+            Dialoge.Ausfuehren(() => Rufe(a, "btnPDFPerMail_Click", null, EventArgs.Empty));
+            for (int i = 0; i < 100 && !File.Exists(dateien); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Matches(@"Angebot_\d+\.pdf$", File.ReadAllText(dateien).Trim());
+
             // das Angebot im Buchungsdialog einer neuen Buchung übernehmen
             Belegungsplan bp = Plan(f, an);
             Dialoge.Ausfuehren(() => Ziehen(bp, zimmer, an, an.AddDays(3)), formular: d =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AccomodLicense;
 using Exports.Tests;
@@ -46,6 +47,15 @@ namespace Main.Tests
                 Assert.Contains("Ihre Lizenz ist nicht gültig!", meldungen[1]);
                 Assert.False(File.Exists("license.lic"));
             }
+        }
+
+        [Fact]
+        public void ErsterStartMitAbgebrochenenEinstellungenEndetOhneFehler()
+        {
+            // Program.Main as the program starts: no myaccomodation.xml in the program folder, no installation, settings cancelled
+            List<string> fragen = Dialoge.Ausfuehren(() => typeof(MainForm).Assembly.GetType("myAccomodation.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null),
+                antwort: t => DialogResult.No, formular: d => d.BeginInvoke((MethodInvoker)delegate { Dialoge.Klick(d, "btnCancel"); }));
+            Assert.StartsWith("Dies ist der erste Aufruf", fragen.Single());
         }
 
         [Fact]

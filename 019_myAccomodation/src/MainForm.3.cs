@@ -600,9 +600,9 @@ namespace myAccomodation
             fillMandanten(null, 0);
         }
         /// <summary>
-        /// A null combo box falls back to tscbMandanten. Clients are appended without clearing
-        /// existing items. The last client whose Id equals dSelectedValue is selected. If none
-        /// match, the selection is not changed.
+        /// A null combo box falls back to tscbMandanten. The list is cleared and refilled, so each
+        /// client shows once under its saved name. The client whose Id equals dSelectedValue is
+        /// selected; if none match, none is selected.
         /// </summary>
         public void fillMandanten(ToolStripComboBox tscb, int dSelectedValue)
         {
@@ -620,6 +620,7 @@ namespace myAccomodation
                         if (tscbTemp.Items != null)
                         {
                             List<MandantenStruct> l = m_bean.getMandanten();
+                            tscbTemp.Items.Clear();
                             for (int i = 0; i < l.Count; i++)
                             {
                                 // ComboValue pairs the display name with the client Id used for

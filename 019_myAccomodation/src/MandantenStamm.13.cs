@@ -1077,6 +1077,7 @@ namespace myAccomodation
 			// 
 			// flowMailingprofilaktionen
 			// 
+			this.flowMailingprofilaktionen.AutoScroll = true;
 			this.flowMailingprofilaktionen.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.flowMailingprofilaktionen.Location = new System.Drawing.Point(0, 25);
 			this.flowMailingprofilaktionen.Name = "flowMailingprofilaktionen";

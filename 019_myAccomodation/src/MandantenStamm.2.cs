@@ -512,6 +512,7 @@ namespace myAccomodation
                         MandantenStruct mandant = m_bean.getMandant(mandantID);
                         mandant.Name = tsMandantname.Text;
                         m_bean.save(mandant);
+                        m_f.fillMandanten(m_f.tscbMandanten, m_f.getCurrentMandant());
 
                         // buttonbar entsprechend aktualisieren
                         int pos = item.Index;
@@ -598,8 +599,9 @@ namespace myAccomodation
                     ms.Name = o.Hausname;
                 }
                 mb.save(ms);
-                // Refreshes the unit list so the new name appears.
+                // Refreshes the unit bar and the main window's list so the new name appears.
                 fillMandanten();
+                m_f.fillMandanten(m_f.tscbMandanten, m_f.getCurrentMandant());
             }
         }
 

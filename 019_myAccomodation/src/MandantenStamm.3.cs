@@ -391,6 +391,8 @@ namespace myAccomodation
                     m_db.save("arrangements", fields);
                 }
                 
+                // The tag takes the id of the row just written, which the standard reset excludes.
+                tbKurzform.Tag = new ArrangementBean(m_db).getArrangementOnKuerzel(m_dCurrentMandantId, tbKurzform.Text, false).Id;
             }
             // At most one standard arrangement per client and account. This runs after the row is
             // written, so the saved row keeps standard=1 while all others with the same kontoid

@@ -64,10 +64,12 @@ namespace Main.Tests
             int id = int.Parse(((ButtonBar)Feld(ms, "bbMandanten")).SelectedItem.Key);
             // after "Neu" the main window's client is the new one, as for the areas that read it
             Assert.Equal(id, f.getCurrentMandant());
+            Mandantenliste(f);
 
             Text(ms, "ObjektName", "Pension Seeblick");
             Text(ms, "ObjektOrt", "Lindau");
             Rufe(ms, "btnObjektSpeichern_Click", null, EventArgs.Empty);
+            Mandantenliste(f);
             Text(ms, "InhaberNachname", "Huber");
             Rufe(ms, "btnInhaberSpeichern_Click", null, EventArgs.Empty);
             Text(ms, "BankIBAN1", "DE02120300000000202051");
@@ -83,9 +85,37 @@ namespace Main.Tests
             Assert.Equal("DE02120300000000202051", Text(ms, "BankIBAN1"));
             Assert.True(((CheckBox)Feld(ms, "cbKeinTSEVerwenden")).Checked);
             Assert.Equal("Pension Seeblick", new MandantenBean(db, f.m_userinfo).getMandant(id).Name);
+            // renamed in the bar's context menu
+            ((ToolStripTextBox)Feld(ms, "tsMandantname")).Text = "Haus Seeblick";
+            Rufe(ms, "tsMandantname_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Mandantenliste(f);
+            Assert.Contains(f.tscbMandanten.Items.Cast<ComboValue>(), c => c.Value == id && c.Bezeichnung == "Haus Seeblick");
 
+            Leiste(ms, "bbMandanten", id.ToString());
             Rufe(ms, "tsbtnMandantLoeschen_Click", null, EventArgs.Empty);
             Assert.DoesNotContain(new MandantenBean(db, f.m_userinfo).getMandanten(), m => m.Id == id);
+        }
+
+        [Fact]
+        public void Neues_Arrangement_als_Standard_gespeichert_bleibt_Standard()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            // a client of its own, so the standard arrangement of the other tests' client stays
+            MandantenStruct haus = new MandantenStruct { Name = "Arrangementhaus" };
+            new MandantenBean(db, f.m_userinfo).save(haus);
+            MandantenStamm ms = Mandanten(f);
+            Leiste(ms, "bbMandanten", haus.Id.ToString());
+            Leiste(ms, "bbBereiche", "Arrangement");
+            Rufe(ms, "tsbtnNeu_Click", null, EventArgs.Empty);
+            Doppelklick(ms, "lvArrangements", "lvArrangements_MouseDoubleClick", 0);
+            Text(ms, "tbKurzform", "HP");
+            Text(ms, "tbLangform", "Halbpension");
+            ((ComboBox)Feld(ms, "cbArrangementKontoauswahl")).SelectedIndex = 0;
+            ((CheckBox)Feld(ms, "cbArrangementStandard")).Checked = true;
+            Rufe(ms, "btnSaveSource_Click", null, EventArgs.Empty);
+
+            Assert.Equal("HP", new ArrangementBean(db).getStd(haus.Id).Kurzform);
+            Assert.Contains(((ListView)Feld(ms, "lvArrangements")).Items.Cast<ListViewItem>(), i => i.Text == "HP" && i.SubItems[12].Text == "J");
         }
 
         [Fact]
@@ -191,6 +221,14 @@ namespace Main.Tests
             Text(aktion, "tbBetreff", "Bald geht es los");
             Assert.Contains("geburtstag.dotx", ((ComboBox)Feld(aktion, "cbVorlage")).Items.Cast<object>());
             Text(aktion, "cbVorlage", "geburtstag.dotx");
+            // the item is wider than its panel: scrolled to its right end, the panel shows its buttons
+            FlowLayoutPanel flow = (FlowLayoutPanel)Feld(ms, "flowMailingprofilaktionen");
+            flow.AutoScrollPosition = new Point(aktion.Width, 0);
+            foreach (string knopf in new[] { "btnSpeichern", "btnLoeschen" })
+            {
+                Control c = (Control)Feld(aktion, knopf);
+                Assert.True(flow.ClientRectangle.Contains(flow.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), knopf);
+            }
             Rufe(aktion, "btnSpeichern_Click", null, EventArgs.Empty);
 
             ms.loadMailingprofil(profil);
@@ -390,6 +428,13 @@ namespace Main.Tests
         {
             Hauptfenster.Aufrufen(f, "btnMandantenVerwalten_Click", null, null);
             return (MandantenStamm)Feld(f, "dlgMandanten");
+        }
+
+        /// <summary>The main window's client list shows each saved client once, under its saved name.</summary>
+        private void Mandantenliste(MainForm f)
+        {
+            Assert.Equal(new MandantenBean(db, f.m_userinfo).getMandanten().Select(m => m.Id + " " + m.Name),
+                f.tscbMandanten.Items.Cast<ComboValue>().Select(c => c.Value + " " + c.Bezeichnung));
         }
 
         /// <summary>Clicks the item with the key in a button bar of the form, as the user does (selecting it first).</summary>

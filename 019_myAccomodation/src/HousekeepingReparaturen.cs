@@ -220,7 +220,8 @@ namespace myAccomodation
       lvsi = lvhti.Item.SubItems[4];
       x = lvsi.Bounds.Left + 2;
       dtpRepaired.SetBounds(x + lvReparaturen.Left, lvsi.Bounds.Top + lvReparaturen.Top, iWidth, lvsi.Bounds.Height);
-      dtpRepaired.Text = lvsi.Text;
+      // Mono's DateTimePicker takes Text only in its CustomFormat, so the cell's seconds are dropped.
+      dtpRepaired.Text = lvsi.Text == "" ? "" : DateTime.Parse(lvsi.Text).ToString(dtpRepaired.CustomFormat);
       dtpRepaired.Show();
       
       iWidth = cbRepairedUser.Width;
@@ -494,7 +495,7 @@ namespace myAccomodation
       // 
       // dtpRepaired
       // 
-      this.dtpRepaired.CustomFormat = "dd.MM.yyyy hh:mm";
+      this.dtpRepaired.CustomFormat = "dd.MM.yyyy HH:mm";
       this.dtpRepaired.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
       this.dtpRepaired.Location = new System.Drawing.Point(623, 46);
       this.dtpRepaired.MinDate = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);

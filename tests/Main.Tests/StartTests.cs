@@ -156,6 +156,12 @@ namespace Main.Tests
 
                 ToolStripComboBox liste = (ToolStripComboBox)Feld(up, "userliste");
                 liste.SelectedIndex = liste.Items.IndexOf("hausdame (Hausdame)");
+                // a granted and a withheld right, as the window shows them for the loaded user, look different
+                var bar = (Janus.Windows.ExplorerBar.ExplorerBar)Feld(up, "explorerBar1");
+                var rechte = bar.Groups.SelectMany(g => g.Items).ToList();
+                var ja = (System.Drawing.Bitmap)bar.ImageList.Images[rechte.Single(i => i.Key == "02").ImageIndex];
+                var nein = (System.Drawing.Bitmap)bar.ImageList.Images[rechte.First(i => i.Key != "02").ImageIndex];
+                Assert.NotEqual(ja.GetPixel(8, 8), nein.GetPixel(8, 8));
                 Dialoge.Klick(up, "deleteUser");
                 Assert.False(new UserInfo().loadUser(db, "hausdame"));
             }

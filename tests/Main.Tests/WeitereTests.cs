@@ -89,14 +89,26 @@ namespace Main.Tests
 
             typeof(HousekeepingReparaturen).GetMethod("lvReparaturen_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(w, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, r.X + 3, r.Y + 3, 0) });
+            // an evening time is typed and shown in 24-hour form
+            DateTimePicker zeit = (DateTimePicker)Feld(w, "dtpRepaired");
+            zeit.Text = DateTime.Today.ToString("dd.MM.yyyy") + " 21:45";
+            Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy") + " 21:45", zeit.Text);
             Util.selectComboBoxValue((ComboBox)Feld(w, "cbRepairedUser"), f.m_userinfo.Id);
             ((TextBox)Feld(w, "tbRepairedNotiz")).Text = "Dichtung getauscht";
             Dialoge.Klick(w, "btnSave");
 
             HousekeepingReparaturenStruct erledigt = hrb.get((int)zeile.Tag);
+            Assert.Equal(DateTime.Today.AddHours(21).AddMinutes(45), erledigt.RepairedAt);
             Assert.Equal(f.m_userinfo.Id, erledigt.RepairUserId);
             Assert.Equal("Dichtung getauscht", erledigt.RepairNotiz);
             Assert.DoesNotContain(lv.Items.Cast<ListViewItem>(), z => z.Text == "Bad 7");
+
+            // the saved time is read back into the window as 21:45
+            ((CheckBox)Feld(w, "cbErledigteAnzeigen")).Checked = true;
+            r = lv.Items.Cast<ListViewItem>().Single(z => (int)z.Tag == erledigt.Id).SubItems[3].Bounds;
+            typeof(HousekeepingReparaturen).GetMethod("lvReparaturen_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(w, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, r.X + 3, r.Y + 3, 0) });
+            Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy") + " 21:45", zeit.Text);
         }
 
         [Fact]

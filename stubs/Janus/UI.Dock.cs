@@ -131,6 +131,9 @@ namespace Janus.Windows.UI.Dock
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateArea(); }
 
+        /// <summary>The designer writes -1 for "no limit" (Janus); WinForms knows no limit but 0.</summary>
+        public override Size MaximumSize { get => base.MaximumSize; set => base.MaximumSize = new Size(Math.Max(0, value.Width), Math.Max(0, value.Height)); }
+
         /// <summary>
         /// A panel tiled in a group takes its size across the tiling from the group: code that sets
         /// it (e.g. a Resize handler pinning a width) is ignored there, as otherwise it and the
@@ -325,7 +328,7 @@ namespace Janus.Windows.UI.Dock
             else
             {
                 UIPanelManager m = FindManager();
-                bool across = GroupStyle == PanelGroupStyle.HorizontalTiles;
+                bool across = GroupStyle == PanelGroupStyle.HorizontalTiles || GroupStyle == PanelGroupStyle.Normal;
                 for (int i = shown.Count - 1; i >= 0; i--)
                 {
                     UIPanelBase p = shown[i];

@@ -209,7 +209,8 @@ namespace Main.Tests
             Hauptfenster.Aufrufen(f, "btnGrundstammdaten_Click", null, null);
             GrundStamm gs = (GrundStamm)Feld(f, "dlgGrundstamm");
 
-            Leiste(gs, "bbBereiche", "Reiseveranstalter");
+            Klicke(gs, "bbBereiche", "Reiseveranstalter");
+            Assert.True(((Control)Feld(gs, "uiPanelReiseveranstalter")).Visible);
             Rufe(gs, "tsbtnRVNeu_Click", null, EventArgs.Empty);
             Doppelklick(gs, "lvReiseveranstalter", "lvReiseverasntalter_MouseDoubleClick", 0);
             Text(gs, "tbRVBez", "Alpentours");
@@ -400,6 +401,15 @@ namespace Main.Tests
             bb.SelectedItem = item;
             if (klicken)
                 Rufe(form, bar + "_ItemClick", bb, new ItemEventArgs(item));
+        }
+
+        /// <summary>Clicks the item with the key where the button bar shows it, as the user does (the bar must show it).</summary>
+        private static void Klicke(Form form, string bar, string key)
+        {
+            ButtonBar bb = (ButtonBar)Feld(form, bar);
+            Point[] punkte = Enumerable.Range(0, bb.ClientSize.Height).Select(y => new Point(bb.ClientSize.Width / 2, y)).Where(p => bb.GetItemFromPoint(p)?.Key == key).ToArray();
+            Assert.NotEmpty(punkte);
+            Rufe(bb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, punkte[0].X, punkte[0].Y, 0));
         }
 
         /// <summary>Double-clicks row zeile of a list (in its second column).</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -469,7 +468,7 @@ namespace Main.Tests
             Hauptfenster.Aufrufen(f, "btnKategorienVerwalten_Click", null, null);
             Leistungen l = (Leistungen)Feld(f, "dlgLeistungen");
 
-            Assert.Empty(Dialoge.Ausfuehren(() => Klicke(l, "bbBereiche", "Konditionen")));
+            Assert.Empty(Dialoge.Ausfuehren(() => StammdatenTests.Klicke(l, "bbBereiche", "Konditionen")));
             Assert.True(((Control)Feld(l, "uiPanelKonditionen")).Visible);
             // the Rubriken panel keeps its width when the window is resized (its Resize handler pins it)
             f.Width -= 100;
@@ -591,15 +590,6 @@ namespace Main.Tests
             ButtonBar bb = (ButtonBar)Feld(form, bar);
             ButtonBarItem item = bb.Groups.Cast<ButtonBarGroup>().SelectMany(g => g.Items.Cast<ButtonBarItem>()).First(i => i.Key == key);
             Rufe(form, bar + "_ItemClick", bb, new ItemEventArgs(item));
-        }
-
-        /// <summary>Clicks the item with the key where the button bar shows it, as the user does (the bar must show it).</summary>
-        private static void Klicke(Form form, string bar, string key)
-        {
-            ButtonBar bb = (ButtonBar)Feld(form, bar);
-            Point[] punkte = Enumerable.Range(0, bb.ClientSize.Height).Select(y => new Point(bb.ClientSize.Width / 2, y)).Where(p => bb.GetItemFromPoint(p)?.Key == key).ToArray();
-            Assert.NotEmpty(punkte);
-            Rufe(bb, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, punkte[0].X, punkte[0].Y, 0));
         }
 
         /// <summary>Answers the guest file opened as address picker with the guest gast.</summary>

@@ -449,7 +449,7 @@ namespace Main.Tests
         }
 
         /// <summary>Clicks the item with the key where the button bar shows it, as the user does (the bar must show it).</summary>
-        private static void Klicke(Form form, string bar, string key)
+        internal static void Klicke(Form form, string bar, string key)
         {
             ButtonBar bb = (ButtonBar)Feld(form, bar);
             Point[] punkte = Enumerable.Range(0, bb.ClientSize.Height).Select(y => new Point(bb.ClientSize.Width / 2, y)).Where(p => bb.GetItemFromPoint(p)?.Key == key).ToArray();

@@ -664,7 +664,10 @@ namespace myAccomodation
         private void btnGruppenMeldeschein_Click(object sender, EventArgs e)
         {
             speichern();
-            Meldeschein ms = new Meldeschein(m_f, m_db, m_bs.Id, m_listPos[0].MsNr);
+            // Only a group form's number opens the stored form; after a single form a new group form opens.
+            string sMsNr = m_listPos[0].MsNr;
+            bool bGruppe = new OmsDatenBean(m_db).getMeldescheinOnMsNr(m_f.getCurrentMandant(), sMsNr).Exists(o => o.MsArt.Equals(Constants.OMS_MSART_GRUPPE));
+            Meldeschein ms = new Meldeschein(m_f, m_db, m_bs.Id, bGruppe ? sMsNr : "");
             if (ms.ShowDialog(this) == DialogResult.OK)
             {
                 foreach (BuchungposStruct bp in m_listPos)

@@ -623,7 +623,7 @@ namespace myAccomodation
         {
             OmsDatenStruct ds = null;
 
-            // With a booking, the first slip already stored for that booking is reused, or else a
+            // With a booking, the first group slip stored for that booking is reused, or else a
             // new local group record is started. BuchposId is 0 because a group slip covers the
             // whole booking rather than one position.
             if (m_dBuchungId > 0)
@@ -633,7 +633,7 @@ namespace myAccomodation
                 {
                     if (list.Count > 0)
                     {
-                        ds = list[0];
+                        ds = list.Find(o => o.MsArt.Equals(Constants.OMS_MSART_GRUPPE));
                     }
                 }
                 if (ds == null)

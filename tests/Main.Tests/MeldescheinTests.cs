@@ -86,6 +86,9 @@ namespace Main.Tests
             MainForm f = Hotel();
             int bel = Buchen(f, 3, 6);
             LeistungBuchen lb = Buchungsdialog(f, bel);
+            // a single form sent first: its number is no group form's
+            EinzelSenden(lb, me => Dialoge.Ausfuehren(() => Rufe(me, "btnMsErstellenOhneDruck_Click", null, EventArgs.Empty)));
+            Schein einzel = oms.Meldescheine.Last();
 
             Dialoge.Ausfuehren(() => Rufe(lb, "btnGruppenMeldeschein_Click", null, EventArgs.Empty), formular: d =>
             {
@@ -94,9 +97,11 @@ namespace Main.Tests
                 MeldescheinGruppe mg = (MeldescheinGruppe)((System.Collections.Hashtable)Feld(d, "htGruppenMS"))["Gruppen-Meldeschein"];
                 Text(mg, "tbReisegruppe", "Kirchenchor");
                 Rufe(mg, "btnMsErstellenOhneDruck_Click", null, EventArgs.Empty);
+                d.Close(); // a form not sent stays open
             });
 
             Schein s = oms.Meldescheine.Last();
+            Assert.NotSame(einzel, s);
             XElement klasse = s.Daten.Descendants().Single(e => e.Name.LocalName == "gruppenklasse");
             Assert.Equal("1", Wert(klasse, "klasse"));
             Assert.Equal("3", Wert(klasse, "anzahl"));

@@ -217,7 +217,7 @@ namespace Main.Tests
             // "PDF per EMail": das Mailprogramm (hier ein Skript, das die Argumente notiert, die Dateien nennen) bekommt das PDF
             string mail = f.sAppPath + "mail.sh", dateien = f.sAppPath + "mail.txt";
             File.WriteAllText(mail, "#!/bin/sh\nfor a; do [ -f \"$a\" ] && echo \"$a\"; done > " + dateien + ".tmp; mv " + dateien + ".tmp " + dateien + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + mail).WaitForExit();
+            chmod(mail, Convert.ToInt32("755", 8));
             MAPI.Mailprogramm = mail;
             Dialoge.Ausfuehren(() => Rufe(a, "btnPDFPerMail_Click", null, EventArgs.Empty));
             for (int i = 0; i < 100 && !File.Exists(dateien); i++)
@@ -476,6 +476,9 @@ namespace Main.Tests
         }
 
         // ------------------------------------------------------------------ helpers
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int chmod(string sPfad, int dModus);
 
         /// <summary>Standard arrangement, lodging and price group of the client (once).</summary>
         private void Stammdaten(int mandant)

@@ -5,6 +5,10 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
 source scripts/env.sh
+# Mono: libgdiplus frees the fonts the finalizer disposes while the windows may be drawing text,
+# which corrupted the heap of a test host now and then; a large nursery keeps collections (and with
+# them finalizers) rare during a test, and the main tests collect between tests.
+export MONO_GC_PARAMS=nursery-size=256m
 dotnet build myAccomodation.sln -clp:ErrorsOnly -nologo
 # Start the SQL Server stand-in, and stop it at the end unless it was running already.
 if ! { [ -f .run/sqlserver-standin.pid ] && kill -0 "$(cat .run/sqlserver-standin.pid)" 2>/dev/null; }; then

@@ -28,6 +28,9 @@ namespace Main.Tests
             foreach (Form alt in Application.OpenForms.Cast<Form>().ToList())
                 foreach (FieldInfo fi in alt.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(Timer)))
                     ((Timer)fi.GetValue(alt))?.Stop();
+            // Fonts of earlier tests are finalized now, not while this test's windows draw (scripts/test.sh).
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             MainForm f = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(f, null);
             string sDir = Path.Combine(Path.GetTempPath(), "MainTests_" + Guid.NewGuid().ToString("N").Substring(0, 8)) + "/";

@@ -282,10 +282,6 @@ namespace myAccomodation
             sCmd.Append("ALTER TABLE [dbo].[schriftverkehr] ADD  CONSTRAINT [DF_schriftverkehr_status]  DEFAULT ((0)) FOR [status]; ");
             sCmd.Append("CREATE INDEX KEY_art_refid ON [dbo].[schriftverkehr] (art,refid,refid2); ");
             sCmd.Append("CREATE INDEX KEY_gastid ON [dbo].[schriftverkehr] (gastid); ");
-            sCmd.Append("ALTER TABLE [dbo].[schriftverkehr] ADD CONSTRAINT [DF_schriftverkehr_refid2] DEFAULT ((0)) FOR [refid2]; ");
-            sCmd.Append("ALTER TABLE [dbo].[schriftverkehr] ADD CONSTRAINT [DF_schriftverkehr_status] DEFAULT ((0)) FOR [status]; ");
-            sCmd.Append("ALTER TABLE [dbo].[schriftverkehr] ADD DEFAULT ((0)) FOR [prevdocid]; ");
-            sCmd.Append("ALTER TABLE [dbo].[schriftverkehr] ADD CONSTRAINT PK_schriftverkehr PRIMARY KEY (id); ");
             return sCmd.ToString();
         }
 
@@ -379,14 +375,14 @@ namespace myAccomodation
                 sCmd.Append("[personen] [int] NOT NULL, ");
                 sCmd.Append("[naechte] [int] NOT NULL, ");
                 sCmd.Append("[arrangementid] [int] NOT NULL, ");
-                sCmd.Append("[preis] [decimal] NOT NULL, ");
-                sCmd.Append("[minderbelegung] [decimal] NOT NULL, ");
-                sCmd.Append("[weitereperson] [decimal] NOT NULL, ");
-                sCmd.Append("[zuschlag1N] [decimal] NOT NULL, ");
-                sCmd.Append("[zuschlag2N] [decimal] NOT NULL, ");
-                sCmd.Append("[zuschlag3N] [decimal] NOT NULL, ");
-                sCmd.Append("[zuschlag4N] [decimal] NOT NULL, ");
-                sCmd.Append("[zuschlag5N] [decimal] NOT NULL, ");
+                sCmd.Append("[preis] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[minderbelegung] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[weitereperson] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[zuschlag1N] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[zuschlag2N] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[zuschlag3N] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[zuschlag4N] [decimal](18,2) NOT NULL, ");
+                sCmd.Append("[zuschlag5N] [decimal](18,2) NOT NULL, ");
                 sCmd.Append("[status] [int] NOT NULL, ");
                 sCmd.Append("[lastchange] [datetime] NOT NULL, ");
                 sCmd.Append("[lastchangeuserid] [int] NOT NULL, ");

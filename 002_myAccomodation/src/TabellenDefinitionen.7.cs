@@ -243,14 +243,14 @@ namespace myAccomodation {
 			StringBuilder tbd = new StringBuilder();
 			if (dbversion < 128) {
 				tbd.Append("create view v_kassenbuch_zahlungen(id, mandantid, rechkopfid, zahlkonto, zahlbetrag, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash) AS ");
-				// UNION, not UNION ALL, removes duplicate rows. If one kassbuch row has account
-				// 1000 with amount 50 in both its first and second payment slot, the view shows
-				// that payment once. A slot whose amount is 0 gives no row, so a kassbuch row with
+				// UNION ALL keeps duplicate rows. If one kassbuch row has account 1000 with amount
+				// 50 in both its first and second payment slot, the view shows that payment twice.
+				// A slot whose amount is 0 gives no row, so a kassbuch row with
 				// all three amounts at 0 does not appear in the view at all.
-				tbd.Append("SELECT id, mandantid, rechkopfid, zahlkonto, zahlbetrag, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash FROM dbo.kassbuch where zahlbetrag <> 0 union ");
+				tbd.Append("SELECT id, mandantid, rechkopfid, zahlkonto, zahlbetrag, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash FROM dbo.kassbuch where zahlbetrag <> 0 union all ");
 				// The second and third payment slots appear under the view's zahlkonto and
 				// zahlbetrag columns, so a view row does not show which slot it came from.
-				tbd.Append("SELECT id, mandantid, rechkopfid, zahlkonto2, zahlbetrag2, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash FROM dbo.kassbuch where zahlbetrag2 <> 0 union ");
+				tbd.Append("SELECT id, mandantid, rechkopfid, zahlkonto2, zahlbetrag2, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash FROM dbo.kassbuch where zahlbetrag2 <> 0 union all ");
 				tbd.Append("SELECT id, mandantid, rechkopfid, zahlkonto3, zahlbetrag3, status, lastchange, lastchangeuserid, rechnungsbetrag, rabatt, hash FROM dbo.kassbuch where zahlbetrag3 <> 0");
 			}
 			return tbd.ToString();

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 namespace myAccomodation
 {
@@ -560,16 +561,14 @@ namespace myAccomodation
                 s.Append("SET QUOTED_IDENTIFIER ON ");
 
                 s.Append("INSERT INTO [dbo].[zusatzleistung_bereiche]([bezeichnung],[lastchange],[lastchangeuser],[status]) values ");
-                // ToShortDateString and ToLongTimeString format with the current thread culture:
-                // dd.MM.yyyy and HH:mm:ss under de-DE, M/d/yyyy and h:mm:ss tt under en-US. The
-                // server has to read that text under its own language and date settings.
-                // DateTime.Now is read twice per row and again on every row, so the rows can
-                // differ by a second, and date and time can come from two sides of midnight.
-                s.Append("('Verpflegung','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Events','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Wellness','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Souvenirs','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Sonstiges','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0')");
+                // The timestamp is written as yyyy-MM-ddTHH:mm:ss with the invariant culture, a
+                // form the server reads the same way under any language and date settings.
+                // DateTime.Now is read once on every row, so the rows can differ by a second.
+                s.Append("('Verpflegung','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Events','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Wellness','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Souvenirs','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Sonstiges','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0')");
             }
 
             return s.ToString();
@@ -589,11 +588,11 @@ namespace myAccomodation
                 s.Append("SET QUOTED_IDENTIFIER ON ");
 
                 s.Append("INSERT INTO [dbo].[preiseinheiten]([bezeichnung],[lastchange],[lastchangeuser],[status]) values ");
-                s.Append("('Stück','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Tag','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Person','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Person und Tag','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0'),");
-                s.Append("('Aufenthalt','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0')");
+                s.Append("('Stück','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Tag','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Person','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Person und Tag','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0'),");
+                s.Append("('Aufenthalt','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0')");
             }
 
             return s.ToString();
@@ -677,7 +676,7 @@ namespace myAccomodation
                 s.Append("('bb','Anrede','Anrede','buchungen','anredeid','anreden','id','anrede',NULL,NULL),");
                 s.Append("('bb','Briefanrede','Briefanrede','buchungen','anredeid',NULL,NULL,NULL,'getBriefanrede',NULL),");
                 s.Append("('bp','Anzahl Personen','AP','buchungpos','anzpers',NULL,NULL,NULL,NULL,NULL),");
-                s.Append("('bp','Arrangement Langform','ArrLang','buchungpos','arrangementid','arrangements','id','kurzform',NULL,NULL),");
+                s.Append("('bp','Arrangement Langform','ArrLang','buchungpos','arrangementid','arrangements','id','langform',NULL,NULL),");
                 s.Append("('bp','Arrangement Kurzform','ArrKurz','buchungpos','arrangementid','arrangements','id','kurzform',NULL,NULL),");
                 s.Append("('bp','Preisgruppe','Preisgruppe','buchungpos','preisgruppe','preisgruppen','id','bezeichnung',NULL,NULL),");
                 s.Append("('bp','Preis pro Nacht','PpN','buchungpos','tagespreis',NULL,NULL,NULL,NULL,NULL),");
@@ -1155,7 +1154,7 @@ namespace myAccomodation
                 s.Append("SET QUOTED_IDENTIFIER ON ");
 
                 s.Append("INSERT INTO [dbo].[preiseinheiten]([bezeichnung],[lastchange],[lastchangeuser],[status]) values ");
-                s.Append("('kWh','").Append(DateTime.Now.ToShortDateString()).Append(" ").Append(DateTime.Now.ToLongTimeString()).Append("','0','0')");
+                s.Append("('kWh','").Append(DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)).Append("','0','0')");
 
             }
 
@@ -1490,9 +1489,8 @@ namespace myAccomodation
                 s.Append("INSERT INTO [dbo].[reiseveranstalter]([id],[bezeichnung],[standard],[status],[lastchange],[lastchangeuserid]) values ");
                 // The id 0 is written explicitly, so this row has a fixed key of 0 whatever the
                 // table would assign. standard is 1, the only veranstalter row this class inserts.
-                // The date and time text follows the current culture, as in
-                // getStdWerte_ZLBereiche.
-                s.Append(string.Format("(0,'Kein Veranstalter',1,0,'{0} {1}',0)", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString()));
+                // The timestamp is written as in getStdWerte_ZLBereiche.
+                s.Append(string.Format("(0,'Kein Veranstalter',1,0,'{0}',0)", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)));
             }
             return s.ToString();
         }
@@ -1911,7 +1909,7 @@ namespace myAccomodation
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 130");//Sonstiges Afrika
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 131");//Sonstiges Afrika
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 134");//Sonstiges Afrika
-                s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 135");//Sonstiges Afrika
+                s.Append("update [dbo].[laender] set statlandnr = 18 where landid = 135");//Malta
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 136");//Sonstiges Afrika
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 139");//Sonstiges Afrika
                 s.Append("update [dbo].[laender] set statlandnr = 55 where landid = 140");//Sonstiges Afrika
@@ -1963,10 +1961,10 @@ namespace myAccomodation
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 148");//Mittelamerika / Karibik
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 156");//Mittelamerika / Karibik
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 172");//Mittelamerika / Karibik
-                s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 175");//Mittelamerika / Karibik
-                s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 176");//Mittelamerika / Karibik
+                s.Append("update [dbo].[laender] set statlandnr = 74 where landid = 175");//Sonstiges Südamerika
+                s.Append("update [dbo].[laender] set statlandnr = 66 where landid = 176");//Sonstiges Asien
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 177");//Mittelamerika / Karibik
-                s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 174");//Mittelamerika / Karibik
+                s.Append("update [dbo].[laender] set statlandnr = 74 where landid = 174");//Sonstiges Südamerika
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 185");//Mittelamerika / Karibik
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 186");//Mittelamerika / Karibik
                 s.Append("update [dbo].[laender] set statlandnr = 72 where landid = 187");//Mittelamerika / Karibik
@@ -2909,10 +2907,10 @@ namespace myAccomodation
                 s.Append("SET ANSI_NULLS ON ");
                 s.Append("SET QUOTED_IDENTIFIER ON ");
                 s.Append("INSERT INTO [dbo].[eventarten]([id],[bezeichnung],[lastchange],[lastchangeuser],[status]) values ");
-                // {0} and {1} appear twice in one format string, so both event kinds get the same
-                // date and time text, read once. The ids are quoted, like the other fixed-id
+                // {0} appears twice in one format string, so both event kinds get the same
+                // timestamp, read once. The ids are quoted, like the other fixed-id
                 // tables in this class.
-                s.Append(string.Format("('1','internes Event','{0} {1}',0,0),('2','externes Event','{0} {1}',0,0)", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString()));
+                s.Append(string.Format("('1','internes Event','{0}',0,0),('2','externes Event','{0}',0,0)", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)));
             }
             return s.ToString();
         }

@@ -161,10 +161,9 @@ namespace VersionHandling
 			}
 			else
 			{
-				// The timestamp is text in the current culture's format, inlined into the SQL. If
-				// the column is a date type, the server parses it under the German session
-				// language set by RunCmd.
-				string strCmd = "insert into version (nr,updated) values (1,'" + System.DateTime.Now.ToString() + "')";
+				// The timestamp is inlined into the SQL as yyyy-MM-ddTHH:mm:ss, which the server
+				// reads the same way under any session language.
+				string strCmd = "insert into version (nr,updated) values (1,'" + System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "')";
 				if (!RunCmd(strCmd))
 				{
 					retValue = false;
@@ -193,7 +192,7 @@ namespace VersionHandling
 					// The version is raised to 2 before the administrator row is written. If the
 					// save then fails, the stored version already reads 2, and a later call made
 					// with that version skips this whole block.
-					string strCmd = "update version set nr = 2, updated = '" + System.DateTime.Now.ToString() + "'";
+					string strCmd = "update version set nr = 2, updated = '" + System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
 					if (!RunCmd(strCmd))
 					{
 						retCode = 1;
@@ -732,8 +731,8 @@ namespace VersionHandling
                 // Written after all steps even when some of them failed, because their results are
                 // not checked. Once this is stored, the step list no longer runs for the database.
                 // The update has no WHERE clause, so every row of version is set. The timestamp is
-                // formatted with the current culture.
-                string strCmd = string.Format("update version set nr = {0}, updated = '{1}'", VersionHandling.MIN_DB_VERSION, System.DateTime.Now);
+                // written as yyyy-MM-ddTHH:mm:ss.
+                string strCmd = string.Format("update version set nr = {0}, updated = '{1}'", VersionHandling.MIN_DB_VERSION, System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 				RunCmd(strCmd);
 			}
 			return retCode;

@@ -142,7 +142,7 @@ namespace SollaVio
 
                 }
 
-                // Each replaceTag call converts only the first occurrence of its tag or entity.
+                // Each replaceTag call converts every occurrence of its tag or entity.
                 replaceTag("<br/>", "\r");
                 replaceTag("<br />", "\r");
                 replaceTag("<br>", "\r");
@@ -178,7 +178,7 @@ namespace SollaVio
             int selpos = txControl.Find(str2find, 0, TXTextControl.FindOptions.None | TXTextControl.FindOptions.MatchCase);
             // Wenn Platzhalter da ist, dann platzieren
 
-            if (selpos > -1)
+            while (selpos > -1)
             {
                 // Text einfügen
                 txControl.Selection.Text = str2replace;
@@ -186,6 +186,7 @@ namespace SollaVio
                 // sichtbar machen
                 txControl.Update();
 
+                selpos = txControl.Find(str2find, selpos + str2replace.Length, TXTextControl.FindOptions.None | TXTextControl.FindOptions.MatchCase);
             }
 
             return found;

@@ -101,6 +101,16 @@ namespace SollaVio
         public void DocumentClosing(int id)
         {
             editors.Remove(id);
+            if (ed1 != null && ed1.Id == id)
+            {
+                foreach (DictionaryEntry de in editors)
+                {
+                    ed1 = (SollaVio.EditorChild)de.Value;
+                    ed1.setRibbon(ribbon1);
+                    ed1.BringToFront();
+                    break;
+                }
+            }
             ribbon1.ApplicationMenuHelpPaneItems.Remove((RibbonButton)ribbons[id]);
             tsDokumente.Items.Remove(((DocumentItems)toolstrips[id]).tsiContent);
             tsDokumente.Items.Remove(((DocumentItems)toolstrips[id]).tsiSeparator);
@@ -262,7 +272,7 @@ namespace SollaVio
                 ed1.TextControl.Save(TXTextControl.StreamType.OfficeOpenXML | TXTextControl.StreamType.MSWord, ss);
             }
 
-            if (ss != null)
+            if (!String.IsNullOrEmpty(ss.SavedFile))
             {
                 ed1.Filename = ss.SavedFile;
                 ed1.setTitel(ed1.Filename);

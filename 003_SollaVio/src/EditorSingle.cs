@@ -162,7 +162,8 @@ namespace SollaVio
 		}
 		private void btnNeu_Click(object sender, EventArgs e)
 		{
-			// fileName is kept, so Speichern after Neu writes to the last loaded path.
+			// fileName is cleared, so Speichern after Neu asks for a new path.
+			fileName = "";
 			this.textControl1.ResetText();
 		}
 		private void btnLaden_Click(object sender, EventArgs e)
@@ -191,9 +192,10 @@ namespace SollaVio
 		{
 			SaveSettings sSettings = new SaveSettings();
 
-			// Only the title takes the chosen path; fileName keeps its old value for later
-			// Speichern calls.
+			// The chosen path becomes the title and is kept for later Speichern calls.
 			this.textControl1.Save(StreamType.MSWord | StreamType.WordprocessingML, sSettings );
+			if (!string.IsNullOrEmpty(sSettings.SavedFile))
+				fileName = sSettings.SavedFile;
 			setTitel(sSettings.SavedFile);
 		}
 
@@ -221,9 +223,9 @@ namespace SollaVio
 			}
 			if (fileName.Length > 0)
 			{
-				// Only a ".doc" suffix writes the binary format. Every other name, ".dot"
-				// included, is written as WordprocessingML.
-				if (fileName.EndsWith(".doc"))
+				// A ".doc" or ".dot" suffix writes the binary format. Every other name is
+				// written as WordprocessingML.
+				if (fileName.EndsWith(".doc") || fileName.EndsWith(".dot"))
 				{
 					textControl1.Save(fileName, StreamType.MSWord);
 				}
@@ -261,9 +263,9 @@ namespace SollaVio
 				if (File.Exists(sFile) == true)
 				{
 					loadSettings = new TXTextControl.LoadSettings();
-					// Only ".dot" selects the binary reader; any other name is read as
+					// ".doc" and ".dot" select the binary reader; any other name is read as
 					// WordprocessingML.
-					if (sFile.EndsWith(".dot"))
+					if (sFile.EndsWith(".doc") || sFile.EndsWith(".dot"))
 					{
 						textControl1.Load(sFile, StreamType.MSWord, loadSettings);
 					}

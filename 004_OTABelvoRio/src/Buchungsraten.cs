@@ -689,6 +689,8 @@ namespace OTABelvoRio
 
             // The row Tag is the mapping stored when the grid was filled.
             myAccomodation.OtaTomasMappingStruct mapping = (myAccomodation.OtaTomasMappingStruct)lhit.Item.Tag;
+            // The row's rate cell holds the rate code this row was loaded for.
+            mapping.Rate = (string)lhit.Item.SubItems[1].Tag;
 
             OTA_HotelBookingRuleNotifRQ.RestrictionStatusTypeStatus neuStatus = OTA_HotelBookingRuleNotifRQ.RestrictionStatusTypeStatus.OPEN;
             if (lhit.SubItem.Text.Equals("C"))

@@ -593,9 +593,9 @@ namespace OTABelvoRio
             myAccomodation.OtaTomasLoginStruct otaTomasLoginStruct = null;
             OtaBelvoRioInterface otaIRSInterface = null;
             otaTomasLoginStruct = otaTomasLoginBean.getOtaLoginOnMandantid(m_mandantid);
-            // The mappings are looked up again from the current selection in cbLeistungAuswahl.
-            // The mapping stored in the text box's Tag is not read here.
-            List<myAccomodation.OtaTomasMappingStruct> tomasMapping = otaTomasMappingBean.getMappingOnLeistungid((cbLeistungAuswahl.SelectedItem as ComboValue).Value);
+            // The mapping of the edited row is taken from the text box's Tag, so a later change
+            // of cbLeistungAuswahl has no effect here.
+            List<myAccomodation.OtaTomasMappingStruct> tomasMapping = new List<myAccomodation.OtaTomasMappingStruct> { (myAccomodation.OtaTomasMappingStruct)dTag[0] };
             Hashtable hash = new Hashtable();
             foreach (OtaTomasMappingStruct mapping in tomasMapping)
             {
@@ -640,6 +640,8 @@ namespace OTABelvoRio
         {
             // cbRaten is filled only by a load. The save group box is enabled only once a load has
             // run with a Leistung selected.
+            if (cbRaten.SelectedItem == null)
+                return;
             string rate = (cbRaten.SelectedItem as ComboValue).sValue;
             myAccomodation.OtaTomasMappingBean otaTomasMappingBean = new myAccomodation.OtaTomasMappingBean(m_db);
             myAccomodation.OtaTomasLoginBean otaTomasLoginBean = new myAccomodation.OtaTomasLoginBean(m_db);
@@ -689,7 +691,7 @@ namespace OTABelvoRio
                                 continue;
                             }
                         }
-                        else if (labelRubrik.Text.Equals("AnAbreise"))
+                        else if (labelRubrik.Text.Equals("AnAbreise") && cbJNAnreise.SelectedItem != null && cbJNAbreise.SelectedItem != null)
                         {
                             try
                             {

@@ -1366,9 +1366,19 @@ namespace OTABelvoRio
                 }
             }
 
-            // dtLast always advances to dtBis, whether or not bookings came back or errors were
-            // collected.
-            dtLast = dtBis;
+            // Errors of the read are returned, and dtLast only advances to dtBis when none were
+            // collected, so a failed window is read again on the next call.
+            if (bs != null)
+            {
+                foreach (string sErr in bs.errors)
+                {
+                    sResult.Add(sErr);
+                }
+            }
+            if (sResult.Count == 0)
+            {
+                dtLast = dtBis;
+            }
             return sResult;
         }
 
@@ -1539,6 +1549,7 @@ namespace OTABelvoRio
                                             omsBuchung.ende = rtr.TimeSpan.End;
                                         }
 
+                                        if (htt.Services != null)
                                         foreach (OTA_ResRetrieveRS.ServicesTypeService stts in htt.Services)
                                         {
                                             OtaBelvoRioBuchungenLeistungStruct bl = new OtaBelvoRioBuchungenLeistungStruct();

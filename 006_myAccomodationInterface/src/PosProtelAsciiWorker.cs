@@ -634,6 +634,13 @@ namespace myAccomodationInterface
                 writeLog(ex.ToString(), "FEHLER", 1);
                 result = false;
             }
+            finally
+            {
+                if (source_file != null)
+                {
+                    source_file.Close();
+                }
+            }
 
             return result;
         }

@@ -215,9 +215,14 @@ namespace myAccomodationInterface
                 MessageBox.Show("Bitte die Schnittstelle auswählen!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
+            if (cbMandant.SelectedItem == null)
+            {
+                MessageBox.Show("Bitte den Mandanten auswählen!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             // A new interface takes its file name from the label text plus ".xml".
-            if (m_sFilename.Length == 0)
+            if (m_sFilename.Length == 0 && tbBezeichnung.Text.Length > 0)
             {
                 m_sFilename = tbBezeichnung.Text + ".xml";
             }

@@ -126,7 +126,7 @@ namespace myAccomodation
             cijs.Jobname = tbJobName.Text;
             // Profile items carry their name in sValue. The first item is the empty entry added in
             // fillProfile.
-            cijs.Profilname = ((ComboValue)cbImportProfil.SelectedItem).sValue;
+            cijs.Profilname = cbImportProfil.SelectedItem != null ? ((ComboValue)cbImportProfil.SelectedItem).sValue : "";
             cijs.MandantId = ((ComboValue)cbMandantauswahl.SelectedItem).Value;
             cijs.SelectFile = cbDateiauswahl.Checked ? 1 : 0;
             cijs.ErsteZeileUeberschrift = cbErsteZeileUeberschrift.Checked ? 1 : 0;
@@ -280,6 +280,11 @@ namespace myAccomodation
                 else
                     lDbFelder.Add(cisSub.clone());
             }
+            if (enc == null)
+            {
+                MessageBox.Show("Das Importprofil enthält keine Einstellungen!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             string[] sZeilen = System.IO.File.ReadAllLines(sImportFile, enc);
             int i = 0;
             // Skips the header line so it is neither imported nor counted.
@@ -339,6 +344,7 @@ namespace myAccomodation
                     if (csis.DBFeldBez.Length > 0)
                     {
                         string sFeldWert = "";
+                        string sCSVWert = sFelder.Length > csis.CSVPosition ? sFelder[csis.CSVPosition].Replace("\"", "") : "";
                         // Several anredeid columns are joined with a space and looked up again
                         // after each one, first by anrede and then by kuerzel. Columns "Herr" and
                         // "Dr." query "Herr" and then "Herr Dr.". The fixed id 5 is used only if
@@ -347,7 +353,7 @@ namespace myAccomodation
                         {
                             if(sAnrede.Length > 0)
                                 sAnrede +=" ";
-                            sAnrede += sFelder[csis.CSVPosition];
+                            sAnrede += sCSVWert;
                             string query = "select id from anreden where sprache = 'de' and anrede = '" + sAnrede.Replace("'", "''") + "'";
                             dbfield[] dbAnrede = m_db.aSelectSQL(query);
                             if (dbAnrede != null)
@@ -366,22 +372,22 @@ namespace myAccomodation
                         else if (csis.DBFeld.Equals("Ländercode") || csis.DBFeld.Equals("Staatsangeh. Ländercode"))
                         {
                             string query = "";
-                            if (sFelder[csis.CSVPosition].Length > 2)
-                                query = "select LandId from laender where Code3 = '" + sFelder[csis.CSVPosition].Replace("'", "''") + "'";
+                            if (sCSVWert.Length > 2)
+                                query = "select LandId from laender where Code3 = '" + sCSVWert.Replace("'", "''") + "'";
                             else
-                                query = "select LandId from laender where Code2 = '" + sFelder[csis.CSVPosition].Replace("'", "''") + "'";
+                                query = "select LandId from laender where Code2 = '" + sCSVWert.Replace("'", "''") + "'";
                             dbfield[] dbLand = m_db.aSelectSQL(query);
                             if (dbLand != null)
                                 sFeldWert = ((object)dbLand[0].getValue()).ToString();
                             else
-                                if (sFelder[csis.CSVPosition].Equals("D"))
+                                if (sCSVWert.Equals("D"))
                                     sFeldWert = "45";
                                 else
                                     sFeldWert = "0";
                         }
                         else if (csis.DBFeld.Equals("Land") || csis.DBFeld.Equals("Staatsangehörigkeit"))
                         {
-                            string query = "select LandId from laender where Deutsch = '" + sFelder[csis.CSVPosition].Replace("'", "''") + "'";
+                            string query = "select LandId from laender where Deutsch = '" + sCSVWert.Replace("'", "''") + "'";
                             dbfield[] dbLand = m_db.aSelectSQL(query);
                             if (dbLand != null)
                                 sFeldWert = ((object)dbLand[0].getValue()).ToString();
@@ -654,14 +660,14 @@ namespace myAccomodation
                 bEmailCollected = false;
             }
 
-            if (nachname != null)
+            if (!string.IsNullOrEmpty(nachname))
             {
                 sbQSucheOrtStrasse.AppendFormat("nachname like '{0}%' or  ", nachname.Replace("'", "''"));
                 bOrt = true;
                 bEmailCollected = false;
             }
 
-            if (strasse != null)
+            if (!string.IsNullOrEmpty(strasse))
             {
                 sbQSucheOrtStrasse.AppendFormat("strasse like '{0}%' or  ", strasse.Replace("'", "''"));
                 bOrt = true;

@@ -6,6 +6,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace OTAHNS
@@ -191,6 +192,10 @@ namespace OTAHNS
             }
 
             OtaDRATATRABuchungenStruct buchungen = this.getBuchungen(dtVon, dtBis, bSaveXML);
+            if (buchungen != null)
+            {
+                errors.AddRange(buchungen.errors);
+            }
             if (buchungen != null && buchungen.listBuchungen.Count > 0)
             {
                 foreach (OtaDRATATRABuchungStruct dratatra in buchungen.listBuchungen)
@@ -411,8 +416,11 @@ namespace OTAHNS
                     }
                 }
             }
-            // dtLast moves to the window end whatever the request returned.
-            dtLast = dtBis;
+            // dtLast moves to the window end only when no error was reported.
+            if (errors.Count == 0)
+            {
+                dtLast = dtBis;
+            }
 
             return errors;
         }
@@ -1696,6 +1704,7 @@ namespace OTAHNS
                         objOTA2.RateAmountMessages.RateAmountMessage = new OTA_HotelRateAmountNotifRQ.RateAmountMessageType[parray.Count];
 
                         int i = 0;
+                        Boolean bGroupFailed = false;
                         // Hashtable order is not defined, so neither is the order of the messages
                         // in the request.
                         foreach (DictionaryEntry dieArrivals in htArrivals)   // Satz pro Arrival
@@ -1716,8 +1725,9 @@ namespace OTAHNS
 
                             try
                             {
-                                // An exception while building one group is swallowed and i is not
-                                // advanced, so the next group reuses that slot.
+                                // An exception while building one group clears its slot and marks
+                                // the block as failed; i is not advanced, so the next group reuses
+                                // that slot.
                                 objOTA2.RateAmountMessages.RateAmountMessage[i] = new OTA_HotelRateAmountNotifRQ.RateAmountMessageType();
                                 objOTA2.RateAmountMessages.RateAmountMessage[i].StatusApplicationControl = new OTA_HotelRateAmountNotifRQ.StatusApplicationControlType();
                                 objOTA2.RateAmountMessages.RateAmountMessage[i].StatusApplicationControl.RatePlanCodeType = OTA_HotelRateAmountNotifRQ.StatusApplicationControlTypeRatePlanCodeType.BAR;
@@ -1757,9 +1767,9 @@ namespace OTAHNS
                                         }
                                         objOTA2.RateAmountMessages.RateAmountMessage[i].Rates[0].BaseByGuestAmts[iArr] = new OTA_HotelRateAmountNotifRQ.RateUploadTypeBaseByGuestAmt();
                                         objOTA2.RateAmountMessages.RateAmountMessage[i].Rates[0].BaseByGuestAmts[iArr].NumberOfGuests = String.Format("{0}", bd.AnzPers);
-                                        // Preis is turned into its default string with any dot
-                                        // replaced by a comma, then parsed in the current culture.
-                                        objOTA2.RateAmountMessages.RateAmountMessage[i].Rates[0].BaseByGuestAmts[iArr].AmountAfterTax = decimal.Parse(String.Format("{0}", bd.Preis).Replace('.', ','));
+                                        // Preis is turned into its string and parsed back, both
+                                        // in the invariant culture.
+                                        objOTA2.RateAmountMessages.RateAmountMessage[i].Rates[0].BaseByGuestAmts[iArr].AmountAfterTax = decimal.Parse(String.Format(CultureInfo.InvariantCulture, "{0}", bd.Preis), NumberStyles.Float, CultureInfo.InvariantCulture);
                                         objOTA2.RateAmountMessages.RateAmountMessage[i].Rates[0].BaseByGuestAmts[iArr].AmountAfterTaxSpecified = true;
 
                                         // The age range 0 to 0 is sent as adult code 10. Any other
@@ -1785,6 +1795,8 @@ namespace OTAHNS
                             }
                             catch (Exception)
                             {
+                                objOTA2.RateAmountMessages.RateAmountMessage[i] = null;
+                                bGroupFailed = true;
                             }
                         }
 
@@ -1794,9 +1806,9 @@ namespace OTAHNS
                         xs1.Serialize(m_writer1, objOTA2);
                         string sXMLOut = m_writer1.ToString();
 
-                        // On success every entry of the block is marked done, the past ones
-                        // included. On failure none is marked.
-                        if (!this.doRequest(sXMLOut, DRATATRA_URL_DATA, false).Erroneous)
+                        // On success, when every group was built, every entry of the block is
+                        // marked done, the past ones included. Otherwise none is marked.
+                        if (!this.doRequest(sXMLOut, DRATATRA_URL_DATA, false).Erroneous && !bGroupFailed)
                         {
                             foreach (myAccomodation.OtaPreiseStruct ps in parray)
                             {

@@ -38,6 +38,7 @@ namespace myAccomodation
             // Keeps the last four digits, for example 1230042 % 10000 = 42. Negative ids stay
             // negative.
             Z_ENDE_ID = String.Format("{0}", ((int)fdh.get("maxbon") % 10000));
+            NAME = (string)fdh.get("firma1");
             STRASSE = (string)fdh.get("Strasse");
             PLZ = (string)fdh.get("Plz");
             ORT = (string)fdh.get("Ort");

@@ -27,7 +27,7 @@ namespace myAccomodation
 
         /// <summary>
         /// An exception, such as a failed cast, stops filling at that field. Fields after it keep
-        /// their initial values, for example TSE_TANR "0".
+        /// their initial values, for example TSE_TANR "0", and TSE_TA_FEHLER names the exception type.
         /// </summary>
         public TseTransaktionenStruct(FormDataHandler fdh)
         {
@@ -67,8 +67,9 @@ namespace myAccomodation
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                TSE_TA_FEHLER = ex.GetType().Name;
             }
         }
 

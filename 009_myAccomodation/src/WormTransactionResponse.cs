@@ -72,6 +72,7 @@ namespace myAccomodation
 
             byte[] rxBuffer = new byte[count];
             System.Runtime.InteropServices.Marshal.Copy(bi, rxBuffer, 0, count);
+            System.GC.KeepAlive(this);
 
             string sb64 = System.Convert.ToBase64String(rxBuffer);
             return sb64;
@@ -90,6 +91,7 @@ namespace myAccomodation
 
             byte[] rxBuffer = new byte[count];
             System.Runtime.InteropServices.Marshal.Copy(bi, rxBuffer, 0, count);
+            System.GC.KeepAlive(this);
 
             string sb64 = System.Convert.ToBase64String(rxBuffer);
             return sb64;

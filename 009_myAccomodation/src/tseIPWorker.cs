@@ -311,7 +311,12 @@ namespace myAccomodation
                                             }
                                         }
 
-                                        if (m_f.ttd.bInited)
+                                        if (!bSuccess && m_f.ttd.bInited)
+                                        {
+                                            bSuccess = m_f.ttd.startTransaction("");
+                                        }
+
+                                        if (bSuccess)
                                         {
                                             string finedat = sVorgangsdaten;
                                             bSuccess = m_f.ttd.finishTransaction(finedat);
@@ -472,6 +477,9 @@ namespace myAccomodation
                                         bGesamt = false;
                                     }
 
+
+                                    state.m_sWaehrung2 = null;
+                                    state.m_sWaehrung3 = null;
 
                                     if (sPakete.Length > 11)
                                     {
@@ -641,7 +649,10 @@ namespace myAccomodation
                                                 if (slZahlArtSorter.ContainsKey(state.m_sZahlart2))
                                                 {
                                                     slWaehrungSorter = slZahlArtSorter[state.m_sZahlart2];
-                                                    slWaehrungSorter.Add(sWaehrungData, sZahlungData);
+                                                    if (slWaehrungSorter.ContainsKey(sWaehrungData))
+                                                        slWaehrungSorter[sWaehrungData] = addBetrag(slWaehrungSorter[sWaehrungData], state.m_sZBetrag2, sZahlungData);
+                                                    else
+                                                        slWaehrungSorter.Add(sWaehrungData, sZahlungData);
                                                 }
                                                 else
                                                 {
@@ -667,7 +678,10 @@ namespace myAccomodation
                                                 if (slZahlArtSorter.ContainsKey(state.m_sZahlart3))
                                                 {
                                                     slWaehrungSorter = slZahlArtSorter[state.m_sZahlart3];
-                                                    slWaehrungSorter.Add(sWaehrungData, sZahlungData);
+                                                    if (slWaehrungSorter.ContainsKey(sWaehrungData))
+                                                        slWaehrungSorter[sWaehrungData] = addBetrag(slWaehrungSorter[sWaehrungData], state.m_sZBetrag3, sZahlungData);
+                                                    else
+                                                        slWaehrungSorter.Add(sWaehrungData, sZahlungData);
                                                 }
                                                 else
                                                 {
@@ -757,6 +771,17 @@ namespace myAccomodation
                         }
                     }
                 }
+                if (bytesRead == 0)
+                {
+                    handler.Close();
+                    m_dClientCount--;
+                    if (state.m_sClient != null && m_f.m_htClientStates.ContainsKey(state.m_sClient) && m_f.m_htClientStates[state.m_sClient] == state)
+                    {
+                        m_f.m_htClientStates.Remove(state.m_sClient);
+                        m_f.addEvent($"{state.m_sClient} hat die Verbindung getrennt", System.Diagnostics.EventLogEntryType.Warning);
+                    }
+                    return;
+                }
                 Thread.Sleep(200);
                 handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state);
             }
@@ -819,6 +844,24 @@ namespace myAccomodation
         private static string getPart(string[] parts, int index)
         {
             return index < parts.Length ? parts[index] : string.Empty;
+        }
+
+        /// <summary>
+        /// A second payment of the same type and currency is added to the first one's amount, as
+        /// TSEDataStruct.addZahlung does, so "10.00:Unbar" and 5.00 give "15.00:Unbar". An amount
+        /// that is not a number is appended as its own payment instead.
+        /// </summary>
+        private static string addBetrag(string sZahlung, string sBetrag, string sNeueZahlung)
+        {
+            string[] sTeile = sZahlung.Split(':');
+            double dAlt, dNeu;
+            if (double.TryParse(sTeile[0].Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dAlt)
+                && double.TryParse(sBetrag.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dNeu))
+            {
+                sTeile[0] = (dAlt + dNeu).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                return string.Join(":", sTeile);
+            }
+            return sZahlung + "_" + sNeueZahlung;
         }
 
         private void SendResult(Socket handler, string data)

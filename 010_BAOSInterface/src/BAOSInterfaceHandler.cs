@@ -58,7 +58,7 @@ namespace BAOSInterface
 
         public void schalten(ushort id, bool bVal)
         {
-            // Errors are swallowed, so a failed switch goes unreported.
+            // Errors are not thrown; a failed switch is recorded in m_sLastError.
             try
             {
                 Connector c = connect(id);
@@ -66,8 +66,9 @@ namespace BAOSInterface
                 dp.set1BitControl(true, bVal);
                 release(c);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_sLastError = String.Format("Fehler beim Schalten: {0}", ex.ToString());
             }
         }
         public bool isAktiv(ushort id)

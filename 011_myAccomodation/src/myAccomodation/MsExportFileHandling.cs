@@ -28,8 +28,9 @@ namespace myAccomodation
             catch(Exception ex)
             {
                 m_LastError = ex.ToString();
-                // The error is only shown here; sw stays null.
+                // The error is shown here and passed on to the caller; sw stays null.
                 MessageBox.Show(m_LastError, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                throw;
             }
         }
 

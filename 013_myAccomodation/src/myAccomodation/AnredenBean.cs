@@ -153,6 +153,11 @@ namespace myAccomodation
 		
 			}
 
+			if (rdr != null)
+			{
+				rdr.Close();
+			}
+
 			return data;
 		}
 
@@ -178,6 +183,11 @@ namespace myAccomodation
 				data.Lastchange   = ((fdh.get("lastchange") != null) && (fdh.get("lastchange") != System.DBNull.Value)) ? (DateTime)fdh.get("lastchange") : DateTime.MinValue;
 				data.LastchangeUser = ((fdh.get("lastchangeuser") != null) && (fdh.get("lastchangeuser") != System.DBNull.Value)) ? (int)fdh.get("lastchangeuser") : 0;
 				data.Status    = (int)fdh.get("status");		
+			}
+
+			if (rdr != null)
+			{
+				rdr.Close();
 			}
 
 			return data;

@@ -80,9 +80,9 @@ namespace myAccomodation
 			Abgerechnet = (int)dbf[14].getValue();
 			Externalid = (string)dbf[15].getValue();
 			GruppeId = (int)dbf[16].getValue();
-            ReservierungBis = (DateTime)dbf[17].getValue();
+            ReservierungBis = dbf[17].getValue() != null ? (DateTime)dbf[17].getValue() : Constants.MIN_DATE_VALUE;
             CheckInZaehlerstand = (double)dbf[18].getValue();
-            // Only the two check-in and check-out dates accept null, which maps to
+            // Only ReservierungBis and the two check-in and check-out dates accept null, which maps to
             // Constants.MIN_DATE_VALUE. DBNull in any slot still fails the cast.
             CheckInDatum = dbf[19].getValue() != null ? (DateTime)dbf[19].getValue() : Constants.MIN_DATE_VALUE;
             CheckOutZaehlerstand = (double)dbf[20].getValue();

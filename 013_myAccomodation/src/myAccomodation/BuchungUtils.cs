@@ -295,10 +295,13 @@ namespace myAccomodation
                         }
                         // Jetzt die Belegung auf Storniert setzen...
                         belStruct = belBean.getBelegung(buchungposStruct.Belegungid);
-                        belStruct.Status            = 1;
-                        belStruct.Lastchangeuser    = dUserId;
-                        belStruct.Lastchange        = DateTime.Now;
-                        belBean.save(belStruct, belStruct.Id, DateTime.MinValue, DateTime.MinValue);
+                        if (belStruct != null)
+                        {
+                            belStruct.Status            = 1;
+                            belStruct.Lastchangeuser    = dUserId;
+                            belStruct.Lastchange        = DateTime.Now;
+                            belBean.save(belStruct, belStruct.Id, DateTime.MinValue, DateTime.MinValue);
+                        }
                     }
                
                     // jetzt die Belegung auf Storniert setzen...

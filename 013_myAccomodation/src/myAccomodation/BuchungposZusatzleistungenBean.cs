@@ -347,8 +347,9 @@ namespace myAccomodation
                     KontenSaldenBuchungenStruct saldoStruct = saldoBean.getSaldoBuchungOnBuchposZusatzid(id);
                     if (saldoStruct != null)
                     {
-                        // The balance amount is the negated total: GPreis 50 gives -50.
-                        saldoStruct.Betrag          = newdata.GPreis * -1;
+                        // For a deposit the balance amount is the negated total: GPreis 50 gives -50;
+                        // other accounts keep +50, as on insert.
+                        saldoStruct.Betrag          = saldoStruct.KontoId == Constants.KONTO_ANZAHLUNGEN ? newdata.GPreis * -1 : newdata.GPreis;
                         saldoStruct.Datum           = newdata.Lastchange;
                         saldoStruct.Bemerkung       = newdata.Beschreibung1;
                         saldoStruct.Lastchange      = newdata.Lastchange;

@@ -158,7 +158,7 @@ namespace myAccomodation
             else
             {
                 //insert
-                data = Util.getDbFields(12, new String[] { "id", "landid", "bezeichnung"}, null);
+                data = Util.getDbFields(3, new String[] { "id", "landid", "bezeichnung"}, null);
                 data[0].setValue(newdata.Id);
                 data[1].setValue(newdata.LandId);
                 data[2].setValue(newdata.Bezeichnung);

@@ -144,9 +144,9 @@ namespace myAccomodation
         {
             bool bret = false;
             dbfield[] data = null;
-            // Existence is checked through getLogin, which filters on STATUS_GUELTIG, so a stored
-            // row with another status counts as missing and leads to an insert.
-            if (getLogin(newdata.Id) != null)
+            // Any id above 0 is updated by id regardless of status, so a stored row is not inserted
+            // again; database.update inserts when no row has this id.
+            if (newdata.Id > 0)
             {
                 //update
                 keytype[] keyf = Util.getKeyField("id", newdata.Id);

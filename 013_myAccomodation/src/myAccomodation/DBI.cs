@@ -21,7 +21,7 @@ namespace myAccomodation
         /// </summary>
         public static dbfield[] getDbFields(PropertyInfo[] fieldnames, bool bExcludeId)
         {
-            dbfield[] dbf = new dbfield[bExcludeId ? fieldnames.Length - 1 : fieldnames.Length]; // for each field a db-field is needed
+            dbfield[] dbf = new dbfield[bExcludeId && Array.Exists(fieldnames, p => p.Name.ToLower().Equals("id")) ? fieldnames.Length - 1 : fieldnames.Length]; // for each field a db-field is needed
             int index = 0;
             for (int i = 0; i < fieldnames.Length; i++)
             {

@@ -590,7 +590,7 @@ namespace myAccomodation
             fields[8].setValue(newdata.Anreise);
             fields[9].setValue(newdata.Abreise);
 
-            return m_db.update(TABLENAME, fields,keytype);
+            return m_db2.update(TABLENAME, fields,keytype);
         }
 
         /// <summary>
@@ -642,12 +642,11 @@ namespace myAccomodation
                         gebtag = (DateTime)d.get("geburtsdatum");
 
                         // MIN_DATE_VALUE and 1900-01-01 both stand for an unknown birth date.
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1));
 
                         // This check is needed because the query ORs all six birthday columns. The
                         // guest's own date may not match even though a companion's does.
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             // With an empty first name, the key falls back to last name and birth
@@ -688,10 +687,9 @@ namespace myAccomodation
                     {
                         gebtag = (DateTime)d.get("b1gebdatum");
 
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) ||  gebtag.Equals(new DateTime(1900,1,1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) ||  gebtag.Equals(new DateTime(1900,1,1));
 
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             if (d.get("o1v") != null && ((string)d.get("o1v")).Length > 0)
@@ -723,10 +721,9 @@ namespace myAccomodation
                     {
                         gebtag = (DateTime)d.get("b2gebdatum");
 
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1));
 
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             if (d.get("o2v") != null && ((string)d.get("o2v")).Length > 0)
@@ -759,10 +756,9 @@ namespace myAccomodation
                     {
                         gebtag = (DateTime)d.get("b3gebdatum");
 
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1));
 
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             if (d.get("o3v") != null && ((string)d.get("o3v")).Length > 0)
@@ -794,10 +790,9 @@ namespace myAccomodation
                     {
                         gebtag = (DateTime)d.get("b4gebdatum");
 
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1));
 
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             if (d.get("o4v") != null && ((string)d.get("o4v")).Length > 0)
@@ -829,10 +824,9 @@ namespace myAccomodation
                     {
                         gebtag = (DateTime)d.get("b5gebdatum");
 
-                        if (gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1)))
-                            continue;
+                        bool bUnbekannt = gebtag.Equals(Constants.MIN_DATE_VALUE) || gebtag.Equals(new DateTime(1900, 1, 1));
 
-                        if (gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
+                        if (!bUnbekannt && gebtag.Month == dtDatum.Month && gebtag.Day == dtDatum.Day)
                         {
                             string h = "";
                             if (d.get("o5v") != null && ((string)d.get("o5v")).Length > 0)

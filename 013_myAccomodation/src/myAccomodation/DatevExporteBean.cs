@@ -135,8 +135,8 @@ namespace myAccomodation
         /// </summary>
         public bool save(DatevExporteStruct newdata)
         {
-            // Passes id 0, so this overload always inserts.
-            return save(newdata, 0);
+            // Passes newdata.Id, so an existing row is updated and otherwise a new one is inserted.
+            return save(newdata, newdata.Id);
         }
         
         /// <summary>

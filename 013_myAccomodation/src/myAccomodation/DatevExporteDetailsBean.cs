@@ -102,7 +102,7 @@ namespace myAccomodation
 
                 // The dbfs indexes 0 to 8 follow the order of the names array, so reordering the
                 // names means reordering the setValue calls too.
-                dbfs = Util.getDbFields(11, new String[] { "exportid", "rechid", "rechnr", "ausfertigung", "rechjahr", "bruttobetrag", "lastchange", "lastchangeuserid", "storniert" }, null);
+                dbfs = Util.getDbFields(9, new String[] { "exportid", "rechid", "rechnr", "ausfertigung", "rechjahr", "bruttobetrag", "lastchange", "lastchangeuserid", "storniert" }, null);
                 dbfs[0].setValue(newdata.ExportId);
                 dbfs[1].setValue(newdata.RechId);
                 dbfs[2].setValue(newdata.RechNr);
@@ -117,7 +117,7 @@ namespace myAccomodation
             }
             else
             {
-                dbfs = Util.getDbFields(11, new String[] { "exportid", "rechid", "rechnr", "ausfertigung", "rechjahr", "bruttobetrag", "lastchange", "lastchangeuserid", "storniert" }, null);
+                dbfs = Util.getDbFields(9, new String[] { "exportid", "rechid", "rechnr", "ausfertigung", "rechjahr", "bruttobetrag", "lastchange", "lastchangeuserid", "storniert" }, null);
                 dbfs[0].setValue(newdata.ExportId);
                 dbfs[1].setValue(newdata.RechId);
                 dbfs[2].setValue(newdata.RechNr);

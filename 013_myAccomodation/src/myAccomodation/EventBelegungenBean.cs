@@ -230,8 +230,8 @@ namespace myAccomodation
         /// <returns>true wenn erfolgreich, false sonst</returns>
         public bool save(EventBelegungenStruct newdata)
         {
-            // Passes id 0, so this overload always inserts a new row; newdata.Id is not consulted.
-            return save(newdata, 0);
+            // Passes newdata.Id, so an existing row is updated and otherwise a new row is inserted.
+            return save(newdata, newdata.Id);
         }
 
         /// <summary>

@@ -118,8 +118,8 @@ namespace myAccomodation
         /// <returns>true wenn erfolgreich, false sonst</returns>
         public bool save(EventKategorienStruct newdata)
         {
-            // Passes id 0, so this overload always inserts, whatever newdata.Id holds.
-            return save(newdata, 0);
+            // Passes newdata.Id, so an existing category with id>0 is updated.
+            return save(newdata, newdata.Id);
         }
 
         /// <summary>

@@ -316,8 +316,8 @@ namespace myAccomodation
         /// <returns>true wenn erfolgreich, false sonst</returns>
         public bool save(FeiertageStruct newdata)
         {
-            // Passes id 0, so this overload always inserts a new holiday.
-            return save(newdata, 0);
+            // Passes the Id of newdata, so an Id greater than zero updates and otherwise inserts.
+            return save(newdata, newdata.Id);
         }
 
         /// <summary>

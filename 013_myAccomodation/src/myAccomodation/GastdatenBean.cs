@@ -47,7 +47,7 @@ namespace myAccomodation
 				if(!gd.Gast){
 					gd.Gast = true;
 					gd.GastSeit = dtAnreise;
-					save(gd, gd.Id);
+					bSetGastFlag = save(gd, gd.Id);
 				}
 			}
 			
@@ -325,13 +325,13 @@ namespace myAccomodation
 			if(dAufenthalte > 0){
 				strSQL += " and id in (select bu.gastid from belegungen bel " +
 					"inner join buchungpos p on p.belegungid = bel.id " +
-					"inner join buchungen bu on bu.id = p.buchungid where bu.gastid > 0 and bel.bis < '" + 
+					"inner join buchungen bu on bu.id = p.buchungid where bu.storniert='01.01.1900' and bu.gastid > 0 and bel.bis < '" + 
 					DateTime.Today.ToShortDateString() + 
 					"' group by bu.gastid having COUNT(gastid) = " + string.Format("{0}", dAufenthalte) + ")";
 			}else if(!dtLastAufenthalt.Equals(Util.getMinDate())){
 				strSQL += " and id in (select bu.gastid from belegungen bel " +
 							"inner join buchungpos p on p.belegungid = bel.id " +
-							"inner join buchungen bu on bu.id = p.buchungid where bu.gastid > 0 and '" + 
+							"inner join buchungen bu on bu.id = p.buchungid where bu.storniert='01.01.1900' and bu.gastid > 0 and '" + 
 							dtLastAufenthalt.ToShortDateString() + 
 							"' between bel.von and bel.bis group by bu.gastid having COUNT(gastid) > 0)";
 			}
@@ -525,7 +525,7 @@ namespace myAccomodation
 			if(!buchungssperre){
 				strSQL += " and buchungssperre=0";
 			}
-			if(!werbesperre){
+			if(!werbesperre && (adresseVollstaendig || emailVorhanden)){
 				// Requires consent for the requested channel. With both options set, post or email
 				// consent is enough.
 				strSQL += " and (";
@@ -619,8 +619,6 @@ namespace myAccomodation
 							// comparison is exact and case-sensitive.
 							if(htEmail.ContainsKey(gd.EMail)){
 								continue;
-							}else{
-								htEmail.Add(gd.EMail, gd.Id);
 							}
 						}
 						// For these filters only the presence of the guest id counts, not the
@@ -654,6 +652,9 @@ namespace myAccomodation
 						}
 						if(htGastmerkmal != null && !htGastmerkmal.ContainsKey(gd.Id)){
 							continue;
+						}
+						if(emailVorhanden){
+							htEmail.Add(gd.EMail, gd.Id);
 						}
 						lstGast.Add(gd.Id);
 					} while (fd.next());

@@ -190,7 +190,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireNeuesAngebot(database db, int mandantid, int gastid, int angebotid, int userid)
@@ -209,7 +209,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireNeueReservierung(database db, int mandantid, int gastid, int belegungid, int userid)
@@ -228,7 +228,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireReservierungStorniert(database db, int mandantid, int gastid, int belegungid, int userid)
@@ -247,7 +247,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireNeueBuchung(database db, int mandantid, int gastid, int belegungid, int userid)
@@ -266,7 +266,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireBuchungStorniert(database db, int mandantid, int gastid, int belegungid, int userid)
@@ -285,7 +285,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireGastAngereist(database db, int mandantid, int gastid, int buchungid, int userid)
@@ -304,7 +304,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireGastAbgereist(database db, int mandantid, int gastid, int buchungid, int userid)
@@ -323,7 +323,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireRechnungErstellt(database db, int mandantid, int gastid, int rechkopfid, int userid, string sNotiz)
@@ -342,7 +342,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireRechnungStorniert(database db, int mandantid, int gastid, int rechkopfid, int userid, bool bFehlerhaft, string sNotiz)
@@ -370,7 +370,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireZahlungseingang(database db, int mandantid, int gastid, int kassbuchid, int userid, string sNotiz)
@@ -389,7 +389,7 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
 		}
 
 		public static bool fireZahlungstorno(database db, int mandantid, int gastid, int kassbuchid, int userid, string sNotiz)
@@ -408,7 +408,23 @@ namespace myAccomodation
 			hs.Manuell = 0;
 			hs.MandantId = mandantid;
 
-			return hb.save(hs);
+			return saveAndClose(hb, hs);
+		}
+
+		private static bool saveAndClose(HistorieBean hb, HistorieStruct hs)
+		{
+			try
+			{
+				return hb.save(hs);
+			}
+			finally
+			{
+				if (hb.m_db != null)
+				{
+					hb.m_db.Close();
+					hb.m_db = null;
+				}
+			}
 		}
 
 		/// <summary>

@@ -131,8 +131,7 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Existence is checked by Id, but the update is keyed by BelegungId and Tag. It therefore
-        /// writes the row for that occupancy and day, which need not be the row with this Id.
+        /// Existence is checked by Id, and the update is keyed by Id as well.
         /// </summary>
         public bool save(HousekeepingStruct newdata)
         {
@@ -144,9 +143,7 @@ namespace myAccomodation
 
             if (old != null)  //gefunden, also Update
             {
-                // Tag becomes a key value through the same culture-dependent short date string as
-                // in get(belegungid, tag).
-                keytype[] keys = Util.getKeyFields(2, new string[] { "belegungid", "tag" }, new string[] { newdata.BelegungId.ToString(), newdata.Tag.ToShortDateString() });
+                keytype[] keys = Util.getKeyFields(1, new string[] { "id" }, new string[] { newdata.Id.ToString() });
 
                 fields = Util.getDbFields(13, new string[13] { "tag", "buchungid", "belegungid", "leid", "gastinfo", "mobilerfasst", "reinigunguserid", "reinigungstart", "reinigungende", "notiz", "status", "lastchange", "lastchangeuserid" });
 

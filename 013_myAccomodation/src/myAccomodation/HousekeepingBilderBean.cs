@@ -108,25 +108,23 @@ namespace myAccomodation
 
             if (old == null)
             {
-                fields = Util.getDbFields(7, new string[7] { "id", "vorgangart", "vorgangid", "bild", "status", "lastchange", "lastchangeuserid" });
+                fields = Util.getDbFields(6, new string[6] { "vorgangart", "vorgangid", "bild", "status", "lastchange", "lastchangeuserid" });
 
-                fields[0].setValue(newdata.Id);
-                fields[1].setValue(newdata.Vorgangart);
-                fields[2].setValue(newdata.VorgangId);
-                fields[3].setValue(newdata.Bild);
-                fields[4].setValue(newdata.Status);
-                fields[5].setValue(newdata.LastChange);
-                fields[6].setValue(newdata.LastChangeUserId);
+                fields[0].setValue(newdata.Vorgangart);
+                fields[1].setValue(newdata.VorgangId);
+                fields[2].setValue(newdata.Bild);
+                fields[3].setValue(newdata.Status);
+                fields[4].setValue(newdata.LastChange);
+                fields[5].setValue(newdata.LastChangeUserId);
 
                 // Each field gets an explicit SQL type for the parameterised insert. VarBinary
                 // lets the picture bytes go in as binary data.
-                fields[0].setType(System.Data.SqlDbType.Int);
-                fields[1].setType(System.Data.SqlDbType.VarChar);
-                fields[2].setType(System.Data.SqlDbType.Int);
-                fields[3].setType(System.Data.SqlDbType.VarBinary);
-                fields[4].setType(System.Data.SqlDbType.Int);
-                fields[5].setType(System.Data.SqlDbType.DateTime);
-                fields[6].setType(System.Data.SqlDbType.Int);
+                fields[0].setType(System.Data.SqlDbType.VarChar);
+                fields[1].setType(System.Data.SqlDbType.Int);
+                fields[2].setType(System.Data.SqlDbType.VarBinary);
+                fields[3].setType(System.Data.SqlDbType.Int);
+                fields[4].setType(System.Data.SqlDbType.DateTime);
+                fields[5].setType(System.Data.SqlDbType.Int);
 
                 bret = m_db.insertWithParameters(TABLENAME, fields);
 

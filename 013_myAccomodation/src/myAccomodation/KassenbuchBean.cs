@@ -384,14 +384,34 @@ namespace myAccomodation
                 int[] arKonten = { newdata.Zahlkonto, newdata.Zahlkonto2, newdata.Zahlkonto3 };
                 double[] arNBetraege = { newdata.Zahlbetrag, newdata.Zahlbetrag2, newdata.Zahlbetrag3 };
                 double[] arBetraege = null; ;
+                int[] arAltKonten = null;
                 if (existdata != null)
                 {
+                    arAltKonten = new int[] { existdata.Zahlkonto, existdata.Zahlkonto2, existdata.Zahlkonto3 };
                     arBetraege = new double[]{ existdata.Zahlbetrag,
                         existdata.Zahlbetrag2,
                         existdata.Zahlbetrag3};
                 }
                 for (int i = 0; i < arKonten.Length; i++)
                 {
+                    // A slot that moved to another account or was cleared gives its old amount
+                    // back to the old account; the new account then gets the full new amount.
+                    if (arAltKonten != null && arAltKonten[i] != arKonten[i])
+                    {
+                        if (arAltKonten[i] > 0)
+                        {
+                            kss = ksb.getSaldo(arAltKonten[i], newdata.MandantId);
+                            if (kss != null)
+                            {
+                                kss.Sollbestand -= arBetraege[i];
+                                kss.Lastchange = newdata.Lastchange;
+                                kss.Lastchangeuser = newdata.LastchangeUserId;
+                                kss.generateHash();
+                                ksb.save(kss);
+                            }
+                        }
+                        arBetraege[i] = 0;
+                    }
                     // An account number of 0 or less marks an unused slot.
                     if (arKonten[i] > 0)
                     {

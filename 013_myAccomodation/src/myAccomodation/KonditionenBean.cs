@@ -586,7 +586,10 @@ namespace myAccomodation
                                 schnittKondition.Id = 0;
                                 schnittKondition.RatePlanCode = newdata.RatePlanCode;
                             }
-                            liSave.Add(schnittKondition);
+                            if (newdata.Bis.CompareTo(k.Bis) != 0)
+                            {
+                                liSave.Add(schnittKondition);
+                            }
                             schnittKondition = new KonditionenStruct(k);
                             schnittKondition.Von = newdata.Bis.AddDays(1);
                             schnittKondition.Id = 0;
@@ -594,7 +597,10 @@ namespace myAccomodation
                             {
                                 schnittKondition.RatePlanCode = newdata.RatePlanCode;
                             }
-                            liSave.Add(schnittKondition);
+                            if (newdata.Bis.CompareTo(k.Bis) < 0)
+                            {
+                                liSave.Add(schnittKondition);
+                            }
                         }
                         else
                         {

@@ -65,7 +65,7 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Returns the first row whose internal account and tax rate match, or null when none does.
+        /// Returns the first row whose client id, internal account and tax rate match, or null when none does.
         /// </summary>
         public Konten4ExportStruct getKonto(int mandantid, int kontointern, double dblSteuersatz)
         {
@@ -73,7 +73,7 @@ namespace myAccomodation
             // InvariantCulture writes the rate with a '.' separator. Under a German culture 19.5
             // would format as "19,5" and split into two SQL values. The comparison is exact, so
             // the stored rate must equal the formatted value.
-            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL(String.Format(CultureInfo.InvariantCulture, "select * from {0} where kontointern = {1} and steuersatz= {2}", TABLENAME, kontointern, dblSteuersatz)));
+            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL(String.Format(CultureInfo.InvariantCulture, "select * from {0} where mandantid = {1} and kontointern = {2} and steuersatz= {3}", TABLENAME, mandantid, kontointern, dblSteuersatz)));
             if (fdh.check())
             {
                 data = new Konten4ExportStruct();

@@ -197,12 +197,18 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Changes only the status and bypasses save(), so the balance's Sollbestand keeps this
+        /// Sets the deleted status through save(), so the balance's Sollbestand drops this
         /// posting's amount.
         /// </summary>
         public Boolean delete(int id)
         {
-            return m_db.execute(String.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
+            KontenSaldenBuchungenStruct data = getSaldoBuchung(id);
+            if (data == null)
+            {
+                return m_db.execute(String.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
+            }
+            data.Status = Constants.STATUS_GELOESCHT;
+            return save(data);
         }
 
         public Boolean save(KontenSaldenBuchungenStruct newdata)
@@ -274,17 +280,28 @@ namespace myAccomodation
                 }
 
                 // Example: changing a posting from 50 to 80 adds 30. Saving it as deleted
-                // subtracts the stored 50. A new posting adds its full amount. This subtraction
-                // repeats on every save with the deleted status.
+                // subtracts the stored 50. A new posting adds its full amount. A posting that is
+                // already deleted counts as 0.
                 if (olddata != null)
                 {
-                    if (newdata.Status == Constants.STATUS_GELOESCHT)
+                    Double oldbetrag = (olddata.Status == Constants.STATUS_GELOESCHT) ? 0.0 : olddata.Betrag;
+                    Double newbetrag = (newdata.Status == Constants.STATUS_GELOESCHT) ? 0.0 : newdata.Betrag;
+                    if (olddata.KontoId != newdata.KontoId || olddata.MandantId != newdata.MandantId)
                     {
-                        saldostruct.Sollbestand = saldostruct.Sollbestand - olddata.Betrag;
+                        KontenSaldenStruct oldsaldo = saldbean.getSaldo(olddata.KontoId, olddata.MandantId);
+                        if (oldsaldo != null)
+                        {
+                            oldsaldo.Sollbestand = oldsaldo.Sollbestand - oldbetrag;
+                            oldsaldo.Lastchange = newdata.Lastchange;
+                            oldsaldo.Lastchangeuser = newdata.Lastchangeuser;
+                            oldsaldo.generateHash();
+                            saldbean.save(oldsaldo);
+                        }
+                        saldostruct.Sollbestand = saldostruct.Sollbestand + newbetrag;
                     }
                     else
                     {
-                        saldostruct.Sollbestand = saldostruct.Sollbestand + (newdata.Betrag - olddata.Betrag);
+                        saldostruct.Sollbestand = saldostruct.Sollbestand + (newbetrag - oldbetrag);
                     }
                 }
                 else

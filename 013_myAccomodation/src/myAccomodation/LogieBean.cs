@@ -288,7 +288,7 @@ namespace myAccomodation
                     if (bGo)
                     {
                         // Update
-                        keytype[] key = Util.getKeyField("kuerzel", newdata.Kuerzel);
+                        keytype[] key = Util.getKeyField("id", data.Id);
 
                         feldInhalt = Util.getDbFields(24, new string[] { "mandantid", "kuerzel", "bezeichnung", "lastchange", "lastchangeuser",
                                         "status", "standard", "abdatum1", "preis1", "abdatum2", "preis2", "abdatum3", "preis3", "konto",

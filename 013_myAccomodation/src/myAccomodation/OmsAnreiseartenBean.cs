@@ -148,9 +148,9 @@ namespace myAccomodation
         }
         public bool save(OmsAnreiseartenStruct newdata)
         {
-            // Passes id 0, so newdata.Id plays no part in the lookup. An entry with id 0 for the
-            // mandant is updated; otherwise a new row is inserted.
-            return save(newdata, 0, (int)newdata.MandantId);
+            // Passes newdata.Id, so an existing entry with that id for the mandant is updated;
+            // otherwise a new row is inserted.
+            return save(newdata, newdata.Id, (int)newdata.MandantId);
         }
         public bool save(OmsAnreiseartenStruct newdata, int id, int mandantid)
         {

@@ -148,9 +148,9 @@ namespace myAccomodation
         }
         public bool save(OmsAufenthaltsgruendeStruct newdata)
         {
-            // Passes id 0, so the lookup ignores newdata.Id. A stored entry with id 0 for that
+            // Looks up newdata.Id. A stored entry with that id for that
             // mandant is updated; otherwise a row is inserted.
-            return save(newdata, 0, (int)newdata.MandantId);
+            return save(newdata, newdata.Id, (int)newdata.MandantId);
         }
         public bool save(OmsAufenthaltsgruendeStruct newdata, int id, int mandantid)
         {

@@ -147,9 +147,9 @@ namespace myAccomodation
         }
         public bool save(OmsAufmerksamStruct newdata)
         {
-            // Passes id 0, so newdata.Id is not used to find an existing row. An entry with id 0
-            // for that mandant is updated; anything else is inserted.
-            return save(newdata, 0, newdata.MandantId);
+            // Passes newdata.Id, so an existing row with that id for the mandant is updated;
+            // anything else is inserted.
+            return save(newdata, newdata.Id, newdata.MandantId);
         }
         public bool save(OmsAufmerksamStruct newdata, int id, int mandantid)
         {

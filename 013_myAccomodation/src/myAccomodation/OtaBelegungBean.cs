@@ -190,6 +190,7 @@ namespace myAccomodation
                         item.MandantId = ms1.MandantId;
                         item.Status = 2;
                         item.LeistungId = ms1.Leistungid;
+                        item.BelegungTransfered = "";
 
 
                         item.Lastchange = DateTime.Now;

@@ -34,8 +34,8 @@ namespace myAccomodation
     }
 
     /// <summary>
-    /// Each instance uses its own database object built from the caller's connection string. That
-    /// object is closed only by the finalizer, at garbage collection.
+    /// Each instance uses the caller's database object. That object belongs to the caller and is
+    /// closed by the caller.
     /// </summary>
     public class OtaCompleteTransferBean
     {
@@ -44,13 +44,12 @@ namespace myAccomodation
 
         public OtaCompleteTransferBean(database db)
         {
-            m_db = new database(db.getConnectionString());
+            m_db = db;
         }
 
         ~OtaCompleteTransferBean()
         {
-            if (m_db != null)
-                m_db.Close();
+            // m_db belongs to the caller and is closed by the caller.
         }
 
         private static String escapeSql(String value)

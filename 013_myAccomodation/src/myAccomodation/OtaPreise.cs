@@ -388,6 +388,8 @@ namespace myAccomodation
                 DateTime dtVon = Util.cloneDate(preis.Von);
                 DateTime dtBis = Util.cloneDate(preis.Bis);
                 double basePrice = preis.Preis;
+                // Person variant prices already saved in this call; each is saved for all mappings at once.
+                HashSet<string> expandedPrices = new HashSet<string>();
 
                 foreach (OtaMappingStruct map in list)
                 {
@@ -479,7 +481,8 @@ namespace myAccomodation
                                                         List<PreisStruct> lP = prBean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, preis.Von, preis.Bis, pers, newdata.Arrangementid);
                                                         foreach (PreisStruct pP in lP)
                                                         {
-                                                            save(pP, dUserId, bDRATATRARecalcMode, false);
+                                                            if (expandedPrices.Add(String.Format("{0}|{1}|{2}|{3}", pP.Anzpers, pP.Von, pP.Bis, pP.Betrag)))
+                                                                save(pP, dUserId, bDRATATRARecalcMode, false);
                                                         }
                                                     }
                                                 }
@@ -511,11 +514,11 @@ namespace myAccomodation
                                                 // segment that just ended.
                                                 preis.Preis = preis.Preis + tmpBasePrice * preis.AnzPers;
                                                 preis.Von = Util.cloneDate(startDt);
-                                                // The segment ends two days before the changed day,
-                                                // and the next one starts one day before it.
-                                                // Example: a change on day 6 writes days 1 to 4 and
-                                                // starts the next segment on day 5.
-                                                preis.Bis = day.Subtract(new TimeSpan(2, 0, 0, 0));
+                                                // The segment ends the day before the changed day,
+                                                // and the next one starts on the changed day.
+                                                // Example: a change on day 6 writes days 1 to 5 and
+                                                // starts the next segment on day 6.
+                                                preis.Bis = day.Subtract(new TimeSpan(1, 0, 0, 0));
 
                                                 if (!this.save(preis, 0))
                                                 {
@@ -543,7 +546,8 @@ namespace myAccomodation
                                                                 List<PreisStruct> lP = prBean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, preis.Von, preis.Bis, pers, newdata.Arrangementid);
                                                                 foreach (PreisStruct pP in lP)
                                                                 {
-                                                                    save(pP, dUserId, bDRATATRARecalcMode, false);
+                                                                    if (expandedPrices.Add(String.Format("{0}|{1}|{2}|{3}", pP.Anzpers, pP.Von, pP.Bis, pP.Betrag)))
+                                                                        save(pP, dUserId, bDRATATRARecalcMode, false);
                                                                 }
                                                             }
                                                         }
@@ -551,7 +555,7 @@ namespace myAccomodation
                                                 }      
                                                 // Start the next segment, track its price, and reset
                                                 // the amount for the next row.
-                                                startDt = day.Subtract(new TimeSpan(1, 0, 0, 0));
+                                                startDt = Util.cloneDate(day);
                                                 tmpBasePrice = otherBaseprice;
                                                 preis.Preis = basePrice;
                                             }
@@ -559,7 +563,7 @@ namespace myAccomodation
                                         // Writes the last segment with the price of the final day.
                                         // If no change was found, startDt is still dtVon, and this
                                         // row covers the whole period.
-                                        if (!startDt.Equals(dtBis))
+                                        if (startDt.CompareTo(dtBis) <= 0)
                                         {
                                             preis.Preis = preis.Preis + otherBaseprice * preis.AnzPers;
                                             preis.Von = Util.cloneDate(startDt);
@@ -591,7 +595,8 @@ namespace myAccomodation
                                                             List<PreisStruct> lP = prBean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, preis.Von, preis.Bis, pers, newdata.Arrangementid);
                                                             foreach (PreisStruct pP in lP)
                                                             {
-                                                                save(pP, dUserId, bDRATATRARecalcMode, false);
+                                                                if (expandedPrices.Add(String.Format("{0}|{1}|{2}|{3}", pP.Anzpers, pP.Von, pP.Bis, pP.Betrag)))
+                                                                    save(pP, dUserId, bDRATATRARecalcMode, false);
                                                             }
                                                         }
                                                     }
@@ -639,7 +644,8 @@ namespace myAccomodation
                                         List<PreisStruct> lP = prBean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, preis.Von, preis.Bis, pers, newdata.Arrangementid);
                                         foreach (PreisStruct pP in lP)
                                         {
-                                            save(pP, dUserId, bDRATATRARecalcMode, false);
+                                            if (expandedPrices.Add(String.Format("{0}|{1}|{2}|{3}", pP.Anzpers, pP.Von, pP.Bis, pP.Betrag)))
+                                                save(pP, dUserId, bDRATATRARecalcMode, false);
                                         }
                                     }
                                 }

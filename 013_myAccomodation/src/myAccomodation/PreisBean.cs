@@ -447,7 +447,7 @@ namespace myAccomodation
             // If the arrangement prices like another one (SelberPreisWie), these are the other
             // arrangement's rows. The copies made below keep that arrangementid, so it is that
             // arrangement's prices that get rewritten.
-            prlist = preisbean.getPreise(newdata.Preisgruppeid,newdata.Leistungid,newdata.Anznaechte,newdata.Von,newdata.Bis,newdata.Anzpers,newdata.Arrangementid);
+            prlist = preisbean.getPreise(newdata.Preisgruppeid,newdata.Leistungid,newdata.Anznaechte,newdata.Von,newdata.Bis.AddDays(1),newdata.Anzpers,newdata.Arrangementid);
 
             if (prlist.Count == 0) {
                 // da keine vorhanden gehen wir davon aus das erstmalig eingesehen wird
@@ -470,7 +470,7 @@ namespace myAccomodation
                 pb.init(pdata);    
 
 
-                prlist = preisbean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, newdata.Von, newdata.Bis, newdata.Anzpers, newdata.Arrangementid);
+                prlist = preisbean.getPreise(newdata.Preisgruppeid, newdata.Leistungid, newdata.Anznaechte, newdata.Von, newdata.Bis.AddDays(1), newdata.Anzpers, newdata.Arrangementid);
             }
 
             prstruct = null;

@@ -61,6 +61,7 @@ namespace myAccomodation
 
             if (fdh.check()) {
                 s = new PreiseinheitenStruct();
+                s.Id = (int)fdh.get("id");
                 s.Bezeichnung = (string)fdh.get("bezeichnung");
                 s.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value) ? (DateTime)fdh.get("lastchange") : DateTime.MinValue;
                 s.LastchangeUser = (fdh.get("lastchangeuser") != null && fdh.get("lastchangeuser") != DBNull.Value) ? (int)fdh.get("lastchangeuser") : 0;

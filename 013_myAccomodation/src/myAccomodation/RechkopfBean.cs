@@ -539,7 +539,7 @@ namespace myAccomodation
                 while (dtr.next());
             }
 
-            sql = string.Format("select rk.* from {1} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rp.referenz = 'zusatzleistungen.id') and (bp.leistungseinheitid={0})", dLeistungseinheitid, TABLENAME);
+            sql = string.Format("select rk.* from {1} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rp.referenz = 'buchungpos_zusatzleistungen.id') and (bp.leistungseinheitid={0})", dLeistungseinheitid, TABLENAME);
             dtr = new FormDataHandler(m_db.dtrSelectSQL(sql));
             if (dtr.check())
             {
@@ -597,11 +597,11 @@ namespace myAccomodation
 
             if (dGastId == 0)
             {
-                sql = string.Format("select rk.* from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid and rp.referenz='zusatzleistungen.id' inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0)", TABLENAME);
+                sql = string.Format("select rk.* from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid and rp.referenz='buchungpos_zusatzleistungen.id' inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0)", TABLENAME);
             }
             else
             {
-                sql = string.Format("select rk.* from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid and rp.referenz='zusatzleistungen.id' inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0) and (rk.gastid={1})", TABLENAME, dGastId);
+                sql = string.Format("select rk.* from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid and rp.referenz='buchungpos_zusatzleistungen.id' inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0) and (rk.gastid={1})", TABLENAME, dGastId);
             }
 
             dtr = new FormDataHandler(m_db.dtrSelectSQL(sql));
@@ -671,11 +671,11 @@ namespace myAccomodation
 
             if (dGastId == 0)
             {
-                sql = string.Format("select sum(rk.bruttobetrag) as bruttosumme from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0)", TABLENAME);
+                sql = string.Format("select sum(bruttobetrag) as bruttosumme from {0} where id in (select rk.id from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0))", TABLENAME);
             }
             else
             {
-                sql = string.Format("select sum(rk.bruttobetrag) as bruttosumme from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0) and (rk.gastid={1})", TABLENAME, dGastId);
+                sql = string.Format("select sum(bruttobetrag) as bruttosumme from {0} where id in (select rk.id from {0} as rk inner join rechpos as rp on rk.id = rp.rechkopfid inner join buchungpos_zusatzleistungen as p on p.id = rp.referenzid inner join buchungpos as bp on p.buchungid = bp.buchungid where (p.status=2) and (rp.status=0) and (bp.status=0) and (rk.status=0) and (rk.kassbuchid=0) and (rk.gastid={1}))", TABLENAME, dGastId);
             }
 
             rows = m_db.aSelectSQL(sql);

@@ -275,6 +275,7 @@ namespace myAccomodation
                     rpk.Postext2 = rp.Postext2;
                     rpk.Postext3 = rp.Postext3;
                     rpk.Rechkopfid = rp.Rechkopfid;
+                    rpk.KontoId = rp.KontoId;
                     rpk.putVars();
                     ht.Add(rp.Key, rpk);
                 }

@@ -143,7 +143,8 @@ namespace myAccomodation
 			dbfield[] df=m_db.aSelectSQL("select max(id) from "+TABLENAME);
 			if(df!=null && df.Length>0)
 			{
-				temp=(int)df[0].getValue()+1;
+				object maxId=df[0].getValue();
+				temp=(maxId==null || maxId is DBNull) ? 1 : (int)maxId+1;
 			}
 			
 			return temp;

@@ -585,7 +585,7 @@ namespace myAccomodation
             if (fdh.check())
             {
                 //note: this enables the schriftverkehrsanzeige to skip over deleted documents
-                if ((int)fdh.get("status") == 1)
+                if ((int)fdh.get("status") == 1 && (int)fdh.get("id") != dId)
                 {
                     // The recursive call repeats the index lookup for the new id and may switch
                     // databases again.

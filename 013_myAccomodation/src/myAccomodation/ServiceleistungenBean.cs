@@ -461,9 +461,9 @@ namespace myAccomodation
                     }
                     if (wegravieren)
                     {
-                        // The update is matched on kuerzel, and status is taken from newdata, so
-                        // an overwritten deleted row takes newdata's status.
-                        keys = Util.getKeyField("kuerzel", newdata.Kuerzel);
+                        // The update is matched on the found row's id, and status is taken from
+                        // newdata, so an overwritten deleted row takes newdata's status.
+                        keys = Util.getKeyField("id", gast.Id);
                         fields = Util.getDbFields(12, new string[] { "mandantid", "kuerzel", "bezeichnung", "standard", "preis", "berechnung", "abdatum", "bisdatum", "konto", "lastchange", "lastchangeuser", "status" });
                         fields[0].setValue(newdata.MandantId);
                         fields[1].setValue(newdata.Kuerzel);

@@ -415,10 +415,14 @@ namespace myAccomodation
                         einheitBez = string.Format("{0:00}.{1:00}.", dt.Day, dt.Month);
                     }
 
-                    // es wird immer nur der neue Umsatz hinzugefuegt
+                    // der Umsatz wird je Einheit aufsummiert
                     if (!sdval.ContainsKey(einheitBez))
                     {
                         sdval.Add(einheitBez, struk.Umsatz);
+                    }
+                    else
+                    {
+                        sdval[einheitBez] += struk.Umsatz;
                     }
                 } while (fdh.next());
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace myAccomodation
 {
@@ -61,10 +62,10 @@ namespace myAccomodation
         public TSESettingsStruct getOnMandantId(int mandantid)
         {
             TSESettingsStruct result = null;
-            // The date comes from Today and the time from Now, both formatted for the current
-            // culture. The database must read that format for the comparison to hold.
+            // The current date and time are written in the culture-independent ISO 8601 form,
+            // so the database reads the same value on every machine.
             FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL("select * from " + TABLENAME + " where mandantid = " + mandantid.ToString() + " and " +
-                "abdatum <= '" + DateTime.Today.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + "' " +
+                "abdatum <= '" + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                 "order by abdatum desc"));
             if (fdh.check())
             {

@@ -34,7 +34,7 @@ namespace myAccomodation
 
 	}
 
-	public class WerbetexteBean
+	public class WerbetexteBean : IDisposable
 	{
 
 		private database m_db = null;
@@ -49,6 +49,14 @@ namespace myAccomodation
 		{
 			if (m_db != null)
 				this.m_db.Close();
+		}
+
+		public void Dispose()
+		{
+			if (m_db != null)
+				this.m_db.Close();
+			m_db = null;
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>

@@ -22,10 +22,11 @@ namespace myAccomodation
 	{
 		private database m_db = null;
 		private string TABLENAME = "werbetextarten";
+		private string m_connectionString = null;
 
 		public WerbetextartenBean(database db)
 		{
-			this.m_db = new database(db.getConnectionString());
+			this.m_connectionString = db.getConnectionString();
 		}
 
 		~WerbetextartenBean()
@@ -42,17 +43,26 @@ namespace myAccomodation
 			List<WerbetextartStruct> data = new List<WerbetextartStruct>();
 			WerbetextartStruct wsrs = null;
 
-			FormDataHandler fdhWerbetextarten = new FormDataHandler(this.m_db.dtrSelectSQL("select * from " + TABLENAME));
-			if (fdhWerbetextarten.check())
+			this.m_db = new database(this.m_connectionString);
+			try
 			{
-				do
+				FormDataHandler fdhWerbetextarten = new FormDataHandler(this.m_db.dtrSelectSQL("select * from " + TABLENAME));
+				if (fdhWerbetextarten.check())
 				{
-					wsrs = new WerbetextartStruct();
-					wsrs.Id = (int)fdhWerbetextarten.get("id");
-					// id and bezeichnung are cast directly, so a NULL in either column throws.
-					wsrs.Bezeichnung = (string)fdhWerbetextarten.get("bezeichnung");
-					data.Add(wsrs);
-				} while (fdhWerbetextarten.next());
+					do
+					{
+						wsrs = new WerbetextartStruct();
+						wsrs.Id = (int)fdhWerbetextarten.get("id");
+						// id and bezeichnung are cast directly, so a NULL in either column throws.
+						wsrs.Bezeichnung = (string)fdhWerbetextarten.get("bezeichnung");
+						data.Add(wsrs);
+					} while (fdhWerbetextarten.next());
+				}
+			}
+			finally
+			{
+				this.m_db.Close();
+				this.m_db = null;
 			}
 			return data;
 		}

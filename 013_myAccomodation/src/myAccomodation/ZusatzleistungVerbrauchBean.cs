@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace myAccomodation
 {
@@ -90,10 +91,9 @@ namespace myAccomodation
             dbfield[] df = m_db.aSelectSQL("select max(wert) as mw from " + TABLENAME + " where zaehlernr='" + sqlText(sZaehler) + "'");
             if (df != null && df.Length > 0)
             {
-                // The value is read as a string and its dots are replaced by commas, e.g. "123.5"
-                // becomes "123,5". That parses as 123.5 only under a culture with a comma as its
-                // decimal separator.
-                maxZs = df[0].getValue() != null ? double.Parse(((string)df[0].getValue()).Replace(".",",")) : 0;
+                // The value is converted to double; text values are read with a dot as decimal
+                // separator, e.g. "123.5" becomes 123.5.
+                maxZs = df[0].getValue() != null ? Convert.ToDouble(df[0].getValue(), CultureInfo.InvariantCulture) : 0;
             }
             return maxZs;
         }

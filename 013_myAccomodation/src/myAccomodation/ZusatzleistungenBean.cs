@@ -277,9 +277,9 @@ namespace myAccomodation
             back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != (Object)DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
             back.LastchangeUser = (fdh.get("lastchangeuser") != null && fdh.get("lastchangeuser") != (Object)DBNull.Value ? (Int32)fdh.get("lastchangeuser") : 0);
             back.Status = (Int32)fdh.get("status");
-            // Unlike the columns above, checkverbrauch is compared only against null, not against
+            // Like the columns above, checkverbrauch is compared against null and against
             // DBNull.
-            back.CheckVerbrauch = (fdh.get("checkverbrauch") != null ? (Int32)fdh.get("checkverbrauch") : 0);
+            back.CheckVerbrauch = (fdh.get("checkverbrauch") != null && fdh.get("checkverbrauch") != (Object)DBNull.Value ? (Int32)fdh.get("checkverbrauch") : 0);
            
             return back;
         }

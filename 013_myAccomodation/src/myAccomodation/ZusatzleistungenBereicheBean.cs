@@ -77,6 +77,7 @@ namespace myAccomodation
             if (fdh.check())
             {
                 abteilung = new ZLBereicheStruct();
+                abteilung.Id = (int)fdh.get("id");
                 abteilung.Bezeichnung = (string)fdh.get("bezeichnung");
                 abteilung.Lastchange = fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue;
                 abteilung.LastchangeUser = fdh.get("lastchangeuser") != null && fdh.get("lastchangeuser") != DBNull.Value ? (int)fdh.get("lastchangeuser") : 0;

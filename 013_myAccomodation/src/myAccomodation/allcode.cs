@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Security.Cryptography;
+using System.Globalization;
 using myAccomodation;
 
 namespace myAccomodation
@@ -70,12 +71,12 @@ namespace myAccomodation
         
         /// <summary>
         /// Static so callers can use it with their own database. Setting appreg=1 is what
-        /// getAppUserBuchungen filters on. DateTime.Now is written into the SQL text in the current
-        /// culture's date format.
+        /// getAppUserBuchungen filters on. DateTime.Now is written into the SQL text in the sortable
+        /// ISO date format, independent of the current culture.
         /// </summary>
         public static void updateAppUsageOnBuchung(database db, int id)
         {
-			db.execute(string.Format("update {0} set appreg=1, applastping='{1}' where id={2}", "buchungen", DateTime.Now, id));
+			db.execute(string.Format("update {0} set appreg=1, applastping='{1}' where id={2}", "buchungen", DateTime.Now.ToString("s", CultureInfo.InvariantCulture), id));
         }
 		
 		/// <summary>
@@ -179,9 +180,9 @@ namespace myAccomodation
             FormDataHandler dbh = null;
 			if(mandantid > 0)
 			{
-				// Because of the inner join, a booking appears once for each of its positions with
-				// this mandantid, and bookings without such a position are left out.
-				dbh = new FormDataHandler(m_db.dtrSelectSQL("select b.* from " + TABLENAME + " b inner join buchungpos p on b.id = p.buchungid where b.gastid = " + gastid + " and p.mandantid = " + mandantid));
+				// A booking appears once if it has at least one position with this mandantid, and
+				// bookings without such a position are left out.
+				dbh = new FormDataHandler(m_db.dtrSelectSQL("select b.* from " + TABLENAME + " b where b.gastid = " + gastid + " and b.id in (select p.buchungid from buchungpos p where p.mandantid = " + mandantid + ")"));
 			}
 			else
 			{

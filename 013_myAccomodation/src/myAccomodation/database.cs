@@ -175,6 +175,11 @@ namespace myAccomodation
                 ok = false;
             }
 
+            finally
+            {
+                m_con.Close();
+            }
+
             return ok;
         }
 
@@ -711,6 +716,7 @@ namespace myAccomodation
             if( Open())
             {
                 SqlDataAdapter da = new SqlDataAdapter("SET LANGUAGE German;" + sSQL, m_con);
+                SqlCommandBuilder cb = new SqlCommandBuilder(da);
                 da.Update(newds);
                 Close();
             }

@@ -110,7 +110,7 @@ namespace myAccomodation
 
             DirtyValsStruct dvs = null;
 
-            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL("select * from " + TABLENAME));
+            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL(String.Format("select * from {0} where ip='{1}'", TABLENAME, sqlText(sIP))));
             if (fdh.check())
             {
                 do

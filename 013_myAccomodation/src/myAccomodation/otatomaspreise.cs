@@ -476,6 +476,7 @@ namespace myAccomodation
             if (newdata.Anznaechte > 1) return true;
 
             OtaTomasPreiseStruct otdata = new OtaTomasPreiseStruct();
+            bool bReturn = false;
 
             ArrangementBean arBean = new ArrangementBean(this.m_db);
             ArrangementStruct apdata = arBean.getArrangement(newdata.Arrangementid);
@@ -530,6 +531,7 @@ namespace myAccomodation
 
                 OtaTomasMappingBean otmBean = new OtaTomasMappingBean(m_db);
                 List<OtaTomasMappingStruct> lsmapping = otmBean.getMappingOnLeistungid(otdata.LeistungId);
+                bReturn = true;
 
                 // With no mapping for the service no row is written.
                 if (lsmapping != null && lsmapping.Count > 0)
@@ -541,12 +543,12 @@ namespace myAccomodation
                         if (otmData.Preisgruppe == newdata.Preisgruppeid)
                         {
                             otdata.Rate = otmData.Rate;
-                            this.save(otdata);
+                            bReturn = this.save(otdata) && bReturn;
                         }
                     }
                 }
             }
-            return false;
+            return bReturn;
         }
 
         /// <summary>

@@ -100,6 +100,7 @@ namespace myAccomodation
             ods.RefId = RefId;
 			ods.Satzart = Satzart;
 			ods.Status = Status;
+			ods.SendElektrGastkartenEMail = SendElektrGastkartenEMail;
 			ods.Testzugang = Testzugang;
 			ods.WieOft = WieOft;
 
@@ -236,6 +237,7 @@ namespace myAccomodation
 			{
 				// Herausfinden wie groß die Klassifizierungen sein soll
 				bool[] exist;
+				ArrayList neue = new ArrayList();
 
 				// Anzahl alter Belegung subtrahieren
 				if (GruppeKlassifizierung0 > 0)
@@ -374,6 +376,10 @@ namespace myAccomodation
 						GruppeKlassifizierungAnzahl9 += (int) de.Value;
 						exist[9] = true;
 					}
+					else
+					{
+						neue.Add(de);
+					}
 				}
 
 				// Get rid of empty fields
@@ -428,9 +434,29 @@ namespace myAccomodation
 						}
 					}
 				}
+
+				foreach (DictionaryEntry de in neue)
+				{
+					retValue = true;
+					setzeFreienSlot((int)de.Key, (int)de.Value);
+				}
 			}
 
 			return retValue;
+		}
+
+		private void setzeFreienSlot(int klass, int anzahl)
+		{
+			if (GruppeKlassifizierung0 == 0) { GruppeKlassifizierung0 = klass; GruppeKlassifizierungAnzahl0 = anzahl; }
+			else if (GruppeKlassifizierung1 == 0) { GruppeKlassifizierung1 = klass; GruppeKlassifizierungAnzahl1 = anzahl; }
+			else if (GruppeKlassifizierung2 == 0) { GruppeKlassifizierung2 = klass; GruppeKlassifizierungAnzahl2 = anzahl; }
+			else if (GruppeKlassifizierung3 == 0) { GruppeKlassifizierung3 = klass; GruppeKlassifizierungAnzahl3 = anzahl; }
+			else if (GruppeKlassifizierung4 == 0) { GruppeKlassifizierung4 = klass; GruppeKlassifizierungAnzahl4 = anzahl; }
+			else if (GruppeKlassifizierung5 == 0) { GruppeKlassifizierung5 = klass; GruppeKlassifizierungAnzahl5 = anzahl; }
+			else if (GruppeKlassifizierung6 == 0) { GruppeKlassifizierung6 = klass; GruppeKlassifizierungAnzahl6 = anzahl; }
+			else if (GruppeKlassifizierung7 == 0) { GruppeKlassifizierung7 = klass; GruppeKlassifizierungAnzahl7 = anzahl; }
+			else if (GruppeKlassifizierung8 == 0) { GruppeKlassifizierung8 = klass; GruppeKlassifizierungAnzahl8 = anzahl; }
+			else if (GruppeKlassifizierung9 == 0) { GruppeKlassifizierung9 = klass; GruppeKlassifizierungAnzahl9 = anzahl; }
 		}
 
 		int id = 0;

@@ -165,8 +165,8 @@ namespace myAccomodation
 
 
         /// <summary>
-        /// Maps the current row onto a new struct. Every column except lastchange and
-        /// lastchangeuserid is cast directly, so it must be non-NULL and of the cast type, or
+        /// Maps the current row onto a new struct. Every column except lastchange, lastchangeuserid
+        /// and sendelektrgastkartenemail is cast directly, so it must be non-NULL and of the cast type, or
         /// InvalidCastException is thrown. hemailerlaubt must come back as a bool.
         /// </summary>
         private OmsDatenStruct assignValues(ref FormDataHandler fdh)
@@ -258,9 +258,8 @@ namespace myAccomodation
             // lastchangeuserid becomes 0.
             os.Lastchange = fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue;
             os.LastchangeUserId = fdh.get("lastchangeuserid") != null && fdh.get("lastchangeuserid") != DBNull.Value ? (int)fdh.get("lastchangeuserid") : 0;
-            // sendelektrgastkartenemail is written by save but not read here. A loaded form
-            // therefore carries the struct's own default for SendElektrGastkartenEMail, and saving
-            // the form again writes that default.
+            // sendelektrgastkartenemail is stored as 1 or 0; a null or DBNull value becomes false.
+            os.SendElektrGastkartenEMail = fdh.get("sendelektrgastkartenemail") != null && fdh.get("sendelektrgastkartenemail") != DBNull.Value && Convert.ToBoolean(fdh.get("sendelektrgastkartenemail"));
             os.RefId = (int)fdh.get("refid");
             return os;
         }

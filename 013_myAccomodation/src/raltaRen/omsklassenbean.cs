@@ -84,8 +84,8 @@ namespace myAccomodation
 
         public bool save(OmsKlassenStruct newdata)
         {
-            // With id 0 this updates class 0 of the tenant if it exists, and otherwise inserts.
-            return save(newdata, 0, newdata.MandantId);
+            // Updates the class with newdata.Id of the tenant if it exists, and otherwise inserts.
+            return save(newdata, newdata.Id, newdata.MandantId);
         }
 
         public bool save(OmsKlassenStruct newdata, int id, int mandantid)

@@ -392,11 +392,12 @@ namespace myAccomodation
 											if(dFruehstueckspreis > 0)
 											{
 												// The breakfast line reuses the revenue line's
-												// object, keeping its flag, and is mapped with the
-												// reduced VAT rate.
+												// object, with its flag set again from the gross
+												// sign, and is mapped with the reduced VAT rate.
 												kstruct = konten4ExportBean.getKonto(rechkopf.Mandantid, iKontoIdVP, Constants.MWST_RED_1);
 												if(kstruct!=null)
 												{
+													buchung.Kennzeichen = dTrueBetrag<0 ? "H" : "S";
 													buchung.Betrag = String.Format("{0:0.00}", Math.Abs(dFruehstueckspreis));
 													buchung.Gegenkonto = String.Format("{0}", kstruct.KontoExtern);
 													dt = rechkopf.Lastchange;

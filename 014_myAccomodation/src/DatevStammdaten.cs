@@ -144,7 +144,7 @@ namespace myAccomodation
             for (int i = 0; i < dfs.Length; i++)
             {
                 if (dfs[i].name.Length > 0)
-                    sb.Append("\"").Append(dfs[i].value).Append("\";");
+                    sb.Append("\"").Append((dfs[i].value ?? "").Replace("\"", "\"\"")).Append("\";");
                 else
                     sb.Append(";");
             }

@@ -626,6 +626,7 @@ namespace OTADirs21
                         update.DateTime = DateTime.Now;
                         update.Property_id = Login.propertyID;
                         update.ProductUpdates = new List<ProductUpdates>();
+                        bool groupFailed = false;
 
                         foreach(DictionaryEntry de in htPreise)
                         { 
@@ -759,7 +760,7 @@ namespace OTADirs21
                             }
                             catch (Exception e)
                             {
-
+                                groupFailed = true;
                             }
                         }
 
@@ -770,9 +771,9 @@ namespace OTADirs21
 
                         UpdateResponse response = new UpdateResponse();
                         response = JsonConvert.DeserializeObject<UpdateResponse>(ret);
-                        // On "Success" every record of the group is marked done, including ones
-                        // already marked as past.
-                        if (response.Status.Equals("Success"))
+                        // On "Success", when every price group was built, every record of the
+                        // group is marked done, including ones already marked as past.
+                        if (!groupFailed && response.Status.Equals("Success"))
                         {
                             foreach (OtaPreiseStruct ops4 in listaOpsAct)
                             {
@@ -1136,6 +1137,7 @@ namespace OTADirs21
             string sException = "";
 
             string ret = doRequest("reservations", json, ref sException);
+            ret = Encoding.UTF8.GetString(Encoding.Default.GetBytes(ret));
             ReservationResponse response = new ReservationResponse();
             response = JsonConvert.DeserializeObject<ReservationResponse>(ret);
             
@@ -1169,10 +1171,10 @@ namespace OTADirs21
 
                     foreach (Reservation reservation in response.Reservations)
                     {
-                        // confirm ends up holding the save result of the last room that reached a
-                        // save. A room skipped by a date parse error leaves the previous value.
-                        // The reservation is committed back only when confirm is true.
-                        bool confirm = false;
+                        // confirm stays true only while every room is saved. A room skipped by a
+                        // date parse error clears it. The reservation is committed back only when
+                        // confirm is true.
+                        bool confirm = reservation.Rooms.Count > 0;
                         foreach (RoomElement room in reservation.Rooms)
                         {
                             booking = new OtaBuchungenStruct();
@@ -1213,6 +1215,7 @@ namespace OTADirs21
                             {
                                 // A room with an unparsable arrival or departure date is skipped
                                 // without saving.
+                                confirm = false;
                                 continue;
                             }
                             try
@@ -1221,6 +1224,7 @@ namespace OTADirs21
                             }
                             catch (FormatException x)
                             {
+                                confirm = false;
                                 continue;
                             }
 
@@ -1344,13 +1348,13 @@ namespace OTADirs21
                                     booking.BelegungId = oldBuchung.BelegungId;
                                     booking.BuchungId = oldBuchung.BuchungId;
 
-                                    confirm = otaBuchungenBean.save(booking);
+                                    confirm &= otaBuchungenBean.save(booking);
                                 }
                                 else
                                 {
                                     booking.Status4Work = Constants.OTA_STATUS_NEW_TOINSERT;
                                     booking.Status4Show = Constants.OTA_STATUS_OPEN;
-                                    confirm = otaBuchungenBean.save(booking);
+                                    confirm &= otaBuchungenBean.save(booking);
                                 }
                             }
                             else
@@ -1365,7 +1369,7 @@ namespace OTADirs21
                                     // A cancellation also keeps the earlier service id, not the
                                     // one just mapped from the room.
                                     booking.LeistungId = oldBuchung.LeistungId;
-                                    confirm = otaBuchungenBean.save(booking);
+                                    confirm &= otaBuchungenBean.save(booking);
                                 }
                                 else
                                 {
@@ -1373,7 +1377,7 @@ namespace OTADirs21
                                     // shows up for processing.
                                     booking.Status4Work = Constants.OTA_STATUS_STORNO_TODO;
                                     booking.Status4Show = Constants.OTA_STATUS_OPEN;
-                                    confirm = otaBuchungenBean.save(booking);
+                                    confirm &= otaBuchungenBean.save(booking);
                                 }
                             }
                         }

@@ -24,8 +24,8 @@ namespace myAccomodationConfigWrite
             sSettingFile = sSettFile;
        
 
-            // Path and file name are joined without a separator, so sPath must end with one.
-            if (File.Exists(sUserDir+sSettingFile))
+            // Path and file name are joined with Path.Combine, so sPath may omit the trailing separator.
+            if (File.Exists(Path.Combine(sUserDir, sSettingFile)))
             {
                 einst = readXML();
             }
@@ -48,7 +48,7 @@ namespace myAccomodationConfigWrite
         public Einstellungen readXML()
         {
             XmlSerializer deserializer = new XmlSerializer(typeof(Einstellungen));
-            FileStream reader = new FileStream(sUserDir + sSettingFile, FileMode.Open);
+            FileStream reader = new FileStream(Path.Combine(sUserDir, sSettingFile), FileMode.Open);
       
             if (reader != null)
             {

@@ -783,7 +783,7 @@ namespace OTAHNS
                                                     }
                                                     if (profileInfo.Profile.Customer.Address != null && profileInfo.Profile.Customer.Address.Length > 0 && profileInfo.Profile.Customer.Address[0] != null)
                                                     {
-                                                        buchung.land = profileInfo.Profile.Customer.Address[0].CountryName.Value;
+                                                        buchung.land = profileInfo.Profile.Customer.Address[0].CountryName != null ? profileInfo.Profile.Customer.Address[0].CountryName.Value : null;
                                                         buchung.plz = profileInfo.Profile.Customer.Address[0].PostalCode;
                                                         buchung.ort = profileInfo.Profile.Customer.Address[0].CityName;
                                                         // The street comes from the street text, otherwise

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -675,7 +676,7 @@ namespace OTADorderel
                                                         && ht.ResGlobalInfo.Profiles[0].Profile.Customer.Address.Length > 0)
                                                     {
                                                         OTA_ResRetrieveRS.AddressType at = (OTA_ResRetrieveRS.AddressType)ht.ResGlobalInfo.Profiles[0].Profile.Customer.Address[0];
-                                                        obs.land = at.CountryName.Value;
+                                                        obs.land = at.CountryName != null ? at.CountryName.Value : null;
                                                         if (ht.ResGlobalInfo.Profiles[0].Profile.Customer.Address != null
                                                             && ht.ResGlobalInfo.Profiles[0].Profile.Customer.Address.Length > 0)
                                                         {
@@ -694,7 +695,11 @@ namespace OTADorderel
                                                             obs.land = at.CountryName.Code;
                                                         }
                                                     }
-                                                    obs.email = ht.ResGlobalInfo.Profiles[0].Profile.Customer.Email[0].Value;
+                                                    if (ht.ResGlobalInfo.Profiles[0].Profile.Customer.Email != null
+                                                        && ht.ResGlobalInfo.Profiles[0].Profile.Customer.Email.Length > 0)
+                                                    {
+                                                        obs.email = ht.ResGlobalInfo.Profiles[0].Profile.Customer.Email[0].Value;
+                                                    }
                                                     if (ht.ResGlobalInfo.Profiles[0].Profile.Customer.Telephone != null
                                                         && ht.ResGlobalInfo.Profiles[0].Profile.Customer.Telephone.Length > 0)
                                                     {
@@ -1114,7 +1119,7 @@ namespace OTADorderel
         /// <summary>
         /// Sends prices grouped by the lists returned by the bean. Rows that already ended are
         /// marked done without being sent. The others are grouped, and each group is sent as its
-        /// own request. When a request succeeds, every row of the current list is marked done.
+        /// own request. When a request succeeds, every row of the sent group is marked done.
         /// </summary>
         public void transferPreise(database db, int mandantid, BackgroundWorker bw, int anzahlMandanten)
         {
@@ -1231,13 +1236,11 @@ namespace OTADorderel
                                         {
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis] = new OTA_HotelRateAmountNotifRQ.RateUploadTypeBaseByGuestAmt();
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis].NumberOfGuests = string.Format("{0}", opx.AnzPers);
-                                            // The price is formatted with the current culture,
-                                            // each dot becomes a comma, and the result is parsed
-                                            // with the current culture again. A correct decimal
-                                            // therefore needs a culture with a comma as decimal
-                                            // separator. For example, 89.5 becomes "89,5", which
-                                            // parses back to 89.5.
-                                            rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis].AmountAfterTax = decimal.Parse(string.Format("{0}", opx.Preis).Replace('.', ','));
+                                            // The price is formatted and parsed with the invariant
+                                            // culture, so the result does not depend on the
+                                            // machine's decimal separator. For example, 89.5
+                                            // becomes "89.5", which parses back to 89.5.
+                                            rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis].AmountAfterTax = decimal.Parse(string.Format(CultureInfo.InvariantCulture, "{0}", opx.Preis), CultureInfo.InvariantCulture);
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis].AmountAfterTaxSpecified = true;
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].BaseByGuestAmts[ipBis].AgeQualifyingCode = "10";
                                             ipBis++;
@@ -1245,7 +1248,7 @@ namespace OTADorderel
                                         else
                                         {
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis] = new OTA_HotelRateAmountNotifRQ.RateUploadTypeAdditionalGuestAmount();
-                                            rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis].Amount = decimal.Parse(string.Format("{0}", opx.Preis).Replace('.', ','));
+                                            rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis].Amount = decimal.Parse(string.Format(CultureInfo.InvariantCulture, "{0}", opx.Preis), CultureInfo.InvariantCulture);
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis].AmountSpecified = true;
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis].AgeQualifyingCode = "8";
                                             rq.RateAmountMessages.RateAmountMessage[r].Rates[0].AdditionalGuestAmounts[iaBis].MinAge = string.Format("{0}", opx.AlterVon);
@@ -1261,12 +1264,11 @@ namespace OTADorderel
                                 string calendarXML = sw.ToString();
                                 calendarXML = calendarXML.Replace("xmlns=\"http://www.opentravel.org/OTA/2003/05\"", "xmlns=\"http://www.opentravel.org/OTA/2003/05\" xsi:schemaLocation=\"http://www.opentravel.org/OTA/2003/05 OTA_HotelRateAmountNotifRQ.xsd\"");
                                 OtaDorderelRequestReturn oorr = doRequest(calendarXML, DORDEREL_URL_DATA, false);
-                                // On success every row of the whole list is marked done, not just
-                                // this group.
+                                // On success every row of this group is marked done.
                                 if (!oorr.Erroneous)
                                 {
                                     // im OTA als uebertragen kennzeichnen
-                                    foreach (OtaPreiseStruct ops1 in ops)
+                                    foreach (OtaPreiseStruct ops1 in opsl)
                                     {
                                         ops1.Status = 1;
                                         opb.save(ops1, ops1.Id);
@@ -1502,7 +1504,7 @@ namespace OTADorderel
                                 orm.BookingRules[2].RestrictionStatus.Status = OTA_HotelBookingRuleNotifRQ.RestrictionStatusTypeStatus.Item0;
                                 orm.BookingRules[2].RestrictionStatus.StatusSpecified = true;
                             }
-                            else if (krs.anreiseWert == 0 && krs.abreiseWert == 0)
+                            else if (krs.anreiseWert != 1 && krs.abreiseWert != 1)
                             {
                                 orm.BookingRules = new OTA_HotelBookingRuleNotifRQ.BookingRulesTypeBookingRule[3];
 

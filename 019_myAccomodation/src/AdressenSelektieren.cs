@@ -718,15 +718,14 @@ namespace myAccomodation
                             // The whole trimmed postcode is tried first. If that fails, the text
                             // before the first space is used, so "8020 X" yields 8020. The
                             // fallback splits the untrimmed value, so a leading space gives an
-                            // empty first token. The FormatException from that reaches the outer
-                            // catch, which ends the scan and returns the guests collected up to
-                            // that row.
+                            // empty first token. A first token that is not a number leaves num at
+                            // 0, so that guest is skipped and the scan goes on.
                             try
                             {
                                 num = int.Parse(plz.Trim());
                             } catch (FormatException)
                             {
-                                num = int.Parse(plz.Split(' ')[0]);
+                                int.TryParse(plz.Split(' ')[0], out num);
                             }
                             // Postcodes are compared as numbers, so leading zeros vanish. "01067"
                             // becomes 1067 and matches a range typed as 01000 to 01999, which

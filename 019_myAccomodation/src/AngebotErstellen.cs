@@ -1186,7 +1186,7 @@ namespace myAccomodation
                         ts = p.Bis.Subtract(von);
                         double dTl = ts.TotalDays + 1;
                         zws.von = von;
-                        zws.bis = p.Bis;
+                        zws.bis = p.Bis.AddDays(1);
                         zws.preis += (p.Betrag * dTl);
                     }
                     else if (bis.CompareTo(p.Von) >= 0 && bis.CompareTo(p.Bis) <= 0)
@@ -2100,6 +2100,10 @@ namespace myAccomodation
             System.Threading.Thread.Sleep(500);
             this.txZusatztext.Load(st.Text, TXTextControl.BinaryStreamType.WordprocessingML);
           }
+          else
+          {
+            txZusatztext.Text = "";
+          }
         }
 
         /// <summary>
@@ -2140,7 +2144,7 @@ namespace myAccomodation
                 si.Tag = l.Preisgruppe;
                 lvi.SubItems.Add(si);
                 si = new ListViewItem.ListViewSubItem();
-                si.Text = string.Format("{0:0.00} €", l.Tagespreis);
+                si.Text = string.Format("{0:0.00} €", l.Gesamtpreis);
                 lvi.SubItems.Add(si);
                 si = new ListViewItem.ListViewSubItem();
                 si.Text = l.ManuellerPreis == true ? "J" : "N";
@@ -2492,6 +2496,10 @@ namespace myAccomodation
         private void cbZLeistung_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Choosing a service overwrites both description boxes with the master texts.
+            if (cbZLeistung.SelectedItem == null)
+            {
+                return;
+            }
             ZusatzleistungenStruct zl = m_zlBean.getZusatzleistung(((ComboValue)cbZLeistung.SelectedItem).Value);
             tbZLBez1.Text = zl.Bezeichnung2;
             tbZLBez2.Text = zl.Bezeichnung3;

@@ -515,7 +515,7 @@ namespace myAccomodation
         /// <summary>
         /// Module handlers take effect at once in the database; Save and Cancel don't change them.
         /// Each module key has one row holding one workstation IP. Checking a box whose row names
-        /// another IP asks before taking that row over. Unchecking calls delete.
+        /// another IP asks before taking that row over. Unchecking calls delete when the row names this IP.
         /// </summary>
         private void otaModulEvleRex_CheckedChanged(object sender, EventArgs e)
         {
@@ -543,6 +543,10 @@ namespace myAccomodation
                             // Resetting the box raises this handler again, with Checked false.
                             cbOtaModulEvleRex.Checked = false;
                         }
+                    }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
                     }
                 }
                 if (bWrite)
@@ -599,6 +603,10 @@ namespace myAccomodation
                             bWrite = false;
                             cbOtaModulIRS.Checked = false;
                         }
+                    }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
                     }
                 }
                 if (bWrite)
@@ -661,6 +669,10 @@ namespace myAccomodation
                             cbTSEServermodul.Checked = false;
                         }
                     }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
+                    }
                 }
                 if (bWrite)
                 {
@@ -712,6 +724,10 @@ namespace myAccomodation
                             bWrite = false;
                             cbOtaModulDRATATRA.Checked = false;
                         }
+                    }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
                     }
                 }
                 if (bWrite)
@@ -766,6 +782,10 @@ namespace myAccomodation
                             cbAutoSicherung.Checked = false;
                         }
                     }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
+                    }
                 }
                 if (bWrite)
                 {
@@ -817,6 +837,10 @@ namespace myAccomodation
                             bWrite = false;
                             cbOtaModulDorderel.Checked = false;
                         }
+                    }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
                     }
                 }
                 if (bWrite)
@@ -882,6 +906,10 @@ namespace myAccomodation
                             bWrite = false;
                             cbOtaModulDirs21.Checked = false;
                         }
+                    }
+                    else if (!mws.IPAdresse.Equals(m_f.ArbeitsplatzIP))
+                    {
+                        bWrite = false;
                     }
                 }
                 if (bWrite)

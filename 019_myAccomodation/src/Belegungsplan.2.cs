@@ -269,7 +269,9 @@ namespace myAccomodation
             }
             catch (Exception fe)
             {
-                // return ohne weitere Information
+                // Fehler melden und Belegungsplan neu laden
+                MessageBox.Show("Fehler beim Ändern der Belegung: " + fe.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                aktualisiereTerminplan();
                 return;
             }
             finally

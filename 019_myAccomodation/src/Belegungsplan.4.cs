@@ -592,16 +592,16 @@ namespace myAccomodation
 			converted.action = "new";
 			converted.gast = new PciGast[1];
 			converted.gast[0] = new PciGast();
-			converted.gast[0].vorname = gast.Vorname;
-			converted.gast[0].nachname = gast.Nachname;
-			converted.tel = gast.Telefon;
-			converted.strasse = gast.Strasse;
-			converted.plz = gast.Plz;
-			converted.ort = gast.Ort;
-			converted.arbeitgeber = gast.Firma;
+			converted.gast[0].vorname = gast?.Vorname;
+			converted.gast[0].nachname = gast?.Nachname;
+			converted.tel = gast?.Telefon;
+			converted.strasse = gast?.Strasse;
+			converted.plz = gast?.Plz;
+			converted.ort = gast?.Ort;
+			converted.arbeitgeber = gast?.Firma;
 			// If both are set, the nationality's code overwrites the country of residence, so
 			// landIso ends up as the nationality.
-			if (gast.Landid > 0 || gast.Staatsangehid > 0)
+			if (gast != null && (gast.Landid > 0 || gast.Staatsangehid > 0))
 			{
 				LaenderBean laenderBean = new LaenderBean(m_db);
 				LaenderStruct laenderStruct = null;

@@ -14,6 +14,7 @@ namespace myAccomodation
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
         string sReport = "";
         string sDrucker = "";
+        bool bParamsRefreshed = false;
         public CrystalReport(MainForm f, string report)
         {
             this.InitializeComponent();
@@ -61,9 +62,13 @@ namespace myAccomodation
       
         public void addParameter(string sField, string sValue)
         {
-            // The report is refreshed before every single value, so with several parameters it
-            // refreshes once per call.
-            reportDocument1.Refresh();
+            // The report is refreshed only before the first value, so values set by earlier
+            // calls are kept.
+            if (!bParamsRefreshed)
+            {
+                reportDocument1.Refresh();
+                bParamsRefreshed = true;
+            }
             reportDocument1.SetParameterValue(sField, sValue);
             
         }

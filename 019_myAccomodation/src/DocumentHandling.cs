@@ -161,7 +161,7 @@ namespace myAccomodation
                                     string[] tags = { "u", "b", "strong", "em", "i" };
                                     for (int i = 0; i < tags.Length; i++)
                                     {
-                                        formatHtmlText(tags[i]);
+                                        formatHtmlText(tags[i], objCurText);
                                     }
 
                                 }
@@ -199,8 +199,8 @@ namespace myAccomodation
             {
                 do
                 {
-                    // The loop repeats until no occurrence remains. Each pass decodes one more of
-                    // each tag and entity, because replaceTag handles only the first match.
+                    // The loop repeats until no occurrence remains. replaceTag decodes every
+                    // match of each tag and entity.
                     txControl.Selection.Text = str2replace;
                     if (str2replace.Contains("<u>") || str2replace.Contains("<b>") || str2replace.Contains("<strong>") || str2replace.Contains("<em>") || str2replace.Contains("<i>"))
                     {
@@ -238,25 +238,29 @@ namespace myAccomodation
             return ret;
         }
         /// <summary>
-        /// Replaces only the first match in the frame and does not call Update. The caller updates
-        /// once after all tags are done.
+        /// Replaces every match in the frame and does not call Update. The caller updates once
+        /// after all tags are done.
         /// </summary>
         public bool replaceTag(string str2find, string str2replace, TextFrame tf)
         {
             bool ret = true;
-            if (tf.Find(str2find, 0, FindOptions.MatchCase) > -1)
+            int pos = tf.Find(str2find, 0, FindOptions.MatchCase);
+            while (pos > -1)
             {
                 tf.Selection.Text = str2replace;
+                pos = tf.Find(str2find, pos + str2replace.Length, FindOptions.MatchCase);
             }
             return ret;
         }
         public bool replaceTag(string str2find, string str2replace)
         {
             bool ret = true;
-            if (txControl.Find(str2find, 0, FindOptions.MatchCase) > -1)
+            int pos = txControl.Find(str2find, 0, FindOptions.MatchCase);
+            while (pos > -1)
             {
                 txControl.Selection.Text = str2replace;
                 txControl.Update();
+                pos = txControl.Find(str2find, pos + str2replace.Length, FindOptions.MatchCase);
             }
             return ret;
         }
@@ -317,6 +321,32 @@ namespace myAccomodation
                 }
             } while (pos1 > -1);
             return ret;
+        }
+
+        private bool formatHtmlText(string tag2find, TextFrame tf)
+        {
+            string starttag = "<" + tag2find + ">", endtag = "</" + tag2find + ">";
+            int pos1 = tf.Find(starttag, 0, FindOptions.MatchCase);
+            int pos2 = tf.Find(endtag, 0, FindOptions.MatchCase);
+            while (pos1 > -1 && pos2 > pos1)
+            {
+                pos2 += endtag.Length;
+                tf.Selection.Start = pos1 + starttag.Length;
+                tf.Selection.Length = pos2 - (pos1 + starttag.Length) - endtag.Length;
+                string str = tf.Selection.Text;
+                tf.Selection.Start = pos1;
+                tf.Selection.Length = pos2 - pos1;
+                if (tag2find.ToLower().Equals("b") || tag2find.Equals("strong"))
+                    tf.Selection.Bold = true;
+                else if (tag2find.ToLower().Equals("i") || tag2find.Equals("em"))
+                    tf.Selection.Italic = true;
+                else if (tag2find.ToLower().Equals("u"))
+                    tf.Selection.Underline = FontUnderlineStyle.Single;
+                tf.Selection.Text = str;
+                pos1 = tf.Find(starttag, 0, FindOptions.MatchCase);
+                pos2 = tf.Find(endtag, 0, FindOptions.MatchCase);
+            }
+            return true;
         }
 
         public void saveFile(string sFile)

@@ -532,6 +532,11 @@ namespace TXTextControl
             }
         }
 
+        /// <summary>Start and length of the selection; setting either selects from the new start or with the new length.</summary>
+        public int Start { get => tc.SelectionStart; set => tc.Select(value, 0); }
+
+        public int Length { get => tc.SelectedText.Length; set => tc.Select(tc.SelectionStart, value); }
+
         public bool Bold
         {
             get => (tc.SelectionFont?.Style & FontStyle.Bold) != 0;

@@ -360,7 +360,8 @@ namespace myAccomodation
 		                string id = dr.id;
 		                int belegungid = dr.pid;
 		
-		                if ((string)dr.ItemArray[5] == "")
+		                // event rows hold the event id in pid, not a booking id
+		                if ((string)dr.ItemArray[5] == "" || dr.bezeichnung.Equals(" - Ereignisse -"))
 		                {
 		                    return;
 		                }

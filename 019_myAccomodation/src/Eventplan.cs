@@ -311,13 +311,15 @@ namespace myAccomodation
                     if (currentTLI != null)
                     {
                         // erkennen ob es sich um eine Ereignisbuchung oder um eine Eventbuchung handelt
+                        System.Data.DataRow drItem = ((System.Data.DataRowView) currentTLI.DataRow).Row;
+                        if (drItem["bezeichnung"].ToString() == " - Ereignisse -")
+                            return;
                         int iEventID = ((belegungsplanDataSet.DataTable1Row)((System.Data.DataRowView) currentTLI.DataRow).Row).pid;
                         // Read before the dialog opens, because the refresh afterwards replaces
                         // all rows and items.
                         String temp = currentTLI.ParentRow.ParentRow.GroupCaption;
                         EventBuchen ebh = new EventBuchen(m_f, m_db);
-                        // pid holds the booking id for booking rows and the event id for event
-                        // rows, so this call receives both kinds of id.
+                        // Event rows have returned above, so pid holds a booking id here.
                         ebh.loadEventBuchung(iEventID);
                         try
                         {

@@ -141,9 +141,10 @@ namespace myAccomodation
         {
             this.m_eb.delete(eventid);
 
-            // After a delete the form still shows the old values, but with the id at 0 a later
-            // save creates a new event.
-            this.m_dCurrentEventId = 0;
+            // After deleting the event shown, the form still shows the old values, but with the
+            // id at 0 a later save creates a new event.
+            if (this.m_dCurrentEventId == eventid)
+                this.m_dCurrentEventId = 0;
 
             //Event aus flowpanel entfernen
             foreach (object obj in this.flowLayoutPanel1.Controls)

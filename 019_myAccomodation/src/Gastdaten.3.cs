@@ -473,6 +473,17 @@ namespace myAccomodation
                             this.btnDelete.Height);
         btnDelete.Show();
       }
+      else
+      {
+        buttonwidth               = this.btnReaktivieren.Width;
+        sub                       = currentItem.SubItems[4];
+        left                      = sub.Bounds.Left + 4;
+        btnReaktivieren.SetBounds(left + this.lvDokumente.Left,
+                                  sub.Bounds.Top + this.lvDokumente.Top - 2,
+                                  buttonwidth,
+                                  this.btnReaktivieren.Height);
+        btnReaktivieren.Show();
+      }
     }
 
     private void btnPrint_Click(object sender, EventArgs e)

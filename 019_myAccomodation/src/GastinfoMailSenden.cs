@@ -98,6 +98,7 @@ namespace myAccomodation
 							}
 							sQuery += string.Format("(Day(geburtsdatum)=Day('{0}') and MONTH(geburtsdatum)=Month('{0}'))", day.ToShortDateString());
 						}
+						sQuery = "(" + sQuery + ")";
 					}
 					fdh = new FormDataHandler(m_db.dtrSelectSQL(sSQL + sQuery));
 					if (fdh.check())
@@ -249,7 +250,7 @@ namespace myAccomodation
 							}
 							else
 							{
-								sQuery = string.Format("b.reservierung=1 and (b.reservierungBis between \'{0}\' and \'{1}\'", DateTime.Today.AddDays(m.Tage).ToShortDateString(), DateTime.Today.AddDays(m.TageBis).ToShortDateString());
+								sQuery = string.Format("b.reservierung=1 and (b.reservierungBis between \'{0}\' and \'{1}\')", DateTime.Today.AddDays(m.Tage).ToShortDateString(), DateTime.Today.AddDays(m.TageBis).ToShortDateString());
 							}
 						}
 						else if (m.Art == Constants.MAILING_NACH_RESERVIERUNGSFRIST)
@@ -287,6 +288,10 @@ namespace myAccomodation
 								sQuery = string.Format("b.reservierung=0 and bu.anzvbdatum <> \'01.01.1900\' and (bu.anzvbdatum between \'{0} 13:00:00\' and \'{1} 13:00:00\')", DateTime.Today.Subtract(new TimeSpan(m.TageBis,0,0,0)).ToShortDateString(), DateTime.Today.Subtract(new TimeSpan(m.Tage,0,0,0)).ToShortDateString());
 							}
 						}
+						if (m.Art != Constants.MAILING_NACH_BUCHUNG)
+						{
+							sQuery += " group by gastid,buchungid,vorname,nachname,firma,email,mailingprofilid,appreg";
+						}
 					}
 					if (m.Art == Constants.MAILING_VOR_ANREISE || m.Art == Constants.MAILING_NACH_ABREISE)
 					{
@@ -317,9 +322,9 @@ namespace myAccomodation
 							else
 							{
 								// Placeholder {1} is the lower bound (today minus TageBis) and {0}
-								// the upper bound (today plus Tage), both at 13:00. Example: Tage
-								// 1 and TageBis 5 give bis from today-5 13:00 to today+1 13:00.
-								sQuery = string.Format("t.bis >= \'{1} 13:00:00\' and t.bis <= \'{0} 13:00:00\'", DateTime.Today.AddDays(m.Tage).ToShortDateString(), DateTime.Today.Subtract(new TimeSpan(m.TageBis,0,0,0)).ToShortDateString());
+								// the upper bound (today minus Tage), both at 13:00. Example: Tage
+								// 1 and TageBis 5 give bis from today-5 13:00 to today-1 13:00.
+								sQuery = string.Format("t.bis >= \'{1} 13:00:00\' and t.bis <= \'{0} 13:00:00\'", DateTime.Today.Subtract(new TimeSpan(m.Tage,0,0,0)).ToShortDateString(), DateTime.Today.Subtract(new TimeSpan(m.TageBis,0,0,0)).ToShortDateString());
 							}
 						}
 					}

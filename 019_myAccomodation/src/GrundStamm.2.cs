@@ -212,10 +212,10 @@ namespace myAccomodation
 			// The row Tag holds the account number as a boxed int. For these four accounts only
 			// the tax rate may be edited. Number, name and group are still positioned and filled,
 			// so a save writes them back unchanged, but they stay hidden.
-			if (((int)hitTestInfo.Item.Tag == Constants.KONTO_ANZAHLUNGEN )
+			if (hitTestInfo.Item.Tag != null && (((int)hitTestInfo.Item.Tag == Constants.KONTO_ANZAHLUNGEN )
 				|| ((int)hitTestInfo.Item.Tag == Constants.KONTO_VERPFLEGUNG )
 				|| ((int)hitTestInfo.Item.Tag == Constants.KONTO_UEBERWEISUNG )
-				|| ((int)hitTestInfo.Item.Tag == Constants.KONTO_BARZAHLUNG)) 
+				|| ((int)hitTestInfo.Item.Tag == Constants.KONTO_BARZAHLUNG))) 
             {
                 isSpecialEntry=true;
             }
@@ -564,7 +564,7 @@ namespace myAccomodation
 			tbWerbeSourceBez.SetBounds(l + this.lvWerbesources.Left, 
 				sub.Bounds.Top + this.lvWerbesources.Top, w, sub.Bounds.Height);
 			tbWerbeSourceBez.Text = sub.Text;
-			tbWerbeSourceBez.Tag = (int)hitTestInfo.Item.Tag;
+			tbWerbeSourceBez.Tag = (hitTestInfo.Item.Tag==null)?(0):((int)hitTestInfo.Item.Tag);
 			tbWerbeSourceBez.Show();
 			tbWerbeSourceBez.Focus();			
 

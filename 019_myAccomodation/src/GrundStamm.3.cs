@@ -21,8 +21,8 @@ namespace myAccomodation
             sAnrede.Lastchange = DateTime.Now;
             sAnrede.LastchangeUser = m_f.m_userinfo.Id;
             sAnrede.Status = 0;
-            // A null Tag means a new record. Any other value is passed as the record id to update.
-            if (tbAnrede.Tag != null)
+            // A null Tag or the placeholder Tag 0 means a new record. A positive value is passed as the record id to update.
+            if (tbAnrede.Tag != null && (int)tbAnrede.Tag > 0)
             {
                 m_anreden.save(sAnrede, (int)tbAnrede.Tag);
             }
@@ -478,6 +478,7 @@ namespace myAccomodation
                 {
                     MessageBox.Show("Ausgewählter Wert kann nicht gespeichert werden, er steht nicht zur Auswahl!", "Hinweis",
                         MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
                 }
             }
             else

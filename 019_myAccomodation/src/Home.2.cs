@@ -537,11 +537,9 @@ namespace myAccomodation
                                         {
                                             // Day-based quantities count the days inclusively. For
                                             // example, 2 per day from the 10th to the 12th gives 2
-                                            // × 3 = 6. With no dates from the channel, both dates
-                                            // are the minimum value, so the factor is 1. This is
-                                            // computed before the dates fall back to the stay
-                                            // below.
-                                            bpzustmp.Anzahl = oss.Anzahl * (oss.Bis.Subtract(oss.Von).Days + 1);
+                                            // × 3 = 6. A date the channel did not send is taken
+                                            // from the stay, as for the dates set below.
+                                            bpzustmp.Anzahl = oss.Anzahl * ((oss.Bis.Equals(Constants.MIN_DATE_VALUE) ? bs.Bis : oss.Bis).Date.Subtract((oss.Von.Equals(Constants.MIN_DATE_VALUE) ? bs.Von : oss.Von).Date).Days + 1);
                                         }
                                         else
                                         {

@@ -468,10 +468,9 @@ namespace myAccomodation
                                 bposs.Preisgruppe = PreisgruppenBean.getStd(db, obs.MandantId);
                                 bposs.Serviceleistungid = ServiceleistungenBean.getStd(db, obs.MandantId);
                                 bposs.Status = 0;
-                                // The online total is spread over the nights. For example 500 / 4
-                                // = 125. On a same-day stay the night count is 0, and double
-                                // division then yields Infinity rather than throwing.
-                                bposs.Tagespreis = obs.Gesamtpreis / bposs.AnzNaechte;
+                                // Children are priced at zero. The whole channel price sits on
+                                // the adult position.
+                                bposs.Tagespreis = 0;
                                 bposs.FVAbgabe = 0;
                                 bposs.Gesamtpreis = bposs.Tagespreis;
                                 bposs.Leistungid = obs.LeistungId;

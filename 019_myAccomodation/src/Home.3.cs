@@ -436,10 +436,9 @@ namespace myAccomodation
                                 bps.Preisgruppe = PreisgruppenBean.getStd(db, obs.MandantId);
                                 bps.Serviceleistungid = ServiceleistungenBean.getStd(db, obs.MandantId);
                                 bps.Status = 0;
-                                // This is the per-night share of the channel total, e.g. 400 over
-                                // 4 nights gives 100. With zero nights the double division yields
-                                // Infinity or NaN rather than throwing.
-                                bps.Tagespreis = obs.Gesamtpreis / bps.AnzNaechte;
+                                // Children are priced at zero. The whole channel price sits on
+                                // the adult position.
+                                bps.Tagespreis = 0;
                                 bps.FVAbgabe = 0;
                                 bps.Gesamtpreis = bps.Tagespreis;
                                 bps.Leistungid = obs.LeistungId;

@@ -495,9 +495,9 @@ namespace myAccomodation
                                         {
                                             // For Preiseinheit 2 or 4 the quantity is multiplied
                                             // by the days from Von to Bis, counting both ends,
-                                            // e.g. 2 × (3 + 1) = 8. When both dates are
-                                            // MIN_DATE_VALUE the factor is 1.
-                                            bzls.Anzahl = (oss.Anzahl * (oss.Bis.Subtract(oss.Von).Days + 1));
+                                            // e.g. 2 × (3 + 1) = 8. A date the channel did not
+                                            // send is taken from the stay, as for the dates below.
+                                            bzls.Anzahl = (oss.Anzahl * ((oss.Bis.Equals(Constants.MIN_DATE_VALUE) ? bs.Bis : oss.Bis).Date.Subtract((oss.Von.Equals(Constants.MIN_DATE_VALUE) ? bs.Von : oss.Von).Date).Days + 1));
                                         }
                                         else
                                         {

@@ -434,10 +434,9 @@ namespace myAccomodation
 
                                 bBpS.Status = 0;
 
-                                // The day price is the channel total spread over the nights, and
-                                // the item total is set to that same day price. The price detail
-                                // and stored price stay 0.
-                                bBpS.Tagespreis = obs.Gesamtpreis / bBpS.AnzNaechte;
+                                // The child item carries no price, as the whole channel total stays
+                                // on the adult item. The price detail and stored price stay 0.
+                                bBpS.Tagespreis = 0;
                                 bBpS.FVAbgabe = 0;
                                 bBpS.Gesamtpreis = bBpS.Tagespreis;
 
@@ -497,7 +496,8 @@ namespace myAccomodation
                                         // is.
                                         if (zl.PreiseinheitId == 2
                                             || zl.PreiseinheitId == 4)
-                                            bpz.Anzahl = oss.Anzahl * (oss.Bis.Subtract(oss.Von).Days + 1);
+                                            bpz.Anzahl = oss.Anzahl * ((oss.Bis.Equals(Constants.MIN_DATE_VALUE) ? bS.Bis.Date : oss.Bis)
+                                                .Subtract(oss.Von.Equals(Constants.MIN_DATE_VALUE) ? bS.Von.Date : oss.Von).Days + 1);
                                         else
                                             bpz.Anzahl = oss.Anzahl;
                                         bpz.KontoId = zl.KontoId;

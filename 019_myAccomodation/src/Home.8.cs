@@ -166,12 +166,15 @@ namespace myAccomodation
             }
             else
             {
-                // Unlike the online-bookings list, the control at dOffenePostenIdx is cast without
-                // a type or heading check, so any other control type there throws
-                // InvalidCastException. If the panel holds no more than the index, the current
-                // field is kept.
+                // Unlike the online-bookings list, the control at dOffenePostenIdx is checked only
+                // for its type, not its heading. Any other control type there makes this return.
+                // If the panel holds no more than the index, the current field is kept.
                 if (flowLayoutPanel1.Controls.Count > dOffenePostenIdx)
                 {
+                    if (!(flowLayoutPanel1.Controls[dOffenePostenIdx] is HomeListItem2))
+                    {
+                        return;
+                    }
                     hliOffenePosten = (HomeListItem2)flowLayoutPanel1.Controls[dOffenePostenIdx];
                 }
             }
@@ -206,9 +209,17 @@ namespace myAccomodation
             }
             else
             {
-                // This requires the panel to already hold a HomeListItem2 at dReservierungIdx,
-                // because neither the count nor the type is checked before the cast.
-                hliReservierung = (HomeListItem2)flowLayoutPanel1.Controls[dReservierungIdx];
+                // The control at dReservierungIdx is reused only if it is a HomeListItem2.
+                // Otherwise this returns. If the panel holds no more than the index, the current
+                // field is kept.
+                if (flowLayoutPanel1.Controls.Count > dReservierungIdx)
+                {
+                    if (!(flowLayoutPanel1.Controls[dReservierungIdx] is HomeListItem2))
+                    {
+                        return;
+                    }
+                    hliReservierung = (HomeListItem2)flowLayoutPanel1.Controls[dReservierungIdx];
+                }
             }
             hliReservierung.clearAnzeige();
             hliReservierung.setHeader("ZiNr", "Anreise/Gastname", "Reserv.bis");

@@ -422,6 +422,7 @@ namespace myAccomodation
         /// </summary>
         private void tsbtnNeuEinlesen_Click(object sender, EventArgs e)
         {
+            if (bi == null || !bi.m_bInitOk) return;
             // The filters are reset to "alle" so the reloaded list is not hidden by the old filter
             // choice.
             bStarting = true;

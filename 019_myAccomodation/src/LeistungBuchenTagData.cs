@@ -81,6 +81,7 @@ namespace myAccomodation
             tag.BuchPosId = BuchPosId;
             tag.BelegungId = BelegungId;
             tag.LeistungsEinheitId = LeistungsEinheitId;
+            tag.GruppeId = GruppeId;
 
             return tag;
         }

@@ -457,10 +457,18 @@ namespace myAccomodation
                     iArrid = ((ComboValue)cbArrangement.SelectedItem).Value;
                 }
 
-                // Belegung id, ticked state and booking id come from the node last handled in
-                // DoNodeWork, not from zns. All other values come from the form. The basis maps to
-                // 0 for total, 1 per person and 2 per person and day.
-                save2struct(zns, aktBelegungId, aktChecked, cbAutomatischerPreis.Checked, cbNichtUmbuchen.Checked,
+                // Belegung id and ticked state come from the node last handled in DoNodeWork when
+                // zns is that node; any other node keeps its own Belegung id and counts as ticked.
+                // The booking id is the current one. All other values come from the form. The basis
+                // maps to 0 for total, 1 per person and 2 per person and day.
+                int iBelegungId = aktBelegungId;
+                bool bChecked = aktChecked;
+                if (zns != aktZNS)
+                {
+                    iBelegungId = (zns.Belegung != null ? zns.Belegung.Id : 0);
+                    bChecked = true;
+                }
+                save2struct(zns, iBelegungId, bChecked, cbAutomatischerPreis.Checked, cbNichtUmbuchen.Checked,
                     dtpAnreise.Value, dtpAbreise.Value,
                     iServiceid, iLogieid, iPersZahl, dPreis, iPreisGruppeid, iArrid, aktBuchungId, cbMarker.Checked ? 1 : 0,
                     (rbGesamt.Checked == true ? 0 : (rbPerson.Checked == true ? 1 : 2)));
@@ -533,6 +541,7 @@ namespace myAccomodation
                             Util.selectComboBoxValue(cbServiceanteil, (slStd != null ? slStd.Id : 0));
                             Util.selectComboBoxValue(cbPreisgruppe, PreisgruppenBean.getStd(m_db, m_f.getCurrentMandant()));
                             tbPreis.Focus();
+                            save2struct();
                         }
                         else if (htBuchungsDaten.ContainsKey(aktZNS.einheitid))
                         {
@@ -583,9 +592,12 @@ namespace myAccomodation
                         cbAutomatischerPreis.Checked = buDaten.bPreisAutomatisch;
                         cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                         cbMarker.Checked = (buDaten.marker != 0);
+                        bFilling = true;
                         rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
                         rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
                         rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                        prevPreisErfValue = buDaten.preiserfbasis;
+                        bFilling = false;
                         Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);
                         Util.selectComboBoxValue(cbLogie, buDaten.logieid);
                         Util.selectComboBoxValue(cbServiceanteil, buDaten.serviceanteilid);
@@ -620,6 +632,11 @@ namespace myAccomodation
                         // Stores the unticked room as a pending cancellation.
                         save2struct();
                     }
+                    else if (htBuchungsDaten.ContainsKey(aktZNS.einheitid))
+                    {
+                        // A ticked room is booked again.
+                        ((LBWBuchungDatenStruct)htBuchungsDaten[aktZNS.einheitid]).gueltig = true;
+                    }
                 }
                 // Reloads the form from the pending entry, which the step above may just have
                 // written.
@@ -633,9 +650,12 @@ namespace myAccomodation
                     cbAutomatischerPreis.Checked = buDaten.bPreisAutomatisch;
                     cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                     cbMarker.Checked = (buDaten.marker != 0);
+                    bFilling = true;
                     rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
                     rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
                     rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                    prevPreisErfValue = buDaten.preiserfbasis;
+                    bFilling = false;
                     Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);
                     Util.selectComboBoxValue(cbLogie, buDaten.logieid);
                     Util.selectComboBoxValue(cbServiceanteil, buDaten.serviceanteilid);
@@ -672,9 +692,12 @@ namespace myAccomodation
                     cbAutomatischerPreis.Checked = buDaten.bPreisAutomatisch;
                     cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                     cbMarker.Checked = (buDaten.marker != 0);
+                    bFilling = true;
                     rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
                     rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
                     rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                    prevPreisErfValue = buDaten.preiserfbasis;
+                    bFilling = false;
                     Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);
                     Util.selectComboBoxValue(cbLogie, buDaten.logieid);
                     Util.selectComboBoxValue(cbServiceanteil, buDaten.serviceanteilid);
@@ -730,7 +753,7 @@ namespace myAccomodation
                     {
                         if (buDat.preiserfbasis == 2)
                         {
-                            buDat.preis = buDat.preis * buDat.personen * (dtpAbreise.Value.Subtract(dtpAnreise.Value).Days + 1);
+                            buDat.preis = buDat.preis * buDat.personen * (buDat.bis.Subtract(buDat.von).Days + 1);
                         }
                     }
                     LBWZimmerNodeStruct zns = buDat.zns;
@@ -905,7 +928,7 @@ namespace myAccomodation
         /// </summary>
         private void rbPerson_CheckedChanged(object sender, EventArgs e)
         {
-            if (prevPreisErfValue == 1)
+            if (bFilling || prevPreisErfValue == 1)
             {
                 return;
             }
@@ -940,7 +963,7 @@ namespace myAccomodation
 
         private void rbPersonTag_CheckedChanged(object sender, EventArgs e)
         {
-            if (prevPreisErfValue == 2)
+            if (bFilling || prevPreisErfValue == 2)
             {
                 return;
             }
@@ -977,7 +1000,7 @@ namespace myAccomodation
 
         private void rbGesamt_CheckedChanged(object sender, EventArgs e)
         {
-            if (prevPreisErfValue == 0)
+            if (bFilling || prevPreisErfValue == 0)
             {
                 return;
             }

@@ -193,6 +193,11 @@ namespace myAccomodation {
         /// </summary>
         private void btnSaveZeitraum_Click(object sender, EventArgs e) {
 
+            if (lviCurrentSaisonItem == null) {
+                hideSaisonzeitraumFields();
+                return;
+            }
+
             SaisonzeitraeumeStruct zeitraum = new SaisonzeitraeumeStruct();
             zeitraum.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
             zeitraum.Saisonid = (int)lviCurrentSaisonItem.Tag;
@@ -649,6 +654,13 @@ namespace myAccomodation {
                 return;
             }
 
+            int iWert;
+            if (!tbKondWert.Text.ToUpper().Equals("J") && !tbKondWert.Text.ToUpper().Equals("N") &&
+                !int.TryParse(tbKondWert.Text, out iWert)) {
+                MessageBox.Show("Nur J, N oder Zahlen erlaubt!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             int objectid = ((ComboValue)tscbLeistungAuswahl.SelectedItem).Value;
             string bereich = ((ComboValue)cbBereich.SelectedItem).sValue;
 
@@ -701,14 +713,14 @@ namespace myAccomodation {
                 kondsuch = m_kb.getKonditionen(objectid, bereich, von, bis, null);
             }
 
-            // Every row is given the selected range and the new value. "J" is stored as 1, "N" as
-            // 0, and any other text goes through int.Parse.
+            // Every row is given the selected range and the new value. "J" or "j" is stored as 1,
+            // "N" or "n" as 0, and any other text, a number checked above, goes through int.Parse.
             foreach (KonditionenStruct k in kondsuch) {
                 k.Von = von;
                 k.Bis = bis;
-                if (tbKondWert.Text.Equals("J")) {
+                if (tbKondWert.Text.ToUpper().Equals("J")) {
                     k.Wert = 1;
-                } else if (tbKondWert.Text.Equals("N")) {
+                } else if (tbKondWert.Text.ToUpper().Equals("N")) {
                     k.Wert = 0;
                 } else {
                     k.Wert = int.Parse(tbKondWert.Text);

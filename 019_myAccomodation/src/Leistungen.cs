@@ -452,7 +452,7 @@ namespace myAccomodation
             // The Dirs21 rate list is only filled in that case.
             if (m_f.m_bOTAEvleRex || m_f.m_bOTAHNS || m_f.m_bOTADorderel || m_f.m_bOTADirs21)
             {
-                uiPanelKonditionen.Enabled = true;
+                uiPanelKonditionen.Enabled = m_f.m_userinfo.darfKonditionenVerwalten();
                 fillDirs21Raten();
             }
             else

@@ -278,6 +278,7 @@ namespace myAccomodation
                                     MessageBox.Show("Die Datenbank konnte nicht angelegt werden, stellen Sie sicher dass der Benutzer die nötigen Rechte hat!",
                                         "Fehler", OK, Exclamation, Button1);
                                     Close();
+                                    return;
                                     
                                 }
                                 else Thread.Sleep(1000);

@@ -118,7 +118,7 @@ namespace myAccomodation
 
         private void doThreadOTATomas()
         {
-            uiStatusBar1.Panels[3].Text = "OTA TOMAS: Gestartet";
+            this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[3].Text = "OTA TOMAS: Gestartet"; });
 
             OtaTomasLoginBean loginbean = new OtaTomasLoginBean(m_db);
             OtaTomasHotelIDsBean hotelidbean = new OtaTomasHotelIDsBean(m_db);
@@ -180,7 +180,7 @@ namespace myAccomodation
 
         private void doThreadOTAEvleRex()
         {
-            uiStatusBar1.Panels[2].Text = "OTA Evlerex: Gestartet";
+            this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[2].Text = "OTA Evlerex: Gestartet"; });
 
             OtaLoginEvlerexBean loginbean = new OtaLoginEvlerexBean(m_db);
 
@@ -232,7 +232,7 @@ namespace myAccomodation
                 {
                     mea.eventid = Constants.EVENT_ERROR_OTA_SHOW;
                     mea.oValue = aInspectBuchung;
-                    uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[2];
+                    this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[2]; });
                 }
                 else
                 {
@@ -243,17 +243,17 @@ namespace myAccomodation
 
                     if ((li_buchungen != null) && (li_buchungen.Count > 0))
                     {
-                        uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[1];
+                        this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[1]; });
                     }
                     else
                     {
-                        uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[0];
+                        this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[2].Image = uiStatusBar1.ImageList.Images[0]; });
                     }
                 }
 
                 // This runs once per login, so after the loop the panel shows the state of the
                 // last login.
-                dlgHome.errorEventFunction(null, mea);
+                this.Invoke((MethodInvoker)delegate { dlgHome.errorEventFunction(null, mea); });
             }
         }
 
@@ -662,6 +662,7 @@ namespace myAccomodation
                                         }
                                     }
                                     bool blKorrekturdurchgefuehrt = true;
+                                    bool blKorrekturDurchfuehren = true;
                                     foreach(System.Collections.DictionaryEntry de in htKorrekturPositionen)
                                     {
                                         tmpWSStruct tmpWSs = (tmpWSStruct)de.Value;
@@ -680,7 +681,6 @@ namespace myAccomodation
                                         }
                                         else
                                         {
-                                            bool blKorrekturDurchfuehren = true;
                                             // Only the first group of an invoice writes the
                                             // protocol row. The primary key on rechkopfid allows
                                             // just one row per invoice.

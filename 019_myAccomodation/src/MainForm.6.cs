@@ -162,7 +162,7 @@ namespace myAccomodation
 
         private void doThreadOTAHNS()
         {
-            uiStatusBar1.Panels[4].Text = "OTA DRATATRA: Gestartet";
+            this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[4].Text = "OTA DRATATRA: Gestartet"; });
 
             OtaLoginDRATATRABean oOtaLogins = new OtaLoginDRATATRABean(m_db);
             List<OtaLoginDRATATRAStruct> liDratatraLogins = oOtaLogins.getOtaLogins();

@@ -443,7 +443,7 @@ namespace myAccomodation
 
         private void doThreadOTADorderel()
         {
-            uiStatusBar1.Panels[5].Text = "OTA Dorderel: Gestartet";
+            this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[5].Text = "OTA Dorderel: Gestartet"; });
 
             OtaLoginDorderelBean dorderelBean = new OtaLoginDorderelBean(m_db);
             List<OtaLoginDorderelStruct> list = dorderelBean.getOtaLogins();
@@ -605,7 +605,7 @@ namespace myAccomodation
 
         private void doThreadOTADirs21()
         {
-            uiStatusBar1.Panels[6].Text = "OTA Dirs21: Gestartet";
+            this.Invoke((MethodInvoker)delegate { uiStatusBar1.Panels[6].Text = "OTA Dirs21: Gestartet"; });
 
             OtaLoginDirs21Bean dirs21Bean = new OtaLoginDirs21Bean(m_db);
             List<OtaLoginDirs21Struct> list = dirs21Bean.getOtaLogins();

@@ -313,6 +313,8 @@ namespace myAccomodation
                 otaCheckEvleRexGesamtuebertrag.Enabled = false;
 
                 DateTime ourdate = DateTime.Now;
+                try
+                {
                 //Tag der Woche -> alle
                 foreach (DictionaryEntry deTage in htCTZeitplan)
                 {
@@ -360,8 +362,11 @@ namespace myAccomodation
                         }
                     }
                 }
-
-                otaCheckEvleRexGesamtuebertrag.Enabled = true;
+                }
+                finally
+                {
+                    otaCheckEvleRexGesamtuebertrag.Enabled = true;
+                }
             }
         }
 

@@ -20,6 +20,8 @@ namespace myAccomodation
                 // during a long transfer, then re-enabled at the end.
                 otaCheckDirs21Gesamtuebertrag.Enabled = false;
                 DateTime now = DateTime.Now;
+                try
+                {
                 foreach (DictionaryEntry oDe in htCTZeitplanDirs21)
                 {
                     // Keys are weekday numbers compared against DayOfWeek, so Sunday is 0 and
@@ -61,7 +63,11 @@ namespace myAccomodation
                         }
                     }
                 }
-                otaCheckDirs21Gesamtuebertrag.Enabled = true;
+                }
+                finally
+                {
+                    otaCheckDirs21Gesamtuebertrag.Enabled = true;
+                }
             }
         }
 

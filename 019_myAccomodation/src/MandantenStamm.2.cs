@@ -57,6 +57,7 @@ namespace myAccomodation
                     m_f.fillMandanten(m_f.tscbMandanten, m_struct.Id);
 
                     m_dCurrentMandantId = m_struct.Id;
+                    ClearMask();
                     m_f.setCurrentMandant(m_dCurrentMandantId);
                     uiPanelMandanten.Text = e.Item.Text;
                     m_f.setMandantExists(true);
@@ -244,6 +245,8 @@ namespace myAccomodation
             InhaberTelefax.Text = i.Telefax;
             InhaberMobil.Text = i.Mobil;
             InhaberEmail.Text = i.eMail;
+            inhaberUstId.Text = i.UstId;
+            inhaberSteuerNr.Text = i.SteuerNr;
             BankverbindungStruct b = new BankverbindungStruct();
             Bankname1.Text = b.Bankname1;
             BankBIC1.Text = b.BIC1;

@@ -213,7 +213,7 @@ namespace myAccomodation
         //Speichert ein OTA-Mapping-Eintrag
 		private void btnTomasLeistungSave_Click(object sender, System.EventArgs e)
 		{
-			if (cbTomasAnzahl.SelectedItem != null && lvTomasMapping.SelectedItems.Count > 0)
+			if (cbTomasAnzahl.SelectedItem != null && cbTomasLeistungAccomod.SelectedItem != null && cbTomasAccomodPreisgruppe.SelectedItem != null && lvTomasMapping.SelectedItems.Count > 0)
 			{
 				OtaTomasMappingBean otm = new OtaTomasMappingBean(m_db);
 				OtaTomasMappingStruct ostu = new OtaTomasMappingStruct();
@@ -807,7 +807,7 @@ namespace myAccomodation
 			x = subItem.Bounds.Left + 2; // für Randabstand + 2
 			tbHotelID.SetBounds(x + lvHotelIDs.Left, subItem.Bounds.Top + lvHotelIDs.Top, w, subItem.Bounds.Height);
 			tbHotelID.Text = subItem.Text;
-			tbHotelID.Tag = (int)hitInfo.Item.Tag;
+			tbHotelID.Tag = (hitInfo.Item.Tag != null) ? (int)hitInfo.Item.Tag : 0;
 			tbHotelID.Show();
 			tbHotelID.Focus();
 

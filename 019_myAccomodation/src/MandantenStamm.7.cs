@@ -31,7 +31,7 @@ namespace myAccomodation
 			tbCRGruppeBez.SetBounds(left + lvCleverReachGruppen.Left, item.Bounds.Top + lvCleverReachGruppen.Top, width, item.Bounds.Height + 2);
 			tbCRGruppeBez.Text = item.Text;
 			// The group id travels in this Tag. Save, delete and empty all read it from here.
-			tbCRGruppeBez.Tag = (int) info.Item.Tag;
+			tbCRGruppeBez.Tag = info.Item.Tag != null ? (int) info.Item.Tag : 0;
 			tbCRGruppeBez.Show();
 			width  = btnCRAktionSave.Width;
 			item   = info.Item.SubItems[3];

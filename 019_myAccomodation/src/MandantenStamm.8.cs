@@ -654,7 +654,7 @@ namespace myAccomodation
 
         private void btnDRATATRAMappingLSave_Click(object sender, EventArgs e)
         {
-            if (cbDRATATRAOtaLAuswahl.SelectedItem != null)
+            if (cbDRATATRAOtaLAuswahl.SelectedItem != null && cbDRATATRAOtaPAuswahl.SelectedItem != null)
             {
                 OtaMappingLogiesStruct omls = new OtaMappingLogiesStruct();
                 OTAHNS.OtaDRATATRARoomRateStruct ohs = (OTAHNS.OtaDRATATRARoomRateStruct)lvDRATATRAMappingLogies.SelectedItems[0].Tag;
@@ -673,7 +673,7 @@ namespace myAccomodation
                 omls.MandantId = int.Parse(bbMandanten.SelectedItem.Key);
                 omls.Status = 0;
                 omls.LogieId = ((ComboValue)cbDRATATRAOtaLAuswahl.SelectedItem).Value;
-                // Both combo boxes must have a selection. Only the board type is checked above.
+                // Both combo boxes must have a selection. Both are checked above.
                 omls.Preisegruppeid = ((ComboValue)cbDRATATRAOtaPAuswahl.SelectedItem).Value;
 
                 this.m_otaMappingLogies.save(omls);
@@ -800,6 +800,7 @@ namespace myAccomodation
 
             if (this.m_mpb.save(ms))
             {
+                this.m_dCurrentMailingProfil = ms.Id;
                 this.fillMailingProfile();
             }
             

@@ -138,7 +138,7 @@ namespace myAccomodation
 
         /// <summary>
         /// Update or insert decided by Id. The existence check goes through get, which also loads
-        /// the rules. After an insert, newdata.Id stays as the caller passed it.
+        /// the rules. After a successful insert, newdata.Id holds the new id.
         /// </summary>
         public bool save(MailingprofilStruct newdata)
         {
@@ -187,6 +187,10 @@ namespace myAccomodation
                 feldInhalt[10].setValue(newdata.AntwortEMail);
 
                 bSuccess = m_db.save(TABLENAME, feldInhalt);
+                if (bSuccess)
+                {
+                    newdata.Id = m_db.getLastInsertedid();
+                }
             }
 
             return bSuccess;

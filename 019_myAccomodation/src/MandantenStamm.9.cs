@@ -462,7 +462,7 @@ namespace myAccomodation
 
         private void btnDorderelMappingLSave_Click(object sender, EventArgs e)
         {
-            if (this.cbDorderelOtaLAuswahl.SelectedItem != null && this.lvDorderelMappingLogies.SelectedItems.Count > 0)
+            if (this.cbDorderelOtaLAuswahl.SelectedItem != null && this.cbDorderelOtaPAuswahl.SelectedItem != null && this.lvDorderelMappingLogies.SelectedItems.Count > 0)
             {
 
                 OtaMappingLogiesStruct map = new OtaMappingLogiesStruct();

@@ -237,6 +237,7 @@ namespace myAccomodation
                 this.uiPanelDatevExport.Enabled = false;
                 this.uiPanelTSE.Enabled = false;
                 this.uiPanelDorderel.Enabled = false;
+                this.uiPanelDRATATRA.Enabled = false;
             }
         }
 

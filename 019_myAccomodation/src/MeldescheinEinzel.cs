@@ -166,6 +166,7 @@ namespace myAccomodation
             checkDiff(cbHStaatsangeh, odsLocal.HStaatsangehid, odsXchg.HStaatsangehid);
 
             checkDiff(cbEMailErlaubt, odsLocal.HEmailErlaubt, odsXchg.HEmailErlaubt);
+            cbElektrGastkartenEmail.Checked = odsLocal.SendElektrGastkartenEMail;
             if (bAnderer)
             {
                 if (MessageBox.Show("In der Buchung wurde ein anderer Gast ausgewählt, sollen die Daten des Gastes im Meldeschein geladen werden?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
@@ -882,7 +883,12 @@ namespace myAccomodation
         }
         private void btnNurSpeichern_Click(object sender, EventArgs e)
         {
-            MeldescheinSpeichern();
+            if (MeldescheinSpeichern() == null)
+            {
+                MessageBox.Show("Der Meldeschein konnte nicht gespeichert werden!", "Fehler",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             m_parent.CloseFormSaved();
         }
         private void btnAbbrechen_Click(object sender, EventArgs e)

@@ -466,7 +466,11 @@ namespace myAccomodation
 
         private void btnMsSpeichern_Click(object sender, EventArgs e)
         {
-            MeldescheinSpeichern();
+            if (MeldescheinSpeichern() == null)
+            {
+                MessageBox.Show("Der Meldeschein konnte nicht gespeichert werden.");
+                return;
+            }
             m_parent.CloseFormSaved();
         }
 

@@ -688,7 +688,10 @@ namespace myAccomodation
                 ds.Firma = tbFirma.Text;
                 ds.Reisegruppe = this.tbReisegruppe.Text;
                 ds.HAnrede = tbHZusAnrede.Text;
-                ds.HAnredeId = ((ComboValue)cbHAnrede.SelectedItem).Value;
+                if (cbHAnrede.SelectedItem != null)
+                {
+                    ds.HAnredeId = ((ComboValue)cbHAnrede.SelectedItem).Value;
+                }
                 ds.HEmail = tbHEmail.Text;
                 ds.HEmailErlaubt = cbEMailErlaubt.Checked;
                 try
@@ -815,7 +818,12 @@ namespace myAccomodation
         {
             // This stores the slip without passing it to MeldescheinWorker, so no slip number is
             // issued.
-            MeldescheinSpeichern();
+            if (MeldescheinSpeichern() == null)
+            {
+                MessageBox.Show("Der Meldeschein konnte nicht gespeichert werden!", "Fehler",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             m_parent.CloseFormSaved();
         }
 
@@ -912,7 +920,7 @@ namespace myAccomodation
             {
                 return;
             }
-            if (int.Parse(tbHGastId.Text) != frGast.CurrentGastId)
+            if (tbHGastId.Text.Length == 0 || int.Parse(tbHGastId.Text) != frGast.CurrentGastId)
             {
                 tbHGastId.Text = 
                     string.Format("{0}", frGast.CurrentGastId);

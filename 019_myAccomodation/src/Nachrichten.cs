@@ -135,13 +135,15 @@ namespace myAccomodation
                 {
                     // MaxLength 8 keeps the parsed value within int range. Text that is not a
                     // number leaves the current list as it is.
-                    fill( int.Parse( tbFilterBuchid.Text ), tsbtnGeloeschteAnzeigen.Checked );
+                    m_buchungid = int.Parse( tbFilterBuchid.Text );
+                    fill( m_buchungid, tsbtnGeloeschteAnzeigen.Checked );
                 }
                 catch ( FormatException )
                 { /* einfach ignorieren */ }
             }
             else
             {
+                m_buchungid = 0;
                 fill( 0, tsbtnGeloeschteAnzeigen.Checked );
             }
         }

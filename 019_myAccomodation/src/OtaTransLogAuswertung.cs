@@ -111,10 +111,9 @@ namespace myAccomodation
                 if (o.Status == Constants.STATUS_GUELTIG)
                 {
                     LeistungStruct ls = lb.getLeistung(o.Leistungid);
-                    // ht is keyed by ExtId alone across all partners. Hashtable.Add throws if an
-                    // ExtId is already present, so ExtIds must not repeat among the loaded
-                    // partners.
-                    ht.Add(o.ExtId, ls.Bezeichnung);
+                    // ht is keyed by partner and ExtId, so the same ExtId may appear for several
+                    // partners. A repeated mapping within one partner keeps the last name.
+                    ht[extSystem + "\t" + o.ExtId] = ls.Bezeichnung;
                 }
             }
         }
@@ -240,8 +239,9 @@ namespace myAccomodation
                     // loaded only if it has mappings, so a partner without mappings is queried
                     // again for every row.
                     createHashtable((string)fdh.get("extSystem"));
-                    if(ht.ContainsKey((string)fdh.get("invcode")))
-                        lvSI.Text = (string)ht[(string)fdh.get("invcode")];
+                    string htKey = (string)fdh.get("extSystem") + "\t" + (string)fdh.get("invcode");
+                    if(ht.ContainsKey(htKey))
+                        lvSI.Text = (string)ht[htKey];
                     else
                         lvSI.Text = "----";
                     lvI.SubItems.Add(lvSI);

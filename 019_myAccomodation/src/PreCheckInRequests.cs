@@ -82,7 +82,7 @@ namespace myAccomodation
                 lviTemp.SubItems.Add(lvsiTemp);
                 lvsiTemp = new ListViewItem.ListViewSubItem();
                 GastdatenStruct gs = m_gb.getGast(ops.gastid);
-                lvsiTemp.Text = gs.getGastname();
+                lvsiTemp.Text = (gs != null) ? gs.getGastname() : "";
                 lvsiTemp.Tag = ops.gastid;
                 lviTemp.SubItems.Add(lvsiTemp);
                 lvsiTemp = new ListViewItem.ListViewSubItem();
@@ -155,14 +155,15 @@ namespace myAccomodation
             pciExchange resp = mw.doPreCheckIn(req);
             if ((resp != null) && (resp.pcilist != null))
             {
-                // Rows the service reports as filled move to "b". Nothing here moves a row back to
-                // "o" or on to "i". Entries with no local record for their uuid are skipped.
+                // Rows the service reports as filled move to "b", except rows already taken over
+                // ("i"), which keep their status. Nothing here moves a row back to "o" or on to
+                // "i". Entries with no local record for their uuid are skipped.
                 foreach (PciList pl in resp.pcilist)
                 {
                     if (pl.vonGastGefuellt)
                     {
                         OmsPreCheckInRequestStruct ops = m_op.getRecord(pl.uuid);
-                        if (ops != null)
+                        if (ops != null && !"i".Equals(ops.fillstatus))
                         {
                             ops.fillstatus = "b";
                             m_op.save(ops, ops.id);
@@ -247,8 +248,9 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Asks the service for one request and sets it to "b" when the guest has filled it in.
-        /// Returns true only in that case, and never clears the status.
+        /// Asks the service for one request and sets it to "b" when the guest has filled it in
+        /// and it is not yet taken over ("i"). Returns true only in that case, and never clears
+        /// the status.
         /// </summary>
         public bool doCheckFilled(int id)
         {
@@ -269,7 +271,7 @@ namespace myAccomodation
                 pciExchange resp = mw.doPreCheckIn(req);
                 if ((resp != null) && (resp.gast != null))
                 {
-                    if (resp.vonGastGefuellt)
+                    if (resp.vonGastGefuellt && !"i".Equals(ops.fillstatus))
                     {
                         ops.fillstatus = "b";
                         m_op.save(ops, ops.id);

@@ -566,8 +566,13 @@ namespace myAccomodation
                     lsi.Text = string.Format("{0}", k.Steuersatz);
                     lvi.SubItems.Add(lsi);
                     lsi = new ListViewItem.ListViewSubItem();
-                    lsi.Text = string.Format("{0:0.00} €", pd.Betrag);
-                    dGesamtpreis += pd.Betrag;
+                    double dBetrag = pd.Betrag;
+                    if (this.cbPreisProPerson.Checked && ps.Anzpers > 0)
+                        dBetrag /= ps.Anzpers;
+                    if (this.cbPreisProTag.Checked && ps.Anznaechte > 0)
+                        dBetrag /= ps.Anznaechte;
+                    lsi.Text = string.Format("{0:0.00} €", dBetrag);
+                    dGesamtpreis += dBetrag;
                     lsi.Tag = pd.Id;
                     lvi.SubItems.Add(lsi);
                     lsi = new ListViewItem.ListViewSubItem();
@@ -622,7 +627,11 @@ namespace myAccomodation
                     }
 
                 }
-                catch (FormatException ex) { }
+                catch (FormatException ex)
+                {
+                    MessageBox.Show("Fehlerhafte Werte. Eintrag kann nicht gespeichert werden!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    return;
+                }
 
                 foreach (int zahl in l)
                 {

@@ -601,17 +601,17 @@ namespace myAccomodation
             if (listDaten != null && listDaten.Count > 0)
             {
                 // SortedList throws on a duplicate key, so every key ends with the invoice id.
-                // Keys are longs for columns 0, 2 and 3 and strings for 1 and 4; a column index
+                // Keys are longs for columns 2 and 3 and strings for 0, 1 and 4; a column index
                 // outside 0–4 leaves the list empty.
                 SortedList<object, RechkopfStruct> rgList = new SortedList<object, RechkopfStruct>();
                 if (m_dRechSortColumn == 0)
                 {
                     foreach (RechkopfStruct rg in listDaten)
                     {
-                        // Key is the four-digit year, then the number, then the id, all as one
-                        // long.
-                        string sortStr = string.Format("{0:0000}{1}{2}", rg.Rechjahr, rg.Rechnr, rg.Id);
-                        rgList.Add(long.Parse(sortStr),rg);
+                        // Key is the four-digit year, then the number, then the id, each padded
+                        // to ten digits, as one string.
+                        string sortStr = string.Format("{0:0000}{1:0000000000}{2:0000000000}", rg.Rechjahr, rg.Rechnr, rg.Id);
+                        rgList.Add(sortStr,rg);
                     }
                 }
                 else if (m_dRechSortColumn == 1)

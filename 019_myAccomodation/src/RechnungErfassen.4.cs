@@ -1089,7 +1089,7 @@ namespace myAccomodation
                                     // negated in memory, for example a Rechnungsbetrag of 119.00
                                     // becomes -119.00. Everything below that reads r gets the
                                     // negated values, but nettogesamt is built from the positions
-                                    // and is not negated here.
+                                    // and is negated after the positions are added.
                                     if( !r.Storniert.Equals(Constants.MIN_DATE_VALUE) && r.Storniert.Year != 1900 )
                                     {
                                         r.Bruttobetrag = r.Bruttobetrag * -1;
@@ -1228,6 +1228,15 @@ namespace myAccomodation
                                             pos.lieferDatum = r.BelegDatum;
 
                                             invData.positionen.Add( pos );
+                                        }
+                                    }
+
+                                    if( !r.Storniert.Equals(Constants.MIN_DATE_VALUE) && r.Storniert.Year != 1900 )
+                                    {
+                                        nettogesamt = nettogesamt * -1;
+                                        foreach( object key in new ArrayList(ht.Keys) )
+                                        {
+                                            ht[key] = (decimal)ht[key] * -1;
                                         }
                                     }
 

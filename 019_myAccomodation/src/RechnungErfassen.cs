@@ -672,6 +672,12 @@ namespace myAccomodation
                     foreach (int reId in iReIds)
                     {
                         fillRechposliste(reId);
+                        // The pending invoice was kept, so its header stays as it is.
+                        if (bNeedsToBeSavedFirst)
+                        {
+                            setGastInfo = false;
+                            break;
+                        }
                         RechkopfBean rkBean = new RechkopfBean(m_db);
                         RechkopfStruct rks = new RechkopfStruct();
                         rks = rkBean.getRechkopf(reId);

@@ -436,18 +436,20 @@ namespace myAccomodation
                 foreach (DictionaryEntry tableEntry in htBettenAnzahl)
                 {
                     int iValue = 0;
-                    // A key's capacity grows by that key's bed count once for every day yielded,
+                    // Capacity is kept per unit and key, e.g. "3:0" for March without a Leistung
+                    // filter. It grows by that key's bed count once for every day yielded,
                     // so 6 beds over 7 days end at 42. Remove and Add store the new total under
                     // the same key.
-                    if (htKapazitaet.ContainsKey(tableEntry.Key)) {
-                        iValue = (int)htKapazitaet[tableEntry.Key];
+                    string kapKey = String.Format("{0}:{1}", getEinheit(day), tableEntry.Key);
+                    if (htKapazitaet.ContainsKey(kapKey)) {
+                        iValue = (int)htKapazitaet[kapKey];
                         iValue += (int)htBettenAnzahl[tableEntry.Key];
-                        htKapazitaet.Remove(tableEntry.Key);
-                        htKapazitaet.Add(tableEntry.Key, iValue);
+                        htKapazitaet.Remove(kapKey);
+                        htKapazitaet.Add(kapKey, iValue);
                     }
                     else {  
                     iValue += (int)htBettenAnzahl[tableEntry.Key];
-                    htKapazitaet.Add(tableEntry.Key, iValue);
+                    htKapazitaet.Add(kapKey, iValue);
                     }
                 }
             }
@@ -632,13 +634,15 @@ namespace myAccomodation
                                         // per position.
                                         aufenthaltStatistik.Personenanzahl += iAnzpers;
                                         aufenthaltStatistik.Buchungenanzahl += 1;
-                                                // These casts need a matching key. htBettenAnzahl
-                                                // holds either the checked Leistung ids or 0,
-                                                // mirroring how leistungInt is chosen. A missing key
-                                                // returns null, and the cast would throw.
-                                                aufenthaltStatistik.Bettenanzahl = (int)htBettenAnzahl[leistungInt];
-                                                aufenthaltStatistik.Kapazitaet = (int)htKapazitaet[leistungInt];
                                     }
+                                // These casts need a matching key. htBettenAnzahl
+                                // holds either the checked Leistung ids or 0,
+                                // mirroring how leistungInt is chosen. A missing key
+                                // returns null, and the cast would throw. htKapazitaet is
+                                // keyed by unit and that key; a unit without capacity days gets 0.
+                                aufenthaltStatistik.Bettenanzahl = (int)htBettenAnzahl[leistungInt];
+                                string kapKey = String.Format("{0}:{1}", iEinheit, leistungInt);
+                                aufenthaltStatistik.Kapazitaet = htKapazitaet.ContainsKey(kapKey) ? (int)htKapazitaet[kapKey] : 0;
                                 // These fields are written on every day. The two derived values
                                 // are set to 0 here and computed only after all bookings are
                                 // counted.
@@ -666,17 +670,26 @@ namespace myAccomodation
             {
                 StatistikAufenthaltStruct statistik = (StatistikAufenthaltStruct)tableEntry.Value;
                 // Average stay is overnights per person, e.g. 12 overnights for 4 persons gives
-                // 3.0. This is floating-point division, so a Personenanzahl of 0 yields NaN or
-                // Infinity rather than an exception, and that value is saved.
-                statistik.DurchschnittlicherAufenthalt = (double)((double)statistik.Uebernachtungen / (double)statistik.Personenanzahl);
+                // 3.0. A Personenanzahl of 0 gives 0.
+                statistik.DurchschnittlicherAufenthalt = statistik.Personenanzahl != 0 ? (double)((double)statistik.Uebernachtungen / (double)statistik.Personenanzahl) : 0;
                 // Occupancy is overnights as a percentage of bed-days, e.g. 21 overnights against
-                // a Kapazitaet of 42 gives 50.0. A Kapazitaet of 0 gives NaN or Infinity in the
+                // a Kapazitaet of 42 gives 50.0. A Kapazitaet of 0 gives 0 in the
                 // same way.
-                statistik.Auslastung = (double)(((double)statistik.Uebernachtungen * 100.0) / (double)statistik.Kapazitaet);
+                statistik.Auslastung = statistik.Kapazitaet != 0 ? (double)(((double)statistik.Uebernachtungen * 100.0) / (double)statistik.Kapazitaet) : 0;
                 // Rows are written after this IP's old rows are deleted, so refreshData afterwards
                 // shows only this run.
                 sab.save(statistik);
             }            
+        }
+
+        private int getEinheit(DateTime day)
+        {
+            int iIntervall = ((ComboValue)cbIntervallAuswahl.SelectedItem).Value;
+            if (iIntervall == 2) return day.DayOfYear;
+            if (iIntervall == 3) { int iYear = day.Year; return Util.KW(day, ref iYear); }
+            if (iIntervall == 4) return day.Month;
+            if (iIntervall == 5) return day.Year;
+            return 0;
         }
 
         private void Statistik_FormClosing(object sender, FormClosingEventArgs e)

@@ -240,16 +240,16 @@ namespace myAccomodation
 					dtpVon.Value = System.DateTime.Today.Subtract(new TimeSpan(30,0,0,0));
 					dtpBis.Value = System.DateTime.Today;
 					
-					dtpVonVgl.Value = new DateTime(dtpVon.Value.Year - 1, dtpVon.Value.Month, dtpVon.Value.Day);
-					dtpBisVgl.Value = new DateTime(dtpBis.Value.Year - 1, dtpBis.Value.Month, dtpBis.Value.Day);
+					dtpVonVgl.Value = dtpVon.Value.Date.AddYears(-1);
+					dtpBisVgl.Value = dtpBis.Value.Date.AddYears(-1);
 				}
 			} else {
 				// 30 Tages Monat verwenden
 				dtpVon.Value = System.DateTime.Today.Subtract(new TimeSpan(30,0,0,0));
 				dtpBis.Value = System.DateTime.Today;
 
-				dtpVonVgl.Value = new DateTime(dtpVon.Value.Year -1 , dtpVon.Value.Month, dtpVon.Value.Day);
-				dtpBisVgl.Value = new DateTime(dtpBis.Value.Year -1 , dtpBis.Value.Month, dtpBis.Value.Day);
+				dtpVonVgl.Value = dtpVon.Value.Date.AddYears(-1);
+				dtpBisVgl.Value = dtpBis.Value.Date.AddYears(-1);
 			}
 
 			// Statistik-Daten auslesen
@@ -840,6 +840,9 @@ namespace myAccomodation
 								}
 							}
 						} else  bArrangementGefunden = true;
+						if (!bArrangementGefunden) {
+							continue;
+						}
 						#endregion
 
 						if (bArrangementGefunden) {

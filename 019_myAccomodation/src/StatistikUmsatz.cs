@@ -249,8 +249,8 @@ namespace myAccomodation
                     dtpVon.Value = System.DateTime.Today.Subtract(new System.TimeSpan(30, 0, 0, 0)); // 30 Tage zurück
                     dtpBis.Value = System.DateTime.Today;
 
-                    dtpVonVgl.Value = new System.DateTime(dtpVon.Value.Year - 1, dtpVon.Value.Month, dtpVon.Value.Day);
-                    dtpBisVgl.Value = new System.DateTime(dtpBis.Value.Year - 1, dtpBis.Value.Month, dtpBis.Value.Day);
+                    dtpVonVgl.Value = dtpVon.Value.AddYears(-1);
+                    dtpBisVgl.Value = dtpBis.Value.AddYears(-1);
                 }
             }
             else
@@ -258,8 +258,8 @@ namespace myAccomodation
                 dtpVon.Value = System.DateTime.Today.Subtract(new System.TimeSpan(30, 0, 0, 0)); // 30 Tage zurück
                 dtpBis.Value = System.DateTime.Today;
 
-                dtpVonVgl.Value = new System.DateTime(dtpVon.Value.Year - 1, dtpVon.Value.Month, dtpVon.Value.Day);
-                dtpBisVgl.Value = new System.DateTime(dtpBis.Value.Year - 1, dtpBis.Value.Month, dtpBis.Value.Day);
+                dtpVonVgl.Value = dtpVon.Value.AddYears(-1);
+                dtpBisVgl.Value = dtpBis.Value.AddYears(-1);
             }
 
             // Shows the rows stored from the last run before bLoading is cleared.
@@ -720,9 +720,10 @@ namespace myAccomodation
                             von = new System.DateTime(dtV.Year, dtV.Month, dtV.Day, 0, 0, 0);
                         }
 
-                        // The divisor for the position price uses the unclamped stay plus one day:
-                        // 01.03 to 05.03 gives 4 + 1 = 5.
-                        int naechteDerBuchung = ds.Bis.Subtract(ds.Von).Days + 1;
+                        // The divisor for the position price uses the unclamped stay in nights,
+                        // counted on whole days since stays run from 13:00 to 11:00: 01.03 to
+                        // 05.03 gives 4.
+                        int naechteDerBuchung = ds.Bis.Date.Subtract(ds.Von.Date).Days;
 
                         // Preise
                         bool bPreisAusBuchungspos = false;
@@ -996,11 +997,11 @@ namespace myAccomodation
                         bezName = string.Format("{0:0000}", iKey);
                     }
 
-                    // Example key "0:3:0:2:5:17:9" means main period, March, merged total, channel
-                    // 2, operator 5, guest 17, service 9. Bundesland, Land, Werbesource and
-                    // Preisgruppe are not part of the key. Entries that differ only in those share
+                    // Example key "0:3:0:2:5:17:9:4" means main period, March, merged total, channel
+                    // 2, operator 5, guest 17, service 9, price group 4. Bundesland, Land and
+                    // Werbesource are not part of the key. Entries that differ only in those share
                     // one bucket, which keeps the values of the entry that created it.
-                    ckey = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}", orderid, iKey, dKontoId, dBuchungskanal, dRV, dGast, dLeistung);
+                    ckey = string.Format("{0}:{1}:{2}:{3}:{4}:{5}:{6}:{7}", orderid, iKey, dKontoId, dBuchungskanal, dRV, dGast, dLeistung, dPreisgruppeId);
 
                     if (htValues.ContainsKey(ckey))
                     {
@@ -1795,7 +1796,7 @@ namespace myAccomodation
 
                             sw.WriteLine(sb.ToString());
 
-                            foreach (ListViewItem lvi in this.lvDaten.Items)
+                            foreach (ListViewItem lvi in lvg.Items)
                             {
                                 bFirst = true;
                                 sb = new StringBuilder();

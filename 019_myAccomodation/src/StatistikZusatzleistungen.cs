@@ -225,14 +225,14 @@ namespace myAccomodation {
                     // same dates one year earlier.
                     dtpVon.Value = DateTime.Today.Subtract(new TimeSpan(30, 0, 0, 0));
                     dtpBis.Value = DateTime.Today;
-                    dtpVonVgl.Value = new DateTime(dtpVon.Value.Year - 1, dtpVon.Value.Month, dtpVon.Value.Day);
-                    dtpBisVgl.Value = new DateTime(dtpBis.Value.Year - 1, dtpBis.Value.Month, dtpBis.Value.Day);
+                    dtpVonVgl.Value = dtpVon.Value.AddYears(-1);
+                    dtpBisVgl.Value = dtpBis.Value.AddYears(-1);
                 }
             } else {
                 dtpVon.Value = DateTime.Today.Subtract(new TimeSpan(30, 0, 0, 0));
                 dtpBis.Value = DateTime.Today;
-                dtpVonVgl.Value = new DateTime(dtpVon.Value.Year - 1, dtpVon.Value.Month, dtpVon.Value.Day);
-                dtpBisVgl.Value = new DateTime(dtpBis.Value.Year - 1, dtpBis.Value.Month, dtpBis.Value.Day);
+                dtpVonVgl.Value = dtpVon.Value.AddYears(-1);
+                dtpBisVgl.Value = dtpBis.Value.AddYears(-1);
             }
 
             // Until this flag is cleared, the chart type handler ignores the selection made in

@@ -966,7 +966,7 @@ namespace myAccomodation {
                                     }
 
                                     //Kurtaxen werden nicht dargestellt
-                                    if (!zl2.KontoId.Equals(Constants.KONTO_KURTAXE)) {
+                                    if (!zl2.KontoId.Equals(Constants.KONTO_KURTAXE) && !(zl2.Von.Date < zl2.Bis.Date && zl2.Bis.Date <= von)) {
                                         // zr is passed in the first position, which setInHashtable
                                         // uses as the first key part.
                                         setInHashtable(zr, htStatistikwerte, htBereiche, htZusatzleistungen, zl2.GPreis, zlb, zlausw == 1 ? zl2.ZusatzleistungId : 0, zl2.KontoId, anzNaechteDerBuchung, vgl1, vgl2, von, bis, channelid, reiseveranstalterid, gastid, ceid, werbesourceid, zl2.Anzahl, pgId);

@@ -325,7 +325,7 @@ namespace myAccomodation
                                 string key = string.Format("{0}|{1}",zi,((DateTime)de.Key).ToShortDateString());
                                 
 
-                                if (!htZ.ContainsKey(key))
+                                if (!htZ.ContainsKey(key) && ((DateTime)de.Key).CompareTo(dt) <= 0)
                                 {
                                   
                                     htZ.Add(key, new PageData(graph, ((z+2)*20), dt, this.dtVon.AddDays(anzz), j));

@@ -268,6 +268,9 @@ namespace myAccomodation
                 }
                 else
                 {
+                    m_f.m_userinfo.Username = username.Text;
+                    m_f.m_userinfo.EMail = email.Text;
+                    m_f.m_userinfo.Position = position.Text;
                     m_f.m_userinfo.updateProfil(m_db);
                     this.DialogResult = DialogResult.OK;
                 }

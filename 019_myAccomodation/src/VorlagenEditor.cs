@@ -156,6 +156,7 @@ namespace myAccomodation
         {
             // Setzt den Inhalt der Textkontrolle zurück.
             this.textControl1.ResetText();                        
+            fileName = "";
         }
 
         private void btnLaden_Click(Object sender, System.EventArgs e)
@@ -214,7 +215,7 @@ namespace myAccomodation
                 else
                 {
                     this.textControl1.Save(fileName,
-                                            TXTextControl.StreamType.WordprocessingML);
+                                            fileName.EndsWith(".dot") ? TXTextControl.StreamType.MSWord : TXTextControl.StreamType.WordprocessingML);
                     bSaved = true;
                 }
             }
@@ -288,8 +289,9 @@ namespace myAccomodation
                     }
                 }
 
-                // Only names ending in ".doc" use the internal format; ".dotx" and every other
-                // suffix are written as WordprocessingML.
+                // Only names ending in ".doc" use the internal format; ".dot" is written in the
+                // Word format that LoadWordFile reads it with; ".dotx" and every other suffix are
+                // written as WordprocessingML.
                 if (fileName.EndsWith(".doc"))
                 {
                     this.textControl1.Save(fileName, TXTextControl.StreamType.InternalUnicodeFormat);
@@ -297,12 +299,17 @@ namespace myAccomodation
                 } else
                 {
                     this.textControl1.Save(fileName,
-                                    TXTextControl.StreamType.WordprocessingML);
+                                    fileName.EndsWith(".dot") ? TXTextControl.StreamType.MSWord : TXTextControl.StreamType.WordprocessingML);
                     bSaved = true;
                 }
             }
             else
-                textControl1.Save(TXTextControl.StreamType.WordprocessingML | TXTextControl.StreamType.InternalUnicodeFormat);
+            {
+                TXTextControl.SaveSettings oSaveSettings = new TXTextControl.SaveSettings();
+                textControl1.Save(TXTextControl.StreamType.WordprocessingML | TXTextControl.StreamType.InternalUnicodeFormat, oSaveSettings);
+                if (String.IsNullOrEmpty(oSaveSettings.SavedFile))
+                    return;
+            }
 
             bSaved = true;
 
@@ -331,6 +338,8 @@ namespace myAccomodation
                     if (MessageBox.Show("Sollen die Änderungen gespeichert werden?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         Speichern();
+                        if (!bSaved)
+                            e.Cancel = true;
                     }
         }
 

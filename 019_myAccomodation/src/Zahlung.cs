@@ -554,6 +554,7 @@ namespace myAccomodation
         private void tbRabatt_Leave(object sender, EventArgs e)
         {
             setZuzahlen();
+            setOffen();
         }
 
         private void tbZahlung1_Leave(object sender, EventArgs e)

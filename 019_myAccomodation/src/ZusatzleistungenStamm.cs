@@ -19,6 +19,7 @@ namespace myAccomodation
         private ListViewItem m_currentItem;
         private bool bDirty;
         private ZusatzleistungenBean m_zl;
+        private int m_mandantId;
 
         public ZusatzleistungenStamm(MainForm f, database db)
         {
@@ -57,7 +58,8 @@ namespace myAccomodation
 
             // The main form must have a client selected in tscbMandanten. Within this form the
             // list is reloaded only by the constructor and Aktualisieren.
-            List<ZusatzleistungenStruct> l_zusleistungen = this.m_zl.getZusatzleistungen(((ComboValue)this.m_f.tscbMandanten.SelectedItem).Value);
+            this.m_mandantId = ((ComboValue)this.m_f.tscbMandanten.SelectedItem).Value;
+            List<ZusatzleistungenStruct> l_zusleistungen = this.m_zl.getZusatzleistungen(this.m_mandantId);
             for (int i = 0; i < l_zusleistungen.Count; i++)
             {
                 this.insertZusatzleistungInList(l_zusleistungen[i]);
@@ -243,7 +245,7 @@ namespace myAccomodation
                     // is 0 for the "<Neu>" row and the Id of that Zusatzleistung for a listed row,
                     // and it is passed to save as the key.
                     l_l.Id = (int)this.cbBereiche.Tag;
-                    l_l.MandantId = ((ComboValue)this.m_f.tscbMandanten.SelectedItem).Value;
+                    l_l.MandantId = this.m_mandantId;
                     l_l.BereichId = l_bereich;
                     l_l.Bezeichnung = this.tbBezeichnung1.Text;
                     l_l.Bezeichnung2 = this.tbBezeichnung2.Text;

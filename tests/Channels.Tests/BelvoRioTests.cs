@@ -177,6 +177,31 @@ namespace Channels.Tests
             }
         }
 
+        [Fact]
+        public void Buchungsraten_Doppelklick_sperrt_die_Rate_der_Zeile()
+        {
+            database db = u.Db();
+            FormDatenAnlegen(db, 143, "BRD", "STD");
+            kanal.Raten.Add(new Rate { Code = "BRDX", Kategorie = "ROOM" });
+            using (Buchungsraten form = new Buchungsraten(db, 143))
+            {
+                form.Show();
+                Klick(form, "btnDatenLaden_Click");
+                ListView lv = Feld<ListView>(form, "lvBuchungsraten");
+                Application.DoEvents();
+                DateTime tag = DateTime.Today.AddDays(5);
+                int spalte = lv.Columns.Cast<ColumnHeader>().ToList().FindIndex(c => c.Tag is DateTime && ((DateTime)c.Tag).Date == tag);
+                ListViewItem zeile = lv.Items.Cast<ListViewItem>().Single(i => i.Text == "BRD" && i.SubItems[1].Text == "BRDX");
+                System.Drawing.Rectangle zelle = zeile.SubItems[spalte].Bounds;
+                form.GetType().GetMethod("editRate", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, zelle.X + 2, zelle.Y + 2, 0) });
+
+                Klick(form, "btnDatenLaden_Click");
+                Assert.Equal("C", Tag(lv.Items.Cast<ListViewItem>().Single(i => i.Text == "BRD" && i.SubItems[1].Text == "BRDX"), lv, tag));
+                Assert.Equal("O", Tag(lv.Items.Cast<ListViewItem>().Single(i => i.Text == "BRD" && i.SubItems[1].Text == "STD"), lv, tag));
+            }
+        }
+
         /// <summary>Runs a save that confirms with a message box and closes that box.</summary>
         private static void MitMeldung(Action a)
         {

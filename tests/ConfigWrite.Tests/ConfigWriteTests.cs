@@ -50,6 +50,17 @@ namespace ConfigWrite.Tests
         }
 
         [Fact]
+        public void FolderWithoutTrailingSeparatorIsReadToo()
+        {
+            string dir = PrepareFolder(Name);
+            Assert.Equal(1, Run(dir.TrimEnd(Path.DirectorySeparatorChar)));
+            var doc = new XmlDocument();
+            doc.Load(dir + "myAccomodation.exe.config");
+            Assert.Equal("Data Source=localhost\\SQLEXPRESS;Initial Catalog=hotel;User ID=sa;Password=geheim",
+                doc.SelectSingleNode("/configuration/connectionStrings/add").Attributes["connectionString"].Value);
+        }
+
+        [Fact]
         public void WithoutMatchingEntryExitsWithZeroAndLeavesTheFile()
         {
             string dir = PrepareFolder("anderer.Eintrag");

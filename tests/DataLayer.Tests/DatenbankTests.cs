@@ -27,6 +27,33 @@ namespace DataLayer.Tests
             Assert.False(admin.checkPassword("geheim1!"));
         }
 
+        /// <summary>
+        /// The seed data of a new database: statistics codes of the countries and the booking's long-form package variable.
+        /// </summary>
+        [Fact]
+        public void NeueDatenbankHatStatistikLaendercodesUndArrangementLangform()
+        {
+            database db = TestDatenbank.Oeffnen();
+            // Malta, Paraguay, Peru, Philippinen
+            foreach (int[] land in new[] { new[] { 135, 18 }, new[] { 174, 74 }, new[] { 175, 74 }, new[] { 176, 66 } })
+                Assert.Equal(land[1], System.Convert.ToInt32(db.aSelectSQL("select statlandnr from laender where landid = " + land[0])[0].getValue()));
+            Assert.Equal("langform", (string)db.aSelectSQL("select dbfeldrefbez from variablen where rubrik = 'bp' and variable = 'ArrLang'")[0].getValue());
+        }
+
+        /// <summary>
+        /// Two equal payments of one cash-book row (same account, same amount) both appear in the view.
+        /// </summary>
+        [Fact]
+        public void KassenbuchViewZeigtZweiGleicheZahlungenEinerZeile()
+        {
+            database db = TestDatenbank.Oeffnen();
+            KassenbuchBean bean = new KassenbuchBean(db);
+            KassenbuchStruct k = new KassenbuchStruct { MandantId = 977, Zahlkonto = 1000, Zahlbetrag = 50, Zahlkonto2 = 1000, Zahlbetrag2 = 50, Rechnungsbetrag = 100, Lastchange = System.DateTime.Now, Zahldatum = System.DateTime.Now };
+            Assert.True(bean.save(k), bean.getLastError());
+
+            Assert.Equal(2, System.Convert.ToInt32(db.aSelectSQL("select count(*) from v_kassenbuch_zahlungen where id = " + k.Id)[0].getValue()));
+        }
+
         [Fact]
         public void GastSpeichernLadenSuchen()
         {

@@ -119,6 +119,25 @@ namespace Exports.Tests
         }
     
         [Fact]
+        public void ImportiertAnredeUndLandAusFeldernInAnfuehrungszeichen()
+        {
+            database db = TestDatenbank.Oeffnen();
+            string sDatei = Path.Combine(Path.GetTempPath(), "quote_" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".csv");
+            File.WriteAllText(sDatei,
+                "\"Anrede\";\"Vorname\";\"Nachname\";\"Strasse\";\"PLZ\";\"Ort\";\"Land\";\"E-Mail\"\r\n" +
+                "\"Frau\";\"Lena\";\"Quotenfrau\";\"Ring 3\";\"50667\";\"Quotenstadt\";\"AT\";\"lena@quote.test\"\r\n", Encoding.UTF8);
+            string sJob = Job(db, sDatei, 0);
+
+            AdressImport form = Oeffnen(db, sJob);
+            Dialoge.Ausfuehren(() => Dialoge.Klick(form, "tsbtnJobStarten"));
+            form.Close();
+
+            GastdatenStruct lena = new GastdatenBean(db).getGast((int)db.aSelectSQL("select id from gastdaten where email = 'lena@quote.test'")[0].getValue());
+            Assert.Equal((int)db.aSelectSQL("select LandId from laender where Code2 = 'AT'")[0].getValue(), lena.Landid);
+            Assert.Equal((int)db.aSelectSQL("select id from anreden where sprache = 'de' and anrede = 'Frau'")[0].getValue(), lena.AnredeId);
+        }
+
+        [Fact]
         public void AdressCheckErsetztIgnoriertOderBrichtAb()
         {
             database db = TestDatenbank.Oeffnen();
@@ -184,6 +203,8 @@ namespace Exports.Tests
             Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Dublettenburg", "Anderer Weg 1", "Dublett", "")[0]);
             Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Dublettenburg", "Lindenweg", "Neumann", "")[0]);
             Assert.Equal(g.Id, AdressImport.getIdenticals(db, "Woanders", "Anderer Weg 1", "Neumann", "petra@dublette.test")[0]);
+            // An empty name (profile without a name column) matches no one by itself.
+            Assert.Equal(0, AdressImport.getIdenticals(db, "Dublettenburg", "Anderer Weg 1", "", "")[0]);
             // Same name and street in another place is no duplicate.
             Assert.Equal(0, AdressImport.getIdenticals(db, "Woanders", "Lindenweg 3", "Dublettova", "")[0]);
         }

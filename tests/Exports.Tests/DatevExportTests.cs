@@ -331,6 +331,23 @@ namespace Exports.Tests
             // The run's total is the invoice total.
             dbfield[] lauf = db.aSelectSQL("select sumrech from datevExporte where datei = '" + sDatei + "'");
             Assert.Equal(300.0, Convert.ToDouble(lauf[0].getValue(), CultureInfo.InvariantCulture));
+
+            // The same position cancelled: the breakfast line is booked and reversed like the rest.
+            rp.Status = Constants.STATUS_STORNIERT;
+            Assert.True(new RechposBean(db).save(rp, rp.Id), db.getLastError());
+            pb.save(new ParameterStruct("DatevÜFKürzel", sKuerzel), "DatevÜFKürzel");
+            try
+            {
+                new DatevExport().exportBuchungen(db, sPfad, "S" + sDatei, "EXTF_HPDebS_" + dHP + ".csv", lvDaten, lvMeldungen, "1234567", "10001",
+                    new DateTime(2026, 1, 1), new DateTime(2026, 7, 1), new DateTime(2026, 7, 31), 1, 1);
+            }
+            finally
+            {
+                pb.save(new ParameterStruct("DatevÜFKürzel", ""), "DatevÜFKürzel");
+            }
+            zeilen = File.ReadAllLines(sPfad + "S" + sDatei, Encoding.Default);
+            Assert.StartsWith("72,00;\"S\";\"EUR\";;;;" + (10000 + rk.GastId) + ";8320;", zeilen[4]);
+            Assert.StartsWith("72,00;\"H\";\"EUR\";;;;" + (10000 + rk.GastId) + ";8320;", zeilen[5]);
         }
     }
 }

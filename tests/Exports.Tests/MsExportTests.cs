@@ -109,5 +109,27 @@ namespace Exports.Tests
             Assert.False(File.Exists(sDatei));
             Assert.Equal(sLetzter, pb.get("lastmsexport").Wert);
         }
+
+        [Fact]
+        public void NichtAnlegbareDateiMeldetKeinenErfolg()
+        {
+            XmsDatenStruct ms = new XmsDatenStruct();
+            ms.HNachname = "Gesperrt";
+            ListView lv = new ListView();
+            lv.CheckBoxes = true;
+            ListViewItem lvi = lv.Items.Add("1");
+            lvi.Tag = ms;
+            lvi.Checked = true;
+            // the chosen file is a folder, so it cannot be created
+            string sDatei = Path.Combine(Path.GetTempPath(), "meldescheine_ordner");
+            Directory.CreateDirectory(sDatei);
+            bool bRet = true;
+
+            List<string> meldungen = Dialoge.Ausfuehren(() => bRet = new bwmMsExport(TestDatenbank.Oeffnen()).run(sDatei, lv.CheckedItems));
+
+            // false keeps MsExport from storing a new last-export time
+            Assert.False(bRet);
+            Assert.DoesNotContain(meldungen, m => m.StartsWith("Die Daten wurde erfolgreich"));
+        }
     }
 }

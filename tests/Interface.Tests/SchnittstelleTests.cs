@@ -63,5 +63,19 @@ namespace Interface.Tests
             Assert.Contains("vollen Mwst-Satz", meldungen[0]);
             Assert.True(File.Exists(ordner + "Kasse.xml"));
         }
+
+        [Fact]
+        public void OhneBezeichnungWirdNichtGespeichert()
+        {
+            Umgebung.Konfig(0, out string ordner);
+            var dlg = new Schnittstelle(Umgebung.Daten(), ordner, "");
+            Util.selectComboBoxValue(Umgebung.Feld<ComboBox>(dlg, "cbMandant"), Umgebung.Mandant);
+            Util.selectComboBoxValue(Umgebung.Feld<ComboBox>(dlg, "cbSchnittstelle"), Constants.INTERFACE_VECTRON_ASCII_ID);
+
+            var meldungen = Umgebung.OhneMeldungsfenster(() => Umgebung.Rufe(dlg, "btnSpeichern_Click"));
+
+            Assert.Contains("keine Bezeichnung", Assert.Single(meldungen));
+            Assert.False(File.Exists(ordner + ".xml"));
+        }
     }
 }

@@ -145,6 +145,15 @@ namespace Main.Tests
             Zahlung z = (Zahlung)Feld(f, "dlgZahlungErfassen");
             ((ToolStripTextBox)Feld(z, "tstbReNr")).Text = u.Kopf(geteilt).Rechnr + "-" + DateTime.Today.Year;
             Rufe(z, "tstbReNr_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            // Rabatt nach der vorbelegten ersten Zahlung: der offene Betrag folgt, nichts wird zu viel gebucht
+            ComboBox za = (ComboBox)Feld(z, "cbZahlart1");
+            za.SelectedItem = za.Items.Cast<ComboValue>().First(c => c.Value == 8000);
+            ((TextBox)Feld(z, "tbRabatt")).Text = "10,00";
+            Rufe(z, "tbRabatt_Leave", null, EventArgs.Empty);
+            Assert.StartsWith("Die Zahlung muss vollständig", Klick(z, "btnSpeichern").Single());
+            Assert.Equal(0, u.Kopf(geteilt).KassbuchId);
+            ((TextBox)Feld(z, "tbRabatt")).Text = "";
+            Rufe(z, "tbRabatt_Leave", null, EventArgs.Empty);
             Zahlen(z, 8000, "200,00", 8001, "208,00");
             KassenbuchStruct k = u.Kasse(bar);
             Assert.Equal(8000, k.Zahlkonto);
@@ -172,6 +181,20 @@ namespace Main.Tests
             Assert.Equal(Constants.STATUS_GELOESCHT, k.Status);
             Assert.NotEmpty(u.Tse(k.TSETransIdStorno).Signatur);
             Assert.Equal(0, u.Kopf(id).KassbuchId);
+        }
+
+        [Fact]
+        public void Zahlung_auf_anderes_Konto_umgebucht_korrigiert_beide_Salden()
+        {
+            int alt = 8500 + new Random().Next(400), neu = alt + 400;
+            KassenbuchBean kb = new KassenbuchBean(u.Db);
+            KassenbuchStruct k = new KassenbuchStruct { MandantId = f.getCurrentMandant(), Zahlkonto = alt, Zahlbetrag = 50.0, Rechnungsbetrag = 50.0, Zahldatum = DateTime.Today, Lastchange = DateTime.Now };
+            Assert.True(kb.save(k), u.Db.getLastError());
+            k.Zahlkonto = neu;
+            Assert.True(kb.save(k, k.Id), u.Db.getLastError());
+            KontenSaldenBean ksb = new KontenSaldenBean(u.Db);
+            Assert.Equal(0.0, ksb.getSaldo(alt, k.MandantId).Sollbestand, 2);
+            Assert.Equal(50.0, ksb.getSaldo(neu, k.MandantId).Sollbestand, 2);
         }
 
         [Fact]
@@ -245,6 +268,47 @@ namespace Main.Tests
                 Assert.NotEmpty(dateien);
                 Assert.All(dateien, d => Assert.True(File.ReadAllLines(d, Encoding.Default).Length > 1, d));
             }
+            // zwei Aufträge auf demselben Konto, Zeitraum und derselben Einheit werden summiert
+            foreach (int auftrag in new[] { 1, 2 })
+                u.Zeile("statistikUmsatzNachKonten", "ip", u.Name, "orderid", auftrag, "kontoid", 1000, "kontobez", "Logis", "von", DateTime.Today, "bis", DateTime.Today, "einheitBez", "Z1", "umsatz", 10.0);
+            Hashtable stat = new StatistikUmsatzNachKontenBean(u.Db).getStatData(u.Name, null, Constants.UMSATZ_STATISTIK_AUFSCHLUESSELUNG_KEINE);
+            Assert.Equal(20.0, ((SortedDictionary<string, SortedDictionary<string, double>>)((Hashtable)stat["Logis (1000)"])["-keine Aufschlüsselung-"]).Values.Single()["Z1"]);
+        }
+
+        [Fact]
+        public void Umsatzstatistik_verteilt_den_Preis_auf_die_Naechte()
+        {
+            // zwei Aufenthalte von drei Nächten zu 408,00: einer von 13 bis 11 Uhr, einer mit Tagesdaten ohne Uhrzeit
+            u.Buchung(new DateTime(2019, 6, 10));
+            int ohneZeit = u.Buchung(new DateTime(2019, 6, 20));
+            Assert.True(u.Db.execute("update belegungen set von = '20190620', bis = '20190623' where id in (select belegungid from buchungpos where buchungid = " + ohneZeit + ")"));
+            f.startUmsatzStatistik();
+            Form s = (Form)Feld(f, "dlgStatistikUmsatz");
+            ((DateTimePicker)Feld(s, "dtpVon")).Value = new DateTime(2019, 6, 1);
+            ((DateTimePicker)Feld(s, "dtpBis")).Value = new DateTime(2019, 6, 30);
+            Klick(s, "tsbtnStarten");
+            List<StatistikUmsatzNachKontenStruct> zeilen = new StatistikUmsatzNachKontenBean(u.Db).getList(Util.getIP());
+            Assert.Equal(2 * 408.00, zeilen.Where(z => z.OrderId == 0).Sum(z => z.Umsatz), 2);
+        }
+
+        [Fact]
+        public void Aufenthaltsstatistik_je_Monat_mit_der_Kapazitaet_des_Monats()
+        {
+            // 30.01. bis 02.02.2020: die Zeile des Februars beginnt ohne Anreise
+            u.Buchung(new DateTime(2020, 1, 30));
+            f.startAufenthaltStatistik();
+            Form s = (Form)Feld(f, "dlgStatistik");
+            ((DateTimePicker)Feld(s, "dtpVon")).Value = new DateTime(2020, 1, 1);
+            ((DateTimePicker)Feld(s, "dtpBis")).Value = new DateTime(2020, 3, 1);
+            ComboBox intervall = (ComboBox)Feld(s, "cbIntervallAuswahl");
+            intervall.SelectedItem = intervall.Items.Cast<ComboValue>().First(c => c.Value == 4);
+            Klick(s, "btnDatenErmitteln");
+            List<StatistikAufenthaltStruct> zeilen = new StatistikAufenthaltBean(u.Db).getList(Util.getIP());
+            StatistikAufenthaltStruct jan = zeilen.Single(z => z.Einheit == 1), feb = zeilen.Single(z => z.Einheit == 2);
+            Assert.NotEqual(0, jan.Bettenanzahl);
+            Assert.Equal(jan.Bettenanzahl * 31, jan.Kapazitaet);
+            Assert.Equal(feb.Bettenanzahl * 29, feb.Kapazitaet);
+            Assert.Equal(0, feb.DurchschnittlicherAufenthalt);
         }
 
         [Fact]
@@ -283,6 +347,21 @@ namespace Main.Tests
                 Assert.True(File.Exists(pdf), pdf);
                 cr.Close();
             }
+        }
+
+        [Fact]
+        public void Geburtstagsliste_nennt_Begleiter_auch_wenn_vorige_Geburtstage_unbekannt()
+        {
+            DateTime heute = DateTime.Today, unbekannt = new DateTime(1900, 1, 1);
+            int m = f.getCurrentMandant();
+            int gast = u.Zeile("gastdaten", "mandantid", m, "nachname", u.Name, "geburtsdatum", unbekannt);
+            int buch = u.Zeile("buchungen", "gastid", gast, "nachname", u.Name, "storniert", Util.getMinDate());
+            int bel = u.Zeile("belegungen", "mandantid", m, "leistungid", u.Leistung, "leistungseinheitid", u.Einheit, "von", heute.AddHours(13), "bis", heute.AddDays(2).AddHours(11), "info", "");
+            u.Zeile("buchungpos", "mandantid", m, "buchungid", buch, "belegungid", bel, "leistungid", u.Leistung, "leistungseinheitid", u.Einheit, "storniert", Util.getMinDate());
+            string begleiter = "Bea" + u.Name.Substring(10);
+            u.Zeile("omsDaten", "mandantid", m, "buchungid", buch, "b1gebdatum", unbekannt, "b2vorname", begleiter, "b2gebdatum", heute.AddYears(-30));
+            new ListenGeburtstageBean(u.Db).create(heute, false);
+            Assert.Equal(1, Convert.ToInt32(u.Wert("select count(*) from listenGeburtstag where gastname = '" + begleiter + "'")));
         }
 
         [Fact]

@@ -175,6 +175,27 @@ namespace Main.Tests
             List<BuchungposStruct> pos = bel.SelectMany(b => new BuchungposBean(db).getBuchungposFromBelegungid(b.Id)).ToList();
             Assert.Equal(3, pos.Count);
             Assert.Single(pos.Select(p => p.Buchungid).Distinct());
+
+            // im Assistenten ein gebuchtes Zimmer ab- und wieder angekreuzt: es bleibt gebucht
+            LeistungBuchen lb = new LeistungBuchen(f, db, bel[0].Id, bel[0].Leistungseinheitid);
+            lb.load(bel[0].Id);
+            lb.Show();
+            Dialoge.Ausfuehren(() => Dialoge.Klick(lb, "btnMehrereZimmer"), formular: w =>
+            {
+                if (!(w is LeistungBuchenWizard))
+                    return;
+                TreeView tv = (TreeView)Feld(w, "tvZimmer");
+                TreeNode n = tv.Nodes.Cast<TreeNode>().SelectMany(r => r.Nodes.Cast<TreeNode>()).Last(k => k.Checked && k.Text.StartsWith("MZ"));
+                foreach (bool haken in new[] { false, true })
+                {
+                    n.Checked = haken;
+                    tv.SelectedNode = n;
+                    Rufe(w, "tvZimmer_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(n, MouseButtons.Left, 1, 0, 0));
+                }
+                Dialoge.Klick(w, "btnSpeichern");
+            });
+            Dialoge.Ausfuehren(() => lb.Close());
+            Assert.All(bel, b => Assert.NotEqual(Constants.STATUS_GELOESCHT, new BelegungenBean(db).getBelegung(b.Id).Status));
         }
 
 
@@ -207,6 +228,9 @@ namespace Main.Tests
             Text(a, "tbPreis", "300,00");
             Rufe(a, "btnSave_Click", null, EventArgs.Empty);
             int angebot = new AngeboteBean(db).getAngebotFromGastId(gast.Id).Single().Id;
+            // the saved offer's row shows the total again, not the price per night
+            Rufe(a, "loadAngebotPos", angebot);
+            Assert.Equal("300,00 €", ((ListView)Feld(a, "lvBuchungen")).Items[0].SubItems[7].Text);
             Dialoge.Ausfuehren(() => Rufe(a, "btnPDFErstellen_Click", null, EventArgs.Empty));
 
             SchriftverkehrStruct dok = new SchriftverkehrBean(db, false).getLastDocumentsOnRefId("ang", angebot).Single();
@@ -304,6 +328,30 @@ namespace Main.Tests
             PreisStruct preis = new PreisBean(db).getPreise(PreisgruppenBean.getStd(db, mandant), leistung, 1, DateTime.Today, DateTime.Today.AddDays(1), 2, new ArrangementBean(db).getStd(mandant).Id).Single();
             Assert.Equal(160, preis.Betrag);
             Assert.Equal(160, preis.Details.Single().Betrag);
+
+            // Preis für 2 Nächte, eine Person: 80 € pro Nacht; wieder geöffnet und gespeichert bleibt er 160 €
+            Dialoge.Ausfuehren(() => new PreisDetails(f, db, leistung, 0, 2).ShowDialog(), formular: d =>
+            {
+                if (!(d is PreisDetails))
+                    return;
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbArrangement"), new ArrangementBean(db).getStd(mandant).Id);
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbPreisgruppe"), PreisgruppenBean.getStd(db, mandant));
+                Text(d, "tbAnzPersVon", "1");
+                Text(d, "tbAnzPersBis", "1");
+                Doppelklick(d, "lvPreisdetails", "lvPreisdetails_MouseDoubleClick", 0);
+                ((ComboBox)Feld(d, "cbKonten")).SelectedIndex = 0;
+                Text(d, "tbPreis", "80,00");
+                Rufe(d, "btnSavePreis_Click", null, EventArgs.Empty);
+                Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty);
+            });
+            int zweiNaechte = new PreisBean(db).getPreise(PreisgruppenBean.getStd(db, mandant), leistung, 2, DateTime.Today, DateTime.Today.AddDays(2), 1, new ArrangementBean(db).getStd(mandant).Id).Single().Id;
+            Assert.Equal(160, new PreisBean(db).getPreis(zweiNaechte).Betrag);
+            Dialoge.Ausfuehren(() => new PreisDetails(f, db, leistung, zweiNaechte, 2).ShowDialog(), formular: d =>
+            {
+                if (d is PreisDetails)
+                    Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal(160, new PreisBean(db).getPreis(zweiNaechte).Betrag);
         }
 
         [Fact]
@@ -328,6 +376,19 @@ namespace Main.Tests
             Text(z, "tbBrutto", "15,00");
             Rufe(z, "btnSave_Click", null, EventArgs.Empty);
             Assert.Equal(15, new ZusatzleistungenBean(db).getZusatzleistungen(f.getCurrentMandant()).Single(x => x.Bezeichnung == "Fahrradverleih").Bruttopreis);
+
+            // another client chosen in the main form afterwards: the edited entry stays with its client
+            int erster = f.getCurrentMandant();
+            MandantenStruct zweit = new MandantenStruct { Name = "Zweithaus ZL" };
+            new MandantenBean(db, null).save(zweit);
+            f.tscbMandanten.Items.Clear();
+            f.fillMandanten(null, erster);
+            f.setCurrentMandant(zweit.Id);
+            Doppelklick(z, "lvZusatzleistungen", "lvZusatzleistungen_MouseDoubleClick", lv.Items.Cast<ListViewItem>().First(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(t => t.Text == "Fahrradverleih")).Index);
+            Text(z, "tbBrutto", "16,00");
+            Rufe(z, "btnSave_Click", null, EventArgs.Empty);
+            f.setCurrentMandant(erster);
+            Assert.Equal(16, new ZusatzleistungenBean(db).getZusatzleistungen(erster).Single(x => x.Bezeichnung == "Fahrradverleih").Bruttopreis);
         }
 
         [Fact]
@@ -380,11 +441,14 @@ namespace Main.Tests
             new MerkmalstammBean(db).save(new MerkmalstammStruct { MandantId = mandant, Gruppe = "Selektion", Bezeichnung = merkmal, Lastchange = DateTime.Now }, 0);
             int merkmalid = new MerkmalstammBean(db).getList(mandant, false).Single(m => m.Bezeichnung == merkmal).MerkmalId;
             GastdatenStruct gast = new GastdatenStruct { MandantId = mandant, AnredeId = new AnredenBean(db).getAnrede("Frau").Id, Vorname = "Sina", Nachname = "Selektion", Strasse = "Weg 1", Plz = "88131", Ort = "Lindau", EMail = "sina@hotel-test.de" };
+            // Ein Gast mit derselben E-Mail, aber ohne das Merkmal, darf den selektierten nicht verdrängen.
+            new GastdatenBean(db).save(new GastdatenStruct { MandantId = mandant, Vorname = "Sina", Nachname = "Dublette", Strasse = "Weg 1", Plz = "88131", Ort = "Lindau", EMail = gast.EMail });
             new GastdatenBean(db).save(gast);
             new MerkmalzuweisungBean(db).save(new MerkmalzuweisungStruct { MandantId = mandant, GastId = gast.Id, MerkmalId = merkmalid, Lastchange = DateTime.Now });
 
             Hauptfenster.Aufrufen(f, "startAdressSelektion");
             AdressenSelektieren a = (AdressenSelektieren)Feld(f, "dlgAdressSelektion");
+            ((CheckBox)Feld(a, "cbMitEMail")).Checked = true;
             Rufe(a, "linkLabelGastmerkmal_LinkClicked", null, null);
             CheckedListBox clb = (CheckedListBox)Feld(a, "clbGastmerkmal");
             clb.SetItemChecked(clb.Items.Cast<ComboValue>().ToList().FindIndex(c => c.Value == merkmalid), true);
@@ -400,6 +464,23 @@ namespace Main.Tests
             List<string> meldungen = Dialoge.Ausfuehren(() => Rufe(a, "tsbtnExportToExcel_Click", null, EventArgs.Empty), sDatei: datei);
             Assert.StartsWith("Daten wurden in Datei", meldungen.Single());
             Assert.Contains("sina@hotel-test.de", File.ReadAllText(datei));
+        }
+
+        [Fact]
+        public void Adressen_nach_Plz_selektieren_auch_hinter_einer_auslaendischen_Plz()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            int mandant = f.getCurrentMandant();
+            GastdatenBean gb = new GastdatenBean(db);
+            gb.save(new GastdatenStruct { MandantId = mandant, Vorname = "Sam", Nachname = "London", Plz = "SW1A 1AA", Ort = "London", EMail = "" });
+            GastdatenStruct gast = new GastdatenStruct { MandantId = mandant, Vorname = "Pia", Nachname = "Plz", Plz = "88142", Ort = "Wasserburg", EMail = "" };
+            gb.save(gast);
+
+            Hauptfenster.Aufrufen(f, "startAdressSelektion");
+            AdressenSelektieren a = (AdressenSelektieren)Feld(f, "dlgAdressSelektion");
+            Text(a, "tbPlzVon", "88140");
+            Text(a, "tbPlzBis", "88149");
+            Assert.True(((System.Collections.Hashtable)Rufe(a, "getPlz")).ContainsKey(gast.Id));
         }
 
         [Fact]

@@ -81,6 +81,25 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void Einzel_Meldeschein_behaelt_beim_erneuten_Speichern_die_Gastkarten_Mail()
+        {
+            MainForm f = Hotel();
+            int bel = Buchen(f, 1, 9);
+            LeistungBuchen lb = Buchungsdialog(f, bel);
+            // angekreuzt gespeichert, dann wieder geöffnet und nur gespeichert
+            foreach (bool ankreuzen in new[] { true, false })
+                EinzelSenden(lb, me =>
+                {
+                    if (ankreuzen)
+                        ((CheckBox)Feld(me, "cbElektrGastkartenEmail")).Checked = true;
+                    return Dialoge.Ausfuehren(() => Rufe(me, "btnNurSpeichern_Click", null, EventArgs.Empty));
+                });
+
+            BuchungposStruct pos = new BuchungposBean(db).getBuchungposFromBelegungid(bel).Single();
+            Assert.True(new OmsDatenBean(db).getMeldescheinOnBuchposId(pos.Id).Single().SendElektrGastkartenEMail);
+        }
+
+        [Fact]
         public void Gruppen_Meldeschein_mit_den_Personen_je_Klasse()
         {
             MainForm f = Hotel();
@@ -197,6 +216,9 @@ namespace Main.Tests
             Assert.Equal(new LaenderBean(db).getLand("AT").LandId, g.Staatsangehid);
             Assert.Equal("i", ob.getRecord(idA).fillstatus);
             Assert.True(a.Benutzt);
+            // a later refresh keeps it taken over, though the service still reports it filled
+            Rufe(p, "toolStripButton1_Click", null, EventArgs.Empty);
+            Assert.Equal("i", ob.getRecord(idA).fillstatus);
 
             ((Button)Feld(p, "btnResend")).Tag = idB;
             Dialoge.Ausfuehren(() => Rufe(p, "btnResend_Click", null, EventArgs.Empty));

@@ -91,6 +91,13 @@ namespace Main.Tests
             Mandantenliste(f);
             Assert.Contains(f.tscbMandanten.Items.Cast<ComboValue>(), c => c.Value == id && c.Bezeichnung == "Haus Seeblick");
 
+            // a client created while this one is shown starts with an empty mask
+            Leiste(ms, "bbMandanten", id.ToString());
+            Dialoge.Ausfuehren(() => Leiste(ms, "bbMandanten", "Neu"));
+            Assert.Equal("", Text(ms, "InhaberNachname"));
+            Assert.Equal("", Text(ms, "BankIBAN1"));
+            Rufe(ms, "tsbtnMandantLoeschen_Click", null, EventArgs.Empty);
+
             Leiste(ms, "bbMandanten", id.ToString());
             Rufe(ms, "tsbtnMandantLoeschen_Click", null, EventArgs.Empty);
             Assert.DoesNotContain(new MandantenBean(db, f.m_userinfo).getMandanten(), m => m.Id == id);
@@ -171,6 +178,13 @@ namespace Main.Tests
             MainForm f = Hauptfenster.Erzeugen();
             int mandant = f.getCurrentMandant();
             new ServiceleistungenBean(db).save(new ServiceleistungenStruct { MandantId = mandant, Kuerzel = "PK", Bezeichnung = "Parken", Standard = 1, Konto = 3000, Lastchange = DateTime.Now, AbDatum = Util.getMinDate(), BisDatum = Util.getMinDate() });
+            // a deleted item of this tenant is overwritten, the same kuerzel of another tenant stays
+            ServiceleistungenBean slb = new ServiceleistungenBean(db);
+            slb.save(new ServiceleistungenStruct { MandantId = mandant + 1, Kuerzel = "WL", Bezeichnung = "Wellness", Konto = 3000, Lastchange = DateTime.Now, AbDatum = Util.getMinDate(), BisDatum = Util.getMinDate() }, 0);
+            slb.save(new ServiceleistungenStruct { MandantId = mandant, Kuerzel = "WL", Bezeichnung = "Alt", Konto = 3000, Lastchange = DateTime.Now, AbDatum = Util.getMinDate(), BisDatum = Util.getMinDate(), Status = Constants.STATUS_GELOESCHT }, 0);
+            slb.save(new ServiceleistungenStruct { MandantId = mandant, Kuerzel = "WL", Bezeichnung = "Neu", Konto = 3000, Lastchange = DateTime.Now, AbDatum = Util.getMinDate(), BisDatum = Util.getMinDate() }, 0);
+            Assert.Equal("Wellness", slb.getServiceleistungOnKuerzelAndMandant("WL", mandant + 1, true).Bezeichnung);
+            Assert.Equal("Neu", slb.getServiceleistungOnKuerzelAndMandant("WL", mandant, true).Bezeichnung);
             MandantenStamm ms = Mandanten(f);
             Leiste(ms, "bbMandanten", mandant.ToString());
 
@@ -208,6 +222,8 @@ namespace Main.Tests
             Text(ms, "tbSmtpServer", "127.0.0.1");
             Text(ms, "tbAbsenderEMail", "info@hotel-test.de");
             Text(ms, "tbAntwortEMail", "antwort@hotel-test.de");
+            Rufe(ms, "btnMailingProfilBezSpeichern_Click", null, EventArgs.Empty);
+            // saved a second time, the new profile is updated, not created again
             Rufe(ms, "btnMailingProfilBezSpeichern_Click", null, EventArgs.Empty);
             int profil = new MailingprofilBean(db).getList(f.getCurrentMandant()).Single(p => p.Bezeichnung == "Gastinfo").Id;
 
@@ -303,6 +319,11 @@ namespace Main.Tests
             sve.Show();
             sve.getTextControl().Load(doc.DocData, TXTextControl.BinaryStreamType.InternalUnicodeFormat);
             Assert.Contains("Ihre Anfrage", sve.getTextControl().Text);
+            // every break and entity of a placeholder's text is decoded, not only the first
+            sve.getTextControl().Text = "$text$";
+            sve.getDocumentHandling().replaceText("$text$", "Montag<br>Dienstag<br>Mittwoch &amp; Donnerstag &amp; Freitag");
+            Assert.DoesNotContain("<br>", sve.getTextControl().Text);
+            Assert.EndsWith("Mittwoch & Donnerstag & Freitag", sve.getTextControl().Text);
             sve.getTextControl().Text = "Ihre Anfrage vom Montag";
             string pdf = (string)Rufe(sve, "pdfErstellen");
 
@@ -323,8 +344,9 @@ namespace Main.Tests
             {
                 // the documents database (holding the documents with their ids)
                 Assert.True(f.checkDokDBExists(0));
-                new VersionHandling.VersionHandling(db.Server, db.DB + "_Dok", TestDatenbank.User, TestDatenbank.Passwort, false, false)
-                    .RunCmd(TabellenDefinitionen.getTabDef_SchriftverkehrArchivAnlegen(db.DB + "_Dok"));
+                VersionHandling.VersionHandling dokVh = new VersionHandling.VersionHandling(db.Server, db.DB + "_Dok", TestDatenbank.User, TestDatenbank.Passwort, false, false);
+                // the archive script runs without a failing statement
+                Assert.True(dokVh.RunCmd(TabellenDefinitionen.getTabDef_SchriftverkehrArchivAnlegen(db.DB + "_Dok")), dokVh.LastError);
                 database dok = new database(db.Server, db.User, db.Pwd, db.DB + "_Dok");
                 SchriftverkehrBean sb = new SchriftverkehrBean(dok, false);
                 for (int i = 0; i < 3; i++)
@@ -379,6 +401,18 @@ namespace Main.Tests
             NachrichtenStruct antwort = nb.getList(buchung).Single(m => m.Sender == "Vermieter");
             Assert.Equal("Der Schlüssel liegt bereit.", antwort.Nachricht);
             Assert.Equal(0, antwort.Gelesen);
+
+            // another booking typed into the filter: a new message goes to that booking
+            int zweite = Buchung(f.getCurrentMandant(), 0, "Ben", "ben@example.com", 0, 5);
+            ((ToolStripTextBox)Feld(n, "tbFilterBuchid")).Text = zweite.ToString();
+            Rufe(n, "tbFilterBuchid_Leave", null, EventArgs.Empty);
+            Dialoge.Ausfuehren(() => Rufe(n, "tsbtnNeueNachricht_Click", null, EventArgs.Empty), formular: dlg =>
+            {
+                Text(dlg, "tbBetreff", "Willkommen");
+                Text(dlg, "tbNachricht", "Bis bald.");
+                Rufe(dlg, "btnSenden_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("Bis bald.", nb.getList(zweite).Single().Nachricht);
         }
 
         [Fact]
@@ -401,6 +435,10 @@ namespace Main.Tests
             gb.save(anna);
             gb.save(new GastdatenStruct { MandantId = mandant, Vorname = "Otto", Nachname = "Ohnepost", EMail = "", Geburtsdatum = DateTime.Today.AddYears(-50) });
             int buchung = Buchung(mandant, mp.Id, "Ben", "ben@example.com", 1, 2);
+            // a reservation whose deadline ends tomorrow, for a rule two days before the deadline
+            mab.save(new MailingprofilAktionenStruct { Mailingprofilid = mp.Id, Art = Constants.MAILING_VOR_RESERVIERUNGSFRIST, Tage = 2, TageBis = 2, Sendeart = Constants.MAILING_SENDEART_NUR_EMAIL, Betreff = "Ihre Reservierung", Vorlage = "mail_anreise.dotx", LastChange = DateTime.Now });
+            Buchung(mandant, mp.Id, "Rita", "rita@example.com", 0, 5);
+            db.execute(string.Format("update belegungen set reservierung = 1, reservierungbis = '{0}' where id = {1}", DateTime.Today.AddDays(1).ToShortDateString(), MaxId("belegungen")));
 
             using (SimpleSmtpServer smtp = SimpleSmtpServer.Start(25))
             {
@@ -418,6 +456,7 @@ namespace Main.Tests
                 Assert.Empty(((ListView)Feld(gm, "lvFehlerprotokoll")).Items);
                 Assert.Contains(smtp.ReceivedEmail, m => m.Subject == "Alles Gute" && m.ToAddresses[0].Address == "anna@example.com" && m.MessageParts[0].BodyData.Contains("Alles Gute, Anna!"));
                 Assert.Contains(smtp.ReceivedEmail, m => m.Subject == "Bis bald" && m.ToAddresses[0].Address == "ben@example.com" && m.MessageParts[0].BodyData.Contains("Bis bald, Ben!"));
+                Assert.Contains(smtp.ReceivedEmail, m => m.Subject == "Ihre Reservierung" && m.ToAddresses[0].Address == "rita@example.com");
                 Assert.Contains("Bis bald, Ben!", new NachrichtenBean(db).getList(buchung).Single().Nachricht);
                 gm.Close();
             }

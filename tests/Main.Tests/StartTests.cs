@@ -125,6 +125,22 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void EigenesProfilAendern()
+        {
+            using (MainForm f = Hauptfenster.Erzeugen())
+            {
+                f.m_userinfo = Benutzer("profil", "pw");
+                Hauptfenster.Aufrufen(f, "btnBenutzerVerwaltung_Click", null, null);
+                UserProfile up = (UserProfile)Feld(f, "dlgUserProfile");
+                Eingeben(up, "email", "profil@example.org");
+                Dialoge.Klick(up, "btnSpeichern");
+                UserInfo ui = new UserInfo();
+                ui.loadUser(TestDatenbank.Oeffnen(), "profil");
+                Assert.Equal("profil@example.org", ui.EMail);
+            }
+        }
+
+        [Fact]
         public void EinstellungenSpeichernSchreibtConfigUeberConfigWrite()
         {
             using (MainForm f = Hauptfenster.Erzeugen())

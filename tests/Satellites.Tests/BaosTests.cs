@@ -43,6 +43,7 @@ namespace Satellites.Tests
             Assert.Equal("BOAS-Schnittstelle mit IP 127.0.0.22 konnte nicht erreicht werden!", bi.m_sLastError);
             // without a connection switching does nothing and reading gives 0 with an error text
             bi.schalten(SCHALTER, true);
+            Assert.StartsWith("Fehler beim Schalten", bi.m_sLastError);
             Assert.False(bi.isAktiv(SCHALTER));
             Assert.Equal(0u, bi.getZaehlerWert(ZAEHLER));
             Assert.StartsWith("Fehler beim Auslesen", bi.m_sLastError);

@@ -188,6 +188,8 @@ namespace SollaVio.Tests
             Application.DoEvents();
 
             Assert.Equal(1, editor.getCntEditors());
+            // the remaining document becomes the active one
+            Assert.NotSame(second, editor.ed1);
             Assert.Equal("Dokument1", editor.tsDokumente.Items[0].Text);
             Click("btnBeenden");
             Assert.True(editor.IsDisposed);

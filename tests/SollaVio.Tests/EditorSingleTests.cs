@@ -56,6 +56,19 @@ namespace SollaVio.Tests
         }
 
         [Fact]
+        public void PlatzhalterErsetzen_wandeltJedenUmbruchUndJedeEntity()
+        {
+            editor.Show();
+            editor.getTextControl().Text = "$text$";
+            editor.getDocumentHandling().replaceText("$text$", "Anreise<br>Abreise<br>Zimmer &amp; Frühstück &amp; Parkplatz");
+
+            string text = editor.getTextControl().Text;
+            Assert.DoesNotContain("<br>", text);
+            Assert.DoesNotContain("&amp;", text);
+            Assert.Contains("Zimmer & Frühstück & Parkplatz", text);
+        }
+
+        [Fact]
         public void PdfA3_NenntDenMimeTypDerAngehaengtenRechnung()
         {
             // as SchriftverkehrEditor saves a ZUGFeRD invoice: PDF/A with factur-x.xml attached

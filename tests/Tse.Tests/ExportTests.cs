@@ -72,6 +72,7 @@ namespace Tse.Tests
             string[] z = abschluesse[0].Split(';');
             Assert.Equal(TseUmgebung.CLIENT, z[0]);   // Z_KASSE_ID
             Assert.Equal(abschluss.ToString(), z[2]);  // Z_NR
+            Assert.Equal("Hotel am See", z[7]);        // NAME
             Assert.Equal("12/345/67890", z[12]);       // STNR
             Assert.Equal(new[] { "Kasse1;2026-03-10T18:00:00;" + abschluss + ";Bar;Bar;210,00", "Kasse1;2026-03-10T18:00:00;" + abschluss + ";Unbar;Unbar;119,00" },
                 File.ReadAllLines(TSEExport.Verzeichnis + "payment.csv", Encoding.Default));

@@ -51,6 +51,21 @@ namespace Tse.Tests
         }
 
         [Fact]
+        public void ZweiKartenzahlungenUndDanachEineBarzahlung()
+        {
+            TSEClient tc = new TSEClient("127.0.0.1", u.Einstellung.IPPort);
+            // a till that sends two card payments in EUR (Zahlung.cs adds them up itself)
+            Assert.True(tc.requestTSE("BELEG_START", u.Einstellung.ClientId));
+            Assert.True(tc.requestTSE("BELEG_FINISH", u.Einstellung.ClientId + "$Beleg$119.00$19.00$0.00$100.00$Unbar$100.00$EUR$Unbar$19.00$EUR"));
+            TSETransaktionenStruct zwei = u.HoleTransaktion(tc);
+            // then, on the same connection, a receipt with one payment
+            TSETransaktionenStruct eine = u.SigniereBeleg(tc, 230.00, 36.72, 193.28, "Bar");
+
+            Assert.Equal("Beleg^19.00_0.00_0.00_0.00_100.00^119.00:Unbar", zwei.ProcessData);
+            Assert.Equal("Beleg^36.72_0.00_0.00_0.00_193.28^230.00:Bar", eine.ProcessData);
+        }
+
+        [Fact]
         public void StornoWirdAlsNeueTransaktionSigniert()
         {
             TSEClient tc = new TSEClient("127.0.0.1", u.Einstellung.IPPort);
@@ -107,22 +122,28 @@ namespace Tse.Tests
         [Fact]
         public void ZurueckgesetzteVerbindungEinerKasseWirdAbgemeldet()
         {
-            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+            // reset (RST), then closed in the ordinary way
+            foreach (bool zuruecksetzen in new[] { true, false })
             {
-                s.Connect("127.0.0.1", u.Einstellung.IPPort);
-                string rand = DateTime.Now.ToString("yyyyMMddHHmmss");
-                sende(s, Encoding.Default.GetBytes(string.Format("00000#BELEG_START|{0}${1}${2}",
-                    TSEConstants.getTSEHashValue(TseUmgebung.CLIENT + rand), rand, TseUmgebung.CLIENT)));
+                using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    s.Connect("127.0.0.1", u.Einstellung.IPPort);
+                    string rand = DateTime.Now.ToString("yyyyMMddHHmmss");
+                    sende(s, Encoding.Default.GetBytes(string.Format("00000#BELEG_START|{0}${1}${2}",
+                        TSEConstants.getTSEHashValue(TseUmgebung.CLIENT + rand), rand, TseUmgebung.CLIENT)));
+                    Thread.Sleep(1500);
+                    Assert.True(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
+
+                    if (zuruecksetzen)
+                        s.LingerState = new LingerOption(true, 0);
+                    else
+                        s.Shutdown(SocketShutdown.Both);
+                    s.Close();
+                }
                 Thread.Sleep(1500);
-                Assert.True(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
 
-                // the cash desk's connection is reset (RST), not closed
-                s.LingerState = new LingerOption(true, 0);
-                s.Close();
+                Assert.False(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
             }
-            Thread.Sleep(1500);
-
-            Assert.False(u.Service.m_htClientStates.ContainsKey(TseUmgebung.CLIENT));
         }
 
         [Fact]

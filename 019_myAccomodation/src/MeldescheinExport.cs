@@ -468,7 +468,8 @@ namespace myAccomodation
         {
             if (MeldescheinSpeichern() == null)
             {
-                MessageBox.Show("Der Meldeschein konnte nicht gespeichert werden.");
+                MessageBox.Show("Der Meldeschein konnte nicht gespeichert werden!", "Fehler",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
             m_parent.CloseFormSaved();

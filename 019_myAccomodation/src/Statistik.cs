@@ -562,34 +562,7 @@ namespace myAccomodation
                             // week number, month or year. Only that number enters the key, so
                             // across a year boundary January of both years shares Einheit 1, and
                             // the same holds for days and weeks.
-                            int iEinheit = 0;
-                            // Tageszaehlung
-                            if (((ComboValue)cbIntervallAuswahl.SelectedItem).Value == 1)
-                            {
-                                iEinheit = 0;
-                            }
-                            else if (((ComboValue)cbIntervallAuswahl.SelectedItem).Value == 2)
-                            {
-                                iEinheit = day.DayOfYear;
-                            }
-                            // Wochenweise Zaehlung
-                            else if (((ComboValue)cbIntervallAuswahl.SelectedItem).Value == 3)
-                            {
-                                int iYear = day.Year;
-                                // The week's year comes back through iYear but is not part of the
-                                // key.
-                                iEinheit = Util.KW(day, ref iYear);
-                            }
-                            // Monatsweise Zaehlung
-                            else if (((ComboValue)cbIntervallAuswahl.SelectedItem).Value == 4)
-                            {
-                                iEinheit = day.Month;
-                            }
-                            // Jahresweise Zaehlung
-                            else if (((ComboValue)cbIntervallAuswahl.SelectedItem).Value == 5)
-                            {
-                                iEinheit = day.Year;
-                            }
+                            int iEinheit = getEinheit(day);
 
                             // For example, key "3:0:0:0" is March with no channel, arrangement or
                             // Leistung filter. With Leistung 12 checked it becomes "3:0:0:12".
@@ -682,6 +655,10 @@ namespace myAccomodation
             }            
         }
 
+        /// <summary>
+        /// The unit of a day for the chosen interval: 0 for the whole range, else day of year,
+        /// week number (the week's year is not returned), month or year.
+        /// </summary>
         private int getEinheit(DateTime day)
         {
             int iIntervall = ((ComboValue)cbIntervallAuswahl.SelectedItem).Value;

@@ -47,11 +47,6 @@ namespace myAccomodation
             m_db = db;
         }
 
-        ~OtaCompleteTransferBean()
-        {
-            // m_db belongs to the caller and is closed by the caller.
-        }
-
         private static String escapeSql(String value)
         {
             return value == null ? null : value.Replace("'", "''");

@@ -8,14 +8,14 @@ namespace myAccomodation
     /// Maps a logie and a price group to a channel's rate plan code (ExtId). OtaPreiseBean.save
     /// copies this ExtId into RatePlanCode.
     /// </summary>
-    public class OtaMappingLogiesBean : IDisposable
+    public class OtaMappingLogiesBean
     {
         private database m_db;
         private String TABLENAME = "otamappingLogies";
 
         /// <summary>
-        /// Opens its own connection from the caller's connection string. Dispose closes it; otherwise
-        /// the finalizer closes it at garbage collection.
+        /// Opens its own connection from the caller's connection string. The finalizer closes it at
+        /// garbage collection.
         /// </summary>
         public OtaMappingLogiesBean(database db)
         {
@@ -28,16 +28,6 @@ namespace myAccomodation
             {
                 m_db.Close();
             }
-        }
-
-        public void Dispose()
-        {
-            if (m_db != null)
-            {
-                m_db.Close();
-                m_db = null;
-            }
-            GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace myAccomodation
 
 	}
 
-	public class WerbetexteBean : IDisposable
+	public class WerbetexteBean
 	{
 
 		private database m_db = null;
@@ -49,14 +49,6 @@ namespace myAccomodation
 		{
 			if (m_db != null)
 				this.m_db.Close();
-		}
-
-		public void Dispose()
-		{
-			if (m_db != null)
-				this.m_db.Close();
-			m_db = null;
-			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>

@@ -613,13 +613,15 @@ namespace myAccomodation
 
 		private void btnPreiseLoeschen_Click(object sender, EventArgs e)
 		{
+			if(tscbLeistungAuswahl.SelectedItem==null)
+				return;
 			// The default button is No, because the deletion cannot be undone.
 			if(MessageBox.Show("Achtung, dieser Vorgang löscht alle Preise für die selektierte Aufenthaltsdauer und Preisgruppe in der selektierten Leistung! Der Vorgang kann nicht rückgängig gemacht werden! Wirklich fortfahren?",
 				"Frage",MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 			{
 				// Details are deleted first. Their subquery finds the price ids through preise, so
-				// the parent rows must still exist at this point. All four combos, including the
-				// client selection on the main form, need a selection.
+				// the parent rows must still exist at this point. The other three combos, including the
+				// client selection on the main form, need a selection too.
 				string st = string.Format("delete from preisdetails where preisid in (select id from preise where anznaechte = {0} and preisgruppeid = {1} and leistungid = {2} and mandantid = {3})",
 					((ComboValue)cbAufenthaltsdauer.SelectedItem).Value,((ComboValue)cbPreisgruppe.SelectedItem).Value,
 					((ComboValue)tscbLeistungAuswahl.SelectedItem).Value,((ComboValue)m_f.tscbMandanten.SelectedItem).Value);

@@ -65,6 +65,7 @@ namespace myAccomodation
 						}
 						if (!flag2)
 						{
+							num2 = 1;
 							preise = preisBean.getPreise(value, value2, 1, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
 						}
 						flag = true;
@@ -892,6 +893,10 @@ namespace myAccomodation
 
 		private void tsbtnLoeschen_Click(object sender, EventArgs e)
 		{
+			if (tscbLeistungAuswahl.ComboBox.SelectedItem == null)
+			{
+				return;
+			}
 			LeistungStruct leistung = m_lb.getLeistung(((ComboValue)tscbLeistungAuswahl.ComboBox.SelectedItem).Value);
 			if (leistung == null)
 			{

@@ -283,6 +283,8 @@ namespace Main.Tests
             Text(l, "tbBisPers", "2");
             ((ComboBox)Feld(l, "cbLeistungart")).SelectedIndex = 0;
             Rufe(l, "btnBasisSpeichern_Click", null, EventArgs.Empty);
+            // die Auswahl ist neu geladen und leer: Löschen tut nichts
+            Assert.Empty(Dialoge.Ausfuehren(() => { Rufe(l, "tsbtnLoeschen_Click", null, EventArgs.Empty); Rufe(l, "btnPreiseLoeschen_Click", null, EventArgs.Empty); }));
             int leistung = new LeistungBean(db).getLeistung(mandant, "LS").Id;
             Util.selectComboBoxValue(((ToolStripComboBox)Feld(l, "tscbLeistungAuswahl")).ComboBox, leistung);
 
@@ -352,6 +354,15 @@ namespace Main.Tests
                     Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty);
             });
             Assert.Equal(160, new PreisBean(db).getPreis(zweiNaechte).Betrag);
+
+            // für 3 Nächte: 1 Person aus dem Preis für 2 Nächte (160 / 2 * 3), 2 Personen aus dem für eine Nacht (160 * 3)
+            Util.selectComboBoxValue((ComboBox)Feld(l, "cbPreisgruppe"), PreisgruppenBean.getStd(db, mandant));
+            Util.selectComboBoxValue((ComboBox)Feld(l, "cbAufenthaltsdauer"), 3);
+            string[] monate = { "Januar", "Februar", "Maerz", "April", "Mai", "Juni", "Juli", "August", "September", "Oktober", "November", "Dezember" };
+            List<string> tage = monate.SelectMany(m => ((ListView)Feld(l, "lv" + m)).Items.Cast<ListViewItem>())
+                .SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1)).Select(t => t.Text).ToList();
+            Assert.Contains("240,00", tage);
+            Assert.Contains("480,00", tage);
         }
 
         [Fact]

@@ -16,7 +16,7 @@ using static TestShared.Felder;
 namespace Main.Tests
 {
     /// <summary>
-    /// Front office (issue 20): guest file, occupancy plan with the booking dialog and its
+    /// Front office: guest file, occupancy plan with the booking dialog and its
     /// multi-room wizard, offers, services and prices, extra services, events, address selection
     /// and the occupancy map, opened as MainForm opens them.
     /// </summary>

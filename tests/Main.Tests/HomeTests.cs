@@ -14,7 +14,7 @@ using static TestShared.Felder;
 namespace Main.Tests
 {
     /// <summary>
-    /// Home (issue 19): the dashboard MainForm shows after the login, its tiles and lists, and the
+    /// Home: the dashboard MainForm shows after the login, its tiles and lists, and the
     /// import of the online bookings the channels' stand-in (stubs/ChannelServer) hands out.
     /// </summary>
     public class HomeTests : IClassFixture<HomeTests.Kanaele>, IDisposable

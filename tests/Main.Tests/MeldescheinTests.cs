@@ -17,7 +17,7 @@ using static TestShared.Felder;
 namespace Main.Tests
 {
     /// <summary>
-    /// Registration forms and pre-check-in (issue 23): the single, group and export forms opened
+    /// Registration forms and pre-check-in: the single, group and export forms opened
     /// from the booking dialog, cancelling a form, the pre-check-in requests of the occupancy plan
     /// and their log, and the registration sheet, against the e-Meldeschein service's stand-in
     /// (stubs/MeldescheinServer, hosted here). The client's OMS settings and catalogues are saved

@@ -17,7 +17,7 @@ using static TestShared.Felder;
 namespace Main.Tests
 {
     /// <summary>
-    /// Client settings and correspondence (issue 22): MandantenStamm, GrundStamm, templates,
+    /// Client settings and correspondence: MandantenStamm, GrundStamm, templates,
     /// stored documents, guest messages and guest info mails, opened as MainForm opens them. The
     /// channels answer from their stand-in, the other hosts (CleverReach, e-Meldeschein) from a
     /// closed port on 127.0.0.1; mails go to an SMTP server (netDumbster) on 127.0.0.1:25.

@@ -13,7 +13,7 @@ using static TestShared.Felder;
 
 namespace Main.Tests
 {
-    /// <summary>Start, login, own settings and user management of the main window (issue 18).</summary>
+    /// <summary>Start, login, own settings and user management of the main window.</summary>
     public class StartTests
     {
         static void Eingeben(Form f, string sFeld, string sText) => ((Control)Feld(f, sFeld)).Text = sText;

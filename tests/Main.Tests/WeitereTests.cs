@@ -18,8 +18,8 @@ using static TestShared.Felder;
 namespace Main.Tests
 {
     /// <summary>
-    /// The main window's remaining windows, the parts it starts and its background work (issue
-    /// 24), opened and run as MainForm does: housekeeping, guest app, CSV import profiles, DATEV,
+    /// The main window's remaining windows, the parts it starts and its background work,
+    /// opened and run as MainForm does: housekeeping, guest app, CSV import profiles, DATEV,
     /// Trust-You, KNX on stubs/KnxBaos, the OTA transfer log, the five channel workers on
     /// stubs/ChannelServer, the full syncs and the timed backup.
     /// </summary>

@@ -143,7 +143,7 @@ namespace myAccomodation
                     m_socket.Connect(aIPs[x], dPort);
                     m_state = new TSEStateObject();
                     m_state.workSocket = m_socket;
-                    m_socket.BeginReceive(m_state.buffer, 0, 4096, SocketFlags.None,
+                    m_socket.BeginReceive(m_state.buffer, 0, TSEStateObject.BufferSize, SocketFlags.None,
                             new AsyncCallback(ReadCallback), m_state);
                     break;
                 }
@@ -264,7 +264,7 @@ namespace myAccomodation
                 }
                 System.Threading.Thread.Sleep(200);
                 //rekursiv 
-                handler.BeginReceive(state.buffer, 0, 4096, 0,
+                handler.BeginReceive(state.buffer, 0, TSEStateObject.BufferSize, 0,
                     new AsyncCallback(ReadCallback), state);
             }
             catch (SocketException)

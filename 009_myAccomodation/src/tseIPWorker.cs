@@ -115,7 +115,7 @@ namespace myAccomodation
 
                 try
                 {
-                    handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state);
+                    handler.BeginReceive(state.buffer, 0, TSEStateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                 }
                 catch (SocketException e)
                 {
@@ -783,7 +783,7 @@ namespace myAccomodation
                     return;
                 }
                 Thread.Sleep(200);
-                handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state);
+                handler.BeginReceive(state.buffer, 0, TSEStateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
             }
             catch (SocketException e)
             {

@@ -79,8 +79,7 @@ namespace myAccomodation
         /// </summary>
         public bool save(TSETransaktionenStruct newdata, int id)
         {
-            dbfield[] dbfields = null;
-            dbfields = Util.getDbFields(12, new string[] { "Start", "Ende", "Transaktionsnummer", 
+            dbfield[] dbfields = Util.getDbFields(12, new string[] { "Start", "Ende", "Transaktionsnummer", 
                 "Signatur", "ClientId", "SignaturCounter", "SerialNumber", "SignatureAlg", "TimeFormat", "PublicKey",
                 "ProcessData", "qrcode" }, null);
 

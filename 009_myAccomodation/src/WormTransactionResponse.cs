@@ -74,8 +74,7 @@ namespace myAccomodation
             System.Runtime.InteropServices.Marshal.Copy(bi, rxBuffer, 0, count);
             System.GC.KeepAlive(this);
 
-            string sb64 = System.Convert.ToBase64String(rxBuffer);
-            return sb64;
+            return System.Convert.ToBase64String(rxBuffer);
         }
 
         /// <summary>
@@ -93,8 +92,7 @@ namespace myAccomodation
             System.Runtime.InteropServices.Marshal.Copy(bi, rxBuffer, 0, count);
             System.GC.KeepAlive(this);
 
-            string sb64 = System.Convert.ToBase64String(rxBuffer);
-            return sb64;
+            return System.Convert.ToBase64String(rxBuffer);
         }
     }
 }

@@ -318,8 +318,7 @@ namespace myAccomodation
 
                                         if (bSuccess)
                                         {
-                                            string finedat = sVorgangsdaten;
-                                            bSuccess = m_f.ttd.finishTransaction(finedat);
+                                            bSuccess = m_f.ttd.finishTransaction(sVorgangsdaten);
                                         }
                                     }
 

@@ -179,7 +179,7 @@ namespace myAccomodation
         private void ReadCallback(IAsyncResult ar)
         {
             String content = String.Empty;
-            String content2 = String.Empty;
+            String msgData = String.Empty;
 
             TSEStateObject state = (TSEStateObject)ar.AsyncState;
             Socket handler = state.workSocket;
@@ -220,8 +220,8 @@ namespace myAccomodation
                         content = System.Text.Encoding.Default.GetString(state.gesamtbuffer, 0, state.gesamtbuffer.Length);
                         if (content.StartsWith("MSGDATA|"))
                         {
-                            content2 = content.Replace("MSGDATA|",""); // Entfernen der Prefix
-                            string[] sAufgespalten = content2.Split(':'); //0: RC
+                            msgData = content.Replace("MSGDATA|",""); // Entfernen der Prefix
+                            string[] sAufgespalten = msgData.Split(':'); //0: RC
                                                                           //1: secKey
                             if (TSEConstants.getTSEHashValue(string.Format("{0}:{1}:{2}:{3}", sAufgespalten[1], sAufgespalten[0], sAufgespalten[3], sAufgespalten[4])).Equals(sAufgespalten[2]))
                             {

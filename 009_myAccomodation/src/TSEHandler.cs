@@ -551,7 +551,7 @@ namespace myAccomodation
 									processData, processType);
 							break;
 						case 2:
-							WormTransactionResponse wormTransactionResponse1 = myWorm
+							WormTransactionResponse finishResponse = myWorm
 									.TransactionFinish(CLIENT_ID, startedTransactionNumber,
 											processData, processType);
 							// The open flag is cleared as soon as the finish succeeds. If building
@@ -559,13 +559,13 @@ namespace myAccomodation
 							// the transaction stays finished.
 							bTransactionStarted = false;
 							m_lastQRCode = createQRCode(CLIENT_ID, startedTransactionNumber, processData, processType,
-									wormTransactionResponse1.TransactionSignatureCounter(), wormTransactionResponse1.TransactionLogTime(),
-									wormTransactionResponse1.Signature(), wormTransactionResponse1.SerialNumber(), myWorm.Info().getPublicKey());
+									finishResponse.TransactionSignatureCounter(), finishResponse.TransactionLogTime(),
+									finishResponse.Signature(), finishResponse.SerialNumber(), myWorm.Info().getPublicKey());
 							DateTime start = DateTimeOffset.FromUnixTimeSeconds((long)startedTransactionTime).UtcDateTime;
-							DateTime end = DateTimeOffset.FromUnixTimeSeconds((long)wormTransactionResponse1.TransactionLogTime()).UtcDateTime;
+							DateTime end = DateTimeOffset.FromUnixTimeSeconds((long)finishResponse.TransactionLogTime()).UtcDateTime;
 							m_lastTSETransDaten = new TseTransaktionDatenStruct(start.ToShortDateString() + " " + start.ToLongTimeString(), end.ToShortDateString() + " " + end.ToLongTimeString(),
-								startedTransactionNumber, wormTransactionResponse1.Signature(), CLIENT_ID, wormTransactionResponse1.TransactionSignatureCounter(),
-								wormTransactionResponse1.SerialNumber(), m_sAlg, m_sTimeFormat, myWorm.Info().getPublicKey(), sData);
+								startedTransactionNumber, finishResponse.Signature(), CLIENT_ID, finishResponse.TransactionSignatureCounter(),
+								finishResponse.SerialNumber(), m_sAlg, m_sTimeFormat, myWorm.Info().getPublicKey(), sData);
 							break;
 						default:
 							throw new System.ArgumentException("Unknown mode: " + mode);

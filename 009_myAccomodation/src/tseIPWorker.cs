@@ -191,7 +191,7 @@ namespace myAccomodation
                     {
                         content = Encoding.Default.GetString(state.gesamtbuffer, 0, state.gesamtbuffer.Length);
                         state.gesamtbuffer = null;
-                        string[] sTeilInfos = content.Split(Encoding.Default.GetChars(Encoding.Default.GetBytes("|")));
+                        string[] sTeilInfos = content.Split('|');
                         if (sTeilInfos.Length > 1)
                         {
                             content = sTeilInfos[1];

@@ -27,7 +27,7 @@ namespace myAccomodation
             // 11,996 characters for the rows, plus about 100 for the header and the database name.
             StringBuilder sb1 = new StringBuilder();
 
-            //3.2.2.9. add BundeslandID to PLZ2Ort
+            // add BundeslandID to PLZ2Ort
             if (dbversion < 118)
             {
                 // Inside square brackets a ] ends the identifier, so every ] in the name is

@@ -115,7 +115,7 @@ namespace myAccomodation
 
                 try
                 {
-                    handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state);
+                    handler.BeginReceive(state.buffer, 0, TSEStateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
                 }
                 catch (SocketException e)
                 {
@@ -191,7 +191,7 @@ namespace myAccomodation
                     {
                         content = Encoding.Default.GetString(state.gesamtbuffer, 0, state.gesamtbuffer.Length);
                         state.gesamtbuffer = null;
-                        string[] sTeilInfos = content.Split(Encoding.Default.GetChars(Encoding.Default.GetBytes("|")));
+                        string[] sTeilInfos = content.Split('|');
                         if (sTeilInfos.Length > 1)
                         {
                             content = sTeilInfos[1];
@@ -318,8 +318,7 @@ namespace myAccomodation
 
                                         if (bSuccess)
                                         {
-                                            string finedat = sVorgangsdaten;
-                                            bSuccess = m_f.ttd.finishTransaction(finedat);
+                                            bSuccess = m_f.ttd.finishTransaction(sVorgangsdaten);
                                         }
                                     }
 
@@ -783,7 +782,7 @@ namespace myAccomodation
                     return;
                 }
                 Thread.Sleep(200);
-                handler.BeginReceive(state.buffer, 0, 4096, 0, new AsyncCallback(ReadCallback), state);
+                handler.BeginReceive(state.buffer, 0, TSEStateObject.BufferSize, 0, new AsyncCallback(ReadCallback), state);
             }
             catch (SocketException e)
             {

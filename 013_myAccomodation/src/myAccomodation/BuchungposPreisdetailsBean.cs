@@ -160,11 +160,11 @@ namespace myAccomodation
 								// Example: Betrag 100, dPreisIdUebFaktor 2, dPersFaktor 2,
 								// dUebFaktor 3 gives Brutto 100/2/2*3 = 75 and EBrutto 25.
 								// dNaechte is not used in this branch.
-								bpds.Brutto = (ps.Betrag / (double)dPreisIdUebFaktor) /
-												(double)dPersFaktor * 
-												(double)dUebFaktor;
+								bpds.Brutto = (ps.Betrag / dPreisIdUebFaktor) /
+												dPersFaktor * 
+												dUebFaktor;
 								if( ps.Anzahl == 0 )
-									bpds.EBrutto = (ps.Betrag / (double)dPreisIdUebFaktor) / (double)dPersFaktor;
+									bpds.EBrutto = (ps.Betrag / dPreisIdUebFaktor) / dPersFaktor;
 								else
 									bpds.EBrutto = ps.EBetrag;
 							}
@@ -172,9 +172,9 @@ namespace myAccomodation
 							{
 								// Example: Betrag 100, dPreisIdUebFaktor 2, dUebFaktor 3, dNaechte
 								// 4 gives Brutto 600 and EBrutto 150.
-								bpds.Brutto = (ps.Betrag / (double)dPreisIdUebFaktor) * (double)dUebFaktor * (double)dNaechte;
+								bpds.Brutto = (ps.Betrag / dPreisIdUebFaktor) * dUebFaktor * dNaechte;
 								if( ps.Anzahl == 0 )
-									bpds.EBrutto = (ps.Betrag / (double)dPreisIdUebFaktor) * (double)dUebFaktor;
+									bpds.EBrutto = (ps.Betrag / dPreisIdUebFaktor) * dUebFaktor;
 								else
 									bpds.EBrutto = ps.EBetrag;
 							}
@@ -183,17 +183,17 @@ namespace myAccomodation
 						{
 							if (dPersFaktor > 0)
 							{
-								bpds.Brutto = ((ps.Betrag / (double)dPreisIdUebFaktor) / (double)dPersFaktor * (double)dNaechte);
+								bpds.Brutto = ((ps.Betrag / dPreisIdUebFaktor) / dPersFaktor * dNaechte);
 								if (ps.Anzahl == 0)
-									bpds.EBrutto = (ps.Betrag / (double)dPreisIdUebFaktor) / (double)dPersFaktor;
+									bpds.EBrutto = (ps.Betrag / dPreisIdUebFaktor) / dPersFaktor;
 								else
 									bpds.EBrutto = ps.EBetrag;
 							}
 							else
 							{
-								bpds.Brutto = ((ps.Betrag / (double)dPreisIdUebFaktor) * (double)dNaechte);
+								bpds.Brutto = ((ps.Betrag / dPreisIdUebFaktor) * dNaechte);
 								if (ps.Anzahl == 0)
-									bpds.EBrutto = (ps.Betrag / (double)dPreisIdUebFaktor);
+									bpds.EBrutto = (ps.Betrag / dPreisIdUebFaktor);
 								else
 									bpds.EBrutto = ps.EBetrag;
 							}
@@ -223,8 +223,8 @@ namespace myAccomodation
 				// 75 becomes 150 with dPersFaktor 2.
 				if (dPersFaktor > 0 && ps.Konto == 1000)
 				{
-					bpds.Brutto *= (double)dPersFaktor;
-					bpds.EBrutto *= (double)dPersFaktor;
+					bpds.Brutto *= dPersFaktor;
+					bpds.EBrutto *= dPersFaktor;
 				}
 
 				if (once)

@@ -320,7 +320,7 @@ namespace myAccomodation
                 {
                     // Only an insert writes the new key back into newdata. After a failed insert,
                     // newdata.Id is left unchanged.
-                    newdata.Id = (int)m_db.getLastInsertedid();
+                    newdata.Id = m_db.getLastInsertedid();
                 }
             }
             return rtc;

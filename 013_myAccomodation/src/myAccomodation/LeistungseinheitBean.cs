@@ -201,7 +201,7 @@ namespace myAccomodation
             if ((dbz != null) && (dbz.Length > 0))
             {
                 // A NULL nummer is returned as "" so callers can test for emptiness alone.
-                sRetVal =(String)(dbz[0].getValue() != null ? (String)dbz[0].getValue() : "");
+                sRetVal = dbz[0].getValue() != null ? (String)dbz[0].getValue() : "";
             }
             return sRetVal;
         }
@@ -215,7 +215,7 @@ namespace myAccomodation
             dbfield[] dbz = m_db.aSelectSQL(String.Format("select zaehlernr from {0} where id = {1}", TABLENAME, leistungseinheitid));
             if ((dbz != null) && (dbz.Length > 0))
             {
-                sRetVal = (String)(dbz[0].getValue() != null ? (String)dbz[0].getValue() : "");
+                sRetVal = dbz[0].getValue() != null ? (String)dbz[0].getValue() : "";
             }
             return sRetVal;
         }

@@ -150,7 +150,7 @@ namespace myAccomodation
         {
             // Passes newdata.Id, so an existing entry with that id for the mandant is updated;
             // otherwise a new row is inserted.
-            return save(newdata, newdata.Id, (int)newdata.MandantId);
+            return save(newdata, newdata.Id, newdata.MandantId);
         }
         public bool save(OmsAnreiseartenStruct newdata, int id, int mandantid)
         {

@@ -150,7 +150,7 @@ namespace myAccomodation
         {
             // Looks up newdata.Id. A stored entry with that id for that
             // mandant is updated; otherwise a row is inserted.
-            return save(newdata, newdata.Id, (int)newdata.MandantId);
+            return save(newdata, newdata.Id, newdata.MandantId);
         }
         public bool save(OmsAufenthaltsgruendeStruct newdata, int id, int mandantid)
         {

@@ -122,7 +122,7 @@ namespace myAccomodation
                 dbfield[] fields = this.m_db.aSelectSQL(String.Format("select count(*) as cnt, min(lastchange) as minlastchange from {0} where status={1} and selkennung='{2}'", TABLENAME, Constants.STATUS_GUELTIG, escape(selkennung)));
                 if ((null != fields) && (fields.Length > 0))
                 {
-                    lastchange = (null != fields[1].getValue()) ? ((DateTime)fields[1].getValue()) : ((DateTime)Util.getMinDate());
+                    lastchange = (null != fields[1].getValue()) ? ((DateTime)fields[1].getValue()) : Util.getMinDate();
                     return (int)fields[0].getValue();
                 }
             }

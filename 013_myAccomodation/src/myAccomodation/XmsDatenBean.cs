@@ -239,8 +239,8 @@ namespace myAccomodation
             back.Status = (int)fdh.get("status");
             // A missing or DBNull lastchange becomes DateTime.MinValue, and a missing
             // lastchangeuserid becomes 0.
-            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != (Object)DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
-            back.LastchangeUserId = (fdh.get("lastchangeuserid") != null && fdh.get("lastchangeuserid") != (Object)DBNull.Value ? (Int32)fdh.get("lastchangeuserid") : 0);
+            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
+            back.LastchangeUserId = (fdh.get("lastchangeuserid") != null && fdh.get("lastchangeuserid") != DBNull.Value ? (Int32)fdh.get("lastchangeuserid") : 0);
 
             back.RefId = (Int32)fdh.get("refid");
 

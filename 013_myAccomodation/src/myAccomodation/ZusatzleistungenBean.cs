@@ -268,18 +268,18 @@ namespace myAccomodation
             back.Bezeichnung3 = (String)fdh.get("bezeichnung3");
             // A missing validity date falls back to Util.getMinDate(), the same default the struct
             // uses. lastchange falls back to DateTime.MinValue instead.
-            back.Gueltigab = (fdh.get("gueltigab") != null && fdh.get("gueltigab") != (Object)DBNull.Value ? (DateTime)fdh.get("gueltigab") : Util.getMinDate());
-            back.Gueltigbis = (fdh.get("gueltigbis") != null && fdh.get("gueltigbis") != (Object)DBNull.Value ? (DateTime)fdh.get("gueltigbis") : Util.getMinDate());
+            back.Gueltigab = (fdh.get("gueltigab") != null && fdh.get("gueltigab") != DBNull.Value ? (DateTime)fdh.get("gueltigab") : Util.getMinDate());
+            back.Gueltigbis = (fdh.get("gueltigbis") != null && fdh.get("gueltigbis") != DBNull.Value ? (DateTime)fdh.get("gueltigbis") : Util.getMinDate());
             // The price column must come back as a double, or the cast fails.
             back.Bruttopreis = (Double)fdh.get("bruttopreis");
             back.PreiseinheitId = (Int32)fdh.get("preiseinheitid");
             back.KontoId = (Int32)fdh.get("kontoid");
-            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != (Object)DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
-            back.LastchangeUser = (fdh.get("lastchangeuser") != null && fdh.get("lastchangeuser") != (Object)DBNull.Value ? (Int32)fdh.get("lastchangeuser") : 0);
+            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
+            back.LastchangeUser = (fdh.get("lastchangeuser") != null && fdh.get("lastchangeuser") != DBNull.Value ? (Int32)fdh.get("lastchangeuser") : 0);
             back.Status = (Int32)fdh.get("status");
             // Like the columns above, checkverbrauch is compared against null and against
             // DBNull.
-            back.CheckVerbrauch = (fdh.get("checkverbrauch") != null && fdh.get("checkverbrauch") != (Object)DBNull.Value ? (Int32)fdh.get("checkverbrauch") : 0);
+            back.CheckVerbrauch = (fdh.get("checkverbrauch") != null && fdh.get("checkverbrauch") != DBNull.Value ? (Int32)fdh.get("checkverbrauch") : 0);
            
             return back;
         }

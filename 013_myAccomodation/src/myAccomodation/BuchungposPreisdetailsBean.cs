@@ -221,7 +221,7 @@ namespace myAccomodation
 
 				// For account 1000 both amounts are scaled back up by the guest factor. Example:
 				// 75 becomes 150 with dPersFaktor 2.
-				if (dPersFaktor > 0 && ps.Konto == 1000)
+				if (dPersFaktor > 0 && ps.Konto == Constants.KONTO_UEBERNACHTUNG)
 				{
 					bpds.Brutto *= dPersFaktor;
 					bpds.EBrutto *= dPersFaktor;

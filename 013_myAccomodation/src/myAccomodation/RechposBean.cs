@@ -57,7 +57,7 @@ namespace myAccomodation
                 ZusatzleistungenStruct zl = zlb.getZusatzleistung(rp.Referenzid);
                 if(zl!=null)
                 {
-                    if (zl.KontoId == 9000)
+                    if (zl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                     {
                         rp.bAnzahlungsposition = true;
                     }
@@ -73,7 +73,7 @@ namespace myAccomodation
                 BuchungposZusatzleistungenStruct bpzl = bpzlb.getBuchungposZusatzleistung(rp.Referenzid);
                 if(bpzl!=null)
                 {
-                    if (bpzl.KontoId == 9000)
+                    if (bpzl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                     {
                         rp.bAnzahlungsposition = true;
                     }
@@ -150,7 +150,7 @@ namespace myAccomodation
                     {
                         ZusatzleistungenStruct zl = zlb.getZusatzleistung(rp.Referenzid);
                         // An item whose referenced record is not found is kept.
-                        if (zl != null && zl.KontoId == 9000)
+                        if (zl != null && zl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                         {
                             continue;
                         }
@@ -158,7 +158,7 @@ namespace myAccomodation
                     else
                     {
                         BuchungposZusatzleistungenStruct bpzl = bpzlb.getBuchungposZusatzleistung(rp.Referenzid);
-                        if (bpzl != null && bpzl.KontoId == 9000)
+                        if (bpzl != null && bpzl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                         {
                             continue;
                         }
@@ -232,7 +232,7 @@ namespace myAccomodation
                         ZusatzleistungenStruct zl = zlb.getZusatzleistung(rp.Referenzid);
                         // An item whose referenced record is not found is kept here, and also in
                         // getRechpositionenKomprimiert.
-                        if (zl != null && zl.KontoId != 9000)
+                        if (zl != null && zl.KontoId != Constants.KONTO_ANZAHLUNGEN)
                         {
                             continue;
                         }
@@ -240,7 +240,7 @@ namespace myAccomodation
                     else
                     {
                         BuchungposZusatzleistungenStruct bpzl = bpzlb.getBuchungposZusatzleistung(rp.Referenzid);
-                        if (bpzl != null && bpzl.KontoId != 9000)
+                        if (bpzl != null && bpzl.KontoId != Constants.KONTO_ANZAHLUNGEN)
                         {
                             continue;
                         }
@@ -315,7 +315,7 @@ namespace myAccomodation
                     if (data.Referenz.Equals("zusatzleistungen.id"))
                     {
                         ZusatzleistungenStruct zl = zlb.getZusatzleistung(data.Referenzid);
-                        if (zl != null && zl.KontoId == 9000)
+                        if (zl != null && zl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                         {
                             // A continue inside do-while still evaluates fhd.next(), so the reader
                             // moves past the skipped row.
@@ -327,7 +327,7 @@ namespace myAccomodation
                         if (data.Referenz.Equals("buchungpos_zusatzleistungen.id"))
                         {
                             BuchungposZusatzleistungenStruct bpzl = bpzlb.getBuchungposZusatzleistung(data.Referenzid);
-                            if (bpzl != null && bpzl.KontoId == 9000)
+                            if (bpzl != null && bpzl.KontoId == Constants.KONTO_ANZAHLUNGEN)
                             {
                                 continue;
                             }

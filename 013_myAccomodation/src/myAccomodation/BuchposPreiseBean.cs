@@ -51,7 +51,7 @@ namespace myAccomodation
                 }
                 else
                 {
-                    bp.Status = 1;
+                    bp.Status = Constants.STATUS_GELOESCHT;
                     save(bp,bp.Id);
                 }
             }
@@ -87,7 +87,7 @@ namespace myAccomodation
                 bp.Leistungid = ps.Leistungid;
                 bp.Mandantid = ps.Mandantid;
                 bp.Preisgruppeid = ps.Preisgruppeid;
-                bp.Status = 0;
+                bp.Status = Constants.STATUS_GUELTIG;
                 bp.Betrag = ps.Betrag;
                 bp.Buchposid = buchposid;
                 // If a loaded row already has identical price content, that row is kept and
@@ -116,7 +116,7 @@ namespace myAccomodation
                 // keeps its status.
                 if (!bp.Edited)
                 {
-                    bp.Status = 1;
+                    bp.Status = Constants.STATUS_GELOESCHT;
                     save(bp, bp.Id);
                 }
             }

@@ -260,7 +260,7 @@ namespace myAccomodation
         public bool delete(int id, int userid, int transidStorno)
         {
             KassenbuchStruct kzs = getZahlung(id);
-            kzs.Status = 1;
+            kzs.Status = Constants.STATUS_GELOESCHT;
             kzs.Lastchange = DateTime.Now;
             kzs.LastchangeUserId = userid;
             kzs.TSETransIdStorno = transidStorno;

@@ -125,8 +125,7 @@ namespace myAccomodation
 
         public bool delete(int id, int landid)
         {
-            bool booret = m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0} and landid = {1}", id, landid ));
-            return booret;
+            return m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0} and landid = {1}", id, landid ));
         }
         /// <summary>
         /// Sichert ein Bundesland in die Datenbank

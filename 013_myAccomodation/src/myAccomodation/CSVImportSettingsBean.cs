@@ -217,8 +217,7 @@ namespace myAccomodation
         /// </summary>
         public bool delete(Int32 id)
         {
-            bool booret = m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
-            return booret;
+            return m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
         }
 
         public bool save(CSVImportSettingsStruct newdata)

@@ -101,8 +101,7 @@ namespace myAccomodation
         /// </summary>
         public bool delete(int id)
         {
-            bool b = m_db.execute(string.Format("delete from " + TABLENAME + " where id = {0}", id, Constants.STATUS_GELOESCHT));
-            return b;
+            return m_db.execute(string.Format("delete from " + TABLENAME + " where id = {0}", id, Constants.STATUS_GELOESCHT));
         }
 
         /// <summary>

@@ -95,8 +95,7 @@ namespace myAccomodation
         /// </summary>
         public bool delete(int id)
         {
-            bool result = m_db.execute(string.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
-            return result;
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
         }
 
         /// <summary>
@@ -105,8 +104,7 @@ namespace myAccomodation
         /// </summary>
         public bool deleteAbschluesse(int tasabid)
         {
-            bool result = m_db.execute(string.Format("update " + TABLENAME + " set status={1} where tasabid = {0}", tasabid, Constants.STATUS_GELOESCHT));
-            return result;
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={1} where tasabid = {0}", tasabid, Constants.STATUS_GELOESCHT));
         }
 
         public bool save(TagesabschlussKontenStruct newdata)

@@ -91,8 +91,7 @@ namespace myAccomodation
         /// </summary>
         public bool delete(int id)
         {
-            bool result = m_db.execute(string.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
-            return result;
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
         }
 
         /// <summary>
@@ -100,8 +99,7 @@ namespace myAccomodation
         /// </summary>
         public bool deleteStatVals(int tasabid)
         {
-            bool result = m_db.execute(string.Format("update " + TABLENAME + " set status={1} where tasabid = {0}", tasabid, Constants.STATUS_GELOESCHT));
-            return result;
+            return m_db.execute(string.Format("update " + TABLENAME + " set status={1} where tasabid = {0}", tasabid, Constants.STATUS_GELOESCHT));
         }
 
         public bool save(TagesabschlussStatistikStruct newdata)

@@ -262,8 +262,7 @@ namespace myAccomodation
         {
             // This removes the row physically. Extra services, by contrast, are only marked as
             // deleted.
-            Boolean back = m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
-            return back;
+            return m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
         }
 
 

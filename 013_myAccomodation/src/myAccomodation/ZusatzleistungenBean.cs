@@ -362,8 +362,7 @@ namespace myAccomodation
             // This is a logical delete: the status is set to deleted and the row stays.
             // getZusatzleistung(id) still finds it, while getZusatzleistungen no longer lists it.
             // Placeholder {0} is the id and {1} is the status.
-            Boolean back = m_db.execute(String.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
-            return back;
+            return m_db.execute(String.Format("update " + TABLENAME + " set status={1} where id = {0}", id, Constants.STATUS_GELOESCHT));
         }
 
 

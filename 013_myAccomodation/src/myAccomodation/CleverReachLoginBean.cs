@@ -104,7 +104,7 @@ namespace myAccomodation
             return dataS;
         }
 
-        public List<CleverReachLoginStruct> getogins()
+        public List<CleverReachLoginStruct> getLogins()
         {
             // Valid logins of all clients; empty list when there are none.
             List<CleverReachLoginStruct> retval = new List<CleverReachLoginStruct>();

@@ -131,16 +131,16 @@ namespace myAccomodation
         {
             bool rtc = false;
             dbfield[] f = null;
-            EventKategorienStruct castd = null;
+            EventKategorienStruct eks = null;
 
             // An update happens only when the id is above 0 and the row exists; otherwise a new
             // row is inserted.
             if (id > 0)
             {
-                castd = getEventkategorie(id);
+                eks = getEventkategorie(id);
             }
 
-            if (castd != null)
+            if (eks != null)
             {
                 keytype[] keys = Util.getKeyField("id", id);
                 // 17 must equal the number of names, and each index below follows this order in

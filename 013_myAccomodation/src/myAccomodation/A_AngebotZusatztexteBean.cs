@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace myAccomodation
 {
 	/// <summary>
-	/// Summary description for AngebotZusatztextStruct.
+	/// Summary description for AngebotZusatztexteStruct.
 	/// </summary>
 	public class AngebotZusatztexteStruct
 	{

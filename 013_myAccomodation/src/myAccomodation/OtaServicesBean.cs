@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace myAccomodation
 {
 	/// <summary>
-	/// Summary description for OtaSeviceBean.
+	/// Summary description for OtaServicesBean.
 	/// </summary>
 	public class OtaServicesBean
 	{

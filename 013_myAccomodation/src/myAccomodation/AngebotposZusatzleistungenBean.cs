@@ -160,7 +160,7 @@ namespace myAccomodation
 
 		public static bool deleteOnAngebotid(database db, int angebotid, int dUserId)
 		{
-			string query = string.Format(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where angebotid = {4}", TABLENAME, DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, angebotid, Constants.STATUS_GELOESCHT));
+			string query = string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where angebotid = {4}", TABLENAME, DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, angebotid, Constants.STATUS_GELOESCHT);
 			return db.execute(query);
 		}
 

@@ -168,15 +168,13 @@ namespace myAccomodation
            // Static and runs on the passed db. It sets Constants.STATUS_GELOESCHT on every row of
            // the booking line, whatever their current status. Lastchange is written as the current
            // culture's short date plus long time, so the database has to accept that text.
-           return db.execute(string.Format(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchposid = {4}", new object[]
-           {
+           return db.execute(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchposid = {4}",
                     TABLENAME,
                     DateTime.Now.ToShortDateString(),
                     DateTime.Now.ToLongTimeString(),
                     dUserId,
                     buchposid,
-                    Constants.STATUS_GELOESCHT
-           }), new object[0]));
+                    Constants.STATUS_GELOESCHT));
         }
         /// <summary>
         /// Speichert die Daten oder legt sie an

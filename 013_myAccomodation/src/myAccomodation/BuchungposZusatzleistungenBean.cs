@@ -244,9 +244,9 @@ namespace myAccomodation
         /// </summary>
         public static bool deleteOnBuchungid(database db, int buchungid, int dUserId)
         {
-            return db.execute(string.Format(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchungid = {4}",
+            return db.execute(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchungid = {4}",
                  TABLENAME, 
-                 DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, buchungid, Constants.STATUS_GELOESCHT)));
+                 DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, buchungid, Constants.STATUS_GELOESCHT));
         }
 
         /// <summary>
@@ -254,9 +254,9 @@ namespace myAccomodation
         /// </summary>
         public static bool deleteOnBelegungid(database db, int belegungid, int dUserId)
         {
-            return db.execute(string.Format(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where belegungid = {4}",
+            return db.execute(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where belegungid = {4}",
                  TABLENAME, 
-                 DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, belegungid, Constants.STATUS_GELOESCHT)));
+                 DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), dUserId, belegungid, Constants.STATUS_GELOESCHT));
         }
 
         /// <summary>

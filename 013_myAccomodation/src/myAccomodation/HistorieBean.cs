@@ -447,7 +447,7 @@ namespace myAccomodation
 				keytype[] keys = Util.getKeyField("id", id);
 
 				// The setValue indices below must follow this column order.
-				fields = Util.getDbFields(9, new string[9] { "mandantid", "gastid", "eventid", "eventnotiz", "referenzid", "manuell", "status", "lastchange", "lastchangeuserid" });
+				fields = Util.getDbFields(9, new string[] { "mandantid", "gastid", "eventid", "eventnotiz", "referenzid", "manuell", "status", "lastchange", "lastchangeuserid" });
 
 				fields[0].setValue(newdata.MandantId);
 				fields[1].setValue(newdata.GastId);
@@ -465,7 +465,7 @@ namespace myAccomodation
 			}
 			else
 			{
-				fields = Util.getDbFields(9, new string[9] { "mandantid", "gastid", "eventid", "eventnotiz", "referenzid", "manuell", "status", "lastchange", "lastchangeuserid" });
+				fields = Util.getDbFields(9, new string[] { "mandantid", "gastid", "eventid", "eventnotiz", "referenzid", "manuell", "status", "lastchange", "lastchangeuserid" });
 
 				fields[0].setValue(newdata.MandantId);
 				fields[1].setValue(newdata.GastId);

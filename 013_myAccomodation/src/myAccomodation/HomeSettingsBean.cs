@@ -159,7 +159,7 @@ namespace myAccomodation
 
                 // The key columns are rewritten with the same values, so only hide actually
                 // changes.
-                fields = Util.getDbFields(3, new string[3] { "itemid", "userid", "hide" });
+                fields = Util.getDbFields(3, new string[] { "itemid", "userid", "hide" });
 
                 fields[0].setValue(newdata.ItemId);
                 fields[1].setValue(newdata.UserId);
@@ -169,7 +169,7 @@ namespace myAccomodation
             }
             else
             {
-                fields = Util.getDbFields(3, new string[3] { "itemid", "userid", "hide" });
+                fields = Util.getDbFields(3, new string[] { "itemid", "userid", "hide" });
 
                 fields[0].setValue(newdata.ItemId);
                 fields[1].setValue(newdata.UserId);

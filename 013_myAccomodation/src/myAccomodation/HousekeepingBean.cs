@@ -145,7 +145,7 @@ namespace myAccomodation
             {
                 keytype[] keys = Util.getKeyFields(1, new string[] { "id" }, new string[] { newdata.Id.ToString() });
 
-                fields = Util.getDbFields(13, new string[13] { "tag", "buchungid", "belegungid", "leid", "gastinfo", "mobilerfasst", "reinigunguserid", "reinigungstart", "reinigungende", "notiz", "status", "lastchange", "lastchangeuserid" });
+                fields = Util.getDbFields(13, new string[] { "tag", "buchungid", "belegungid", "leid", "gastinfo", "mobilerfasst", "reinigunguserid", "reinigungstart", "reinigungende", "notiz", "status", "lastchange", "lastchangeuserid" });
 
                 fields[0].setValue(newdata.Tag);
                 fields[1].setValue(newdata.BuchungId);
@@ -166,7 +166,7 @@ namespace myAccomodation
             else
             {
                 // Id is not written on insert, and newdata.Id is not updated afterwards.
-                fields = Util.getDbFields(13, new string[13] { "tag", "buchungid", "belegungid", "leid", "gastinfo", "mobilerfasst", "reinigunguserid", "reinigungstart", "reinigungende", "notiz", "status", "lastchange", "lastchangeuserid" });
+                fields = Util.getDbFields(13, new string[] { "tag", "buchungid", "belegungid", "leid", "gastinfo", "mobilerfasst", "reinigunguserid", "reinigungstart", "reinigungende", "notiz", "status", "lastchange", "lastchangeuserid" });
 
                 fields[0].setValue(newdata.Tag);
                 fields[1].setValue(newdata.BuchungId);

@@ -108,7 +108,7 @@ namespace myAccomodation
 
             if (old == null)
             {
-                fields = Util.getDbFields(6, new string[6] { "vorgangart", "vorgangid", "bild", "status", "lastchange", "lastchangeuserid" });
+                fields = Util.getDbFields(6, new string[] { "vorgangart", "vorgangid", "bild", "status", "lastchange", "lastchangeuserid" });
 
                 fields[0].setValue(newdata.Vorgangart);
                 fields[1].setValue(newdata.VorgangId);

@@ -419,7 +419,7 @@ namespace myAccomodation
 
                 // The position of each setValue must match the order of the column names, because
                 // values are assigned by index.
-                fields = Util.getDbFields(11, new string[11] { "mandantid", "extSystem", "extId", "leistungid", "jahr", "monat", "belegung", "belegungTransfered", "status", "lastchange", "lastchangeuserid" }, null);
+                fields = Util.getDbFields(11, new string[] { "mandantid", "extSystem", "extId", "leistungid", "jahr", "monat", "belegung", "belegungTransfered", "status", "lastchange", "lastchangeuserid" }, null);
 
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
@@ -437,7 +437,7 @@ namespace myAccomodation
             }
             else
             {
-                fields = Util.getDbFields(11, new string[11] { "mandantid", "extSystem", "extId", "leistungid", "jahr", "monat", "belegung", "belegungTransfered", "status", "lastchange", "lastchangeuserid" }, null);
+                fields = Util.getDbFields(11, new string[] { "mandantid", "extSystem", "extId", "leistungid", "jahr", "monat", "belegung", "belegungTransfered", "status", "lastchange", "lastchangeuserid" }, null);
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
                 fields[2].setValue(newdata.ExtId);

@@ -244,7 +244,7 @@ namespace myAccomodation
             {
                   // Column names and setValue indexes must stay in the same order. Both lists hold
                   // 34 entries, and that count must match the one passed to getDbFields.
-                  fields = Util.getDbFields(34, new string[34] { "mandantid", "extSystem", "extId", "extLeistungId",  "belegungid", "buchungid", "leistungid", "anzahlLeistungen", "anzahlErw", "anzahlKnd", "alterKnd", "gastname", "von", "bis", "gesamtpreis", "status", "status4work", "status4show", "buchungsdatum", "stornodatum", "lastchange", "bemerkung", "rateplanid", "firma", "anrede", "vorname", "nachname", "strasse", "plz", "ort", "land", "email", "telefon", "idxnumber" }, null);
+                  fields = Util.getDbFields(34, new string[] { "mandantid", "extSystem", "extId", "extLeistungId",  "belegungid", "buchungid", "leistungid", "anzahlLeistungen", "anzahlErw", "anzahlKnd", "alterKnd", "gastname", "von", "bis", "gesamtpreis", "status", "status4work", "status4show", "buchungsdatum", "stornodatum", "lastchange", "bemerkung", "rateplanid", "firma", "anrede", "vorname", "nachname", "strasse", "plz", "ort", "land", "email", "telefon", "idxnumber" }, null);
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
                 fields[2].setValue(newdata.ExtId);
@@ -301,7 +301,7 @@ namespace myAccomodation
             else
             {
                 // The insert path is taken when get finds no row for the key.
-                fields = Util.getDbFields(34, new string[34] { "mandantid", "extSystem", "extId", "extLeistungId", "belegungid", "buchungid", "leistungid", "anzahlLeistungen", "anzahlErw", "anzahlKnd", "alterKnd", "gastname", "von", "bis", "gesamtpreis", "status", "status4work", "status4show", "buchungsdatum", "stornodatum", "lastchange", "bemerkung", "rateplanid", "firma", "anrede", "vorname", "nachname", "strasse", "plz", "ort", "land", "email", "telefon", "idxnumber" }, null);
+                fields = Util.getDbFields(34, new string[] { "mandantid", "extSystem", "extId", "extLeistungId", "belegungid", "buchungid", "leistungid", "anzahlLeistungen", "anzahlErw", "anzahlKnd", "alterKnd", "gastname", "von", "bis", "gesamtpreis", "status", "status4work", "status4show", "buchungsdatum", "stornodatum", "lastchange", "bemerkung", "rateplanid", "firma", "anrede", "vorname", "nachname", "strasse", "plz", "ort", "land", "email", "telefon", "idxnumber" }, null);
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
                 fields[2].setValue(newdata.ExtId);

@@ -123,7 +123,7 @@ namespace myAccomodation
             if (this.get(newdata.Id) != null)
             {
                 keytype[] key = Util.getKeyField("id", newdata.Id);
-                fields = Util.getDbFields(7, new string[7] { "mandantid", "extSystem", "wochentag", "uhrzeit", "status", "lastchange", "lastchangeuserid" }, null);
+                fields = Util.getDbFields(7, new string[] { "mandantid", "extSystem", "wochentag", "uhrzeit", "status", "lastchange", "lastchangeuserid" }, null);
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
                 fields[2].setValue(newdata.Wochentag);
@@ -136,7 +136,7 @@ namespace myAccomodation
             }
             else
             {
-                fields = Util.getDbFields(7, new string[7] { "mandantid", "extSystem", "wochentag", "uhrzeit", "status", "lastchange", "lastchangeuserid" }, null);
+                fields = Util.getDbFields(7, new string[] { "mandantid", "extSystem", "wochentag", "uhrzeit", "status", "lastchange", "lastchangeuserid" }, null);
                 fields[0].setValue(newdata.MandantId);
                 fields[1].setValue(newdata.ExtSystem);
                 fields[2].setValue(newdata.Wochentag);

@@ -239,8 +239,8 @@ namespace myAccomodation
             back.Status = (int)fdh.get("status");
             // A missing or DBNull lastchange becomes DateTime.MinValue, and a missing
             // lastchangeuserid becomes 0.
-            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != (Object)DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
-            back.LastchangeUserId = (fdh.get("lastchangeuserid") != null && fdh.get("lastchangeuserid") != (Object)DBNull.Value ? (Int32)fdh.get("lastchangeuserid") : 0);
+            back.Lastchange = (fdh.get("lastchange") != null && fdh.get("lastchange") != DBNull.Value ? (DateTime)fdh.get("lastchange") : DateTime.MinValue);
+            back.LastchangeUserId = (fdh.get("lastchangeuserid") != null && fdh.get("lastchangeuserid") != DBNull.Value ? (Int32)fdh.get("lastchangeuserid") : 0);
 
             back.RefId = (Int32)fdh.get("refid");
 
@@ -262,8 +262,7 @@ namespace myAccomodation
         {
             // This removes the row physically. Extra services, by contrast, are only marked as
             // deleted.
-            Boolean back = m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
-            return back;
+            return m_db.execute(String.Format("delete from " + TABLENAME + " where id = {0}", id));
         }
 
 

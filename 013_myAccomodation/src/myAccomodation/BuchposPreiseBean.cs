@@ -51,7 +51,7 @@ namespace myAccomodation
                 }
                 else
                 {
-                    bp.Status = 1;
+                    bp.Status = Constants.STATUS_GELOESCHT;
                     save(bp,bp.Id);
                 }
             }
@@ -87,7 +87,7 @@ namespace myAccomodation
                 bp.Leistungid = ps.Leistungid;
                 bp.Mandantid = ps.Mandantid;
                 bp.Preisgruppeid = ps.Preisgruppeid;
-                bp.Status = 0;
+                bp.Status = Constants.STATUS_GUELTIG;
                 bp.Betrag = ps.Betrag;
                 bp.Buchposid = buchposid;
                 // If a loaded row already has identical price content, that row is kept and
@@ -116,7 +116,7 @@ namespace myAccomodation
                 // keeps its status.
                 if (!bp.Edited)
                 {
-                    bp.Status = 1;
+                    bp.Status = Constants.STATUS_GELOESCHT;
                     save(bp, bp.Id);
                 }
             }
@@ -168,15 +168,13 @@ namespace myAccomodation
            // Static and runs on the passed db. It sets Constants.STATUS_GELOESCHT on every row of
            // the booking line, whatever their current status. Lastchange is written as the current
            // culture's short date plus long time, so the database has to accept that text.
-           return db.execute(string.Format(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchposid = {4}", new object[]
-           {
+           return db.execute(string.Format("update {0} set status={5}, lastchange='{1} {2}', lastchangeuser={3} where buchposid = {4}",
                     TABLENAME,
                     DateTime.Now.ToShortDateString(),
                     DateTime.Now.ToLongTimeString(),
                     dUserId,
                     buchposid,
-                    Constants.STATUS_GELOESCHT
-           }), new object[0]));
+                    Constants.STATUS_GELOESCHT));
         }
         /// <summary>
         /// Speichert die Daten oder legt sie an

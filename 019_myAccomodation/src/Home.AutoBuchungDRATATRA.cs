@@ -323,7 +323,7 @@ namespace myAccomodation
                                 // "4;9" give 1 child under the default arrangement here, plus one
                                 // per listed age. Every listed age is counted, so more ages than
                                 // AnzahlKinder yields more child places.
-                                string[] alter = obs.AlterKinder.Split(new char[] { ';' });
+                                string[] alter = obs.AlterKinder.Split(';');
                                 // Keys are arrangement ids and values are the number of children
                                 // booked under them.
                                 Hashtable kinder = new Hashtable();

@@ -541,7 +541,7 @@ namespace myAccomodation
 								
 								// Ages are separated by ';'. Each entry counts as one child, even
 								// when there are more entries than AnzahlKinder.
-								String[] sKinder = obs.AlterKinder.Split(new char[] { ';' });
+								String[] sKinder = obs.AlterKinder.Split(';');
 								
 								// Maps a child arrangement id to a number of children. Keys and
 								// values are boxed ints, so they must be cast back.

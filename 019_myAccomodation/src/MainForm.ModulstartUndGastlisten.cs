@@ -477,7 +477,7 @@ namespace myAccomodation
                             int dTage = int.Parse(val.Wert);
                             // The interval counts days inclusive of dt. A value of 3 makes dtB two
                             // days after dt, covering three days. A value of 1 gives a single day.
-                            dtB = dt.AddDays(((double)dTage) - 1);
+                            dtB = dt.AddDays(dTage - 1);
                         }
                         catch (FormatException fex)
                         {
@@ -682,7 +682,7 @@ namespace myAccomodation
                             int dTage = int.Parse(val.Wert);
                             // Same inclusive day count as the arrival list: an interval of n ends
                             // n-1 days after dt.
-                            dtB = dt.AddDays(((double)dTage) - 1);
+                            dtB = dt.AddDays(dTage - 1);
                         }
                         catch (FormatException fex)
                         {

@@ -898,7 +898,7 @@ namespace myAccomodation
             string zaehlerNr = new LeistungseinheitBean(m_db).getZaehlerNr(dLeistungseinheitid);
             if (zaehlerNr.Length > 0)
             {
-                string[] zaehlerNrs = zaehlerNr.Split(new char[] { ';' });
+                string[] zaehlerNrs = zaehlerNr.Split(';');
 
                 if (zaehlerNrs.Length == 2)
                 {
@@ -956,7 +956,7 @@ namespace myAccomodation
             string zaehlerNr = new LeistungseinheitBean(m_db).getZaehlerNr(dLeistungseinheitid);
             if (zaehlerNr.Length > 0)
             {
-                string[] zaehlerNrs = zaehlerNr.Split(new char[] { ';' });
+                string[] zaehlerNrs = zaehlerNr.Split(';');
 
                 if (zaehlerNrs.Length == 2)
                 {
@@ -997,7 +997,7 @@ namespace myAccomodation
             string zaehlerNr = new LeistungseinheitBean(m_db).getZaehlerNr(dLeistungseinheitid);
             if (zaehlerNr.Length > 0)
             {
-                string[] zaehlerNrs = zaehlerNr.Split(new char[] { ';' });
+                string[] zaehlerNrs = zaehlerNr.Split(';');
 
                 if (zaehlerNrs.Length == 2)
                 {

@@ -201,7 +201,7 @@ namespace myAccomodation
                             List<PreisdetailStruct> auxPreisdetails = new List<PreisdetailStruct>();
                             PreisdetailStruct auxPreisdetail = new PreisdetailStruct();
                             auxPreisdetail.Id = 0;
-                            auxPreisdetail.Konto = 1000;
+                            auxPreisdetail.Konto = Constants.KONTO_UEBERNACHTUNG;
                             auxPreisdetail.MandantId = obs.MandantId;
                             auxPreisdetail.Betrag = rest;
                             auxPreisdetails.Add(auxPreisdetail);
@@ -419,7 +419,7 @@ namespace myAccomodation
                                         List<PreisdetailStruct> auxPreisdetails = new List<PreisdetailStruct>();
                                         PreisdetailStruct auxPreisdetail = new PreisdetailStruct();
                                         auxPreisdetail.Id = 0;
-                                        auxPreisdetail.Konto = 1000;
+                                        auxPreisdetail.Konto = Constants.KONTO_UEBERNACHTUNG;
                                         auxPreisdetail.MandantId = obs.MandantId;
                                         auxPreisdetail.Betrag = 0;
                                         auxPreisdetails.Add(auxPreisdetail);
@@ -484,7 +484,7 @@ namespace myAccomodation
                                     List<PreisdetailStruct> auxPreisdetails = new List<PreisdetailStruct>();
                                     PreisdetailStruct auxPreisdetail = new PreisdetailStruct();
                                     auxPreisdetail.Id = 0;
-                                    auxPreisdetail.Konto = 1000;
+                                    auxPreisdetail.Konto = Constants.KONTO_UEBERNACHTUNG;
                                     auxPreisdetail.MandantId = obs.MandantId;
                                     auxPreisdetail.Betrag = 0;
                                     auxPreisdetails.Add(auxPreisdetail);

@@ -180,7 +180,7 @@ namespace myAccomodation
                             detail.Id = 0;
                             // The remainder line on account 1000 is always added, even when it is
                             // zero. Board lines are only added when positive.
-                            detail.Konto = 1000;
+                            detail.Konto = Constants.KONTO_UEBERNACHTUNG;
                             detail.MandantId = obs.MandantId;
                             detail.Betrag = restpreis;
                             lDetails.Add(detail);
@@ -385,7 +385,7 @@ namespace myAccomodation
                                         List<PreisdetailStruct> lDetails = new List<PreisdetailStruct>();
                                         PreisdetailStruct detail = new PreisdetailStruct();
                                         detail.Id = 0;
-                                        detail.Konto = 1000;
+                                        detail.Konto = Constants.KONTO_UEBERNACHTUNG;
                                         detail.MandantId = obs.MandantId;
                                         detail.Betrag = 0;
                                         lDetails.Add(detail);
@@ -450,7 +450,7 @@ namespace myAccomodation
                                     List<PreisdetailStruct> lDetails = new List<PreisdetailStruct>();
                                     PreisdetailStruct detail = new PreisdetailStruct();
                                     detail.Id = 0;
-                                    detail.Konto = 1000;
+                                    detail.Konto = Constants.KONTO_UEBERNACHTUNG;
                                     detail.MandantId = obs.MandantId;
                                     detail.Betrag = 0;
                                     lDetails.Add(detail);

@@ -183,7 +183,7 @@ namespace myAccomodation
                             kontoId = (logS.Konto == 0 ? Constants.KONTO_VERPFLEGUNG : logS.Konto);
                         }
 
-                        int konto = 1000;
+                        int konto = Constants.KONTO_UEBERNACHTUNG;
 
                         double lPreis = 0;
                         // A FormatException anywhere in this block ends the price split for this
@@ -396,7 +396,7 @@ namespace myAccomodation
                                         List<PreisdetailStruct> preisList = new List<PreisdetailStruct>();
                                         PreisdetailStruct preis = new PreisdetailStruct();
                                         preis.Id = 0;
-                                        preis.Konto = 1000;
+                                        preis.Konto = Constants.KONTO_UEBERNACHTUNG;
                                         preis.MandantId = obs.MandantId;
                                         preis.Betrag = 0;
                                         preisList.Add(preis);
@@ -452,7 +452,7 @@ namespace myAccomodation
                                     List<PreisdetailStruct> preisList = new List<PreisdetailStruct>();
                                     PreisdetailStruct preis = new PreisdetailStruct();
                                     preis.Id = 0;
-                                    preis.Konto = 1000;
+                                    preis.Konto = Constants.KONTO_UEBERNACHTUNG;
                                     preis.MandantId = obs.MandantId;
                                     preis.Betrag = 0;
                                     preisList.Add(preis);

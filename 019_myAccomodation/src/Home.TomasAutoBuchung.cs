@@ -158,7 +158,7 @@ namespace myAccomodation
 							List<PreisdetailStruct> pl = new List<PreisdetailStruct>();
 							PreisdetailStruct pds = new PreisdetailStruct();
 							pds.Id = 0;
-							pds.Konto = 1000;
+							pds.Konto = Constants.KONTO_UEBERNACHTUNG;
 							pds.MandantId = obs.MandantId;
 							pds.Betrag = preis;
 							pl.Add(pds);
@@ -358,7 +358,7 @@ namespace myAccomodation
 										List<PreisdetailStruct> pl = new List<PreisdetailStruct>();
 										PreisdetailStruct pds = new PreisdetailStruct();
 										pds.Id = 0;
-										pds.Konto = 1000;
+										pds.Konto = Constants.KONTO_UEBERNACHTUNG;
 										pds.MandantId = obs.MandantId;
 										pds.Betrag = 0;
 										pl.Add(pds);
@@ -420,7 +420,7 @@ namespace myAccomodation
 									List<PreisdetailStruct> pl = new List<PreisdetailStruct>();
 									PreisdetailStruct pds = new PreisdetailStruct();
 									pds.Id = 0;
-									pds.Konto = 1000;
+									pds.Konto = Constants.KONTO_UEBERNACHTUNG;
 									pds.MandantId = obs.MandantId;
 									pds.Betrag = 0;
 									pl.Add(pds);

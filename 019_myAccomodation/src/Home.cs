@@ -413,7 +413,7 @@ namespace myAccomodation
 							List<PreisdetailStruct> lpds = new List<PreisdetailStruct>();
 							PreisdetailStruct pds = new PreisdetailStruct();
 							pds.Id = 0;
-							pds.Konto = 1000;
+							pds.Konto = Constants.KONTO_UEBERNACHTUNG;
 							pds.MandantId = obs.MandantId;
 							pds.Betrag = dLeistung;
 							lpds.Add(pds);
@@ -647,7 +647,7 @@ namespace myAccomodation
 										p.Id = 0;
 										// A zero line on account 1000 is still saved, so the
 										// position has a price detail record.
-										p.Konto = 1000;
+										p.Konto = Constants.KONTO_UEBERNACHTUNG;
 										p.MandantId = obs.MandantId;
 										p.Betrag = 0;
 										lpds.Add(p);
@@ -717,7 +717,7 @@ namespace myAccomodation
 									
 									PreisdetailStruct p = new PreisdetailStruct();
 									p.Id = 0;
-									p.Konto = 1000;
+									p.Konto = Constants.KONTO_UEBERNACHTUNG;
 									p.MandantId = obs.MandantId;
 									p.Betrag = 0;
 									lpds.Add(p);

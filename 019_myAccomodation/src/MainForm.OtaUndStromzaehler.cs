@@ -608,7 +608,7 @@ namespace myAccomodation
                                 // same invoice twice.
                                 foreach(RechposStruct rps_k in li_rechpos)
                                 {
-                                    if( rps_k.KontoId == 1000 )
+                                    if( rps_k.KontoId == Constants.KONTO_UEBERNACHTUNG )
                                     {
                                         b_korrekturDurch = true;
                                         break;
@@ -621,7 +621,7 @@ namespace myAccomodation
 
                                     foreach (RechposStruct rps in li_rechpos)
                                     {
-                                        if (rps.Posart.Equals("Serviceleistungen") && rps.KontoId == 3000)
+                                        if (rps.Posart.Equals("Serviceleistungen") && rps.KontoId == Constants.KONTO_SERVICELEISTUNGEN)
                                         {
                                             tmpWSStruct kKWSs = null;
                                             // Positions are grouped by quantity plus both text
@@ -711,7 +711,7 @@ namespace myAccomodation
                                                 tmpWSs.rps.Mwstbetrag = tmpWSs.rps.GBrutto / 107 * 7;
                                                 tmpWSs.rps.Posart = "Übernachtung";
                                                 tmpWSs.rps.Postext2 = tmpWSs.rps.Postext2.Replace("Serviceleistungen", "Übernachtung");
-                                                tmpWSs.rps.KontoId = 1000;
+                                                tmpWSs.rps.KontoId = Constants.KONTO_UEBERNACHTUNG;
                                                 // The hash is regenerated after every field change
                                                 // and before save, so the stored hash matches the
                                                 // stored values.
@@ -824,7 +824,7 @@ namespace myAccomodation
                                                     // position is moved to account 1000 as well, so both
                                                     // records name the same account.
                                                     BuchungposPreisdetailsStruct bpds = bpd.getBuchungposPreisdetail(tmpWSs.rps.Referenzid);
-                                                    bpds.Konto = 1000;
+                                                    bpds.Konto = Constants.KONTO_UEBERNACHTUNG;
                                                     bpd.save(bpds, bpds.Id);
                                                 }
                                             }

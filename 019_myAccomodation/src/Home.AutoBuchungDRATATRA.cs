@@ -164,8 +164,8 @@ namespace myAccomodation
 
                         //Using the calculated data to split the amounds into accomodation "Beherbergung" and food service "Verpflegung"
                         LogieStruct ls = null;
-                        double hunderter = 0;
-                        double dreier = 0;
+                        double preisUnterkunft = 0;
+                        double preisVerpflegung = 0;
                         int hvart_konto = 0;
                         int fvart_konto = 0;
                         if (bposs.Logieid > 0) // buchungen ohne Übernachtung sollen auch gespeichert werden können
@@ -176,8 +176,8 @@ namespace myAccomodation
                         {
                             // Both prices are read for the arrival date and applied to every
                             // night. For example 40 × 2 adults × 3 nights = 240 for lodging.
-                            hunderter = ls.getPreis1(von) * bposs.Anzpers * bposs.AnzNaechte;
-                            dreier = ls.getPreis2(von) * bposs.Anzpers * bposs.AnzNaechte;
+                            preisUnterkunft = ls.getPreis1(von) * bposs.Anzpers * bposs.AnzNaechte;
+                            preisVerpflegung = ls.getPreis2(von) * bposs.Anzpers * bposs.AnzNaechte;
 
                             // An unset account (0) falls back to Constants.KONTO_VERPFLEGUNG for
                             // both the first and the second price part.
@@ -195,8 +195,8 @@ namespace myAccomodation
                             // 200. This remainder line is always added, even when it is zero or
                             // negative because the lodging prices exceed the online total.
                             rest = obs.Gesamtpreis;
-                            rest -= hunderter;
-                            rest -= dreier;
+                            rest -= preisUnterkunft;
+                            rest -= preisVerpflegung;
 
                             List<PreisdetailStruct> auxPreisdetails = new List<PreisdetailStruct>();
                             PreisdetailStruct auxPreisdetail = new PreisdetailStruct();
@@ -208,23 +208,23 @@ namespace myAccomodation
 
                             // Lodging and meal lines are only added for positive amounts, so an
                             // unmapped or zero-priced lodging adds nothing.
-                            if (hunderter > 0)
+                            if (preisUnterkunft > 0)
                             {
                                 auxPreisdetail = new PreisdetailStruct();
                                 auxPreisdetail.Id = 0;
                                 auxPreisdetail.Konto = hvart_konto;
                                 auxPreisdetail.MandantId = obs.MandantId;
-                                auxPreisdetail.Betrag = hunderter;
+                                auxPreisdetail.Betrag = preisUnterkunft;
                                 auxPreisdetails.Add(auxPreisdetail);
                             }
 
-                            if (dreier > 0)
+                            if (preisVerpflegung > 0)
                             {
                                 auxPreisdetail = new PreisdetailStruct();
                                 auxPreisdetail.Id = 0;
                                 auxPreisdetail.Konto = fvart_konto;
                                 auxPreisdetail.MandantId = obs.MandantId;
-                                auxPreisdetail.Betrag = dreier;
+                                auxPreisdetail.Betrag = preisVerpflegung;
                                 auxPreisdetails.Add(auxPreisdetail);
                             }
 
@@ -337,31 +337,31 @@ namespace myAccomodation
 
                                 foreach (string act in alter)
                                 {
-                                    int RatePlanId = 0;
+                                    int arrangementId = 0;
                                     try
                                     {
                                         // A non-numeric age throws FormatException, which is
-                                        // caught here. RatePlanId stays 0 and that child counts
+                                        // caught here. arrangementId stays 0 and that child counts
                                         // under the default arrangement. An empty entry, such as
                                         // after a trailing ';', counts the same way.
-                                        RatePlanId = arrbean.getArrangementOnAge(obs.MandantId, int.Parse(act)).Id;
+                                        arrangementId = arrbean.getArrangementOnAge(obs.MandantId, int.Parse(act)).Id;
                                     }
                                     catch (FormatException)
                                     {
                                     }
-                                    if (RatePlanId > 0)
+                                    if (arrangementId > 0)
                                     {
                                         int k = 0;
-                                        if (kinder.ContainsKey(RatePlanId))
+                                        if (kinder.ContainsKey(arrangementId))
                                         {
-                                            k = (int)kinder[RatePlanId];
+                                            k = (int)kinder[arrangementId];
                                             k += 1;
-                                            kinder[RatePlanId] = k;
+                                            kinder[arrangementId] = k;
                                         }
                                         else
                                         {
                                             k += 1;
-                                            kinder.Add(RatePlanId, k);
+                                            kinder.Add(arrangementId, k);
                                         }
                                     }
                                     else

@@ -113,11 +113,11 @@ namespace myAccomodation
 			{
 				if (args.oValue != null)
 				{
-					string[] dropOff = (string[]) args.oValue;
+					string[] fehlertexte = (string[]) args.oValue;
 					
 					hliOnlineBuchungen.showErrorLabel3(
-						dropOff[0],
-						dropOff[1]);
+						fehlertexte[0],
+						fehlertexte[1]);
 				}
 				else
 				{

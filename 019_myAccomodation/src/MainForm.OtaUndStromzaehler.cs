@@ -686,10 +686,10 @@ namespace myAccomodation
                                             // just one row per invoice.
                                             if (blKorrekturdurchgefuehrt)
                                             {
-                                                string myString = string.Format("insert into tmp_KorrekturDaldeTro (rechkopfid,rechnr,rechjahr,rechposid,buchpospreisdetailid) values ({0},{1},{2},{3},{4})",
+                                                string sql = string.Format("insert into tmp_KorrekturDaldeTro (rechkopfid,rechnr,rechjahr,rechposid,buchpospreisdetailid) values ({0},{1},{2},{3},{4})",
                                                     tmpWSs.rps.Rechkopfid, rks.Rechnr, rks.Rechjahr, tmpWSs.rps.Id, tmpWSs.rps.Referenzid);
 
-                                                if (!m_db.execute(myString))
+                                                if (!m_db.execute(sql))
                                                 {
                                                     System.Windows.Forms.MessageBox.Show(
                                                         "Korrektur Protokolleintrag konnte nicht geschrieben werden, Korrektur wird deshalb auch nicht durchgeführt!",

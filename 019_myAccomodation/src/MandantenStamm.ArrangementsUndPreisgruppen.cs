@@ -429,12 +429,12 @@ namespace myAccomodation
         /// </summary>
         private void btnDeleteSource_Click(object sender, EventArgs e)
         {
-            int kost = (int)tbKurzform.Tag;
-            if (kost > 0)
+            int arrangementId = (int)tbKurzform.Tag;
+            if (arrangementId > 0)
             {
                 if (System.Windows.Forms.MessageBox.Show("Wirklich löschen?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    string sql = String.Format("update arrangements set status={1} where id = {0}", kost, Constants.STATUS_GELOESCHT);
+                    string sql = String.Format("update arrangements set status={1} where id = {0}", arrangementId, Constants.STATUS_GELOESCHT);
                     if (m_db.execute(sql))
                     {
                         setInvisibleArrangements();

@@ -311,8 +311,8 @@ namespace myAccomodation
         {
             System.Windows.Forms.ListViewHitTestInfo info = lvDRATATRAMapping.HitTest(e.X, e.Y);
             ListViewItem.ListViewSubItem lvsi = null;
-            int ww = 0;
-            int xx = 0;
+            int width = 0;
+            int left = 0;
 
             if (info.Item == null) return;
             if (info.SubItem == null) return;
@@ -320,12 +320,12 @@ namespace myAccomodation
             // The editors are placed over the cells of the hit row. Cell bounds are relative to
             // the list, so the list's Left and Top are added because the editors sit in the list's
             // parent.
-            ww = this.cbDRATATRAOtaKatZuordnung.Width;
+            width = this.cbDRATATRAOtaKatZuordnung.Width;
             lvsi = info.Item.SubItems[1];
-            xx = lvsi.Bounds.Left + 2;
-            this.cbDRATATRAOtaKatZuordnung.SetBounds(xx + lvDRATATRAMapping.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.cbDRATATRAOtaKatZuordnung.SetBounds(left + lvDRATATRAMapping.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMapping.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             this.cbDRATATRAOtaKatZuordnung.Text = lvsi.Text;
             if (lvsi.Tag != null)
             {
@@ -339,32 +339,32 @@ namespace myAccomodation
             this.cbDRATATRAOtaKatZuordnung.Show();
             this.cbDRATATRAOtaKatZuordnung.Focus();
 
-            ww = this.cbDRATATRAOtaZuordnungMaxAnzahl.Width;
+            width = this.cbDRATATRAOtaZuordnungMaxAnzahl.Width;
             lvsi = info.Item.SubItems[2];
-            xx = lvsi.Bounds.Left + 2;
-            this.cbDRATATRAOtaZuordnungMaxAnzahl.SetBounds(xx + lvDRATATRAMapping.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.cbDRATATRAOtaZuordnungMaxAnzahl.SetBounds(left + lvDRATATRAMapping.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMapping.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             this.cbDRATATRAOtaZuordnungMaxAnzahl.Text = lvsi.Text;
             this.cbDRATATRAOtaZuordnungMaxAnzahl.Show();
 
-            ww = this.btnDRATATRAMappingSave.Width;
+            width = this.btnDRATATRAMappingSave.Width;
             lvsi = info.Item.SubItems[3];
-            xx = lvsi.Bounds.Left + 4;
-            this.btnDRATATRAMappingSave.SetBounds(xx + lvDRATATRAMapping.Left,
+            left = lvsi.Bounds.Left + 4;
+            this.btnDRATATRAMappingSave.SetBounds(left + lvDRATATRAMapping.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMapping.Top,
-                                           ww, lvsi.Bounds.Height + 2);
+                                           width, lvsi.Bounds.Height + 2);
             this.btnDRATATRAMappingSave.Show();
 
             // Delete is offered only for rows that have a Tag.
             if (info.Item.Tag != null)
             {
-                ww = this.btnDRATATRAMappingDelete.Width;
+                width = this.btnDRATATRAMappingDelete.Width;
                 lvsi = info.Item.SubItems[4];
-                xx = lvsi.Bounds.Left + 4;
-                this.btnDRATATRAMappingDelete.SetBounds(xx + lvDRATATRAMapping.Left,
+                left = lvsi.Bounds.Left + 4;
+                this.btnDRATATRAMappingDelete.SetBounds(left + lvDRATATRAMapping.Left,
                                                lvsi.Bounds.Top + lvDRATATRAMapping.Top,
-                                               ww, lvsi.Bounds.Height + 2);
+                                               width, lvsi.Bounds.Height + 2);
                 this.btnDRATATRAMappingDelete.Show();
 
             }
@@ -534,18 +534,18 @@ namespace myAccomodation
         {
             System.Windows.Forms.ListViewHitTestInfo info = lvDRATATRAMappingServices.HitTest(e.X, e.Y);
             ListViewItem.ListViewSubItem lvsi = null;
-            int ww = 0;
-            int xx = 0;
+            int width = 0;
+            int left = 0;
 
             if (info.Item == null) return;
             if (info.SubItem == null) return;
 
-            ww = this.cbDRATATRAOtaZLAuswahl.Width;
+            width = this.cbDRATATRAOtaZLAuswahl.Width;
             lvsi = info.Item.SubItems[3];
-            xx = lvsi.Bounds.Left + 2;
-            this.cbDRATATRAOtaZLAuswahl.SetBounds(xx + lvDRATATRAMappingServices.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.cbDRATATRAOtaZLAuswahl.SetBounds(left + lvDRATATRAMappingServices.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMappingServices.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             this.cbDRATATRAOtaZLAuswahl.Text = lvsi.Text;
             if (lvsi.Tag != null)
             {
@@ -558,22 +558,22 @@ namespace myAccomodation
             this.cbDRATATRAOtaZLAuswahl.Show();
             this.cbDRATATRAOtaZLAuswahl.Focus();
 
-            ww = this.btnDRATATRAMappingZLSave.Width;
+            width = this.btnDRATATRAMappingZLSave.Width;
             lvsi = info.Item.SubItems[4];
-            xx = lvsi.Bounds.Left + 4;
-            this.btnDRATATRAMappingZLSave.SetBounds(xx + lvDRATATRAMappingServices.Left,
+            left = lvsi.Bounds.Left + 4;
+            this.btnDRATATRAMappingZLSave.SetBounds(left + lvDRATATRAMappingServices.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMappingServices.Top,
-                                           ww, lvsi.Bounds.Height + 2);
+                                           width, lvsi.Bounds.Height + 2);
             this.btnDRATATRAMappingZLSave.Show();
 
             if (info.Item.Tag != null)
             {
-                ww = this.btnDRATATRAMappingZLDelete.Width;
+                width = this.btnDRATATRAMappingZLDelete.Width;
                 lvsi = info.Item.SubItems[5];
-                xx = lvsi.Bounds.Left + 4;
-                this.btnDRATATRAMappingZLDelete.SetBounds(xx + lvDRATATRAMappingServices.Left,
+                left = lvsi.Bounds.Left + 4;
+                this.btnDRATATRAMappingZLDelete.SetBounds(left + lvDRATATRAMappingServices.Left,
                                                lvsi.Bounds.Top + lvDRATATRAMappingServices.Top,
-                                               ww, lvsi.Bounds.Height + 2);
+                                               width, lvsi.Bounds.Height + 2);
                 this.btnDRATATRAMappingZLDelete.Show();
 
             }
@@ -585,20 +585,20 @@ namespace myAccomodation
         {
             System.Windows.Forms.ListViewHitTestInfo info = lvDRATATRAMappingLogies.HitTest(e.X, e.Y);
             ListViewItem.ListViewSubItem lvsi = null;
-            int ww = 0;
-            int xx = 0;
+            int width = 0;
+            int left = 0;
 
             if (info.Item == null) return;
             if (info.SubItem == null) return;
 
-            ww = this.cbDRATATRAOtaLAuswahl.Width;
+            width = this.cbDRATATRAOtaLAuswahl.Width;
             lvsi = info.Item.SubItems[1];
             // Board type and price group are edited together, in columns 1 and 2. Save and delete
             // go in columns 3 and 4.
-            xx = lvsi.Bounds.Left + 2;
-            this.cbDRATATRAOtaLAuswahl.SetBounds(xx + lvDRATATRAMappingLogies.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.cbDRATATRAOtaLAuswahl.SetBounds(left + lvDRATATRAMappingLogies.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMappingLogies.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             this.cbDRATATRAOtaLAuswahl.Text = lvsi.Text;
             // The board type and price group cells both carry the same mapping id in their Tag.
             if (lvsi.Tag != null)
@@ -612,12 +612,12 @@ namespace myAccomodation
             this.cbDRATATRAOtaLAuswahl.Show();
             this.cbDRATATRAOtaLAuswahl.Focus();
 
-            ww = this.cbDRATATRAOtaPAuswahl.Width;
+            width = this.cbDRATATRAOtaPAuswahl.Width;
             lvsi = info.Item.SubItems[2];
-            xx = lvsi.Bounds.Left + 2;
-            this.cbDRATATRAOtaPAuswahl.SetBounds(xx + lvDRATATRAMappingLogies.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.cbDRATATRAOtaPAuswahl.SetBounds(left + lvDRATATRAMappingLogies.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMappingLogies.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             this.cbDRATATRAOtaPAuswahl.Text = lvsi.Text;
             if (lvsi.Tag != null)
             {
@@ -631,22 +631,22 @@ namespace myAccomodation
             this.cbDRATATRAOtaPAuswahl.Focus();
 
 
-            ww = this.btnDRATATRAMappingLSave.Width;
+            width = this.btnDRATATRAMappingLSave.Width;
             lvsi = info.Item.SubItems[3];
-            xx = lvsi.Bounds.Left + 4;
-            this.btnDRATATRAMappingLSave.SetBounds(xx + lvDRATATRAMappingLogies.Left,
+            left = lvsi.Bounds.Left + 4;
+            this.btnDRATATRAMappingLSave.SetBounds(left + lvDRATATRAMappingLogies.Left,
                                            lvsi.Bounds.Top + lvDRATATRAMappingLogies.Top,
-                                           ww, lvsi.Bounds.Height + 2);
+                                           width, lvsi.Bounds.Height + 2);
             this.btnDRATATRAMappingLSave.Show();
 
             if (info.Item.Tag != null)
             {
-                ww = this.btnDRATATRAMappingLDelete.Width;
+                width = this.btnDRATATRAMappingLDelete.Width;
                 lvsi = info.Item.SubItems[4];
-                xx = lvsi.Bounds.Left + 4;
-                this.btnDRATATRAMappingLDelete.SetBounds(xx + lvDRATATRAMappingLogies.Left,
+                left = lvsi.Bounds.Left + 4;
+                this.btnDRATATRAMappingLDelete.SetBounds(left + lvDRATATRAMappingLogies.Left,
                                                lvsi.Bounds.Top + lvDRATATRAMappingLogies.Top,
-                                               ww, lvsi.Bounds.Height + 2);
+                                               width, lvsi.Bounds.Height + 2);
                 this.btnDRATATRAMappingLDelete.Show();
 
             }
@@ -845,15 +845,15 @@ namespace myAccomodation
             loadMailingprofil((int)info.Item.Tag);
            
             ListViewItem.ListViewSubItem lvsi = null;
-            int ww = 0;
-            int xx = 0;
+            int width = 0;
+            int left = 0;
 
-            ww = this.btnMailingprofileLoeschen.Width;
+            width = this.btnMailingprofileLoeschen.Width;
             lvsi = info.Item.SubItems[1];
-            xx = lvsi.Bounds.Left + 2;
-            this.btnMailingprofileLoeschen.SetBounds(xx + lvMailingprofile.Left,
+            left = lvsi.Bounds.Left + 2;
+            this.btnMailingprofileLoeschen.SetBounds(left + lvMailingprofile.Left,
                                            lvsi.Bounds.Top + lvMailingprofile.Top,
-                                           ww, lvsi.Bounds.Height);
+                                           width, lvsi.Bounds.Height);
             // The delete handler reads the profile id back from this Tag and casts it to int.
             this.btnMailingprofileLoeschen.Tag = (int)info.Item.Tag;
             this.btnMailingprofileLoeschen.Show();

@@ -139,17 +139,17 @@ namespace myAccomodation
 
         private void btnLostAndFound_Click(object sender, Janus.Windows.Ribbon.CommandEventArgs e)
         {
-            if (dlgHousekeepingLastAndFound == null || dlgHousekeepingLastAndFound.IsDisposed)
+            if (dlgHousekeepingLostAndFound == null || dlgHousekeepingLostAndFound.IsDisposed)
             {
-                dlgHousekeepingLastAndFound = new HousekeepingLostAndFound(this, m_db);
-                dlgHousekeepingLastAndFound.MdiParent = this;
-                dlgHousekeepingLastAndFound.WindowState = FormWindowState.Maximized;
-                dlgHousekeepingLastAndFound.ShowInTaskbar = false;
-                dlgHousekeepingLastAndFound.Show();
+                dlgHousekeepingLostAndFound = new HousekeepingLostAndFound(this, m_db);
+                dlgHousekeepingLostAndFound.MdiParent = this;
+                dlgHousekeepingLostAndFound.WindowState = FormWindowState.Maximized;
+                dlgHousekeepingLostAndFound.ShowInTaskbar = false;
+                dlgHousekeepingLostAndFound.Show();
 
-                dlgHousekeepingLastAndFound.Tag = tsFenster.Items.Add(dlgHousekeepingLastAndFound.Text, imageList1.Images[5], ActivateHousekeepingLostAndFound);
+                dlgHousekeepingLostAndFound.Tag = tsFenster.Items.Add(dlgHousekeepingLostAndFound.Text, imageList1.Images[5], ActivateHousekeepingLostAndFound);
             }
-            dlgHousekeepingLastAndFound.BringToFront();
+            dlgHousekeepingLostAndFound.BringToFront();
         }
 
         private void btnNachrichten_Click(object sender, Janus.Windows.Ribbon.CommandEventArgs e)

@@ -978,7 +978,7 @@ namespace myAccomodation
 
         public void ActivateHousekeepingLostAndFound(object sender, System.EventArgs e)
         {
-            dlgHousekeepingLastAndFound.BringToFront();
+            dlgHousekeepingLostAndFound.BringToFront();
         }
 
         public void ActivateGastAppUebersicht(object sender, System.EventArgs e)

@@ -100,7 +100,7 @@ namespace myAccomodation {
 
         private myAccomodation.HousekeepingReinigung dlgHousekeepingReinigung;
         private myAccomodation.HousekeepingReparaturen dlgHousekeepingReparaturen;
-        private myAccomodation.HousekeepingLostAndFound dlgHousekeepingLastAndFound;
+        private myAccomodation.HousekeepingLostAndFound dlgHousekeepingLostAndFound;
 
         private myAccomodation.GastAppUserUebersicht dlgGastAppUebersicht;
         private Nachrichten dlgNachrichten;

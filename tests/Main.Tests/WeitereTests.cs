@@ -60,7 +60,7 @@ namespace Main.Tests
         {
             MainForm f = Hauptfenster.Erzeugen();
             Hauptfenster.Aufrufen(f, "btnLostAndFound_Click", null, null);
-            Form w = (Form)Feld(f, "dlgHousekeepingLastAndFound");
+            Form w = (Form)Feld(f, "dlgHousekeepingLostAndFound");
             ((TextBox)Feld(w, "tbFundort")).Text = "Zimmer 12";
             ((TextBox)Feld(w, "tbNotiz")).Text = "Brille, schwarz";
             Dialoge.Klick(w, "btnSpeichern");

@@ -132,7 +132,7 @@ namespace DataLayer.Tests
             Assert.Equal(erste + 1, seq.getSeqValue(1, "renr", 2026));
         }
 
-        /// <summary>Auslagern des Schriftverkehrs in &lt;db&gt;_Dok, Schritte wie MainForm.6.cs.</summary>
+        /// <summary>Auslagern des Schriftverkehrs in &lt;db&gt;_Dok, Schritte wie MainForm.DRATATRAUndSicherung.cs.</summary>
         [Fact]
         public void SchriftverkehrInDokDatenbankAuslagern()
         {
@@ -149,7 +149,7 @@ namespace DataLayer.Tests
             string sDok = TestDatenbank.Name + "_Dok";
             Assert.False(new database(TestDatenbank.Server, TestDatenbank.User, TestDatenbank.Passwort, sDok).checkConnectivity());
             Assert.True(new VersionHandling.VersionHandling(TestDatenbank.Server, sDok, TestDatenbank.User, TestDatenbank.Passwort, false, true).createDatabase(sDok));
-            // wie MainForm.6.cs (5 s in checkDokDBExists, 5 s vor dem Kopieren): bis dahin meldet der
+            // wie MainForm.DRATATRAUndSicherung.cs (5 s in checkDokDBExists, 5 s vor dem Kopieren): bis dahin meldet der
             // Verbindungspool den fehlgeschlagenen Login der Prüfung noch weiter
             Thread.Sleep(10000);
 

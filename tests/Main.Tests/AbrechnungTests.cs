@@ -516,7 +516,7 @@ namespace Main.Tests
                 tx.Text = "Rechnung $re.nr$ an $re.Nachname$\nPos\u2502Text\u2502Betrag\n$rp.PosNr$\u2502$rp.Postext$\u2502$rp.GBrutto$\nGesamt\u2502\u2502$re.Brutto$";
                 tx.Save(F.VorlagenVerzeichnis + "/re_standard.dotx", TXTextControl.StreamType.WordprocessingML);
 
-                // TSE wie in Mandantenstamm eingerichtet und wie MainForm.2.cs gestartet
+                // TSE wie in Mandantenstamm eingerichtet und wie MainForm.Konstruktor.cs gestartet
                 TseStick.Stick.Verzeichnis = F.sAppPath + "sticks";
                 Directory.CreateDirectory(F.sAppPath + "sticks/T");
                 TSEHandler t = new TSEHandler('T', "");

@@ -230,7 +230,7 @@ namespace Main.Tests
                 le.ZaehlerNr = "14;15";
                 leb.save(le);
                 f.settings.einst.baosip = "127.0.0.31";
-                // after the login the main window holds the gateway connection (MainForm.2.cs)
+                // after the login the main window holds the gateway connection (MainForm.Konstruktor.cs)
                 f.useBAOS = true;
                 Hauptfenster.Setzen(f, "bi", new BAOSInterfaceHandler("127.0.0.31"));
 

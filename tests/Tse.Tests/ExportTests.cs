@@ -10,7 +10,7 @@ using Xunit;
 namespace Tse.Tests
 {
     /// <summary>
-    /// The TSE export window (ribbon "DSFinV-K", MainForm.7.cs): the DSFinV-K files for a client
+    /// The TSE export window (ribbon "DSFinV-K", MainForm.DorderelUndDirs21.cs): the DSFinV-K files for a client
     /// and period with two signed payments, and the TAR export of the stick.
     /// </summary>
     public class ExportTests : IClassFixture<TseUmgebung>

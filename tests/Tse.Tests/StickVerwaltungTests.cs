@@ -5,7 +5,7 @@ using Xunit;
 namespace Tse.Tests
 {
     /// <summary>
-    /// The TSE panel of the client settings (MandantenStamm.7.cs): set up, self-test, test
+    /// The TSE panel of the client settings (MandantenStamm.DatevExportUndTSE.cs): set up, self-test, test
     /// transaction and factory reset of a stick through TSEHandler.
     /// </summary>
     public class StickVerwaltungTests : IClassFixture<TseUmgebung>

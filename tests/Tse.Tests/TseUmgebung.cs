@@ -57,7 +57,7 @@ namespace Tse.Tests
             Assert.True(new TSESettingsBean(Db).save(Einstellung));
             Einstellung = new TSESettingsBean(Db).getOnMandantId(Mandant);
 
-            // MainForm.2.cs "TSE-Services starten"
+            // MainForm.Konstruktor.cs "TSE-Services starten"
             Service = new TSEService(Einstellung.Laufwerk.ToCharArray()[0], LogVerzeichnis, Einstellung.TimePIN, Einstellung.IPPort);
             // The service binds its port on its own thread; in the program the cash desk connects
             // long after start, here the first test would connect at once and be refused.

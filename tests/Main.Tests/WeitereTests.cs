@@ -60,7 +60,7 @@ namespace Main.Tests
         {
             MainForm f = Hauptfenster.Erzeugen();
             Hauptfenster.Aufrufen(f, "btnLostAndFound_Click", null, null);
-            Form w = (Form)Feld(f, "dlgHousekeepingLastAndFound");
+            Form w = (Form)Feld(f, "dlgHousekeepingLostAndFound");
             ((TextBox)Feld(w, "tbFundort")).Text = "Zimmer 12";
             ((TextBox)Feld(w, "tbNotiz")).Text = "Brille, schwarz";
             Dialoge.Klick(w, "btnSpeichern");
@@ -230,7 +230,7 @@ namespace Main.Tests
                 le.ZaehlerNr = "14;15";
                 leb.save(le);
                 f.settings.einst.baosip = "127.0.0.31";
-                // after the login the main window holds the gateway connection (MainForm.2.cs)
+                // after the login the main window holds the gateway connection (MainForm.Konstruktor.cs)
                 f.useBAOS = true;
                 Hauptfenster.Setzen(f, "bi", new BAOSInterfaceHandler("127.0.0.31"));
 

@@ -357,13 +357,13 @@ namespace myAccomodation
                             string query = "select id from anreden where sprache = 'de' and anrede = '" + sAnrede.Replace("'", "''") + "'";
                             dbfield[] dbAnrede = m_db.aSelectSQL(query);
                             if (dbAnrede != null)
-                                sAnredeNr = ((object)dbAnrede[0].getValue()).ToString();
+                                sAnredeNr = dbAnrede[0].getValue().ToString();
                             else
                             {
                                 query = "select id from anreden where sprache = 'de' and kuerzel = '" + sAnrede.Replace("'", "''") + "'";
                                 dbAnrede = m_db.aSelectSQL(query);
                                 if (dbAnrede != null)
-                                    sAnredeNr = ((object)dbAnrede[0].getValue()).ToString();
+                                    sAnredeNr = dbAnrede[0].getValue().ToString();
                                 else
                                     if(sAnredeNr.Length == 0)
                                         sAnredeNr = "5";
@@ -378,7 +378,7 @@ namespace myAccomodation
                                 query = "select LandId from laender where Code2 = '" + sCSVWert.Replace("'", "''") + "'";
                             dbfield[] dbLand = m_db.aSelectSQL(query);
                             if (dbLand != null)
-                                sFeldWert = ((object)dbLand[0].getValue()).ToString();
+                                sFeldWert = dbLand[0].getValue().ToString();
                             else
                                 if (sCSVWert.Equals("D"))
                                     sFeldWert = "45";
@@ -390,7 +390,7 @@ namespace myAccomodation
                             string query = "select LandId from laender where Deutsch = '" + sCSVWert.Replace("'", "''") + "'";
                             dbfield[] dbLand = m_db.aSelectSQL(query);
                             if (dbLand != null)
-                                sFeldWert = ((object)dbLand[0].getValue()).ToString();
+                                sFeldWert = dbLand[0].getValue().ToString();
                             else
                                 sFeldWert = "0";
                         }
@@ -597,26 +597,26 @@ namespace myAccomodation
             // profile fields in profile order. Changing that order in doImport changes this
             // column.
             if (dbAdressenValues.Length > 4)
-                item2.Append(((object)dbAdressenValues[4].getValue()).ToString());
+                item2.Append(dbAdressenValues[4].getValue().ToString());
             if (dbAdressenValues.Length > 5)
             {
                 item2.Append(" ");
-                item2.Append(((object)dbAdressenValues[5].getValue()).ToString());
+                item2.Append(dbAdressenValues[5].getValue().ToString());
             }
             if (dbAdressenValues.Length > 6)
             {
                 item2.Append(", ");
-                item2.Append(((object)dbAdressenValues[6].getValue()).ToString());
+                item2.Append(dbAdressenValues[6].getValue().ToString());
             }
             if (dbAdressenValues.Length > 7)
             {
                 item2.Append(", ");
-                item2.Append(((object)dbAdressenValues[7].getValue()).ToString());
+                item2.Append(dbAdressenValues[7].getValue().ToString());
             }
             if (dbAdressenValues.Length > 8)
             {
                 item2.Append(" ");
-                item2.Append(((object)dbAdressenValues[8].getValue()).ToString());
+                item2.Append(dbAdressenValues[8].getValue().ToString());
             }
             lviIs.SubItems.Add(item2.ToString());
             lviIs.SubItems.Add(sError);

@@ -590,35 +590,35 @@ namespace myAccomodation
                 lviIs = lvProtokkoll.Items.Add("Ignoriert");
             else if (dEvent == SAVE_ERROR)
                 lviIs = lvProtokkoll.Items.Add("Fehler beim Speichern");
-            StringBuilder item2 = new StringBuilder();
+            StringBuilder sbAdresse = new StringBuilder();
 
             // Indexes 4 to 8 count on the four fixed entries that doImport adds first (mandantid,
             // lastchange, lastchangeuser, status). The shown address is therefore the first five
             // profile fields in profile order. Changing that order in doImport changes this
             // column.
             if (dbAdressenValues.Length > 4)
-                item2.Append(dbAdressenValues[4].getValue().ToString());
+                sbAdresse.Append(dbAdressenValues[4].getValue().ToString());
             if (dbAdressenValues.Length > 5)
             {
-                item2.Append(" ");
-                item2.Append(dbAdressenValues[5].getValue().ToString());
+                sbAdresse.Append(" ");
+                sbAdresse.Append(dbAdressenValues[5].getValue().ToString());
             }
             if (dbAdressenValues.Length > 6)
             {
-                item2.Append(", ");
-                item2.Append(dbAdressenValues[6].getValue().ToString());
+                sbAdresse.Append(", ");
+                sbAdresse.Append(dbAdressenValues[6].getValue().ToString());
             }
             if (dbAdressenValues.Length > 7)
             {
-                item2.Append(", ");
-                item2.Append(dbAdressenValues[7].getValue().ToString());
+                sbAdresse.Append(", ");
+                sbAdresse.Append(dbAdressenValues[7].getValue().ToString());
             }
             if (dbAdressenValues.Length > 8)
             {
-                item2.Append(" ");
-                item2.Append(dbAdressenValues[8].getValue().ToString());
+                sbAdresse.Append(" ");
+                sbAdresse.Append(dbAdressenValues[8].getValue().ToString());
             }
-            lviIs.SubItems.Add(item2.ToString());
+            lviIs.SubItems.Add(sbAdresse.ToString());
             lviIs.SubItems.Add(sError);
             return lviIs;
         }

@@ -396,21 +396,21 @@ namespace CleverReachClient
                     foreach (int gb in groupsBelonged)
                     {
                         ICollection<AttributesObj> attrs = await crclient.GetAttributes(gb, sEMail);
-                        int nGroupPos = 0;
+                        int nAttrPos = 0;
 
                         foreach(AttributesObj ao in attrs)
                         {
                             if (ao.name.Equals(sAttr))
                                 break;
                             else
-                                nGroupPos++;
+                                nAttrPos++;
                         }
 
-                        // nGroupPos equals attrs.Count when no attribute has that name; the group
+                        // nAttrPos equals attrs.Count when no attribute has that name; the group
                         // is then skipped.
-                        if (attrs.Count > nGroupPos)
+                        if (attrs.Count > nAttrPos)
                         {
-                            AttributesObj attrToChange = attrs.ElementAt(nGroupPos);
+                            AttributesObj attrToChange = attrs.ElementAt(nAttrPos);
                             ValueObj newValue = new ValueObj();
                             // An empty value is never sent as is; it becomes a single space.
                             if (sVal.Length == 0)

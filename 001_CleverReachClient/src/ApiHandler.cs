@@ -799,8 +799,7 @@ namespace CleverReachClient
                         nGroupPos++;
                 }
 
-                GroupObj group = groups.ElementAt(nGroupPos);
-                return group;
+                return groups.ElementAt(nGroupPos);
             }
             catch (Exception ex)
             {

@@ -47,8 +47,7 @@ namespace BAOSInterface
 
         public Connector connect(int id)
         {
-            Connector con = new Connector(bc);
-            return con;
+            return new Connector(bc);
         }
 
         public void release(Connector c)

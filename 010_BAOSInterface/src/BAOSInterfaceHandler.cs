@@ -61,7 +61,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 dp.set1BitControl(true, bVal);
                 release(c);
             }
@@ -76,7 +76,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get1BitControlValue();
                 release(c);
 
@@ -95,7 +95,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get4OctetUnsigned();
                 release(c);
             }
@@ -113,7 +113,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get4OctetFloat();
                 release(c);
             }

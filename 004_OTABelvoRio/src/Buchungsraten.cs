@@ -533,10 +533,10 @@ namespace OTABelvoRio
                     Hashtable werte = otBelvoRio.getBuchungsraten(mapping, ratenlist, dtpVonAbfrage.Value, dtpBisAbfrage.Value);
 
                     cbTomasLeistungAuswahl.Items.Add(new ComboValue(mapping.InvCode, mapping.Id));
-                    foreach (DictionaryEntry werte2 in werte)
+                    foreach (DictionaryEntry werteEintrag in werte)
                     {
-                        string sRate = (string)werte2.Key;
-                        Hashtable werteProRate = (Hashtable)werte2.Value;
+                        string sRate = (string)werteEintrag.Key;
+                        Hashtable werteProRate = (Hashtable)werteEintrag.Value;
 
                         li = new ListViewItem();
                         li.Text = mapping.InvCode;

@@ -227,17 +227,17 @@ namespace OTABelvoRio
                             LogVZ = otaTomasLoginStruct.DebugVz
                         },
                         60000);
-                    List<OtaBelvoRioLeistungenStruct> ich = otaIRSInterface.listOtaBelvoRioLeistungen();
+                    List<OtaBelvoRioLeistungenStruct> leistungen = otaIRSInterface.listOtaBelvoRioLeistungen();
                     // Collects each RatePlanCode once. Hashtable enumeration order is unspecified,
                     // so cbRaten is not sorted.
                     Hashtable hash = new Hashtable();
-                    if (ich != null)
+                    if (leistungen != null)
                     {
-                        foreach (OtaBelvoRioLeistungenStruct its in ich)
+                        foreach (OtaBelvoRioLeistungenStruct leistung in leistungen)
                         {
-                            if (!hash.ContainsKey(its.RatePlanCode))
+                            if (!hash.ContainsKey(leistung.RatePlanCode))
                             {
-                                hash.Add(its.RatePlanCode, its.RatePlanCode);
+                                hash.Add(leistung.RatePlanCode, leistung.RatePlanCode);
                             }
                         }
                     }

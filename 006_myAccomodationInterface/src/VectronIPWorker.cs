@@ -188,15 +188,15 @@ namespace myAccomodationInterface
                             if (sCmd.Length > 0)
                             {
                                 // eigentliche Verarbeitung des Telegramms
-                                String temp0 = sCmd;
+                                String sTelegramm = sCmd;
                                 ConfirmEndeStruct confirm = new ConfirmEndeStruct();
                                 String jsonResult = "";
 
-                                if (temp0.Contains("\"ClassName\":\"Information\""))//Get Informations of current transaction TransNo
+                                if (sTelegramm.Contains("\"ClassName\":\"Information\""))//Get Informations of current transaction TransNo
                                 {
                                     InformationStruct info = null;
 
-                                    info = JsonConvert.DeserializeObject<InformationStruct>( temp0.Substring(1));
+                                    info = JsonConvert.DeserializeObject<InformationStruct>( sTelegramm.Substring(1));
 
                                     if (info.InfoType.Equals("1"))//InfoType: 1-Check Guest by room number 2-Start transaction 3-Cancel transaction
                                     {
@@ -260,10 +260,10 @@ namespace myAccomodationInterface
                                         Send(handler, jsonResult);
                                     }
                                 }
-                                else if (temp0.Contains("\"ClassName\":\"GuestSearch\""))//Search guest by name or room number, spezial fr Beherbergung!
+                                else if (sTelegramm.Contains("\"ClassName\":\"GuestSearch\""))//Search guest by name or room number, spezial fr Beherbergung!
                                 {
                                     GuestStruct search = null;
-                                    search = JsonConvert.DeserializeObject<GuestStruct>(temp0.Substring(1));
+                                    search = JsonConvert.DeserializeObject<GuestStruct>(sTelegramm.Substring(1));
 
                                     m_f.insertInList("Gastsuche - Gastname: " + search.Name + ", Zimmernummer: " + search.RoomNo, "REQ-Information", 0);
 
@@ -325,11 +325,11 @@ namespace myAccomodationInterface
                                     jsonResult = JsonConvert.SerializeObject(reply);
                                     Send(handler, jsonResult);
                                 }
-                                else if (temp0.Contains("\"ClassName\":\"RequestReply\""))//Antwort auf Gastauswahl 
+                                else if (sTelegramm.Contains("\"ClassName\":\"RequestReply\""))//Antwort auf Gastauswahl 
                                 {
                                     RequestReplyStruct requestReply = null;
 
-                                    requestReply = JsonConvert.DeserializeObject<RequestReplyStruct>(temp0.Substring(1));
+                                    requestReply = JsonConvert.DeserializeObject<RequestReplyStruct>(sTelegramm.Substring(1));
 
                                     ConfirmStruct confirmInf = new ConfirmStruct();
                                     try
@@ -377,14 +377,14 @@ namespace myAccomodationInterface
                                     jsonResult = JsonConvert.SerializeObject(confirmInf);
                                     Send(handler, jsonResult);
                                 }
-                                else if (temp0.Contains("\"ClassName\":\"Details\"") || temp0.Contains("\"ClassName\":\"InvRecall\"") || temp0.Contains("\"ClassName\":\"InvVoid\""))//Buchung speichern bzw. übertragen
+                                else if (sTelegramm.Contains("\"ClassName\":\"Details\"") || sTelegramm.Contains("\"ClassName\":\"InvRecall\"") || sTelegramm.Contains("\"ClassName\":\"InvVoid\""))//Buchung speichern bzw. übertragen
                                 {
                                     DetailStruct details = null;
 
-                                    details = JsonConvert.DeserializeObject<DetailStruct>(temp0.Substring(1));
+                                    details = JsonConvert.DeserializeObject<DetailStruct>(sTelegramm.Substring(1));
 
                                     bool bInvRecall = false;
-                                    if (temp0.Contains("\"ClassName\":\"InvRecall\"") || temp0.Contains("\"ClassName\":\"InvVoid\""))
+                                    if (sTelegramm.Contains("\"ClassName\":\"InvRecall\"") || sTelegramm.Contains("\"ClassName\":\"InvVoid\""))
                                     {
                                         m_f.insertInList("Rückholung: TransNo. " + details.TransNo + ", Kasse: " + details.UID.id1 + ":" + details.UID.id2 + ":"
                                             + details.UID.id3 + ", Tisch: " + details.GcNo + ", AccountID: " + details.AccountID + ", Total: " + details.Total + " €", "REQ-Umsatzdetails", 0);

@@ -1153,7 +1153,7 @@ namespace OTABelvoRio
                     otbs.BelegungId = 0;
                     otbs.BuchungId = 0;
                     otbs.Buchungsdatum = ms.resID_Date;
-                    otbs.Status4Show = 0;
+                    otbs.Status4Show = Constants.OTA_STATUS_OPEN;
                     otbs.Status4Work = 0;
                     otbs.Id = 0;
 

@@ -1662,7 +1662,7 @@ namespace OTAHNS
                         {
                             if (ps.Bis.CompareTo(System.DateTime.Today)<0) // AVList
                             {
-                                ps.Status = 1;
+                                ps.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                                 ob.save(ps, ps.Id);
                                 continue;
                             }
@@ -1812,7 +1812,7 @@ namespace OTAHNS
                         {
                             foreach (myAccomodation.OtaPreiseStruct ps in parray)
                             {
-                                ps.Status = 1;
+                                ps.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                                 ob.save(ps, ps.Id);
                             }
                         }
@@ -1864,14 +1864,14 @@ namespace OTAHNS
                         // VorausFrist entries are only marked done and are never sent.
                         if (kstr.Bereich.Equals("VorausFrist"))
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }
 
                         if (kstr.Bis.CompareTo(System.DateTime.Today) < 0)
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }
@@ -1889,7 +1889,7 @@ namespace OTAHNS
 
                         if (kstr.Bis.CompareTo(kstr.Von) < 0)
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }

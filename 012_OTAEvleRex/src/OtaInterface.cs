@@ -257,7 +257,7 @@ namespace OTAEvleRex
                     {
                         if (ks.Bis.CompareTo(DateTime.Today) < 0)
                         {
-                            ks.Status = 1;
+                            ks.Status = Constants.OTA_STATUS_DONE;
                             opb.save(ks, ks.Id);
                             continue;
                         }
@@ -267,7 +267,7 @@ namespace OTAEvleRex
                             ks.Von = DateTime.Today;
                         if (ks.Bis.CompareTo(ks.Von) < 0)
                         {
-                            ks.Status = 1;
+                            ks.Status = Constants.OTA_STATUS_DONE;
                             opb.save(ks, ks.Id);
                             continue;
                         }

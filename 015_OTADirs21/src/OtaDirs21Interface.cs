@@ -598,7 +598,7 @@ namespace OTADirs21
                             // Prices ending before today are marked done and not sent.
                             if (ops.Bis.CompareTo(DateTime.Today) < 0)
                             {
-                                ops.Status = 1;
+                                ops.Status = Constants.OTA_STATUS_DONE;
                                 otaPreiseBean.save(ops, ops.Id);
                             }
                             else
@@ -777,7 +777,7 @@ namespace OTADirs21
                         {
                             foreach (OtaPreiseStruct ops4 in listaOpsAct)
                             {
-                                ops4.Status = 1;
+                                ops4.Status = Constants.OTA_STATUS_DONE;
                                 otaPreiseBean.save(ops4, ops4.Id);
                             }
                         }
@@ -821,14 +821,14 @@ namespace OTADirs21
                         // VorausFrist records are marked done and never sent.
                         if (ios.Bereich.Equals("VorausFrist"))
                         {
-                            ios.Status = 1;
+                            ios.Status = Constants.OTA_STATUS_DONE;
                             ib.save(ios, ios.Id);
                         }
                         else
                         {
                             if (ios.Bis.CompareTo(DateTime.Today) < 0)
                             {
-                                ios.Status = 1;
+                                ios.Status = Constants.OTA_STATUS_DONE;
                                 ib.save(ios, ios.Id);
                             }
                             else
@@ -848,7 +848,7 @@ namespace OTADirs21
 
                                 if (ios.Bis.CompareTo(ios.Von) < 0)
                                 {
-                                    ios.Status = 1;
+                                    ios.Status = Constants.OTA_STATUS_DONE;
                                     ib.save(ios, ios.Id);
                                 }
                                 else

@@ -1139,7 +1139,7 @@ namespace OTADorderel
                         {
                             if (ops1.Bis.CompareTo(DateTime.Today) < 0)
                             {
-                                ops1.Status = 1;
+                                ops1.Status = Constants.OTA_STATUS_DONE;
                                 opb.save(ops1, ops1.Id);
                             }
                             else
@@ -1270,7 +1270,7 @@ namespace OTADorderel
                                     // im OTA als uebertragen kennzeichnen
                                     foreach (OtaPreiseStruct ops1 in opsl)
                                     {
-                                        ops1.Status = 1;
+                                        ops1.Status = Constants.OTA_STATUS_DONE;
                                         opb.save(ops1, ops1.Id);
                                     }
                                 }
@@ -1324,13 +1324,13 @@ namespace OTADorderel
                         // VorausFrist rows are marked done without being sent.
                         if (oos.Bereich.Equals("VorausFrist"))
                         {
-                            oos.Status = 1;
+                            oos.Status = Constants.OTA_STATUS_DONE;
                             okb.save(oos, oos.Id);
                         }
                         else {
                             if (oos.Bis.CompareTo(DateTime.Today) < 0)
                             {
-                                oos.Status = 1;
+                                oos.Status = Constants.OTA_STATUS_DONE;
                                 okb.save(oos, oos.Id);
                             }
                             else
@@ -1348,7 +1348,7 @@ namespace OTADorderel
                                 }
                                 if (oos.Bis.CompareTo(oos.Von) < 0)
                                 {
-                                    oos.Status = 1;
+                                    oos.Status = Constants.OTA_STATUS_DONE;
                                     okb.save(oos, oos.Id);
                                 }
                                 else

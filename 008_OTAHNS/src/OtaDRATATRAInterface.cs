@@ -1580,7 +1580,7 @@ namespace OTAHNS
                 // this record's message count, times done. Example: 2 Mandanten, 5 records, 3
                 // messages and done 2 give 100/2/5/3*2 = 6.67, reported as 7. Exactly 0 becomes 1,
                 // and anything above 100 becomes 100.
-                double percentage = (((double)100 / (double)anzahlMandanten) / (double)anzahlSaetze) / (double)meldungen.Count * done;
+                double percentage = (((double)100 / anzahlMandanten) / anzahlSaetze) / meldungen.Count * done;
                 if (percentage == 0)
                 {
                     percentage = 1;

@@ -318,9 +318,9 @@ namespace myAccomodationStatCore
                 // list throws. Both are overwritten below, so the two totals always lead the
                 // record, followed by beds.
                 ls = new List<Object>();
-                ls.Add((Object)new Merkmal());
+                ls.Add(new Merkmal());
 
-                ls.Add((Object)new Merkmal());
+                ls.Add(new Merkmal());
                 m = new Merkmal();
                 m.name = "AnkuenfteGesamt";
                 sw = new StringWert();
@@ -338,7 +338,7 @@ namespace myAccomodationStatCore
                 sw = new StringWert();
                 sw.Value = String.Format("{0}", scs.dBettenGesamt);
                 m.Item = sw;
-                ls.Add((Object)m);
+                ls.Add(m);
                 // Room figures are reported only for July and only when StatBetrArt is 11. Room
                 // days and occupancy are added only above 24 rooms, so 25 rooms includes them and
                 // 24 does not. The member order here is the order in the sent record.
@@ -349,7 +349,7 @@ namespace myAccomodationStatCore
                     sw = new StringWert();
                     sw.Value = String.Format("{0}", scs.dZimmerGesamt);
                     m.Item = sw;
-                    ls.Add((Object)m);
+                    ls.Add(m);
                     if (scs.dZimmerGesamt > 24)
                     {
                         m = new Merkmal();
@@ -357,13 +357,13 @@ namespace myAccomodationStatCore
                         sw = new StringWert();
                         sw.Value = String.Format("{0}", scs.dZimmerTage);
                         m.Item = sw;
-                        ls.Add((Object)m);
+                        ls.Add(m);
                         m = new Merkmal();
                         m.name = "BelegteZimmertage";
                         sw = new StringWert();
                         sw.Value = String.Format("{0}", scs.getBelegteZimmertage());
                         m.Item = sw;
-                        ls.Add((Object)m);
+                        ls.Add(m);
                         m = new Merkmal();
                         m.name = "Zimmerauslastung";
                         sw = new StringWert();
@@ -371,7 +371,7 @@ namespace myAccomodationStatCore
                         // and the report agree.
                         sw.Value = String.Format("{0:000}", ((scs.getBelegteZimmertage() * 100d) / scs.dZimmerTage));
                         m.Item = sw;
-                        ls.Add((Object)m);
+                        ls.Add(m);
                     }
 
                 }
@@ -389,7 +389,7 @@ namespace myAccomodationStatCore
                     sw = new StringWert();
                     sw.Value = String.Format("{0}", ((myAccomodation.ComboValue)cbSchliessungTag.SelectedItem).Value);
                     m.Item = sw;
-                    ls.Add((Object)m);
+                    ls.Add(m);
                     // The closing date uses the fetched year and month, at midnight. The reopening
                     // date must be later, so a closing date on or after it stops the transfer.
                     DateTime ds2 = new DateTime(scs.dJahr, scs.dMonat, ((myAccomodation.ComboValue)cbSchliessungTag.SelectedItem).Value);
@@ -409,7 +409,7 @@ namespace myAccomodationStatCore
                                                                      dtpWiedereroeffnung.Value.Month,
                                                                      dtpWiedereroeffnung.Value.Year);
                     m.Item = sw;
-                    ls.Add((Object)m);
+                    ls.Add(m);
                 }
                 foreach (KeyValuePair<int, myAccomodation.StatistikCoreLandStruct> ht in scs.htLaenderZahlen)
                 {
@@ -437,16 +437,16 @@ namespace myAccomodationStatCore
                     sw.Value = String.Format("{0}", ht.Value.dblUGesamt);
                     m.Item = sw;
                     mg.Items[2] = m;
-                    ls.Add((Object)mg);
+                    ls.Add(mg);
 
                 }
                 // Satz
                 Satz st = new Satz();
                 st.Items = ls.ToArray();
 
-                ds.Items[0] = (Object)st;
-                s.Items[0] = (Object)ds;
-                dm.nachricht[0].Items[inz++] = (Object)s;
+                ds.Items[0] = st;
+                s.Items[0] = ds;
+                dm.nachricht[0].Items[inz++] = s;
                 // Erzeuge XML Dokument
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DatMLRAWD));
                 StringWriter canonicalRequest = new StringWriter();

@@ -392,8 +392,8 @@ namespace myAccomodationStatCore
                     ls.Add(m);
                     // The closing date uses the fetched year and month, at midnight. The reopening
                     // date must be later, so a closing date on or after it stops the transfer.
-                    DateTime ds2 = new DateTime(scs.dJahr, scs.dMonat, ((myAccomodation.ComboValue)cbSchliessungTag.SelectedItem).Value);
-                    if (ds2.CompareTo(dtpWiedereroeffnung.Value) >= 0)
+                    DateTime dtSchliessung = new DateTime(scs.dJahr, scs.dMonat, ((myAccomodation.ComboValue)cbSchliessungTag.SelectedItem).Value);
+                    if (dtSchliessung.CompareTo(dtpWiedereroeffnung.Value) >= 0)
                     {
                         MessageBox.Show("Schließung kann nicht gleichen Tag oder später als das Wiedereröffnungsdatum sein!", "Fehler",
                                        MessageBoxButtons.OK, MessageBoxIcon.Warning,
@@ -526,14 +526,14 @@ namespace myAccomodationStatCore
                     // present.
                     System.Xml.Serialization.XmlSerializer serializer2 = new System.Xml.Serialization.XmlSerializer(typeof(DatMLRESD));
                     TextReader tr = new StringReader(response.Protocol.GetContent());
-                    DatMLRESD dm3 = (DatMLRESD)serializer2.Deserialize(tr);
-                    labelPruefstufe.Text = dm3.pruefprotokoll.pruefung.pruefstufe.Value;
-                    labelSyntax.Text = dm3.pruefprotokoll.pruefung.syntax.pruefstatus;
-                    labelSemantik.Text = dm3.pruefprotokoll.pruefung.semantik.pruefstatus;
-                    labelAutorisierung.Text = dm3.pruefprotokoll.pruefung.autorisierung.pruefstatus;
-                    labelDaten.Text = dm3.pruefprotokoll.pruefung.daten.pruefstatus;
-                    labelDokument.Text = dm3.pruefprotokoll.dokument.dokumentstatus + " und " + dm3.pruefprotokoll.dokument.pruefstatus;
-                    labelHinweis.Text = dm3.pruefprotokoll.dokument.verarbeitungshinweis + "\r\n" + dm3.pruefprotokoll.dokument.erlaeuterung;
+                    DatMLRESD dmProtokoll = (DatMLRESD)serializer2.Deserialize(tr);
+                    labelPruefstufe.Text = dmProtokoll.pruefprotokoll.pruefung.pruefstufe.Value;
+                    labelSyntax.Text = dmProtokoll.pruefprotokoll.pruefung.syntax.pruefstatus;
+                    labelSemantik.Text = dmProtokoll.pruefprotokoll.pruefung.semantik.pruefstatus;
+                    labelAutorisierung.Text = dmProtokoll.pruefprotokoll.pruefung.autorisierung.pruefstatus;
+                    labelDaten.Text = dmProtokoll.pruefprotokoll.pruefung.daten.pruefstatus;
+                    labelDokument.Text = dmProtokoll.pruefprotokoll.dokument.dokumentstatus + " und " + dmProtokoll.pruefprotokoll.dokument.pruefstatus;
+                    labelHinweis.Text = dmProtokoll.pruefprotokoll.dokument.verarbeitungshinweis + "\r\n" + dmProtokoll.pruefprotokoll.dokument.erlaeuterung;
                     showPanel();
                 }
                 MessageBox.Show(this, "Die Daten wurde erfolgreich übertragen.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

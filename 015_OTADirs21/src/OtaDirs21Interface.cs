@@ -70,7 +70,7 @@ namespace OTADirs21
             return "";
         }
 
-        public bool AcceptAllCertifications(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        public bool AcceptValidCertificate(object sender, X509Certificate certification, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             // Accepts the server certificate only when the chain validated with no policy errors.
             return sslPolicyErrors == SslPolicyErrors.None;
@@ -95,7 +95,7 @@ namespace OTADirs21
                 // These settings are process-wide, so they apply to every web request in the
                 // program, not only this one.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = this.AcceptAllCertifications;
+                ServicePointManager.ServerCertificateValidationCallback = this.AcceptValidCertificate;
                 WebRequest req = WebRequest.Create(url);
 
                 req.Method = "POST";

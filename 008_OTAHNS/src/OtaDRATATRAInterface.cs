@@ -464,9 +464,9 @@ namespace OTAHNS
             XmlSerializer xs = new XmlSerializer(objOTAReadRQ.GetType());
             StringWriter m_writer = new StringWriter();
             xs.Serialize(m_writer, objOTAReadRQ);
-            String test = m_writer.ToString();
-            test = test.Replace("ID_Context", "ID");
-            OtaDRATATRARequestReturn ret = this.doRequest(test, DRATATRA_URL_DATA, true);
+            String sXML = m_writer.ToString();
+            sXML = sXML.Replace("ID_Context", "ID");
+            OtaDRATATRARequestReturn ret = this.doRequest(sXML, DRATATRA_URL_DATA, true);
             if (ret != null)
             {
                 OTA_ResRetrieveRS.OTA_ResRetrieveRS retrieveResResponse = new OTA_ResRetrieveRS.OTA_ResRetrieveRS();
@@ -1968,7 +1968,7 @@ namespace OTAHNS
                         }
                     }
 
-                    String test = "";
+                    String thisKey = "";
                     string lastKey = "";
                     System.Collections.Generic.List<OTA_HotelBookingRuleNotifRQ.OTA_HotelBookingRuleNotifRQRuleMessagesRuleMessage> rm =
                         new System.Collections.Generic.List<OTA_HotelBookingRuleNotifRQ.OTA_HotelBookingRuleNotifRQRuleMessagesRuleMessage>();
@@ -1979,11 +1979,11 @@ namespace OTAHNS
                     foreach (System.Collections.Generic.KeyValuePair<string, myAccomodation.KondReqStruct> kvp in result)
                     {
                         myAccomodation.KondReqStruct krs = kvp.Value;
-                        // test holds the values that must match for days to share one RuleMessage.
+                        // thisKey holds the values that must match for days to share one RuleMessage.
                         // A change in any of them closes the open message and starts a new one.
-                        test = String.Format("{0}|{1}|{2}|{3}|{4}", krs.leistungid, krs.rateplancode, krs.anreiseWert, krs.abreiseWert, krs.mintageWert);
+                        thisKey = String.Format("{0}|{1}|{2}|{3}|{4}", krs.leistungid, krs.rateplancode, krs.anreiseWert, krs.abreiseWert, krs.mintageWert);
 
-                        if (lastKey.Length == 0 || !test.Equals(lastKey))
+                        if (lastKey.Length == 0 || !thisKey.Equals(lastKey))
                         {
                             // The finished message and its ids are stored at the same index, so rm
                             // and listIdsFromArrival stay parallel.

@@ -464,9 +464,9 @@ namespace OTAHNS
             XmlSerializer xs = new XmlSerializer(objOTAReadRQ.GetType());
             StringWriter m_writer = new StringWriter();
             xs.Serialize(m_writer, objOTAReadRQ);
-            String test = m_writer.ToString();
-            test = test.Replace("ID_Context", "ID");
-            OtaDRATATRARequestReturn ret = this.doRequest(test, DRATATRA_URL_DATA, true);
+            String sXML = m_writer.ToString();
+            sXML = sXML.Replace("ID_Context", "ID");
+            OtaDRATATRARequestReturn ret = this.doRequest(sXML, DRATATRA_URL_DATA, true);
             if (ret != null)
             {
                 OTA_ResRetrieveRS.OTA_ResRetrieveRS retrieveResResponse = new OTA_ResRetrieveRS.OTA_ResRetrieveRS();
@@ -1580,7 +1580,7 @@ namespace OTAHNS
                 // this record's message count, times done. Example: 2 Mandanten, 5 records, 3
                 // messages and done 2 give 100/2/5/3*2 = 6.67, reported as 7. Exactly 0 becomes 1,
                 // and anything above 100 becomes 100.
-                double percentage = (((double)100 / (double)anzahlMandanten) / (double)anzahlSaetze) / (double)meldungen.Count * done;
+                double percentage = (((double)100 / anzahlMandanten) / anzahlSaetze) / meldungen.Count * done;
                 if (percentage == 0)
                 {
                     percentage = 1;
@@ -1662,7 +1662,7 @@ namespace OTAHNS
                         {
                             if (ps.Bis.CompareTo(System.DateTime.Today)<0) // AVList
                             {
-                                ps.Status = 1;
+                                ps.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                                 ob.save(ps, ps.Id);
                                 continue;
                             }
@@ -1812,7 +1812,7 @@ namespace OTAHNS
                         {
                             foreach (myAccomodation.OtaPreiseStruct ps in parray)
                             {
-                                ps.Status = 1;
+                                ps.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                                 ob.save(ps, ps.Id);
                             }
                         }
@@ -1864,14 +1864,14 @@ namespace OTAHNS
                         // VorausFrist entries are only marked done and are never sent.
                         if (kstr.Bereich.Equals("VorausFrist"))
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }
 
                         if (kstr.Bis.CompareTo(System.DateTime.Today) < 0)
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }
@@ -1889,7 +1889,7 @@ namespace OTAHNS
 
                         if (kstr.Bis.CompareTo(kstr.Von) < 0)
                         {
-                            kstr.Status = 1;
+                            kstr.Status = myAccomodation.Constants.OTA_STATUS_DONE;
                             ob.save(kstr, kstr.Id);
                             continue;
                         }
@@ -1968,7 +1968,7 @@ namespace OTAHNS
                         }
                     }
 
-                    String test = "";
+                    String thisKey = "";
                     string lastKey = "";
                     System.Collections.Generic.List<OTA_HotelBookingRuleNotifRQ.OTA_HotelBookingRuleNotifRQRuleMessagesRuleMessage> rm =
                         new System.Collections.Generic.List<OTA_HotelBookingRuleNotifRQ.OTA_HotelBookingRuleNotifRQRuleMessagesRuleMessage>();
@@ -1979,11 +1979,11 @@ namespace OTAHNS
                     foreach (System.Collections.Generic.KeyValuePair<string, myAccomodation.KondReqStruct> kvp in result)
                     {
                         myAccomodation.KondReqStruct krs = kvp.Value;
-                        // test holds the values that must match for days to share one RuleMessage.
+                        // thisKey holds the values that must match for days to share one RuleMessage.
                         // A change in any of them closes the open message and starts a new one.
-                        test = String.Format("{0}|{1}|{2}|{3}|{4}", krs.leistungid, krs.rateplancode, krs.anreiseWert, krs.abreiseWert, krs.mintageWert);
+                        thisKey = String.Format("{0}|{1}|{2}|{3}|{4}", krs.leistungid, krs.rateplancode, krs.anreiseWert, krs.abreiseWert, krs.mintageWert);
 
-                        if (lastKey.Length == 0 || !test.Equals(lastKey))
+                        if (lastKey.Length == 0 || !thisKey.Equals(lastKey))
                         {
                             // The finished message and its ids are stored at the same index, so rm
                             // and listIdsFromArrival stay parallel.

@@ -47,8 +47,7 @@ namespace BAOSInterface
 
         public Connector connect(int id)
         {
-            Connector con = new Connector(bc);
-            return con;
+            return new Connector(bc);
         }
 
         public void release(Connector c)
@@ -62,7 +61,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 dp.set1BitControl(true, bVal);
                 release(c);
             }
@@ -77,7 +76,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get1BitControlValue();
                 release(c);
 
@@ -96,7 +95,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get4OctetUnsigned();
                 release(c);
             }
@@ -114,7 +113,7 @@ namespace BAOSInterface
             try
             {
                 Connector c = connect(id);
-                BaosDatapoint dp = new BaosDatapoint(c, (ushort)id);
+                BaosDatapoint dp = new BaosDatapoint(c, id);
                 erg = dp.get4OctetFloat();
                 release(c);
             }

@@ -32,80 +32,80 @@ namespace myAccomodation
 			Color color = Color.White;
 			if (tscbLeistungAuswahl.SelectedItem != null && cbPreisgruppe.SelectedItem != null && cbAufenthaltsdauer.SelectedItem != null && cbJahrAuswahl.SelectedItem != null)
 			{
-				int num = 0;
-				ListViewItem listViewItem = null;
+				int monat = 0;
+				ListViewItem lvi = null;
 				PreisBean preisBean = new PreisBean(m_db);
-				int value = ((ComboValue)cbPreisgruppe.SelectedItem).Value;
-				int value2 = ((ComboValue)tscbLeistungAuswahl.SelectedItem).Value;
-				int value3 = ((ComboValue)cbAufenthaltsdauer.SelectedItem).Value;
-				LeistungStruct leistung = new LeistungBean(m_db).getLeistung(value2);
-				bool flag = false;
-				int num2 = 1;
+				int preisgruppeId = ((ComboValue)cbPreisgruppe.SelectedItem).Value;
+				int leistungId = ((ComboValue)tscbLeistungAuswahl.SelectedItem).Value;
+				int aufenthaltsdauer = ((ComboValue)cbAufenthaltsdauer.SelectedItem).Value;
+				LeistungStruct leistung = new LeistungBean(m_db).getLeistung(leistungId);
+				bool bErsatzpreise = false;
+				int gefundeneDauer = 1;
 				// One block of rows per person count from MinPers to MaxPers. Every block adds its
 				// rows to the same month lists.
 				for (int i = leistung.MinPers; i <= leistung.MaxPers; i++)
 				{
-					SortedList sortedList = new SortedList();
-					List<PreisStruct> preise = preisBean.getPreise(value, value2, value3, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
+					SortedList slTagespreise = new SortedList();
+					List<PreisStruct> preise = preisBean.getPreise(preisgruppeId, leistungId, aufenthaltsdauer, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
 					if (preise.Count == 0)
 					{
-						bool flag2 = false;
+						bool bGefunden = false;
 						// When the exact stay length has no prices for this person count, the
 						// longest shorter length that has any is used. Stay length 1 is queried
-						// last if none of them has prices, and flag marks the block as fallback.
-						for (int j = value3; j > 1; j--)
+						// last if none of them has prices, and bErsatzpreise marks the block as fallback.
+						for (int j = aufenthaltsdauer; j > 1; j--)
 						{
-							preise = preisBean.getPreise(value, value2, j, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
+							preise = preisBean.getPreise(preisgruppeId, leistungId, j, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
 							if (preise.Count > 0)
 							{
-								flag2 = true;
-								num2 = j;
+								bGefunden = true;
+								gefundeneDauer = j;
 								break;
 							}
 						}
-						if (!flag2)
+						if (!bGefunden)
 						{
-							num2 = 1;
-							preise = preisBean.getPreise(value, value2, 1, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
+							gefundeneDauer = 1;
+							preise = preisBean.getPreise(preisgruppeId, leistungId, 1, new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1), new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1), i);
 						}
-						flag = true;
+						bErsatzpreise = true;
 					}
 					else
 					{
-						flag = false;
+						bErsatzpreise = false;
 					}
 					// With this set, row text is prefixed with the person count, and the
 					// arrangement rows come from getList instead of getListLeistung.
-					bool flag3 = Util.isUebLeistungOnId(m_db, value2);
+					bool bUebLeistung = Util.isUebLeistungOnId(m_db, leistungId);
 					foreach (PreisStruct preisStruct in preise)
 					{
-						string text = "";
-						if (flag3)
+						string zeilenText = "";
+						if (bUebLeistung)
 						{
-							text = $"{preisStruct.Anzpers} {preisStruct.ArrangementKurzform}";
+							zeilenText = $"{preisStruct.Anzpers} {preisStruct.ArrangementKurzform}";
 						}
 						else
 						{
-							text = $"{preisStruct.ArrangementKurzform}";
+							zeilenText = $"{preisStruct.ArrangementKurzform}";
 						}
-						listViewItem = new ListViewItem();
-						listViewItem.Text = text;
+						lvi = new ListViewItem();
+						lvi.Text = zeilenText;
 						// Drops the time of day so that the day steps and the key follow calendar
 						// days.
-						DateTime dateTime = new DateTime(preisStruct.Von.Year, preisStruct.Von.Month, preisStruct.Von.Day);
-						DateTime dateTime2 = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1);
-						DateTime dateTime3 = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1);
+						DateTime tag = new DateTime(preisStruct.Von.Year, preisStruct.Von.Month, preisStruct.Von.Day);
+						DateTime folgejahrBeginn = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value + 1, 1, 1);
+						DateTime jahrBeginn = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, 1, 1);
 						// Walks the period day by day, skipping days before the selected year and
 						// stopping at the first day of the next year, so only the selected year is
 						// filled.
-						while (dateTime.CompareTo(preisStruct.Bis) <= 0)
+						while (tag.CompareTo(preisStruct.Bis) <= 0)
 						{
-							if (dateTime.CompareTo(dateTime3) < 0)
+							if (tag.CompareTo(jahrBeginn) < 0)
 							{
-								dateTime = dateTime.AddDays(1.0);
+								tag = tag.AddDays(1.0);
 								continue;
 							}
-							if (dateTime.CompareTo(dateTime2) >= 0)
+							if (tag.CompareTo(folgejahrBeginn) >= 0)
 							{
 								break;
 							}
@@ -113,57 +113,57 @@ namespace myAccomodation
 							// year, month and day. Example: arrangement 3 on 5 March 2024 gives
 							// "0320240305". The parse below reads the id from the first two
 							// characters and month and day from the last four.
-							string key = $"{preisStruct.Arrangementid:00}{dateTime.Year:0000}{dateTime.Month:00}{dateTime.Day:00}";
-							if (flag)
+							string key = $"{preisStruct.Arrangementid:00}{tag.Year:0000}{tag.Month:00}{tag.Day:00}";
+							if (bErsatzpreise)
 							{
 								// When a later price period covers the same arrangement and day,
 								// it replaces the earlier one, so the last record returned wins.
-								if (sortedList.ContainsKey(key))
+								if (slTagespreise.ContainsKey(key))
 								{
 									// Fallback prices are rescaled to the selected stay length as
 									// price / found length * selected length. Example: a 7-night
 									// price of 700 shown for a 14-night selection becomes 700 / 7
 									// * 14 = 1400.
-									sortedList[key] = new object[3]
+									slTagespreise[key] = new object[3]
 									{
-										preisStruct.Betrag / (double)num2 * (double)value3,
-										text,
+										preisStruct.Betrag / gefundeneDauer * aufenthaltsdauer,
+										zeilenText,
 										preisStruct.Id
 									};
 								}
 								else
 								{
-									sortedList.Add(key, new object[3]
+									slTagespreise.Add(key, new object[3]
 									{
-										preisStruct.Betrag / (double)num2 * (double)value3,
-										text,
+										preisStruct.Betrag / gefundeneDauer * aufenthaltsdauer,
+										zeilenText,
 										preisStruct.Id
 									});
 								}
 							}
-							else if (sortedList.ContainsKey(key))
+							else if (slTagespreise.ContainsKey(key))
 							{
-								sortedList[key] = new object[3]
+								slTagespreise[key] = new object[3]
 								{
 									preisStruct.Betrag,
-									text,
+									zeilenText,
 									preisStruct.Id
 								};
 							}
 							else
 							{
-								sortedList.Add(key, new object[3]
+								slTagespreise.Add(key, new object[3]
 								{
 									preisStruct.Betrag,
-									text,
+									zeilenText,
 									preisStruct.Id
 								});
 							}
-							dateTime = dateTime.AddDays(1.0);
+							tag = tag.AddDays(1.0);
 						}
 					}
 					// The whole block is shown grey when it displays fallback prices.
-					if (flag)
+					if (bErsatzpreise)
 					{
 						color = Color.LightGray;
 					}
@@ -171,115 +171,114 @@ namespace myAccomodation
 					{
 						color = Color.White;
 					}
-					Hashtable hashtable = new Hashtable();
-					ListViewItem.ListViewSubItem value4 = null;
-					string key2 = "";
+					Hashtable htZeilen = new Hashtable();
+					ListViewItem.ListViewSubItem zelle = null;
+					string zeilenKey = "";
 					ArrangementBean arrangementBean = new ArrangementBean(m_db);
-					List<ArrangementStruct> list = null;
-					list = ((!flag3) ? arrangementBean.getListLeistung(((ComboValue)m_f.tscbMandanten.SelectedItem).Value) : arrangementBean.getList(((ComboValue)m_f.tscbMandanten.SelectedItem).Value));
+					List<ArrangementStruct> arrangements = (!bUebLeistung) ? arrangementBean.getListLeistung(((ComboValue)m_f.tscbMandanten.SelectedItem).Value) : arrangementBean.getList(((ComboValue)m_f.tscbMandanten.SelectedItem).Value);
 					for (int k = 1; k < 13; k++)
 					{
-						foreach (ArrangementStruct item in list)
+						foreach (ArrangementStruct arrangement in arrangements)
 						{
-							key2 = $"{k}-{item.Id}";
-							listViewItem = new ListViewItem();
+							zeilenKey = $"{k}-{arrangement.Id}";
+							lvi = new ListViewItem();
 							// Adding 32 sub-items after the item's own sub-item 0 lets
 							// SubItems[day] address the day directly.
 							for (int l = 0; l < 32; l++)
 							{
-								value4 = new ListViewItem.ListViewSubItem();
-								value4.BackColor = Color.White;
-								listViewItem.SubItems.Add(value4);
+								zelle = new ListViewItem.ListViewSubItem();
+								zelle.BackColor = Color.White;
+								lvi.SubItems.Add(zelle);
 							}
-							hashtable.Add(key2, listViewItem);
+							htZeilen.Add(zeilenKey, lvi);
 						}
 					}
-					foreach (DictionaryEntry item2 in sortedList)
+					foreach (DictionaryEntry eintrag in slTagespreise)
 					{
-						int num3 = int.Parse(((string)item2.Key).Substring(0, 2));
-						num = int.Parse(((string)item2.Key).Substring(6, 2));
-						double num4 = (double)((object[])item2.Value)[0];
-						string text2 = (string)((object[])item2.Value)[1];
-						int num5 = int.Parse(((string)item2.Key).Substring(((string)item2.Key).Length - 2, 2));
-						int num6 = int.Parse(((string)item2.Key).Substring(((string)item2.Key).Length - 4, 2));
-						listViewItem = (ListViewItem)hashtable[$"{num6}-{num3}"];
-						listViewItem.UseItemStyleForSubItems = false;
-						listViewItem.Text = text2;
-						value4 = listViewItem.SubItems[num5];
-						value4.BackColor = Color.White;
-						value4.Tag = (int)((object[])item2.Value)[2];
-						DateTime dateTime4 = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, num6, num5);
-						DayOfWeek dayOfWeek = dateTime4.DayOfWeek;
+						int arrangementId = int.Parse(((string)eintrag.Key).Substring(0, 2));
+						monat = int.Parse(((string)eintrag.Key).Substring(6, 2));
+						double betrag = (double)((object[])eintrag.Value)[0];
+						string eintragText = (string)((object[])eintrag.Value)[1];
+						int zellenTag = int.Parse(((string)eintrag.Key).Substring(((string)eintrag.Key).Length - 2, 2));
+						int zellenMonat = int.Parse(((string)eintrag.Key).Substring(((string)eintrag.Key).Length - 4, 2));
+						lvi = (ListViewItem)htZeilen[$"{zellenMonat}-{arrangementId}"];
+						lvi.UseItemStyleForSubItems = false;
+						lvi.Text = eintragText;
+						zelle = lvi.SubItems[zellenTag];
+						zelle.BackColor = Color.White;
+						zelle.Tag = (int)((object[])eintrag.Value)[2];
+						DateTime zellenDatum = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, zellenMonat, zellenTag);
+						DayOfWeek dayOfWeek = zellenDatum.DayOfWeek;
 						// Sundays are pink; Saturdays and weekdays both take the block colour.
 						if (dayOfWeek.Equals(DayOfWeek.Sunday))
 						{
-							value4.BackColor = Color.Pink;
+							zelle.BackColor = Color.Pink;
 						}
 						else
 						{
-							dayOfWeek = dateTime4.DayOfWeek;
+							dayOfWeek = zellenDatum.DayOfWeek;
 							if (dayOfWeek.Equals(DayOfWeek.Saturday))
 							{
-								value4.BackColor = color;
+								zelle.BackColor = color;
 							}
 							else
 							{
-								value4.BackColor = color;
+								zelle.BackColor = color;
 							}
 						}
-						value4.ForeColor = Color.Black;
-						value4.Text = $"{num4:0.00}";
+						zelle.ForeColor = Color.Black;
+						zelle.Text = $"{betrag:0.00}";
 					}
 					// Hashtable order is undefined, so rows within a month are not sorted by
 					// arrangement.
-					foreach (DictionaryEntry item3 in hashtable)
+					foreach (DictionaryEntry zeile in htZeilen)
 					{
-						num = int.Parse(((string)item3.Key).Split(new char[1] { '-' })[0]);
-						listViewItem = (ListViewItem)hashtable[item3.Key];
+						monat = int.Parse(((string)zeile.Key).Split('-')[0]);
+						lvi = (ListViewItem)htZeilen[zeile.Key];
 						// Rows that received no price keep empty text and are not shown, so a
 						// month lists only arrangements that have prices.
-						if (listViewItem.Text.Length == 0)
+						if (lvi.Text.Length == 0)
 						{
 							continue;
 						}
-						listViewItem.BackColor = color;
-						switch (num)
+						lvi.BackColor = color;
+						switch (monat)
 						{
 						case 1:
-							lvJanuar.Items.Add(listViewItem);
+							lvJanuar.Items.Add(lvi);
 							break;
 						case 2:
-							lvFebruar.Items.Add(listViewItem);
+							lvFebruar.Items.Add(lvi);
 							break;
 						case 3:
-							lvMaerz.Items.Add(listViewItem);
+							lvMaerz.Items.Add(lvi);
 							break;
 						case 4:
-							lvApril.Items.Add(listViewItem);
+							lvApril.Items.Add(lvi);
 							break;
 						case 5:
-							lvMai.Items.Add(listViewItem);
+							lvMai.Items.Add(lvi);
 							break;
 						case 6:
-							lvJuni.Items.Add(listViewItem);
+							lvJuni.Items.Add(lvi);
 							break;
 						case 7:
-							lvJuli.Items.Add(listViewItem);
+							lvJuli.Items.Add(lvi);
 							break;
 						case 8:
-							lvAugust.Items.Add(listViewItem);
+							lvAugust.Items.Add(lvi);
 							break;
 						case 9:
-							lvSeptember.Items.Add(listViewItem);
+							lvSeptember.Items.Add(lvi);
 							break;
 						case 10:
-							lvOktober.Items.Add(listViewItem);
+							lvOktober.Items.Add(lvi);
 							break;
 						case 11:
-							lvNovember.Items.Add(listViewItem);
+							lvNovember.Items.Add(lvi);
 							break;
 						case 12:
-							lvDezember.Items.Add(listViewItem);
+							lvDezember.Items.Add(lvi);
 							break;
 						}
 					}
@@ -308,25 +307,25 @@ namespace myAccomodation
 			Color color = Color.White;
 			if (tscbLeistungAuswahl.SelectedItem != null && cbKondJahre.SelectedItem != null)
 			{
-				int num = 0;
-				ListViewItem listViewItem = null;
-				ListViewItem.ListViewSubItem listViewSubItem = null;
-				int value = ((ComboValue)tscbLeistungAuswahl.SelectedItem).Value;
-				int value2 = ((ComboValue)cbKondJahre.SelectedItem).Value;
+				int monat = 0;
+				ListViewItem lvi = null;
+				ListViewItem.ListViewSubItem zelle = null;
+				int leistungId = ((ComboValue)tscbLeistungAuswahl.SelectedItem).Value;
+				int jahr = ((ComboValue)cbKondJahre.SelectedItem).Value;
 				KonditionenBean konditionenBean = new KonditionenBean(m_db);
-				new LeistungBean(m_db).getLeistung(value);
+				new LeistungBean(m_db).getLeistung(leistungId);
 				// Condition records are created for the unit before reading when need2create
 				// reports that they are needed.
-				if (konditionenBean.need2create(value))
+				if (konditionenBean.need2create(leistungId))
 				{
-					konditionenBean.createKonditionen(m_f.getCurrentMandant(), value);
+					konditionenBean.createKonditionen(m_f.getCurrentMandant(), leistungId);
 				}
-				SortedDictionary<string, ListViewItem> sortedDictionary = new SortedDictionary<string, ListViewItem>();
-				SortedList sortedList = new SortedList();
+				SortedDictionary<string, ListViewItem> sdZeilen = new SortedDictionary<string, ListViewItem>();
+				SortedList slTageswerte = new SortedList();
 				List<KonditionenStruct> konditionen;
 				if (m_f.m_bOTADorderel || m_f.m_bOTAHNS)
 				{
-					konditionen = konditionenBean.getKonditionen(value, null, new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "", true);
+					konditionen = konditionenBean.getKonditionen(leistungId, null, new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "", true);
 				}
 				else if (m_f.m_bOTADirs21)
 				{
@@ -334,247 +333,247 @@ namespace myAccomodation
 					{
 						// With a rate selected, each of the three areas falls back on its own to
 						// the records stored without a rate when the rate has none.
-						List<KonditionenStruct> konditionen2 = konditionenBean.getKonditionen(value, "Anreise", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
-						List<KonditionenStruct> konditionen3 = konditionenBean.getKonditionen(value, "Abreise", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
-						List<KonditionenStruct> konditionen4 = konditionenBean.getKonditionen(value, "Mintage", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
-						if (konditionen2.Count == 0)
+						List<KonditionenStruct> anreiseKonditionen = konditionenBean.getKonditionen(leistungId, "Anreise", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
+						List<KonditionenStruct> abreiseKonditionen = konditionenBean.getKonditionen(leistungId, "Abreise", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
+						List<KonditionenStruct> mintageKonditionen = konditionenBean.getKonditionen(leistungId, "Mintage", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), ((ComboValue)cbRate.SelectedItem).sValue, true);
+						if (anreiseKonditionen.Count == 0)
 						{
-							konditionen2 = konditionenBean.getKonditionen(value, "Anreise", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "", true);
+							anreiseKonditionen = konditionenBean.getKonditionen(leistungId, "Anreise", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "", true);
 						}
-						if (konditionen3.Count == 0)
+						if (abreiseKonditionen.Count == 0)
 						{
-							konditionen3 = konditionenBean.getKonditionen(value, "Abreise", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "", true);
+							abreiseKonditionen = konditionenBean.getKonditionen(leistungId, "Abreise", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "", true);
 						}
-						if (konditionen4.Count == 0)
+						if (mintageKonditionen.Count == 0)
 						{
-							konditionen4 = konditionenBean.getKonditionen(value, "Mintage", new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "", true);
+							mintageKonditionen = konditionenBean.getKonditionen(leistungId, "Mintage", new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "", true);
 						}
 						// The keys carry the area, so the order of the three lists does not change
 						// which record is kept for a day.
 						konditionen = new List<KonditionenStruct>();
-						konditionen.AddRange(konditionen3);
-						konditionen.AddRange(konditionen2);
-						konditionen.AddRange(konditionen4);
+						konditionen.AddRange(abreiseKonditionen);
+						konditionen.AddRange(anreiseKonditionen);
+						konditionen.AddRange(mintageKonditionen);
 					}
 					else
 					{
-						konditionen = konditionenBean.getKonditionen(value, null, new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "", true);
+						konditionen = konditionenBean.getKonditionen(leistungId, null, new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "", true);
 					}
 				}
 				else
 				{
-					konditionen = konditionenBean.getKonditionen(value, null, new DateTime(value2, 1, 1), new DateTime(value2 + 1, 1, 1), "");
+					konditionen = konditionenBean.getKonditionen(leistungId, null, new DateTime(jahr, 1, 1), new DateTime(jahr + 1, 1, 1), "");
 				}
-				foreach (KonditionenStruct item in konditionen)
+				foreach (KonditionenStruct kondition in konditionen)
 				{
-					string text = $"{item.Bereich}";
-					listViewItem = new ListViewItem();
-					listViewItem.Text = text;
-					DateTime dateTime = new DateTime(item.Von.Year, item.Von.Month, item.Von.Day);
-					DateTime dateTime2 = new DateTime(((ComboValue)cbKondJahre.SelectedItem).Value + 1, 1, 1);
-					DateTime dateTime3 = new DateTime(((ComboValue)cbKondJahre.SelectedItem).Value, 1, 1);
-					while (dateTime.CompareTo(item.Bis) <= 0)
+					string bereich = $"{kondition.Bereich}";
+					lvi = new ListViewItem();
+					lvi.Text = bereich;
+					DateTime tag = new DateTime(kondition.Von.Year, kondition.Von.Month, kondition.Von.Day);
+					DateTime folgejahrBeginn = new DateTime(((ComboValue)cbKondJahre.SelectedItem).Value + 1, 1, 1);
+					DateTime jahrBeginn = new DateTime(((ComboValue)cbKondJahre.SelectedItem).Value, 1, 1);
+					while (tag.CompareTo(kondition.Bis) <= 0)
 					{
-						if (dateTime.CompareTo(dateTime3) < 0)
+						if (tag.CompareTo(jahrBeginn) < 0)
 						{
-							dateTime = dateTime.AddDays(1.0);
+							tag = tag.AddDays(1.0);
 							continue;
 						}
-						if (dateTime.CompareTo(dateTime2) >= 0)
+						if (tag.CompareTo(folgejahrBeginn) >= 0)
 						{
 							break;
 						}
 						// The key is the area and the date separated by ';', e.g.
 						// "Anreise;20240305". The split below relies on the area containing no
 						// ';'.
-						string key = $"{item.Bereich};{dateTime.Year:0000}{dateTime.Month:00}{dateTime.Day:00}";
+						string key = $"{kondition.Bereich};{tag.Year:0000}{tag.Month:00}{tag.Day:00}";
 						// Unlike the prices, the first record for an area and day is kept and
 						// later ones are ignored.
-						if (!sortedList.ContainsKey(key))
+						if (!slTageswerte.ContainsKey(key))
 						{
-							sortedList.Add(key, new object[3]
+							slTageswerte.Add(key, new object[3]
 							{
-								item.Wert,
-								text,
-								item.Id
+								kondition.Wert,
+								bereich,
+								kondition.Id
 							});
 						}
-						dateTime = dateTime.AddDays(1.0);
+						tag = tag.AddDays(1.0);
 					}
 				}
-				string key2 = "";
+				string zeilenKey = "";
 				for (int i = 1; i < 13; i++)
 				{
-					listViewItem = new ListViewItem();
-					listViewItem.Text = "";
-					listViewItem.BackColor = Color.WhiteSmoke;
-					listViewItem.UseItemStyleForSubItems = false;
+					lvi = new ListViewItem();
+					lvi.Text = "";
+					lvi.BackColor = Color.WhiteSmoke;
+					lvi.UseItemStyleForSubItems = false;
 					// Every month gets days 1 to 31. For a day the month lacks, such as 30
 					// February, the DateTime constructor throws and the header shows "-".
 					for (int j = 1; j < 32; j++)
 					{
-						listViewSubItem = new ListViewItem.ListViewSubItem();
-						listViewSubItem.BackColor = Color.WhiteSmoke;
+						zelle = new ListViewItem.ListViewSubItem();
+						zelle.BackColor = Color.WhiteSmoke;
 						try
 						{
-							listViewSubItem.Text = (string)htWoTag[new DateTime(value2, i, j).DayOfWeek];
+							zelle.Text = (string)htWoTag[new DateTime(jahr, i, j).DayOfWeek];
 						}
 						catch (Exception)
 						{
-							listViewSubItem.Text = "-";
+							zelle.Text = "-";
 						}
-						listViewItem.SubItems.Add(listViewSubItem);
+						lvi.SubItems.Add(zelle);
 					}
 					switch (i)
 					{
 					case 1:
-						lvJanuarKond.Items.Add(listViewItem);
+						lvJanuarKond.Items.Add(lvi);
 						break;
 					case 2:
-						lvFebruarKond.Items.Add(listViewItem);
+						lvFebruarKond.Items.Add(lvi);
 						break;
 					case 3:
-						lvMaerzKond.Items.Add(listViewItem);
+						lvMaerzKond.Items.Add(lvi);
 						break;
 					case 4:
-						lvAprilKond.Items.Add(listViewItem);
+						lvAprilKond.Items.Add(lvi);
 						break;
 					case 5:
-						lvMaiKond.Items.Add(listViewItem);
+						lvMaiKond.Items.Add(lvi);
 						break;
 					case 6:
-						lvJuniKond.Items.Add(listViewItem);
+						lvJuniKond.Items.Add(lvi);
 						break;
 					case 7:
-						lvJuliKond.Items.Add(listViewItem);
+						lvJuliKond.Items.Add(lvi);
 						break;
 					case 8:
-						lvAugustKond.Items.Add(listViewItem);
+						lvAugustKond.Items.Add(lvi);
 						break;
 					case 9:
-						lvSeptemberKond.Items.Add(listViewItem);
+						lvSeptemberKond.Items.Add(lvi);
 						break;
 					case 10:
-						lvOktoberKond.Items.Add(listViewItem);
+						lvOktoberKond.Items.Add(lvi);
 						break;
 					case 11:
-						lvNovemberKond.Items.Add(listViewItem);
+						lvNovemberKond.Items.Add(lvi);
 						break;
 					case 12:
-						lvDezemberKond.Items.Add(listViewItem);
+						lvDezemberKond.Items.Add(lvi);
 						break;
 					}
 					foreach (string sBereich in sBereiche)
 					{
-						key2 = $"{i}-{sBereich}";
-						listViewItem = new ListViewItem();
+						zeilenKey = $"{i}-{sBereich}";
+						lvi = new ListViewItem();
 						for (int k = 0; k < 32; k++)
 						{
-							listViewSubItem = new ListViewItem.ListViewSubItem();
-							listViewSubItem.BackColor = Color.White;
-							listViewItem.SubItems.Add(listViewSubItem);
+							zelle = new ListViewItem.ListViewSubItem();
+							zelle.BackColor = Color.White;
+							lvi.SubItems.Add(zelle);
 						}
 						// Add throws on a duplicate key, so sBereiche must hold each area only
 						// once.
-						sortedDictionary.Add(key2, listViewItem);
+						sdZeilen.Add(zeilenKey, lvi);
 					}
 				}
-				foreach (DictionaryEntry item2 in sortedList)
+				foreach (DictionaryEntry eintrag in slTageswerte)
 				{
-					string[] array = ((string)item2.Key).Split(new char[1] { ';' });
-					string text2 = array[0];
-					string value3 = array[1].Substring(0, 4);
-					num = int.Parse(array[1].Substring(4, 2));
-					string value4 = array[1].Substring(6, 2);
+					string[] keyTeile = ((string)eintrag.Key).Split(';');
+					string eintragBereich = keyTeile[0];
+					string jahrText = keyTeile[1].Substring(0, 4);
+					monat = int.Parse(keyTeile[1].Substring(4, 2));
+					string tagText = keyTeile[1].Substring(6, 2);
 					// Wert is unboxed as int, so it must be stored as an int.
-					int num2 = (int)((object[])item2.Value)[0];
-					string text3 = (string)((object[])item2.Value)[1];
-					int num3 = int.Parse(((string)item2.Key).Substring(((string)item2.Key).Length - 2, 2));
-					int num4 = int.Parse(((string)item2.Key).Substring(((string)item2.Key).Length - 4, 2));
+					int wert = (int)((object[])eintrag.Value)[0];
+					string zeilenText = (string)((object[])eintrag.Value)[1];
+					int zellenTag = int.Parse(((string)eintrag.Key).Substring(((string)eintrag.Key).Length - 2, 2));
+					int zellenMonat = int.Parse(((string)eintrag.Key).Substring(((string)eintrag.Key).Length - 4, 2));
 					// Every area found in the records must be listed in sBereiche, or this lookup
 					// throws.
-					listViewItem = sortedDictionary[$"{num4}-{text2}"];
-					listViewItem.UseItemStyleForSubItems = false;
-					listViewItem.Text = text3;
-					listViewSubItem = listViewItem.SubItems[num3];
-					listViewSubItem.BackColor = Color.White;
+					lvi = sdZeilen[$"{zellenMonat}-{eintragBereich}"];
+					lvi.UseItemStyleForSubItems = false;
+					lvi.Text = zeilenText;
+					zelle = lvi.SubItems[zellenTag];
+					zelle.BackColor = Color.White;
 					// The tag carries the record id together with the cell's date.
-					listViewSubItem.Tag = new object[2]
+					zelle.Tag = new object[2]
 					{
-						(int)((object[])item2.Value)[2],
-						new DateTime(int.Parse(value3), num4, int.Parse(value4))
+						(int)((object[])eintrag.Value)[2],
+						new DateTime(int.Parse(jahrText), zellenMonat, int.Parse(tagText))
 					};
-					listViewSubItem.ForeColor = Color.Black;
+					zelle.ForeColor = Color.Black;
 					// Arrival and departure values of 1 show "J" in green, and anything else shows
 					// "N" in red. Other areas show the number itself.
-					if (text2.Equals("Anreise") || text2.Equals("Abreise"))
+					if (eintragBereich.Equals("Anreise") || eintragBereich.Equals("Abreise"))
 					{
-						listViewSubItem.Text = $"{((num2 == 1) ? "J" : "N")}";
-						if (num2 == 1)
+						zelle.Text = $"{((wert == 1) ? "J" : "N")}";
+						if (wert == 1)
 						{
-							listViewSubItem.BackColor = Color.Green;
+							zelle.BackColor = Color.Green;
 						}
 						else
 						{
-							listViewSubItem.BackColor = Color.Red;
+							zelle.BackColor = Color.Red;
 						}
 					}
 					else
 					{
-						listViewSubItem.Text = $"{num2}";
+						zelle.Text = $"{wert}";
 					}
 				}
 				// Keys sort as strings, so "10-..." comes before "2-...". Rows still reach the
 				// right list through the parsed month, and within a month they are ordered by area
 				// name.
-				foreach (KeyValuePair<string, ListViewItem> item3 in sortedDictionary)
+				foreach (KeyValuePair<string, ListViewItem> zeile in sdZeilen)
 				{
-					num = int.Parse(item3.Key.Split(new char[1] { '-' })[0]);
-					listViewItem = sortedDictionary[item3.Key];
+					monat = int.Parse(zeile.Key.Split('-')[0]);
+					lvi = sdZeilen[zeile.Key];
 					// The weekday header row was already added above, so a month with no values
 					// still shows it.
-					if (listViewItem.Text.Length == 0)
+					if (lvi.Text.Length == 0)
 					{
 						continue;
 					}
-					listViewItem.BackColor = color;
-					switch (num)
+					lvi.BackColor = color;
+					switch (monat)
 					{
 					case 1:
-						lvJanuarKond.Items.Add(listViewItem);
+						lvJanuarKond.Items.Add(lvi);
 						break;
 					case 2:
-						lvFebruarKond.Items.Add(listViewItem);
+						lvFebruarKond.Items.Add(lvi);
 						break;
 					case 3:
-						lvMaerzKond.Items.Add(listViewItem);
+						lvMaerzKond.Items.Add(lvi);
 						break;
 					case 4:
-						lvAprilKond.Items.Add(listViewItem);
+						lvAprilKond.Items.Add(lvi);
 						break;
 					case 5:
-						lvMaiKond.Items.Add(listViewItem);
+						lvMaiKond.Items.Add(lvi);
 						break;
 					case 6:
-						lvJuniKond.Items.Add(listViewItem);
+						lvJuniKond.Items.Add(lvi);
 						break;
 					case 7:
-						lvJuliKond.Items.Add(listViewItem);
+						lvJuliKond.Items.Add(lvi);
 						break;
 					case 8:
-						lvAugustKond.Items.Add(listViewItem);
+						lvAugustKond.Items.Add(lvi);
 						break;
 					case 9:
-						lvSeptemberKond.Items.Add(listViewItem);
+						lvSeptemberKond.Items.Add(lvi);
 						break;
 					case 10:
-						lvOktoberKond.Items.Add(listViewItem);
+						lvOktoberKond.Items.Add(lvi);
 						break;
 					case 11:
-						lvNovemberKond.Items.Add(listViewItem);
+						lvNovemberKond.Items.Add(lvi);
 						break;
 					case 12:
-						lvDezemberKond.Items.Add(listViewItem);
+						lvDezemberKond.Items.Add(lvi);
 						break;
 					}
 				}

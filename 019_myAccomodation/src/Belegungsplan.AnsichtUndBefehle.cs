@@ -51,70 +51,69 @@ namespace myAccomodation
 			currentTLI = ((TimeLine)sender).SelectedItems[0].Item;
 			if (currentTLI != null)
 			{
-				belegungsplanDataSet.DataTable1Row dataTable1Row = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
-				if (!dataTable1Row.id.StartsWith("0:"))
+				belegungsplanDataSet.DataTable1Row planZeile = (belegungsplanDataSet.DataTable1Row)((DataRowView)currentTLI.DataRow).Row;
+				if (!planZeile.id.StartsWith("0:"))
 				{
 					// A booking's details come from its first booking position; if no position
 					// exists, the tooltip is left as it was.
-					List<BuchungposStruct> buchungposFromBelegungid = m_bpb.getBuchungposFromBelegungid(dataTable1Row.pid);
-					if (buchungposFromBelegungid != null && buchungposFromBelegungid.Count > 0)
+					List<BuchungposStruct> belegungPositionen = m_bpb.getBuchungposFromBelegungid(planZeile.pid);
+					if (belegungPositionen != null && belegungPositionen.Count > 0)
 					{
-						BuchungenStruct buchung = m_bb.getBuchung(buchungposFromBelegungid[0].Buchungid);
+						BuchungenStruct buchung = m_bb.getBuchung(belegungPositionen[0].Buchungid);
 						if (buchung != null)
 						{
 							currentTLI.ToolTipText = buchung.getGastname(m_db) + "\r\n";
-							List<BuchungposStruct> buchungposFromBuchungid = m_bpb.getBuchungposFromBuchungid(buchungposFromBelegungid[0].Buchungid);
-							// hashtable maps each Logieid to the summed Anzpers of all positions;
-							// hashtable2 only collects the distinct Leistungseinheitid values, and
+							List<BuchungposStruct> buchungPositionen = m_bpb.getBuchungposFromBuchungid(belegungPositionen[0].Buchungid);
+							// htVerpflegung maps each Logieid to the summed Anzpers of all positions;
+							// htEinheiten only collects the distinct Leistungseinheitid values, and
 							// its value is unused.
-							Hashtable hashtable = new Hashtable();
-							Hashtable hashtable2 = new Hashtable();
-							foreach (BuchungposStruct item in buchungposFromBuchungid)
+							Hashtable htVerpflegung = new Hashtable();
+							Hashtable htEinheiten = new Hashtable();
+							foreach (BuchungposStruct pos in buchungPositionen)
 							{
-								if (!hashtable.ContainsKey(item.Logieid))
+								if (!htVerpflegung.ContainsKey(pos.Logieid))
 								{
-									hashtable.Add(item.Logieid, item.Anzpers);
+									htVerpflegung.Add(pos.Logieid, pos.Anzpers);
 								}
 								else
 								{
-									int num = (int)hashtable[item.Logieid];
-									num += item.Anzpers;
-									hashtable[item.Logieid] = num;
+									int anzpers = (int)htVerpflegung[pos.Logieid];
+									anzpers += pos.Anzpers;
+									htVerpflegung[pos.Logieid] = anzpers;
 								}
-								if (!hashtable2.ContainsKey(item.Leistungseinheitid))
+								if (!htEinheiten.ContainsKey(pos.Leistungseinheitid))
 								{
-									hashtable2.Add(item.Leistungseinheitid, 1);
+									htEinheiten.Add(pos.Leistungseinheitid, 1);
 								}
 							}
-							if (hashtable.Count > 0)
+							if (htVerpflegung.Count > 0)
 							{
 								currentTLI.ToolTipText += "Verpflegung: ";
 								LogieBean logieBean = new LogieBean(m_db);
-								foreach (DictionaryEntry item2 in hashtable)
+								foreach (DictionaryEntry verpflegung in htVerpflegung)
 								{
-									LogieStruct logie = logieBean.getLogie((int)item2.Key);
+									LogieStruct logie = logieBean.getLogie((int)verpflegung.Key);
 									if (logie != null)
 									{
 										string bezeichnung = logie.Bezeichnung;
-										TimeLineItem timeLineItem = currentTLI;
-										timeLineItem.ToolTipText = timeLineItem.ToolTipText + $"{(int)item2.Value}x {bezeichnung}" + ", ";
+										currentTLI.ToolTipText += $"{(int)verpflegung.Value}x {bezeichnung}" + ", ";
 									}
 								}
 							}
-							if (hashtable2.Count > 0)
+							if (htEinheiten.Count > 0)
 							{
 								try
 								{
 									currentTLI.ToolTipText += "\r\n\nZimmer: ";
 									LeistungseinheitBean leistungseinheitBean = new LeistungseinheitBean(m_db);
-									// flag stays true only if every unit's sort key (TPOrder, or
+									// bNumerisch stays true only if every unit's sort key (TPOrder, or
 									// Nummer when TPOrder is "-") parses as an int. Then units
 									// sort numerically; otherwise they sort as strings, e.g. keys
 									// "2" and "10" give 2,10 numerically but "10","2" as strings.
-									bool flag = true;
-									foreach (DictionaryEntry item3 in hashtable2)
+									bool bNumerisch = true;
+									foreach (DictionaryEntry eintrag in htEinheiten)
 									{
-										LeistungseinheitStruct einheit = leistungseinheitBean.getEinheit((int)item3.Key);
+										LeistungseinheitStruct einheit = leistungseinheitBean.getEinheit((int)eintrag.Key);
 										if (einheit == null)
 										{
 											continue;
@@ -125,78 +124,78 @@ namespace myAccomodation
 										}
 										catch (FormatException)
 										{
-											flag = false;
+											bNumerisch = false;
 											break;
 										}
 									}
-									SortedDictionary<string, List<string>> sortedDictionary = new SortedDictionary<string, List<string>>();
-									SortedDictionary<int, List<string>> sortedDictionary2 = new SortedDictionary<int, List<string>>();
-									List<string> value = null;
-									foreach (DictionaryEntry item4 in hashtable2)
+									SortedDictionary<string, List<string>> sdNachText = new SortedDictionary<string, List<string>>();
+									SortedDictionary<int, List<string>> sdNachZahl = new SortedDictionary<int, List<string>>();
+									List<string> nummern = null;
+									foreach (DictionaryEntry eintrag in htEinheiten)
 									{
-										LeistungseinheitStruct einheit2 = leistungseinheitBean.getEinheit((int)item4.Key);
-										if (einheit2 == null)
+										LeistungseinheitStruct einheit = leistungseinheitBean.getEinheit((int)eintrag.Key);
+										if (einheit == null)
 										{
 											continue;
 										}
 										// A single non-numeric key switches all units to string
 										// sorting, so the two dictionaries are never mixed.
-										if (!flag)
+										if (!bNumerisch)
 										{
-											string text = (einheit2.TPOrder.Equals("-") ? einheit2.Nummer : einheit2.TPOrder);
-											if (!sortedDictionary.ContainsKey(text))
+											string sortText = (einheit.TPOrder.Equals("-") ? einheit.Nummer : einheit.TPOrder);
+											if (!sdNachText.ContainsKey(sortText))
 											{
-												value = new List<string>();
+												nummern = new List<string>();
 											}
 											else
 											{
-												value = sortedDictionary[text];
+												nummern = sdNachText[sortText];
 											}
-											value.Add(einheit2.Nummer);
+											nummern.Add(einheit.Nummer);
 											// Units sharing the same sort key are kept in one
-											// list, in hashtable order.
-											sortedDictionary[text] = value;
+											// list, in htEinheiten order.
+											sdNachText[sortText] = nummern;
 											continue;
 										}
 										// Cannot throw here: the first loop already parsed every
-										// key while flag is true.
-										int num2 = ((!einheit2.TPOrder.Equals("-")) ? int.Parse(einheit2.TPOrder) : int.Parse(einheit2.Nummer));
-										if (!sortedDictionary2.ContainsKey(num2))
+										// key while bNumerisch is true.
+										int sortZahl = ((!einheit.TPOrder.Equals("-")) ? int.Parse(einheit.TPOrder) : int.Parse(einheit.Nummer));
+										if (!sdNachZahl.ContainsKey(sortZahl))
 										{
-											value = new List<string>();
+											nummern = new List<string>();
 										}
 										else
 										{
-											value = sortedDictionary2[num2];
+											nummern = sdNachZahl[sortZahl];
 										}
-										value.Add(einheit2.Nummer);
-										sortedDictionary2[num2] = value;
+										nummern.Add(einheit.Nummer);
+										sdNachZahl[sortZahl] = nummern;
 									}
-									string text2 = "";
-									if (!flag)
+									string zimmerListe = "";
+									if (!bNumerisch)
 									{
-										foreach (KeyValuePair<string, List<string>> item5 in sortedDictionary)
+										foreach (KeyValuePair<string, List<string>> eintrag in sdNachText)
 										{
-											foreach (string item6 in item5.Value)
+											foreach (string nummer in eintrag.Value)
 											{
-												text2 += $"{item6},";
+												zimmerListe += $"{nummer},";
 											}
 										}
 									}
 									else
 									{
-										foreach (KeyValuePair<int, List<string>> item7 in sortedDictionary2)
+										foreach (KeyValuePair<int, List<string>> eintrag in sdNachZahl)
 										{
-											foreach (string item8 in item7.Value)
+											foreach (string nummer in eintrag.Value)
 											{
-												text2 += $"{item8},";
+												zimmerListe += $"{nummer},";
 											}
 										}
 									}
-									// Drops the trailing comma. If no unit was found, text2 is
+									// Drops the trailing comma. If no unit was found, zimmerListe is
 									// empty, Substring throws, and the surrounding catch leaves
 									// "Zimmer: " without numbers.
-									currentTLI.ToolTipText += text2.Substring(0, text2.Length - 1);
+									currentTLI.ToolTipText += zimmerListe.Substring(0, zimmerListe.Length - 1);
 								}
 								catch (Exception)
 								{
@@ -204,57 +203,50 @@ namespace myAccomodation
 							}
 							if (buchung.Besonderheit.Length > 0)
 							{
-								TimeLineItem timeLineItem2 = currentTLI;
-								timeLineItem2.ToolTipText = timeLineItem2.ToolTipText + "\r\n\n" + buchung.Besonderheit;
+								currentTLI.ToolTipText += "\r\n\n" + buchung.Besonderheit;
 							}
 							if (buchung.Lastchangeuser > 0)
 							{
-								TimeLineItem timeLineItem3 = currentTLI;
-								timeLineItem3.ToolTipText = timeLineItem3.ToolTipText + "\r\n\nLetzte Änderung: " + buchung.Lastchange.ToString() + " von " + UserInfo.getUsername(m_db, buchung.Lastchangeuser);
+								currentTLI.ToolTipText += "\r\n\nLetzte Änderung: " + buchung.Lastchange.ToString() + " von " + UserInfo.getUsername(m_db, buchung.Lastchangeuser);
 							}
 						}
 					}
 				}
 				else
 				{
-					EventStruct @event = m_eb.getEvent(dataTable1Row.pid);
-					if (@event != null)
+					EventStruct ereignis = m_eb.getEvent(planZeile.pid);
+					if (ereignis != null)
 					{
-						currentTLI.ToolTipText = @event.Bezeichnung + "\r\n";
-						if (@event.EventOrt.Trim().Length > 0)
+						currentTLI.ToolTipText = ereignis.Bezeichnung + "\r\n";
+						if (ereignis.EventOrt.Trim().Length > 0)
 						{
-							TimeLineItem timeLineItem4 = currentTLI;
-							timeLineItem4.ToolTipText = timeLineItem4.ToolTipText + "Ort: " + @event.EventOrt + "\r\n";
+							currentTLI.ToolTipText += "Ort: " + ereignis.EventOrt + "\r\n";
 						}
 						// A start at exactly midnight is treated as date-only, and no time is
 						// shown; the same rule applies to the end below.
-						if (@event.EventStart.Hour == 0 && @event.EventStart.Minute == 0 && @event.EventStart.Second == 0)
+						if (ereignis.EventStart.Hour == 0 && ereignis.EventStart.Minute == 0 && ereignis.EventStart.Second == 0)
 						{
-							currentTLI.ToolTipText += @event.EventStart.ToShortDateString();
+							currentTLI.ToolTipText += ereignis.EventStart.ToShortDateString();
 						}
 						else
 						{
-							TimeLineItem timeLineItem5 = currentTLI;
-							timeLineItem5.ToolTipText = timeLineItem5.ToolTipText + @event.EventStart.ToShortDateString() + " " + @event.EventStart.ToShortTimeString() + " Uhr";
+							currentTLI.ToolTipText += ereignis.EventStart.ToShortDateString() + " " + ereignis.EventStart.ToShortTimeString() + " Uhr";
 						}
-						if (@event.EventEnde.Hour == 0 && @event.EventEnde.Minute == 0 && @event.EventEnde.Second == 0)
+						if (ereignis.EventEnde.Hour == 0 && ereignis.EventEnde.Minute == 0 && ereignis.EventEnde.Second == 0)
 						{
-							TimeLineItem timeLineItem6 = currentTLI;
-							timeLineItem6.ToolTipText = timeLineItem6.ToolTipText + " bis " + @event.EventEnde.ToShortDateString() + "\r\n";
+							currentTLI.ToolTipText += " bis " + ereignis.EventEnde.ToShortDateString() + "\r\n";
 						}
 						else
 						{
-							TimeLineItem timeLineItem7 = currentTLI;
-							timeLineItem7.ToolTipText = timeLineItem7.ToolTipText + " bis " + @event.EventEnde.ToShortDateString() + " " + @event.EventEnde.ToShortTimeString() + " Uhr\r\n";
+							currentTLI.ToolTipText += " bis " + ereignis.EventEnde.ToShortDateString() + " " + ereignis.EventEnde.ToShortTimeString() + " Uhr\r\n";
 						}
-						if (@event.Anmeldung == 1)
+						if (ereignis.Anmeldung == 1)
 						{
 							currentTLI.ToolTipText += "Anmeldung ist erforderlich\r\n";
 						}
-						if (@event.Beschreibung.Trim().Length > 0)
+						if (ereignis.Beschreibung.Trim().Length > 0)
 						{
-							TimeLineItem timeLineItem8 = currentTLI;
-							timeLineItem8.ToolTipText = timeLineItem8.ToolTipText + "\r\n" + @event.Beschreibung;
+							currentTLI.ToolTipText += "\r\n" + ereignis.Beschreibung;
 						}
 					}
 				}
@@ -285,21 +277,21 @@ namespace myAccomodation
 			}
 			try
 			{
-				DateTime dateTime = DateTime.MinValue;
+				DateTime datum = DateTime.MinValue;
 				// Shortcuts: "h" is today, "m" is tomorrow, "g" is yesterday, case-insensitive.
 				if (tstbGeheZuDatum.Text.ToLower().Equals("h"))
 				{
-					dateTime = DateTime.Today;
+					datum = DateTime.Today;
 				}
 				else if (tstbGeheZuDatum.Text.ToLower().Equals("m"))
 				{
-					dateTime = DateTime.Today;
-					dateTime = dateTime.AddDays(1.0);
+					datum = DateTime.Today;
+					datum = datum.AddDays(1.0);
 				}
 				else if (tstbGeheZuDatum.Text.ToLower().Equals("g"))
 				{
-					dateTime = DateTime.Today;
-					dateTime = dateTime.Subtract(new TimeSpan(1, 0, 0, 0));
+					datum = DateTime.Today;
+					datum = datum.Subtract(new TimeSpan(1, 0, 0, 0));
 				}
 				else
 				{
@@ -332,12 +324,12 @@ namespace myAccomodation
 					}
 					// Parses with the current culture. Input that cannot be parsed throws
 					// FormatException, which is ignored, and the view does not move.
-					dateTime = DateTime.Parse(tstbGeheZuDatum.Text);
+					datum = DateTime.Parse(tstbGeheZuDatum.Text);
 				}
 				// Starts the view one week before the target, so the chosen day does not sit at
 				// the left edge.
-				dateTime = dateTime.Subtract(new TimeSpan(7, 0, 0, 0));
-				terminplan.FirstDate = dateTime;
+				datum = datum.Subtract(new TimeSpan(7, 0, 0, 0));
+				terminplan.FirstDate = datum;
 			}
 			catch (FormatException)
 			{
@@ -366,24 +358,24 @@ namespace myAccomodation
 			panelFeiertage.Margin = new Padding(0);
 			panelFeiertage.Top = 57;
 			Label label = null;
-			foreach (DateTime item in Util.EachDay(firstDate, lastDate))
+			foreach (DateTime tag in Util.EachDay(firstDate, lastDate))
 			{
-				// key is the holiday for this exact year (e.g. 25 Dec 2024 gives "25122024"). key2
-				// is a recurring holiday stored with year 0 ("25120000").
-				string key = string.Format("{0:00}{1:00}{2:0000}", item.Day, item.Month, item.Year);
-				string key2 = string.Format("{0:00}{1:00}{2:0000}", item.Day, item.Month, 0);
-				FeiertageShowStruct feiertageShowStruct = null;
-				FeiertageShowStruct feiertageShowStruct2 = null;
-				bool flag = false;
-				if (m_htFeiertage.ContainsKey(key))
+				// keyJahr is the holiday for this exact year (e.g. 25 Dec 2024 gives "25122024").
+				// keyJaehrlich is a recurring holiday stored with year 0 ("25120000").
+				string keyJahr = string.Format("{0:00}{1:00}{2:0000}", tag.Day, tag.Month, tag.Year);
+				string keyJaehrlich = string.Format("{0:00}{1:00}{2:0000}", tag.Day, tag.Month, 0);
+				FeiertageShowStruct feiertagJahr = null;
+				FeiertageShowStruct feiertagJaehrlich = null;
+				bool bFeiertag = false;
+				if (m_htFeiertage.ContainsKey(keyJahr))
 				{
-					feiertageShowStruct = (FeiertageShowStruct)m_htFeiertage[key];
-					flag = true;
+					feiertagJahr = (FeiertageShowStruct)m_htFeiertage[keyJahr];
+					bFeiertag = true;
 				}
-				if (m_htFeiertage.ContainsKey(key2))
+				if (m_htFeiertage.ContainsKey(keyJaehrlich))
 				{
-					feiertageShowStruct2 = (FeiertageShowStruct)m_htFeiertage[key2];
-					flag = true;
+					feiertagJaehrlich = (FeiertageShowStruct)m_htFeiertage[keyJaehrlich];
+					bFeiertag = true;
 				}
 				// One label per visible day. They are added in order to panelFeiertage, which is
 				// cleared above, so each refresh starts empty.
@@ -392,74 +384,74 @@ namespace myAccomodation
 					Width = 43,
 					BackColor = terminplan.BackColor,
 					TextAlign = ContentAlignment.MiddleCenter,
-					Text = $"{Util.getWochentag((int)item.DayOfWeek)} {item.Day:00}",
+					Text = $"{Util.getWochentag((int)tag.DayOfWeek)} {tag.Day:00}",
 					Margin = new Padding(0)
 				};
-				if (flag)
+				if (bFeiertag)
 				{
 					// When both entries exist, the year-specific one wins for each colour
 					// separately, and -1 means "no colour set".
-					if (feiertageShowStruct != null && feiertageShowStruct2 != null)
+					if (feiertagJahr != null && feiertagJaehrlich != null)
 					{
-						if (feiertageShowStruct.textfarbe != -1)
+						if (feiertagJahr.textfarbe != -1)
 						{
-							label.ForeColor = Color.FromArgb(feiertageShowStruct.textfarbe);
+							label.ForeColor = Color.FromArgb(feiertagJahr.textfarbe);
 						}
-						else if (feiertageShowStruct2.textfarbe != -1)
+						else if (feiertagJaehrlich.textfarbe != -1)
 						{
-							label.ForeColor = Color.FromArgb(feiertageShowStruct2.textfarbe);
+							label.ForeColor = Color.FromArgb(feiertagJaehrlich.textfarbe);
 						}
-						if (feiertageShowStruct.hintergrundfarbe != -1)
+						if (feiertagJahr.hintergrundfarbe != -1)
 						{
-							label.BackColor = Color.FromArgb(feiertageShowStruct.hintergrundfarbe);
+							label.BackColor = Color.FromArgb(feiertagJahr.hintergrundfarbe);
 						}
-						else if (feiertageShowStruct2.hintergrundfarbe != -1)
+						else if (feiertagJaehrlich.hintergrundfarbe != -1)
 						{
-							label.BackColor = Color.FromArgb(feiertageShowStruct2.hintergrundfarbe);
+							label.BackColor = Color.FromArgb(feiertagJaehrlich.hintergrundfarbe);
 						}
 					}
-					else if (feiertageShowStruct != null)
+					else if (feiertagJahr != null)
 					{
-						if (feiertageShowStruct.textfarbe != -1)
+						if (feiertagJahr.textfarbe != -1)
 						{
-							label.ForeColor = Color.FromArgb(feiertageShowStruct.textfarbe);
+							label.ForeColor = Color.FromArgb(feiertagJahr.textfarbe);
 						}
-						if (feiertageShowStruct.hintergrundfarbe != -1)
+						if (feiertagJahr.hintergrundfarbe != -1)
 						{
-							label.BackColor = Color.FromArgb(feiertageShowStruct.hintergrundfarbe);
+							label.BackColor = Color.FromArgb(feiertagJahr.hintergrundfarbe);
 						}
 					}
-					else if (feiertageShowStruct2 != null)
+					else if (feiertagJaehrlich != null)
 					{
-						if (feiertageShowStruct2.textfarbe != -1)
+						if (feiertagJaehrlich.textfarbe != -1)
 						{
-							label.ForeColor = Color.FromArgb(feiertageShowStruct2.textfarbe);
+							label.ForeColor = Color.FromArgb(feiertagJaehrlich.textfarbe);
 						}
-						if (feiertageShowStruct2.hintergrundfarbe != -1)
+						if (feiertagJaehrlich.hintergrundfarbe != -1)
 						{
-							label.BackColor = Color.FromArgb(feiertageShowStruct2.hintergrundfarbe);
+							label.BackColor = Color.FromArgb(feiertagJaehrlich.hintergrundfarbe);
 						}
 					}
-					if ((feiertageShowStruct != null && feiertageShowStruct.bezeichnung.Length > 0) || (feiertageShowStruct2 != null && feiertageShowStruct2.bezeichnung.Length > 0))
+					if ((feiertagJahr != null && feiertagJahr.bezeichnung.Length > 0) || (feiertagJaehrlich != null && feiertagJaehrlich.bezeichnung.Length > 0))
 					{
 						ToolTip toolTip = new ToolTip();
 						// If both entries have names, both are shown, joined with a comma.
-						if (feiertageShowStruct != null && feiertageShowStruct.bezeichnung.Length > 0 && feiertageShowStruct2 != null && feiertageShowStruct2.bezeichnung.Length > 0)
+						if (feiertagJahr != null && feiertagJahr.bezeichnung.Length > 0 && feiertagJaehrlich != null && feiertagJaehrlich.bezeichnung.Length > 0)
 						{
-							toolTip.SetToolTip(label, feiertageShowStruct.bezeichnung + ", " + feiertageShowStruct2.bezeichnung);
+							toolTip.SetToolTip(label, feiertagJahr.bezeichnung + ", " + feiertagJaehrlich.bezeichnung);
 						}
-						else if (feiertageShowStruct != null && feiertageShowStruct.bezeichnung.Length > 0)
+						else if (feiertagJahr != null && feiertagJahr.bezeichnung.Length > 0)
 						{
-							toolTip.SetToolTip(label, feiertageShowStruct.bezeichnung);
+							toolTip.SetToolTip(label, feiertagJahr.bezeichnung);
 						}
-						else if (feiertageShowStruct2 != null && feiertageShowStruct2.bezeichnung.Length > 0)
+						else if (feiertagJaehrlich != null && feiertagJaehrlich.bezeichnung.Length > 0)
 						{
-							toolTip.SetToolTip(label, feiertageShowStruct2.bezeichnung);
+							toolTip.SetToolTip(label, feiertagJaehrlich.bezeichnung);
 						}
 					}
 				}
 				// Today's label is shown in bold.
-				if (item.Equals(DateTime.Today))
+				if (tag.Equals(DateTime.Today))
 				{
 					if (label == null)
 					{
@@ -468,7 +460,7 @@ namespace myAccomodation
 							Width = 43,
 							BackColor = terminplan.BackColor,
 							TextAlign = ContentAlignment.MiddleCenter,
-							Text = $"{Util.getWochentag((int)item.DayOfWeek)} {item.Day:00}",
+							Text = $"{Util.getWochentag((int)tag.DayOfWeek)} {tag.Day:00}",
 							Font = new Font(label.Font.FontFamily, label.Font.Size, FontStyle.Bold),
 							Margin = new Padding(0)
 						};
@@ -552,30 +544,30 @@ namespace myAccomodation
 			{
 				return;
 			}
-			List<BuchungposStruct> buchungposFromBelegungid = m_bpb.getBuchungposFromBelegungid(belegung.Id);
-			if (buchungposFromBelegungid == null || buchungposFromBelegungid.Count <= 0)
+			List<BuchungposStruct> positionen = m_bpb.getBuchungposFromBelegungid(belegung.Id);
+			if (positionen == null || positionen.Count <= 0)
 			{
 				return;
 			}
-			BuchungenStruct buchung = m_bb.getBuchung(buchungposFromBelegungid[0].Buchungid);
+			BuchungenStruct buchung = m_bb.getBuchung(positionen[0].Buchungid);
 			if (buchung == null)
 			{
 				return;
 			}
-			string text = "";
+			string email = "";
 			GastdatenBean gastdatenBean = new GastdatenBean(m_db);
 			GastdatenStruct gast = gastdatenBean.getGast(buchung.GastId);
 			// The booking's address is preferred over the guest record's. The only check is that
 			// the string contains "@".
 			if (buchung.EMail != null && buchung.EMail.Contains("@"))
 			{
-				text = buchung.EMail;
+				email = buchung.EMail;
 			}
 			else if (gast != null && gast.EMail != null && gast.EMail.Contains("@"))
 			{
-				text = gast.EMail;
+				email = gast.EMail;
 			}
-			if (text.Length <= 0)
+			if (email.Length <= 0)
 			{
 				MessageBox.Show("Für diese Funktion muss eine eMail-Adresse beim Gast hinterlegt sein!", "eMail-Adresse fehlt", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				return;
@@ -587,7 +579,7 @@ namespace myAccomodation
 			converted.hausUid = oks.HausId;
 			converted.anreise = belegung.Von.ToShortDateString();
 			converted.abreise = belegung.Bis.ToShortDateString();
-			converted.email = text;
+			converted.email = email;
 			converted.sendMail = true;
 			converted.action = "new";
 			converted.gast = new PciGast[1];
@@ -623,24 +615,24 @@ namespace myAccomodation
 				}
 			}
 			// A null result means no request record is stored and no message is shown.
-			pciExchange pciExchange = meldescheinWorker.doPreCheckIn(converted);
-			if (pciExchange != null)
+			pciExchange antwort = meldescheinWorker.doPreCheckIn(converted);
+			if (antwort != null)
 			{
 				OmsPreCheckInRequestBean omsPreCheckInRequestBean = new OmsPreCheckInRequestBean(m_db);
 				OmsPreCheckInRequestStruct omsPreCheckInRequestStruct = new OmsPreCheckInRequestStruct();
 				omsPreCheckInRequestStruct.mandantid = m_f.getCurrentMandant();
-				omsPreCheckInRequestStruct.ortid = pciExchange.ortId;
-				omsPreCheckInRequestStruct.hausid = pciExchange.hausId;
-				omsPreCheckInRequestStruct.uuid = pciExchange.uuid;
-				omsPreCheckInRequestStruct.internalid = pciExchange.internalId;
+				omsPreCheckInRequestStruct.ortid = antwort.ortId;
+				omsPreCheckInRequestStruct.hausid = antwort.hausId;
+				omsPreCheckInRequestStruct.uuid = antwort.uuid;
+				omsPreCheckInRequestStruct.internalid = antwort.internalId;
 				omsPreCheckInRequestStruct.gastid = buchung.GastId;
 				omsPreCheckInRequestStruct.belegungid = belegung.Id;
 				omsPreCheckInRequestStruct.buchungid = buchung.Id;
 				// The record refers to the first booking position of this Belegung.
-				omsPreCheckInRequestStruct.buchposid = buchungposFromBelegungid[0].Id;
+				omsPreCheckInRequestStruct.buchposid = positionen[0].Id;
 				omsPreCheckInRequestStruct.anreise = belegung.Von;
 				omsPreCheckInRequestStruct.abreise = belegung.Bis;
-				omsPreCheckInRequestStruct.email = text;
+				omsPreCheckInRequestStruct.email = email;
 				omsPreCheckInRequestStruct.ccmail = 0;
 				omsPreCheckInRequestStruct.sendmail = 1;
 				omsPreCheckInRequestStruct.fillstatus = "o";
@@ -649,13 +641,13 @@ namespace myAccomodation
 				omsPreCheckInRequestStruct.lastchange = DateTime.Now;
 				omsPreCheckInRequestStruct.lastchangeuserid = m_f.m_userinfo.Id;
 				// The stored link is cut to at most 255 characters.
-				if (pciExchange.link.Length > 255)
+				if (antwort.link.Length > 255)
 				{
-					omsPreCheckInRequestStruct.link = pciExchange.link.Substring(0, 255);
+					omsPreCheckInRequestStruct.link = antwort.link.Substring(0, 255);
 				}
 				else
 				{
-					omsPreCheckInRequestStruct.link = pciExchange.link;
+					omsPreCheckInRequestStruct.link = antwort.link;
 				}
 				if (!omsPreCheckInRequestBean.save(omsPreCheckInRequestStruct))
 				{
@@ -663,7 +655,7 @@ namespace myAccomodation
 				}
 				else
 				{
-					MessageBox.Show("Der Link zur CheckIn Gastdaten-Erfassung wurde an die Adresse " + text + " versendet!", "Erfolg", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+					MessageBox.Show("Der Link zur CheckIn Gastdaten-Erfassung wurde an die Adresse " + email + " versendet!", "Erfolg", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 				}
 			}
 		}
@@ -698,25 +690,25 @@ namespace myAccomodation
 			// The "DruckerMSFormular" value "Bildschirm" means preview on screen. Any other value
 			// is passed to Print as the printer. If the parameter is missing, the value is empty.
 			ParameterStruct parameterStruct = new ParameterBean(m_db).get("DruckerMSFormular");
-			string text = "";
+			string drucker = "";
 			if (parameterStruct != null)
 			{
-				text = parameterStruct.Wert;
+				drucker = parameterStruct.Wert;
 			}
 			CrystalReport crystalReport = new CrystalReport(m_f, "msformular.rpt");
-			List<BuchungposStruct> buchungposFromBelegungid = new BuchungposBean(m_db).getBuchungposFromBelegungid((int)btnMSFormularDrucken.Tag);
-			if (buchungposFromBelegungid != null && buchungposFromBelegungid.Count > 0)
+			List<BuchungposStruct> positionen = new BuchungposBean(m_db).getBuchungposFromBelegungid((int)btnMSFormularDrucken.Tag);
+			if (positionen != null && positionen.Count > 0)
 			{
 				// The doubled braces in the interpolated string produce the literal selection
 				// formula {buchungen.id}=<id>. Only the booking of the first position is printed.
-				crystalReport.loadData($"{{buchungen.id}}={buchungposFromBelegungid[0].Buchungid}");
-				if (text.Equals("Bildschirm"))
+				crystalReport.loadData($"{{buchungen.id}}={positionen[0].Buchungid}");
+				if (drucker.Equals("Bildschirm"))
 				{
 					crystalReport.Show();
 				}
 				else
 				{
-					crystalReport.Print(text);
+					crystalReport.Print(drucker);
 				}
 			}
 		}

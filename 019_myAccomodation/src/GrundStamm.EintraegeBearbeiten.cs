@@ -10,7 +10,7 @@ using System.Drawing.Printing;
 namespace myAccomodation
 {
 	/// <summary>
-	/// Defaultwerte fÃ¼r das unterschiedliche Masken/Bildschirme/Felder 
+	/// Defaultwerte für das unterschiedliche Masken/Bildschirme/Felder 
 	/// </summary>
 	public partial class GrundStamm : Form
 	{
@@ -56,7 +56,7 @@ namespace myAccomodation
 
 		//********************** Allgemeine Funktionen ******************************
 		/// <summary>
-		/// beim SchlieÃen des Fensters trÃ¤gt sich Instanz aus der Fensterliste aus
+		/// beim Schließen des Fensters trägt sich Instanz aus der Fensterliste aus
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -194,8 +194,8 @@ namespace myAccomodation
 		/// <summary>
 		/// Reaktion auf DoppelKlick in Konten-Liste
 		/// gab bei Neueintrag mittels Doppelklick ein Null Pointer Exception
-		/// geÃ¤ndert
-		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+		/// geändert
+		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -207,7 +207,7 @@ namespace myAccomodation
 			if (hitTestInfo.Item==null) return;
 			if (hitTestInfo.SubItem==null) return;
 
-			// Kontonummern die mit wichtig sind in spezielle Kategorien sorgen, da gelten andere Felder fÃ¼r Eingabe
+			// Kontonummern die mit wichtig sind in spezielle Kategorien sorgen, da gelten andere Felder für Eingabe
 			bool isSpecialEntry=false;
 			// The row Tag holds the account number as a boxed int. For these four accounts only
 			// the tax rate may be edited. Number, name and group are still positioned and filled,
@@ -301,8 +301,8 @@ namespace myAccomodation
 		/// <summary>
 		/// Reaktion auf DoppelKlick in Anreden-Liste
 		/// gab bei Neueintrag mittels Doppelklick ein Null Pointer Exception
-		/// geÃ¤ndert
-		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+		/// geändert
+		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -383,12 +383,12 @@ namespace myAccomodation
 		}
 
 
-		//********************************** LÃ¤nder **********************
+		//********************************** Länder **********************
 		/// <summary>
 		/// Reaktion auf DoppelKlick in Laender-Liste
 		/// gab bei Neueintrag mittels Doppelklick ein Null Pointer Exception
-		/// geÃ¤ndert
-		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+		/// geändert
+		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -486,8 +486,8 @@ namespace myAccomodation
 		/// <summary>
 		/// Reaktion auf DoppelKlick in Sprachen-Liste
 		/// gab bei Neueintrag mittels Doppelklick ein Null Pointer Exception
-		/// geÃ¤ndert
-		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+		/// geändert
+		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -543,8 +543,8 @@ namespace myAccomodation
 		/// <summary>
 		/// Reaktion auf DoppelKlick in Werbesource-Liste
 		/// gab bei Neueintrag mittels Doppelklick ein Null Pointer Exception
-		/// geÃ¤ndert
-		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+		/// geändert
+		/// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -708,7 +708,7 @@ namespace myAccomodation
         //********************************** Buchungsstatusfarben **********************
         /// <summary>
         /// Reaktion auf DoppelKlick in Buchungsstatusfarben - Liste
-        /// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+        /// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -744,7 +744,7 @@ namespace myAccomodation
         //********************************** Feiertage **********************
         /// <summary>
         /// Reaktion auf DoppelKlick in Feiertage - Liste
-        /// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine LeerflÃ¤che
+        /// die controls nur anzeigen wenn man wirklich in die ListViewEntries klickt und nicht auf eine Leerfläche
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

@@ -380,7 +380,7 @@ namespace myAccomodation
                                 beleg.Info = "Blocker";
                                 beleg.Von = von;
                                 beleg.Bis = bis;
-                                beleg.Status = 0;
+                                beleg.Status = Constants.STATUS_GUELTIG;
                                 // The mandant is the current selection in the main form's mandant
                                 // combo box.
                                 beleg.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
@@ -433,7 +433,7 @@ namespace myAccomodation
                                                 belre.Info = "Blocker";
                                                 belre.Von = von;
                                                 belre.Bis = bis;
-                                                belre.Status = 0;
+                                                belre.Status = Constants.STATUS_GUELTIG;
                                                 belre.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
                                                 belre.Lastchangeuser = 0;
                                                 belre.Lastchange = DateTime.Now;
@@ -540,7 +540,7 @@ namespace myAccomodation
                                         belre.Info = "Neue Buchung";
                                         belre.Von = von;
                                         belre.Bis = bis;
-                                        belre.Status = 0;
+                                        belre.Status = Constants.STATUS_GUELTIG;
                                         belre.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
                                         belre.Lastchangeuser = 0;
                                         belre.Lastchange = DateTime.Now;

@@ -425,7 +425,7 @@ namespace myAccomodation
             bs.Info = "Dummy";
             bs.Von = new DateTime(1900, 1, 1);
             bs.Bis = new DateTime(1990, 1, 2);
-            bs.Status = 0;
+            bs.Status = Constants.STATUS_GUELTIG;
             bs.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
             bs.Lastchangeuser = 0;
             bs.Lastchange = DateTime.Now;

@@ -596,7 +596,7 @@ namespace myAccomodation
             entry.Plz = tbPlz.Text;
             entry.Staatsangehid = (cbStaatsangeh.SelectedItem != null) ? ((ComboValue)cbStaatsangeh.SelectedItem).Value : 0;
             entry.Stammzimmer = tbStammzimmer.Text;
-            entry.Status = 0;
+            entry.Status = Constants.STATUS_GUELTIG;
             entry.Strasse = tbStrasse.Text;
             entry.Telefax = tbTelefax.Text;
             entry.Telefon = tbTelefon.Text;

@@ -369,7 +369,7 @@ namespace myAccomodation
                 // the fields stay open.
                 zks.Tage = Int32.Parse(tbZahlKondTage.Text);
                 zks.Kondtext = tbZahlKondText.Text;
-                zks.Status = 0;
+                zks.Status = Constants.STATUS_GUELTIG;
                 zks.lastchangeuserid = m_f.m_userinfo.Id;
                 zks.lastchange = DateTime.Now;
 

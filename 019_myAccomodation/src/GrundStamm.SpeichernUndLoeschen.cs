@@ -20,7 +20,7 @@ namespace myAccomodation
             // Change time and user are stamped on every save, whether it inserts or updates.
             sAnrede.Lastchange = DateTime.Now;
             sAnrede.LastchangeUser = m_f.m_userinfo.Id;
-            sAnrede.Status = 0;
+            sAnrede.Status = Constants.STATUS_GUELTIG;
             // A null Tag or the placeholder Tag 0 means a new record. A positive value is passed as the record id to update.
             if (tbAnrede.Tag != null && (int)tbAnrede.Tag > 0)
             {
@@ -54,7 +54,7 @@ namespace myAccomodation
             aWerbesource.Zielgruppe = tbWerbeSourceZielgruppe.Text;
             aWerbesource.Lastchange = DateTime.Now;
             aWerbesource.LastchangeUser = m_f.m_userinfo.Id;
-            aWerbesource.Status = 0;
+            aWerbesource.Status = Constants.STATUS_GUELTIG;
 
             // An update needs a positive Tag. Placeholder rows carry Tag 0, so they fall through
             // to the insert.
@@ -138,7 +138,7 @@ namespace myAccomodation
             }
             aFeiertag.Lastchange = DateTime.Now;
             aFeiertag.LastchangeUser = m_f.m_userinfo.Id;
-            aFeiertag.Status = 0;
+            aFeiertag.Status = Constants.STATUS_GUELTIG;
 
             if (this.tbFTBezeichnung.Tag != null && (int)this.tbFTBezeichnung.Tag > 0)
             {
@@ -794,7 +794,7 @@ namespace myAccomodation
                 sRV.Id = iId;
                 sRV.Bezeichnung = tbRVBez.Text;
                 sRV.Standard = (cbRVStd.Checked == true) ? 1 : 0;
-                sRV.Status = 0;
+                sRV.Status = Constants.STATUS_GUELTIG;
                 sRV.Lastchange = DateTime.Now;
                 sRV.Lastchangeuserid = this.m_f.m_userinfo.Id;
                 sRV.Farbe = this.panelFarbe.BackColor.ToArgb();
@@ -883,7 +883,7 @@ namespace myAccomodation
                 // colour cell set below would not show.
                 item.UseItemStyleForSubItems = false;
                 // Status 0 shows image 0 and any other status shows image 1.
-                if (sRV.Status == 0)
+                if (sRV.Status == Constants.STATUS_GUELTIG)
                     item.ImageIndex = 0;
                 else
                     item.ImageIndex = 1;

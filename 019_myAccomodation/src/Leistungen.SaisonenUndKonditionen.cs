@@ -105,7 +105,7 @@ namespace myAccomodation {
                 saison.Bezeichnung = tbSaisonBezeichnung.Text;
                 saison.Lastchange = DateTime.Now;
                 saison.LastchangeUser = m_f.m_userinfo.Id;
-                saison.Status = 0;
+                saison.Status = Constants.STATUS_GUELTIG;
 
                 if (lviCurrentSaisonItem.Tag != null && (int)lviCurrentSaisonItem.Tag > 0) {
                     saison.Id = (int)lviCurrentSaisonItem.Tag;
@@ -205,7 +205,7 @@ namespace myAccomodation {
             zeitraum.Bis = dtpBisZeitraum.Value;
             zeitraum.Lastchange = DateTime.Now;
             zeitraum.LastchangeUser = m_f.m_userinfo.Id;
-            zeitraum.Status = 0;
+            zeitraum.Status = Constants.STATUS_GUELTIG;
 
             if (lviCurrentZeitraumItem != null &&
                 lviCurrentZeitraumItem.Tag != null &&
@@ -839,7 +839,7 @@ namespace myAccomodation {
                             zeitraum.Bis = curend;
                             zeitraum.Lastchange = DateTime.Now;
                             zeitraum.LastchangeUser = m_f.m_userinfo.Id;
-                            zeitraum.Status = 0;
+                            zeitraum.Status = Constants.STATUS_GUELTIG;
 
                             // If a period of this season already has exactly these bounds, it is
                             // saved under that id rather than as a new one. Repeating the same
@@ -894,7 +894,7 @@ namespace myAccomodation {
                             zeitraum.Bis = curend;
                             zeitraum.Lastchange = DateTime.Now;
                             zeitraum.LastchangeUser = m_f.m_userinfo.Id;
-                            zeitraum.Status = 0;
+                            zeitraum.Status = Constants.STATUS_GUELTIG;
 
                             SaisonzeitraeumeStruct checkzeitraum = m_zeitraum.getZeitraum(zeitraum.Mandantid, zeitraum.Saisonid, zeitraum.Von, zeitraum.Bis);
                             if (checkzeitraum == null) {
@@ -944,7 +944,7 @@ namespace myAccomodation {
                             zeitraum.Bis = curend;
                             zeitraum.Lastchange = DateTime.Now;
                             zeitraum.LastchangeUser = m_f.m_userinfo.Id;
-                            zeitraum.Status = 0;
+                            zeitraum.Status = Constants.STATUS_GUELTIG;
 
                             SaisonzeitraeumeStruct checkzeitraum = m_zeitraum.getZeitraum(zeitraum.Mandantid, zeitraum.Saisonid, zeitraum.Von, zeitraum.Bis);
                             if (checkzeitraum == null) {
@@ -998,7 +998,7 @@ namespace myAccomodation {
                             zeitraum.Bis = curend;
                             zeitraum.Lastchange = DateTime.Now;
                             zeitraum.LastchangeUser = m_f.m_userinfo.Id;
-                            zeitraum.Status = 0;
+                            zeitraum.Status = Constants.STATUS_GUELTIG;
 
                             SaisonzeitraeumeStruct checkzeitraum = m_zeitraum.getZeitraum(zeitraum.Mandantid, zeitraum.Saisonid, zeitraum.Von, zeitraum.Bis);
                             if (checkzeitraum == null) {

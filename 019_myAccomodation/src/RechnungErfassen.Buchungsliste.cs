@@ -46,7 +46,7 @@ namespace myAccomodation
                         {
                             // Only price details with Status 0 become rows. A position can yield
                             // several rows, one per detail.
-                            if (bpds.Status == 0)
+                            if (bpds.Status == Constants.STATUS_GUELTIG)
                             {
                                 if (bpds.Konto > 0)
                                 {

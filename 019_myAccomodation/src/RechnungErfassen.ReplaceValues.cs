@@ -120,7 +120,7 @@ namespace myAccomodation
                             // combo box, which must hold a ComboValue. When nothing is selected
                             // this throws.
                             ssData.MandantId = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
-                            ssData.Status = 0;
+                            ssData.Status = Constants.STATUS_GUELTIG;
                             // The reference ids follow the same rule as the lookup above, so this
                             // record is found again by the next call.
                             if( r.SvUseReId == 1 )

@@ -167,7 +167,7 @@ namespace myAccomodation
             }
             // Every save writes a valid, uncancelled revision. The minimum date in Storniert means
             // "not cancelled", which fillRechnungen relies on.
-            rechkopf.Status = 0;
+            rechkopf.Status = Constants.STATUS_GUELTIG;
             rechkopf.Storniert = Util.getMinDate();
             rechkopf.Stornogrund = "";
             rechkopf.Stornouser = 0;
@@ -242,7 +242,7 @@ namespace myAccomodation
                         }
 
                         rp.Rechkopfid = 0;
-                        rp.Status = 0;
+                        rp.Status = Constants.STATUS_GUELTIG;
                         rp.Storniert = Util.getMinDate();
                         rp.Stornogrund = "";
                         rp.Stornouser = 0;
@@ -672,7 +672,7 @@ namespace myAccomodation
                     subitem = new ListViewItem.ListViewSubItem();
                     // Status 0 shows "gültig". Any other status shows image 1, and the text
                     // "storniert" only when a cancel date is set.
-                    if (rg.Status == 0)
+                    if (rg.Status == Constants.STATUS_GUELTIG)
                     {
                         subitem.Text = "gültig";
                         li.ImageIndex = 0;

@@ -765,7 +765,7 @@ namespace myAccomodation
                     List<BuchungposPreisdetailsStruct> preisdetails = bppdBean.getBuchungposPreisdetailsFromBuchposid(bpos.Id, false);
                     foreach (BuchungposPreisdetailsStruct preisdetail in preisdetails)
                     {
-                        if (preisdetail.Status == 2 && preisdetail.RechKopfId > 0 && !reIds.ContainsKey(preisdetail.RechKopfId))
+                        if (preisdetail.Status == Constants.STATUS_VERRECHNET && preisdetail.RechKopfId > 0 && !reIds.ContainsKey(preisdetail.RechKopfId))
                         {
                             reIds.Add(preisdetail.RechKopfId, preisdetail.RechKopfId);
                         }
@@ -774,7 +774,7 @@ namespace myAccomodation
                 List<BuchungposZusatzleistungenStruct> bposZlListe = (new BuchungposZusatzleistungenBean(m_db)).getBuchungposZusatzleistungenFromBuchungid(dBuchId, false);
                 foreach (BuchungposZusatzleistungenStruct bposzl in bposZlListe)
                 {
-                    if (bposzl.Status == 2 && bposzl.RechKopfId > 0 && !reIds.ContainsKey(bposzl.RechKopfId))
+                    if (bposzl.Status == Constants.STATUS_VERRECHNET && bposzl.RechKopfId > 0 && !reIds.ContainsKey(bposzl.RechKopfId))
                     {
                         reIds.Add(bposzl.RechKopfId, bposzl.RechKopfId);
                     }

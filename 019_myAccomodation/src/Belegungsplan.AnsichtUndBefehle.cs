@@ -270,8 +270,7 @@ namespace myAccomodation
 
 		private void tstbGeheZuDatum_KeyDown(object sender, KeyEventArgs e)
 		{
-			// KeyValue 13 is Enter; other keys are ignored.
-			if (e.KeyValue != 13)
+			if (e.KeyCode != Keys.Enter)
 			{
 				return;
 			}
@@ -483,7 +482,7 @@ namespace myAccomodation
 
 		private void tstbKalenderStart_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyValue == 13)
+			if (e.KeyCode == Keys.Enter)
 			{
 				aktualisiereTerminplan();
 			}

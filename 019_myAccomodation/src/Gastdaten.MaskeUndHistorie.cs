@@ -384,8 +384,7 @@ namespace myAccomodation
     /// <param name="e"></param>
     private void suchPLZ_KeyDown(object sender, KeyEventArgs e)
     {
-      // Key value 13 is Enter.
-      if (e.KeyValue == 13)
+      if (e.KeyCode == Keys.Enter)
       {
         Suchen();
       }

@@ -513,11 +513,8 @@ namespace myAccomodation {
             saveKondition(tbJanuar);
         }
 
-        /// <summary>
-        /// KeyValue 13 is the Enter key.
-        /// </summary>
         private void tbJanuar_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbJanuar);
             }
         }
@@ -527,7 +524,7 @@ namespace myAccomodation {
         }
 
         private void tbFebruar_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbFebruar);
             }
         }
@@ -537,13 +534,13 @@ namespace myAccomodation {
         }
 
         private void tbMaerz_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbMaerz);
             }
         }
 
         private void tbApril_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbApril);
             }
         }
@@ -553,7 +550,7 @@ namespace myAccomodation {
         }
 
         private void tbMai_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbMai);
             }
         }
@@ -563,7 +560,7 @@ namespace myAccomodation {
         }
 
         private void tbJuni_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbJuni);
             }
         }
@@ -573,7 +570,7 @@ namespace myAccomodation {
         }
 
         private void tbJuli_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbJuli);
             }
         }
@@ -583,7 +580,7 @@ namespace myAccomodation {
         }
 
         private void tbAugust_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbAugust);
             }
         }
@@ -593,7 +590,7 @@ namespace myAccomodation {
         }
 
         private void tbSeptember_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbSeptember);
             }
         }
@@ -603,7 +600,7 @@ namespace myAccomodation {
         }
 
         private void tbOktober_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbOktober);
             }
         }
@@ -613,7 +610,7 @@ namespace myAccomodation {
         }
 
         private void tbNovember_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbNovember);
             }
         }
@@ -623,7 +620,7 @@ namespace myAccomodation {
         }
 
         private void tbDezember_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue == 13) {
+            if (e.KeyCode == Keys.Enter) {
                 saveKondition(tbDezember);
             }
         }

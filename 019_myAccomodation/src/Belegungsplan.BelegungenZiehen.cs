@@ -408,7 +408,7 @@ namespace myAccomodation
                                 if (ls != null)
                                 {
                                     LeistungseinheitBean lb = new LeistungseinheitBean(m_db);
-                                    String[] s1 = ((string)row.Value.ToString()).Split(']');
+                                    String[] s1 = row.Value.ToString().Split(']');
                                     if (s1 != null && s1.Length > 1)
                                     {
                                         String[] s3 = s1[1].Trim().Split('-');
@@ -510,7 +510,7 @@ namespace myAccomodation
                         if (s3.Length >= 1)
                         {
                             s = s3;
-                            String s2 = ((string)row.Value.ToString());
+                            String s2 = row.Value.ToString();
                             // The unit key is the whole trimmed text after the first ']', with no
                             // split on '-' as in the blocker path.
                             s2 = s2.Split(']')[1].Trim();

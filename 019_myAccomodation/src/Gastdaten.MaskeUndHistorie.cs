@@ -607,7 +607,7 @@ namespace myAccomodation
         ListViewItem.ListViewSubItem lis = new ListViewItem.ListViewSubItem();
 
         li.Text                       = tstbHistorieDatum.Text;
-        li.Tag                        = (int)0;
+        li.Tag                        = 0;
 
         lis.Text                      = ((ComboValue)tscbHistorieevents.ComboBox.SelectedItem).Bezeichnung;
         lis.Tag                       = ((ComboValue)tscbHistorieevents.ComboBox.SelectedItem).Value;

@@ -111,8 +111,8 @@ namespace myAccomodation
 					arrField[4].setValue(tbEinheitEtage.Text);
 					arrField[5].setValue(DateTime.Now);
 					arrField[6].setValue(m_f.m_userinfo.Id);
-					// Status is written as 0 on every save, whatever it was before.
-					arrField[7].setValue(0);
+					// Status is written as valid on every save, whatever it was before.
+					arrField[7].setValue(Constants.STATUS_GUELTIG);
 					arrField[8].setValue(tbZaehlerNr.Text);
 					// An empty box stores 0. Non-numeric text makes int.Parse or double.Parse
 					// throw. double.Parse uses the current culture's decimal separator.

@@ -285,7 +285,7 @@ namespace myAccomodation
 				else if (tstbGeheZuDatum.Text.ToLower().Equals("m"))
 				{
 					datum = DateTime.Today;
-					datum = datum.AddDays(1.0);
+					datum = datum.AddDays(1);
 				}
 				else if (tstbGeheZuDatum.Text.ToLower().Equals("g"))
 				{

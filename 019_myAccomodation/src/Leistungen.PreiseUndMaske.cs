@@ -102,7 +102,7 @@ namespace myAccomodation
 						{
 							if (tag.CompareTo(jahrBeginn) < 0)
 							{
-								tag = tag.AddDays(1.0);
+								tag = tag.AddDays(1);
 								continue;
 							}
 							if (tag.CompareTo(folgejahrBeginn) >= 0)
@@ -159,7 +159,7 @@ namespace myAccomodation
 									preisStruct.Id
 								});
 							}
-							tag = tag.AddDays(1.0);
+							tag = tag.AddDays(1);
 						}
 					}
 					// The whole block is shown grey when it displays fallback prices.
@@ -208,16 +208,14 @@ namespace myAccomodation
 						zelle.BackColor = Color.White;
 						zelle.Tag = (int)((object[])eintrag.Value)[2];
 						DateTime zellenDatum = new DateTime(((ComboValue)cbJahrAuswahl.SelectedItem).Value, zellenMonat, zellenTag);
-						DayOfWeek dayOfWeek = zellenDatum.DayOfWeek;
 						// Sundays are pink; Saturdays and weekdays both take the block colour.
-						if (dayOfWeek.Equals(DayOfWeek.Sunday))
+						if (zellenDatum.DayOfWeek.Equals(DayOfWeek.Sunday))
 						{
 							zelle.BackColor = Color.Pink;
 						}
 						else
 						{
-							dayOfWeek = zellenDatum.DayOfWeek;
-							if (dayOfWeek.Equals(DayOfWeek.Saturday))
+							if (zellenDatum.DayOfWeek.Equals(DayOfWeek.Saturday))
 							{
 								zelle.BackColor = color;
 							}
@@ -376,7 +374,7 @@ namespace myAccomodation
 					{
 						if (tag.CompareTo(jahrBeginn) < 0)
 						{
-							tag = tag.AddDays(1.0);
+							tag = tag.AddDays(1);
 							continue;
 						}
 						if (tag.CompareTo(folgejahrBeginn) >= 0)
@@ -398,7 +396,7 @@ namespace myAccomodation
 								kondition.Id
 							});
 						}
-						tag = tag.AddDays(1.0);
+						tag = tag.AddDays(1);
 					}
 				}
 				string zeilenKey = "";

@@ -380,7 +380,7 @@ namespace myAccomodation
                                 beleg.Info = "Blocker";
                                 beleg.Von = von;
                                 beleg.Bis = bis;
-                                beleg.Status = 0;
+                                beleg.Status = Constants.STATUS_GUELTIG;
                                 // The mandant is the current selection in the main form's mandant
                                 // combo box.
                                 beleg.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
@@ -408,7 +408,7 @@ namespace myAccomodation
                                 if (ls != null)
                                 {
                                     LeistungseinheitBean lb = new LeistungseinheitBean(m_db);
-                                    String[] s1 = ((string)row.Value.ToString()).Split(']');
+                                    String[] s1 = row.Value.ToString().Split(']');
                                     if (s1 != null && s1.Length > 1)
                                     {
                                         String[] s3 = s1[1].Trim().Split('-');
@@ -433,7 +433,7 @@ namespace myAccomodation
                                                 belre.Info = "Blocker";
                                                 belre.Von = von;
                                                 belre.Bis = bis;
-                                                belre.Status = 0;
+                                                belre.Status = Constants.STATUS_GUELTIG;
                                                 belre.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
                                                 belre.Lastchangeuser = 0;
                                                 belre.Lastchange = DateTime.Now;
@@ -510,7 +510,7 @@ namespace myAccomodation
                         if (s3.Length >= 1)
                         {
                             s = s3;
-                            String s2 = ((string)row.Value.ToString());
+                            String s2 = row.Value.ToString();
                             // The unit key is the whole trimmed text after the first ']', with no
                             // split on '-' as in the blocker path.
                             s2 = s2.Split(']')[1].Trim();
@@ -540,7 +540,7 @@ namespace myAccomodation
                                         belre.Info = "Neue Buchung";
                                         belre.Von = von;
                                         belre.Bis = bis;
-                                        belre.Status = 0;
+                                        belre.Status = Constants.STATUS_GUELTIG;
                                         belre.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
                                         belre.Lastchangeuser = 0;
                                         belre.Lastchange = DateTime.Now;

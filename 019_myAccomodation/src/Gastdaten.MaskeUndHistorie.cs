@@ -384,8 +384,7 @@ namespace myAccomodation
     /// <param name="e"></param>
     private void suchPLZ_KeyDown(object sender, KeyEventArgs e)
     {
-      // Key value 13 is Enter.
-      if (e.KeyValue == 13)
+      if (e.KeyCode == Keys.Enter)
       {
         Suchen();
       }
@@ -608,7 +607,7 @@ namespace myAccomodation
         ListViewItem.ListViewSubItem lis = new ListViewItem.ListViewSubItem();
 
         li.Text                       = tstbHistorieDatum.Text;
-        li.Tag                        = (int)0;
+        li.Tag                        = 0;
 
         lis.Text                      = ((ComboValue)tscbHistorieevents.ComboBox.SelectedItem).Bezeichnung;
         lis.Tag                       = ((ComboValue)tscbHistorieevents.ComboBox.SelectedItem).Value;

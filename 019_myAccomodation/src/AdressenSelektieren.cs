@@ -714,26 +714,26 @@ namespace myAccomodation
                         {
                             progressBarEinzel.PerformStep();
                             string plz = (string)rs.get("plz");
-                            int num = 0;
+                            int plzZahl = 0;
                             // The whole trimmed postcode is tried first. If that fails, the text
                             // before the first space is used, so "8020 X" yields 8020. The
                             // fallback splits the untrimmed value, so a leading space gives an
-                            // empty first token. A first token that is not a number leaves num at
+                            // empty first token. A first token that is not a number leaves plzZahl at
                             // 0, so that guest is skipped and the scan goes on.
                             try
                             {
-                                num = int.Parse(plz.Trim());
+                                plzZahl = int.Parse(plz.Trim());
                             } catch (FormatException)
                             {
-                                int.TryParse(plz.Split(' ')[0], out num);
+                                int.TryParse(plz.Split(' ')[0], out plzZahl);
                             }
                             // Postcodes are compared as numbers, so leading zeros vanish. "01067"
                             // becomes 1067 and matches a range typed as 01000 to 01999, which
                             // parses to 1000 to 1999. A value that parses to 0 or less is never
                             // selected. The stored value is the parsed number, not the text.
-                            if (num > 0 && num >= vonPlz && num <= bisPlz && !htRet.ContainsKey((int)rs.get("id")))
+                            if (plzZahl > 0 && plzZahl >= vonPlz && plzZahl <= bisPlz && !htRet.ContainsKey((int)rs.get("id")))
                             {
-                                htRet.Add((int)rs.get("id"), num);
+                                htRet.Add((int)rs.get("id"), plzZahl);
                             }
                         }
                         while (rs.next());

@@ -340,20 +340,20 @@ namespace myAccomodation
 							{
 								if ((int)fdh.get("mailingprofilid") == m.Mailingprofilid)
 								{
-									// Rule kind 1 drops bookings whose earliest arrival lies
+									// A before-arrival rule drops bookings whose earliest arrival lies
 									// before today, since the single-day query takes every arrival
 									// up to the cut-off.
-									if (m.Art == 1)
+									if (m.Art == Constants.MAILING_VOR_ANREISE)
 									{
 										if (((DateTime)fdh.get("von")).CompareTo(DateTime.Today) < 0)
 										{
 											continue;
 										}
 									}
-									// Rule kind 2 drops stays whose last departure is later than
+									// An after-departure rule drops stays whose last departure is later than
 									// today at 00:00. A departure today at 10:00 is therefore
 									// dropped.
-									if (m.Art == 2)
+									if (m.Art == Constants.MAILING_NACH_ABREISE)
 									{
 										if (((DateTime)fdh.get("bis")).CompareTo(DateTime.Today) > 0)
 										{

@@ -34,7 +34,7 @@ namespace myAccomodation
                                                             ns.Lastchange.ToShortDateString(), ns.Lastchange.ToShortTimeString(),
                                                             gastname, bs?.Von.ToShortDateString(), bs?.Bis.ToShortDateString(),
                                                             les?.Bezeichnung, les?.Nummer,
-                                                            ns.Status == 1 ? "GELÖSCHT - " : "" );
+                                                            ns.Status == Constants.STATUS_GELOESCHT ? "GELÖSCHT - " : "" );
                 // Merely listing a guest message is enough to store it as read.
                 m_n.setAsReaded( ns );
             }
@@ -43,12 +43,12 @@ namespace myAccomodation
                                                             ns.Lastchange.ToShortDateString(), ns.Lastchange.ToShortTimeString(),
                                                             gastname, bs?.Von.ToShortDateString(), bs?.Bis.ToShortDateString(),
                                                             les?.Bezeichnung, les?.Nummer,
-                                                            ns.Status == 1 ? "GELÖSCHT - " : "" );
+                                                            ns.Status == Constants.STATUS_GELOESCHT ? "GELÖSCHT - " : "" );
             }
 
             // Exactly one of the two buttons is shown: restore for flagged messages, delete
             // otherwise.
-            if ( ns.Status == 1 )
+            if ( ns.Status == Constants.STATUS_GELOESCHT )
             {
                 pbLoeschen.Visible = false;
                 pbWiederherstellen.Visible = true;

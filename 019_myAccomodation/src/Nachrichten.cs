@@ -173,7 +173,7 @@ namespace myAccomodation
                     nb.delete( ni );
             }
             else {
-                ns.Status = 1;
+                ns.Status = Constants.STATUS_GELOESCHT;
                 nb.save( ns );
             }
 
@@ -184,7 +184,7 @@ namespace myAccomodation
         public void restoreItem( NachrichtenStruct ni )
         {
             NachrichtenStruct ns = nb.getNachricht( ni.Id );
-            ns.Status = 0;
+            ns.Status = Constants.STATUS_GUELTIG;
             nb.save( ns );
             fill( m_buchungid, tsbtnGeloeschteAnzeigen.Checked );
         }

@@ -779,7 +779,7 @@ namespace myAccomodation
                                     // Account id 8000 is reported as "Bar"; any other nonzero
                                     // account is reported as "Unbar". An account of 0 sends no
                                     // payment line.
-                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag, (ks.Zahlkonto == 8000) ? "Bar" : "Unbar", "EUR"));
+                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag, (ks.Zahlkonto == Constants.KONTO_BARZAHLUNG) ? "Bar" : "Unbar", "EUR"));
                                 }
                                 if (ks.Zahlkonto2 != 0)
                                 {
@@ -1054,7 +1054,7 @@ namespace myAccomodation
                                 //Absicherung der Zahlung
                                 if (ks.Zahlkonto != 0)
                                 {
-                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag * -1, (ks.Zahlkonto == 8000) ? "Bar" : "Unbar", "EUR"));
+                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag * -1, (ks.Zahlkonto == Constants.KONTO_BARZAHLUNG) ? "Bar" : "Unbar", "EUR"));
                                 }
                                 if (ks.Zahlkonto2 != 0)
                                 {

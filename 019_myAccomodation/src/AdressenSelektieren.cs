@@ -1756,7 +1756,7 @@ namespace myAccomodation
                     ss.SelKennung = labelSelektionskennung.Text;
                     ss.GastId = gastid;
                 }
-                ss.Status = 0;
+                ss.Status = Constants.STATUS_GUELTIG;
                 ss.Lastchange = DateTime.Now;
                 ss.LastchangeUserId = m_f.m_userinfo.Id;
                 // wurde der Umsatz mit selektiert

@@ -647,7 +647,7 @@ namespace myAccomodation
                         // Per-night price from the total. Example: 300,00 over 3 nights gives
                         // 100,00.
                         abPos.Tagespreis = dPreis / abPos.AnzNaechte;
-                        abPos.Status = 0;
+                        abPos.Status = Constants.STATUS_GUELTIG;
                         abPos.Gesamtpreis = dPreis;
                         // The fee applies only when the arrangement has a KontoId and a fee above
                         // zero. Example: fee 2,50, 2 persons, 3 nights give 15,00 in total and
@@ -690,7 +690,7 @@ namespace myAccomodation
                 abPos.ManuellerPreis = checkManuell.Checked;
                 abPos.Preisgruppe = ((ComboValue)cbPreisgruppe.SelectedItem).Value;
                 abPos.Tagespreis = dPreis / abPos.AnzNaechte;
-                abPos.Status = 0;
+                abPos.Status = Constants.STATUS_GUELTIG;
                 abPos.Gesamtpreis = dPreis;
                 if (abPos.Arrangementid > 0)
                 {
@@ -748,7 +748,7 @@ namespace myAccomodation
             if (tag1.Id > 0)
             {
               AngebotposStruct aPos = m_abpos.getAngebotpos(tag1.Id);
-              aPos.Status = 1;
+              aPos.Status = Constants.STATUS_GELOESCHT;
               m_abpos.save(aPos, aPos.Id);
             }
           lvBuchungen.Items.Remove(currentItem);
@@ -2363,7 +2363,7 @@ namespace myAccomodation
                 }
                 st.Lastchangeuser = m_f.m_userinfo.Id;
                 st.Lastchange = System.DateTime.Now;
-                st.Status = 0;
+                st.Status = Constants.STATUS_GUELTIG;
                 ZusatzleistungenStruct zl = m_zlBean.getZusatzleistung((int)lvi.SubItems[2].Tag);
                 st.KontoId = zl.KontoId;
                 st.PreiseinheitId = zl.PreiseinheitId;
@@ -2474,7 +2474,7 @@ namespace myAccomodation
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AngebotposZusatzleistungenStruct astruct = m_zl.getAngebotposZusatzleistung(zlTd.Id);
-                astruct.Status = 1;
+                astruct.Status = Constants.STATUS_GELOESCHT;
                 m_zl.save(astruct, astruct.Id);
                 this.lvLeistungen.Items.Remove(currentZLItem);
             }
@@ -2840,7 +2840,7 @@ namespace myAccomodation
             schvf.RefId = m_dCurrentAngebotid;
             schvf.RefId2 = 0;
             schvf.GastId = m_dCurrentGastId;
-            schvf.Status = 0;
+            schvf.Status = Constants.STATUS_GUELTIG;
             byte[] bpos = null;
             this.txAngebot.Save(out bpos, TXTextControl.BinaryStreamType.WordprocessingML);
             schvf.DocData = bpos;

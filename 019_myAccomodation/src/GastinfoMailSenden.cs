@@ -631,7 +631,7 @@ namespace myAccomodation
 						app.Id = 0;
 						app.Lastchange = DateTime.Now;
 						app.LastchangeUserId = m_f.m_userinfo.Id;
-						app.Status = 0;
+						app.Status = Constants.STATUS_GUELTIG;
 						if (!nb.save(app))
 						{
 							insertInFehlerprotokoll(string.Format("Fehler beim Speichern der App-Nachricht, Buchid: {0}, Betreff: {1}", iBuchungid, mab.Betreff));
@@ -654,7 +654,7 @@ namespace myAccomodation
 							historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, mab.Betreff, sVorlagen[(int)Constants.MAILING_FORMAT.TXT]).Replace("'","''");
 							historie.ReferenzId = iBuchungid;
 							historie.Manuell = 0;
-							historie.Status = 0;
+							historie.Status = Constants.STATUS_GUELTIG;
 							historie.Lastchange = DateTime.Now;
 							historie.LastchangeUserId = m_f.m_userinfo.Id;
 							if (!m_hb.save(historie))
@@ -690,7 +690,7 @@ namespace myAccomodation
 								historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, mab.Betreff, sVorlagen[(int)Constants.MAILING_FORMAT.HTML]).Replace("'","''");
 								historie.ReferenzId = iBuchungid;
 								historie.Manuell = 0;
-								historie.Status = 0;
+								historie.Status = Constants.STATUS_GUELTIG;
 								historie.Lastchange = DateTime.Now;
 								historie.LastchangeUserId = m_f.m_userinfo.Id;
 								if (!m_hb.save(historie))
@@ -745,7 +745,7 @@ namespace myAccomodation
 				sv.RefId = buchid;
 				sv.RefId2 = 0;
 				sv.GastId = gastid;
-				sv.Status = 0;
+				sv.Status = Constants.STATUS_GUELTIG;
 				SchriftverkehrEditor sve = new SchriftverkehrEditor(m_db, m_f, sv);
 				DocumentHandling dh = sve.getDocumentHandling();
 		        sve.Show();
@@ -1811,7 +1811,7 @@ namespace myAccomodation
 					historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, "Sendevorschlag gelöscht", "").Replace("'","''");
 					historie.ReferenzId = iBuchungid;
 					historie.Manuell = 0;
-					historie.Status = 0;
+					historie.Status = Constants.STATUS_GUELTIG;
 					historie.Lastchange = DateTime.Now;
 					historie.LastchangeUserId = m_f.m_userinfo.Id;
 					if (!m_hb.save(historie))

@@ -338,7 +338,7 @@ namespace myAccomodation
                                 ksbsNeu.Lastchange = DateTime.Now;
                                 ksbsNeu.Lastchangeuser = m_f.m_userinfo.Id;
                                 ksbsNeu.MandantId = m_f.getCurrentMandant();
-                                ksbsNeu.Status = 0;
+                                ksbsNeu.Status = Constants.STATUS_GUELTIG;
                                 ksbb.save(ksbsNeu);
 
                                 // Both lists are reloaded so they show the stored state after the

@@ -780,7 +780,7 @@ namespace myAccomodation
                     // Every save stamps the change time and user and resets Status to 0.
                     ods.Lastchange = DateTime.Now;
                     ods.LastchangeUserId = m_f.m_userinfo.Id;
-                    ods.Status = 0;
+                    ods.Status = Constants.STATUS_GUELTIG;
                     if (cbB1Anrede.SelectedItem != null)
                     {
                         ods.B1AnredeId = ((ComboValue)cbB1Anrede.SelectedItem).Value;

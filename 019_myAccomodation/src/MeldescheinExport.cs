@@ -196,7 +196,7 @@ namespace myAccomodation
                     xds.Lastchange = DateTime.Now;
                     xds.LastchangeUserId = m_f.m_userinfo.Id;
                     // Every save sets Status back to 0 and stamps the change time and user.
-                    xds.Status = 0;
+                    xds.Status = Constants.STATUS_GUELTIG;
                     // Companion salutation ids follow the same keep-if-unselected rule, while the
                     // extra salutation text is always taken from its box.
                     if (cbB1Anrede.SelectedItem != null)

@@ -731,7 +731,7 @@ namespace myAccomodation
                 ds.KfzKennzeichen = this.tbKfzKennzeichen.Text;
                 ds.Lastchange = DateTime.Now;
                 ds.LastchangeUserId = m_f.m_userinfo.Id;
-                ds.Status = 0;
+                ds.Status = Constants.STATUS_GUELTIG;
 
                 // Only rows actually written use up a slot: rows with empty text, or whose count
                 // is not a number, are skipped without advancing l. Only the first ten rows are

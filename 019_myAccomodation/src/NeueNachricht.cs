@@ -43,7 +43,7 @@ namespace myAccomodation
             ns.Betreff = tbBetreff.Text;
             ns.Nachricht = tbNachricht.Text;
             ns.Gelesen = 0;
-            ns.Status = 0;
+            ns.Status = Constants.STATUS_GUELTIG;
             ns.Lastchange = DateTime.Now;
             ns.LastchangeUserId = m_userId;
 

@@ -398,7 +398,7 @@ namespace myAccomodation
             tsab.MandantId = m_f.getCurrentMandant();
             tsab.NeubestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[8].Tag);
             tsab.SollBestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[4].Tag);
-            tsab.Status = 0;
+            tsab.Status = Constants.STATUS_GUELTIG;
             tsab.ZaehlBestandBar = Util.getDoubleVal((double)lviBarzahlung.SubItems[5].Tag);
             tsab.UmsatzBar = tsab.SollBestandBar - tsab.AnfangBestandBar;
             tsab.UmsatzUnBar = dBestandUnbarKonten;
@@ -430,7 +430,7 @@ namespace myAccomodation
                     taFull.Lastchangeuser = tsab.Lastchangeuser;
                     taFull.MandantId = tsab.MandantId;
                     taFull.NeuBestand = Util.getDoubleVal((double)lvi.SubItems[8].Tag);
-                    taFull.Status = 0;
+                    taFull.Status = Constants.STATUS_GUELTIG;
                     taFull.TagesabschlussId = tsab.Id;
                     taFull.Umsatz = Util.getDoubleVal((double)lvi.SubItems[4].Tag) - taFull.AnfangBestand;
                     // A row that fails to save is written to the error journal as "Kritisch" and
@@ -451,7 +451,7 @@ namespace myAccomodation
                     taStatistik.Lastchangeuser = tsab.Lastchangeuser;
                     taStatistik.MandantId = tsab.MandantId;
                     taStatistik.Parameter = lvi.Text;
-                    taStatistik.Status = 0;
+                    taStatistik.Status = Constants.STATUS_GUELTIG;
                     taStatistik.TagesabschlussId = tsab.Id;
                     taStatistik.Wert = Util.getDoubleVal((double)lvi.SubItems[2].Tag);
                     if (!taStat.save(taStatistik))
@@ -513,7 +513,7 @@ namespace myAccomodation
                             kssb.Lastchange = tsab.Lastchange;
                             kssb.Lastchangeuser = tsab.Lastchangeuser;
                             kssb.MandantId = tsab.MandantId;
-                            kssb.Status = 0;
+                            kssb.Status = Constants.STATUS_GUELTIG;
                             kssb.Bemerkung = "Autobuchung aufgrund Tagesabschluss";
                             kssb.Betrag = dBetrag;
                             kssb.BuchposZusatzId = 0;

@@ -900,7 +900,7 @@ namespace myAccomodation
                                     kss.Lastchange = ks.Lastchange;
                                     kss.Lastchangeuser = ks.LastchangeUserId;
                                     kss.MandantId = ks.MandantId;
-                                    kss.Status = 0;
+                                    kss.Status = Constants.STATUS_GUELTIG;
                                     kss.Bemerkung = "Auflösung aufgrund Zahlung";
                                     kss.Betrag = rp.GBrutto;
                                     kss.BuchposZusatzId = rp.Referenzid;

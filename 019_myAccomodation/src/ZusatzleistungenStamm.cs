@@ -257,7 +257,7 @@ namespace myAccomodation
                     l_l.PreiseinheitId = l_einheit;
                     l_l.Lastchange = System.DateTime.Now;
                     l_l.LastchangeUser = this.m_f.m_userinfo.Id;
-                    l_l.Status = 0;
+                    l_l.Status = Constants.STATUS_GUELTIG;
                     // Stored as 1 or 0, matching the "J"/"N" shown in the list.
                     l_l.CheckVerbrauch = this.cbCheckVerbrauch.Checked == true ? 1 : 0;
                     this.m_zl.save(l_l, l_l.Id);

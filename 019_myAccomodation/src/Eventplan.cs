@@ -149,7 +149,7 @@ namespace myAccomodation
 
         public void aktualisiereTerminplan()
         {
-            aktualisiereTerminplan((string)null);
+            aktualisiereTerminplan(null);
         }
 
         public void aktualisiereTerminplan(string sGroupCaption)

@@ -575,7 +575,7 @@ namespace myAccomodation
 	        foreach (ListViewItem li in lvDaten.CheckedItems)
 	        {
 		        MailingprofilAktionenStruct mab = (MailingprofilAktionenStruct)li.Tag;
-				MailingprofilStruct mp = (MailingprofilStruct)mpb.get(mab.Mailingprofilid);
+				MailingprofilStruct mp = mpb.get(mab.Mailingprofilid);
 		        // Birthday rows have no Tag on the booking column, so their booking id is 0.
 		        int iBuchungid = (li.SubItems[3].Tag != null ? (int)li.SubItems[3].Tag : 0);
 		        int iGastid = (int)li.SubItems[4].Tag;
@@ -1107,7 +1107,7 @@ namespace myAccomodation
 						// give 82.50 here and 80.00 for GBetragoFV, with the culture's decimal
 						// separator.
 						dh.replaceText("$bpd.GBetrag$", string.Format("{0:0.00}", (double)(bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis) + bp.FVAbgabe));
-                        dh.replaceText("$bpd.GBetragoFV$", string.Format("{0:0.00}", (double)(bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis)));
+                        dh.replaceText("$bpd.GBetragoFV$", string.Format("{0:0.00}", bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis));
 						BuchungposPreisdetailsBean pdb = new BuchungposPreisdetailsBean(m_db);
 						List<VariablenStruct> lop = vb.getVariablen("bpd");
 						List<BuchungposPreisdetailsStruct> bpd = pdb.getBuchungposPreisdetailsFromBuchposid(bookPositions[b].Id, false);
@@ -1579,7 +1579,7 @@ namespace myAccomodation
 					// Noch die Sonderfelder ersetzen:
 					// Buchungsgesamtpreis
 					dBpGesamtpreis = m_bb.getBuchungGesamtpreis(buchid, false);
-					string sBpHtmlGesamtpreis = string.Format("{0:0.00}", (double)dBpGesamtpreis);
+					string sBpHtmlGesamtpreis = string.Format("{0:0.00}", dBpGesamtpreis);
 					dh.replaceText("$bp.GBetrag$", string.Format("{0}", sBpHtmlGesamtpreis));
 					// Restliche $TabRowInsert$ entfernen
 					dh.replaceText("$TabRowInsert$", "");

@@ -644,11 +644,11 @@ namespace myAccomodation
                 StatistikAufenthaltStruct statistik = (StatistikAufenthaltStruct)tableEntry.Value;
                 // Average stay is overnights per person, e.g. 12 overnights for 4 persons gives
                 // 3.0. A Personenanzahl of 0 gives 0.
-                statistik.DurchschnittlicherAufenthalt = statistik.Personenanzahl != 0 ? (double)((double)statistik.Uebernachtungen / (double)statistik.Personenanzahl) : 0;
+                statistik.DurchschnittlicherAufenthalt = statistik.Personenanzahl != 0 ? (double)statistik.Uebernachtungen / statistik.Personenanzahl : 0;
                 // Occupancy is overnights as a percentage of bed-days, e.g. 21 overnights against
                 // a Kapazitaet of 42 gives 50.0. A Kapazitaet of 0 gives 0 in the
                 // same way.
-                statistik.Auslastung = statistik.Kapazitaet != 0 ? (double)(((double)statistik.Uebernachtungen * 100.0) / (double)statistik.Kapazitaet) : 0;
+                statistik.Auslastung = statistik.Kapazitaet != 0 ? statistik.Uebernachtungen * 100.0 / statistik.Kapazitaet : 0;
                 // Rows are written after this IP's old rows are deleted, so refreshData afterwards
                 // shows only this run.
                 sab.save(statistik);

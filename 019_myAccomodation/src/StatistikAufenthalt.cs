@@ -952,7 +952,7 @@ namespace myAccomodation
 				foreach (DictionaryEntry dd in keys) {
 					StatistikAufenthaltStruct s = (StatistikAufenthaltStruct)dd.Value;
 					if (s.Personenanzahl > 0) {
-						s.DurchschnittlicherAufenthalt = (double)s.Uebernachtungen/(double)s.Personenanzahl;
+						s.DurchschnittlicherAufenthalt = (double)s.Uebernachtungen/s.Personenanzahl;
 					} else {
 						s.DurchschnittlicherAufenthalt = 0;
 					}
@@ -1099,7 +1099,7 @@ namespace myAccomodation
 						lvsi = new ListViewItem.ListViewSubItem();
 						lvsi.Text = d.Key;
 						lvi.SubItems.Add(lvsi);
-						SortedDictionary<string,double> hlp = (SortedDictionary<string,double>)d.Value;
+						SortedDictionary<string,double> hlp = d.Value;
 						lvsi = new ListViewItem.ListViewSubItem();
 						lvsi.Text = "";
 						lvi.SubItems.Add(lvsi);
@@ -1119,7 +1119,7 @@ namespace myAccomodation
 									if (sBez.Equals("Auslastung")) {
 										// Per-column Auslastung values are shown as they come,
 										// already in percent.
-										lvsi.Text = string.Format("{0:0.00}%", ((double)hlp[(string)col.Tag]));
+										lvsi.Text = string.Format("{0:0.00}%", hlp[(string)col.Tag]);
 									} else if (sBez.Equals("Durch.Aufenthalt")) {
 										// A per-column average stay needs both the nights and the
 										// persons for the same column, breakdown and period, taken
@@ -1135,7 +1135,7 @@ namespace myAccomodation
 											lvsi.Text = "-";
 										}
 									} else {
-										lvsi.Text = string.Format("{0}", (double)hlp[(string)col.Tag]);
+										lvsi.Text = string.Format("{0}", hlp[(string)col.Tag]);
 										if (sBez.Equals("Übernachtungen")) {
 											if (htUeb.ContainsKey(key)) {
 												double dVg = (double)htUeb[key];
@@ -1143,9 +1143,9 @@ namespace myAccomodation
 												htUeb.Remove(key);
 												htUeb.Add(key, dVg);
 											} else {
-												htUeb.Add(key, ((double)hlp[(string)col.Tag]));
+												htUeb.Add(key, hlp[(string)col.Tag]);
 											}
-											htUebSpalte.Add(sKey, (double)hlp[(string)col.Tag]);
+											htUebSpalte.Add(sKey, hlp[(string)col.Tag]);
 										} else if (sBez.Equals("Kapazität")) {
 											if (htKap.ContainsKey(key)) {
 												double dVg = (double)htKap[key];
@@ -1153,7 +1153,7 @@ namespace myAccomodation
 												htKap.Remove(key);
 												htKap.Add(key, dVg);
 											} else {
-												htKap.Add(key, ((double)hlp[(string)col.Tag]));
+												htKap.Add(key, hlp[(string)col.Tag]);
 											}
 										} else if (sBez.Equals("Anzahl Personen")) {
 											if (htPersAz.ContainsKey(key)) {
@@ -1162,9 +1162,9 @@ namespace myAccomodation
 												htPersAz.Remove(key);
 												htPersAz.Add(key, dVg);
 											} else {
-												htPersAz.Add(key, ((double)hlp[(string)col.Tag]));
+												htPersAz.Add(key, hlp[(string)col.Tag]);
 											}
-											htPersAzSpalte.Add(sKey, (double)hlp[(string)col.Tag]);
+											htPersAzSpalte.Add(sKey, hlp[(string)col.Tag]);
 										}
 									}
 									dSumme += ((double)hlp[(string)col.Tag]);
@@ -1425,7 +1425,7 @@ namespace myAccomodation
 				htWt.Add(5, "Fr");
 				htWt.Add(6, "Sa");
 				// Key 0 is Sunday, as in DayOfWeek.
-				htWt.Add((int)0, "So");
+				htWt.Add(0, "So");
 
 				Hashtable ht = ((ComboValue)tscbWerte4Statistik.SelectedItem).m_htData;
 				if (ht != null) {
@@ -1513,30 +1513,30 @@ namespace myAccomodation
 							    if (sTyp.Equals("KW")) {
 							    	dp = new DataPoint();
 							        dp.AxisLabel = String.Format("{0} {1}",sTyp, kvpValue.Key);
-							        dp.XValue = (double)kvpValue.Key;
+							        dp.XValue = kvpValue.Key;
 							        dp.SetValueY(kvpValue.Value);
 							        ser.Points.Add(dp);
 							    } else if (sTyp.Equals("Monat")) {
 							    	dp = new DataPoint();
 							        dp.AxisLabel = String.Format("{0}", htMonth[kvpValue.Key]);
-							        dp.XValue = (double)kvpValue.Key;
+							        dp.XValue = kvpValue.Key;
 							        dp.SetValueY(kvpValue.Value);
 							        ser.Points.Add(dp);
 							    } else if (sTyp.Equals("Wt")) {
 							    	dp = new DataPoint();
 							        dp.AxisLabel = String.Format("{0}", htWt[kvpValue.Key]);
-							        dp.XValue = (double)kvpValue.Key;
+							        dp.XValue = kvpValue.Key;
 							        dp.SetValueY(kvpValue.Value);
 							        ser.Points.Add(dp);
 							    } else if (sTyp.Equals("Tag")) {
 							    	dp = new DataPoint();
 							        string h = String.Format("{0}",kvpValue.Key);
 							        dp.AxisLabel = h.Substring(3,2) + "." + h.Substring(1,2);
-							        dp.XValue = (double)kvpValue.Key;
+							        dp.XValue = kvpValue.Key;
 							        dp.SetValueY(kvpValue.Value);
 							        ser.Points.Add(dp);
 							    } else {
-							        ser.Points.AddXY((double)kvpValue.Key, (double)kvpValue.Value);
+							        ser.Points.AddXY(kvpValue.Key, (double)kvpValue.Value);
 							    }
 							}
 							#endregion

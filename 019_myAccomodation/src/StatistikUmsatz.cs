@@ -1125,7 +1125,7 @@ namespace myAccomodation
                                 sitm = new ListViewItem.ListViewSubItem();
                                 if (keys.ContainsKey((string)col.Tag))
                                 {
-                                    sitm.Text = string.Format("{0:0.00}", (double)keys[(string)col.Tag]);
+                                    sitm.Text = string.Format("{0:0.00}", keys[(string)col.Tag]);
                                     dGesamt += (double)keys[(string)col.Tag];
                                 }
                                 else
@@ -1507,7 +1507,7 @@ namespace myAccomodation
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0} {1}", dKey, kvp.Key);
                                     dp.XValue = kvp.Key;
-                                    dp.SetValueY((double)kvp.Value);
+                                    dp.SetValueY(kvp.Value);
                                     sr.Points.Add(dp);
                                 }
                                 else if (dKey == "Monat")
@@ -1515,7 +1515,7 @@ namespace myAccomodation
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0}", revMonate[kvp.Key]);
                                     dp.XValue = kvp.Key;
-                                    dp.SetValueY((double)kvp.Value);
+                                    dp.SetValueY(kvp.Value);
                                     sr.Points.Add(dp);
                                 }
                                 else if (dKey == "Wt")
@@ -1523,7 +1523,7 @@ namespace myAccomodation
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0}", revTage[kvp.Key]);
                                     dp.XValue = kvp.Key;
-                                    dp.SetValueY((double)kvp.Value);
+                                    dp.SetValueY(kvp.Value);
                                     sr.Points.Add(dp);
                                 }
                                 else if (dKey == "Tag")
@@ -1533,12 +1533,12 @@ namespace myAccomodation
                                     // Turns 10301 back into "01.03".
                                     dp.AxisLabel = k.Substring(3, 2) + "." + k.Substring(1, 2);
                                     dp.XValue = kvp.Key;
-                                    dp.SetValueY((double)kvp.Value);
+                                    dp.SetValueY(kvp.Value);
                                     sr.Points.Add(dp);
                                 }
                                 else
                                 {
-                                    sr.Points.AddXY((double)kvp.Key, (double)kvp.Value);
+                                    sr.Points.AddXY(kvp.Key, (double)kvp.Value);
                                 }
                             }
                         }

@@ -458,7 +458,7 @@ namespace myAccomodation {
                         itm.SubItems[2].Text = string.Format("{0:0.00}", wert);
                         itm.SubItems[3].Text = string.Format("{0}", cnt4Anzahl);
                         
-                        htDiffHilfe.Add((string)hs.Key, itm);
+                        htDiffHilfe.Add(hs.Key, itm);
                         lvDaten.Items.Add(itm);
 
                     }
@@ -1369,19 +1369,19 @@ namespace myAccomodation {
                                 if (strDatenartIntervall == "KW") {
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0} {1}", strDatenartIntervall, de2.Key);
-                                    dp.XValue = (int)de2.Key;
+                                    dp.XValue = de2.Key;
                                     dp.SetValueY(de2.Value.umsatz);
                                     s.Points.Add(dp);
                                 } else if (strDatenartIntervall == "Monat") {
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0}", htMo[de2.Key]);
-                                    dp.XValue = (int)de2.Key;
+                                    dp.XValue = de2.Key;
                                     dp.SetValueY(de2.Value.umsatz);
                                     s.Points.Add(dp);
                                 } else if (strDatenartIntervall == "Wt") {
                                     dp = new DataPoint();
                                     dp.AxisLabel = string.Format("{0}", htWt[de2.Key]);
-                                    dp.XValue = (int)de2.Key;
+                                    dp.XValue = de2.Key;
                                     dp.SetValueY(de2.Value.umsatz);
                                     s.Points.Add(dp);
                                 } else if (strDatenartIntervall == "Tag") {
@@ -1389,7 +1389,7 @@ namespace myAccomodation {
                                     string t = string.Format("{0}", de2.Key);
                                     // Rebuilds "dd.mm" from 1MMDD. Example: 10305 becomes "05.03".
                                     dp.AxisLabel = t.Substring(3, 2) + "." + t.Substring(1, 2);
-                                    dp.XValue = (int)de2.Key;
+                                    dp.XValue = de2.Key;
                                     dp.SetValueY(de2.Value.umsatz);
                                     s.Points.Add(dp);
                                 } else {

@@ -445,7 +445,7 @@ namespace myAccomodation
             si = item.SubItems[8];
             dX = si.Bounds.Left + 2;
             checkManuell.SetBounds(dX + lvBuchungen.Left + 19, si.Bounds.Top + lvBuchungen.Top + 6, nWidth, si.Bounds.Height);
-            checkManuell.Checked = si.Text.Equals("J") ? true : false;
+            checkManuell.Checked = si.Text.Equals("J");
             checkManuell.Show();
 
             nWidth = btnSave.Width;
@@ -2369,7 +2369,7 @@ namespace myAccomodation
                 st.PreiseinheitId = zl.PreiseinheitId;
                 ZLeistungAngebotTagData t = (ZLeistungAngebotTagData)lvi.Tag;
                 st.ZusatzleistungId = (int)lvi.SubItems[2].Tag;
-                st.ManuellerPreis = lvi.SubItems[7].Text.Equals("N") ? false : true;
+                st.ManuellerPreis = !lvi.SubItems[7].Text.Equals("N");
 
                 try
                 {
@@ -2619,7 +2619,7 @@ namespace myAccomodation
             si = item.SubItems[7];
             dX = si.Bounds.Left + 2;
             checkZLManuell.SetBounds(dX + lvLeistungen.Left + 15, si.Bounds.Top + lvLeistungen.Top + 6, nWidth, si.Bounds.Height);
-            checkZLManuell.Checked = si.Text.Equals("J") ? true : false;
+            checkZLManuell.Checked = si.Text.Equals("J");
             checkZLManuell.Show();
 
             nWidth = btnZLSave.Width;

@@ -593,9 +593,9 @@ namespace myAccomodation
                         cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                         cbMarker.Checked = (buDaten.marker != 0);
                         bFilling = true;
-                        rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
-                        rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
-                        rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                        rbGesamt.Checked = buDaten.preiserfbasis == 0;
+                        rbPerson.Checked = buDaten.preiserfbasis == 1;
+                        rbPersonTag.Checked = buDaten.preiserfbasis == 2;
                         prevPreisErfValue = buDaten.preiserfbasis;
                         bFilling = false;
                         Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);
@@ -651,9 +651,9 @@ namespace myAccomodation
                     cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                     cbMarker.Checked = (buDaten.marker != 0);
                     bFilling = true;
-                    rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
-                    rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
-                    rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                    rbGesamt.Checked = buDaten.preiserfbasis == 0;
+                    rbPerson.Checked = buDaten.preiserfbasis == 1;
+                    rbPersonTag.Checked = buDaten.preiserfbasis == 2;
                     prevPreisErfValue = buDaten.preiserfbasis;
                     bFilling = false;
                     Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);
@@ -693,9 +693,9 @@ namespace myAccomodation
                     cbNichtUmbuchen.Checked = buDaten.bNichtUmbuchen;
                     cbMarker.Checked = (buDaten.marker != 0);
                     bFilling = true;
-                    rbGesamt.Checked = (buDaten.preiserfbasis == 0 ? true : false);
-                    rbPerson.Checked = (buDaten.preiserfbasis == 1 ? true : false);
-                    rbPersonTag.Checked = (buDaten.preiserfbasis == 2 ? true : false);
+                    rbGesamt.Checked = buDaten.preiserfbasis == 0;
+                    rbPerson.Checked = buDaten.preiserfbasis == 1;
+                    rbPersonTag.Checked = buDaten.preiserfbasis == 2;
                     prevPreisErfValue = buDaten.preiserfbasis;
                     bFilling = false;
                     Util.selectComboBoxValue(cbArrangement, buDaten.arrangementid);

@@ -42,7 +42,7 @@ namespace myAccomodation
             OmsKonfigStruct omsKonfig = new OmsKonfigBean(m_db).getKonfig(m_dMandantId);
             // This overwrites the value from the constructor. With no configuration, bTestZugang
             // becomes false and the method returns null.
-            bTestZugang = (omsKonfig != null && omsKonfig.Testzugang == 1 ? true : false);
+            bTestZugang = omsKonfig != null && omsKonfig.Testzugang == 1;
             if (omsKonfig != null)
             {
                 WebRequest req = WebRequest.Create(String.Format("{1}/ort/{0}", omsKonfig.OrtId, (bTestZugang ? Constants.OMS_TESTZUGANG_URL : Constants.OMS_ECHTZUGANG_URL)));
@@ -126,7 +126,7 @@ namespace myAccomodation
                 {
                     sYOffset = String.Format("{0}", omsKonfig.YOffset);
                 }
-                bTestZugang = (omsKonfig.Testzugang == 1 ? true : false);
+                bTestZugang = omsKonfig.Testzugang == 1;
                 msrq req = new msrq();
                 // The test system is addressed with a different protocol version than the live
                 // system.
@@ -610,7 +610,7 @@ namespace myAccomodation
             OmsKonfigStruct omsKonfig = new OmsKonfigBean(m_db).getKonfig(m_dMandantId);
             if (omsKonfig != null)
             {
-                bTestZugang = (omsKonfig.Testzugang == 1 ? true : false);
+                bTestZugang = omsKonfig.Testzugang == 1;
 
                 try
                 {

@@ -590,7 +590,7 @@ namespace myAccomodation
                 l_subitem.Bounds.Height
                 );
 
-            this.cbCheckVerbrauch.Checked = l_subitem.Text.Equals("J") ? true : false;
+            this.cbCheckVerbrauch.Checked = l_subitem.Text.Equals("J");
             this.cbCheckVerbrauch.Show();
 
             //Konten

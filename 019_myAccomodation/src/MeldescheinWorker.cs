@@ -75,8 +75,7 @@ namespace myAccomodation
 
                 XmlSerializer serializer = new XmlSerializer(typeof(ortdaten));
                 TextReader textReader = new StringReader(sResponse);
-                ortdaten res = (ortdaten) serializer.Deserialize(textReader);
-                return res;
+                return (ortdaten)serializer.Deserialize(textReader);
             }
             else
             {

@@ -25,7 +25,7 @@ namespace myAccomodation
 
         private System.Windows.Forms.DataVisualization.Charting.SeriesChartType ctCurrentChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
 
-        private int dCurrentChartTypeValue;
+        private int dCurrentChartValue;
 
         private bool bShowValues = false;
 
@@ -248,23 +248,23 @@ namespace myAccomodation
 
                 // Values 0 to 4 match fillChartValues. valueMember must equal the column alias,
                 // since the chart binds by field name.
-                if (dCurrentChartTypeValue == 0)
+                if (dCurrentChartValue == 0)
                 {
                     selectValue = "sa.ueb as Übernachtungen";
                     valueMember = "Übernachtungen";
-                } else if (dCurrentChartTypeValue == 1)
+                } else if (dCurrentChartValue == 1)
                 {
                     selectValue = "sa.anreisen as Anreisen";
                     valueMember = "Anreisen";
-                } else if (dCurrentChartTypeValue == 2)
+                } else if (dCurrentChartValue == 2)
                 {
                     selectValue = "sa.persanzahl as AnzahlPersonen";
                     valueMember = "AnzahlPersonen";
-                } else if (dCurrentChartTypeValue == 3)
+                } else if (dCurrentChartValue == 3)
                 {
                     selectValue = "sa.durchschnittAufenthalt as ØAufenthalt";
                     valueMember = "ØAufenthalt";
-                } else if (dCurrentChartTypeValue == 4)
+                } else if (dCurrentChartValue == 4)
                 {
                     selectValue = "sa.auslastung as Auslastung";
                     valueMember = "Auslastung";
@@ -687,7 +687,7 @@ namespace myAccomodation
         private void tscbChartValues_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The value is the 0 to 4 code from fillChartValues that refreshChart reads.
-            dCurrentChartTypeValue = ((ComboValue)tscbChartValues.SelectedItem).Value;
+            dCurrentChartValue = ((ComboValue)tscbChartValues.SelectedItem).Value;
             refreshChart();
         }
 

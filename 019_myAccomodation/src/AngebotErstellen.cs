@@ -2382,7 +2382,7 @@ namespace myAccomodation
 
                 // Only the first two ';'-separated parts are kept, so a ';' inside the first
                 // description moves text into the second.
-                string[] tmp = lvi.SubItems[3].Text.Split(new char[] { ';' });
+                string[] tmp = lvi.SubItems[3].Text.Split(';');
                 if (tmp.Length > 1)
                 {
                     st.Beschreibung1 = tmp[0];

@@ -477,7 +477,7 @@ namespace myAccomodation
 
 			// Without a comma, the text is matched with a trailing wildcard against both surname
 			// and company. "Nachname, Vorname" searches by surname and first name.
-			string [] sEingabe = tbGastsuche.Text.Split(new char[]{','});
+			string [] sEingabe = tbGastsuche.Text.Split(',');
 			if (sEingabe.Length <= 1) {
 				g.Nachname = tbGastsuche.Text + "*";
 				g.Firma = tbGastsuche.Text + "*";
@@ -1056,7 +1056,7 @@ namespace myAccomodation
 			foreach (string s in sColumnList) {
 				ColumnHeader col = new ColumnHeader();
 				if (s.Contains(":")) {
-					col.Text = s.Split(new char[]{':'})[1];
+					col.Text = s.Split(':')[1];
 				} else {
 					col.Text = s;
 				}
@@ -1086,7 +1086,7 @@ namespace myAccomodation
 			foreach (KeyValuePair<string, Hashtable> kvp in dictionary) {
 				// Dictionary keys hold the measure name after ":". Each measure becomes one list
 				// group and one choice in the chart selector.
-				string sBez = kvp.Key.Split(new char[]{':'})[1];
+				string sBez = kvp.Key.Split(':')[1];
 				tscbWerte4Statistik.Items.Add(new ComboValue(sBez, kvp.Value));
 				lvg = new ListViewGroup(sBez);
 				lvDaten.Groups.Add(lvg);

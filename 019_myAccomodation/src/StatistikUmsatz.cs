@@ -1585,7 +1585,7 @@ namespace myAccomodation
             GastdatenBean gb = new GastdatenBean(this.m_db);
 
             GastdatenStruct g = new GastdatenStruct();
-            string[] bezeichnung = this.tbGastsuche.Text.Split(new char[] { ',' });
+            string[] bezeichnung = this.tbGastsuche.Text.Split(',');
             if (bezeichnung.Length <= 1)
             {
                 g.Nachname = this.tbGastsuche.Text + "*";

@@ -322,7 +322,7 @@ namespace myAccomodation {
             GastdatenStruct gdNameSuche = new GastdatenStruct();
             // With a comma the text is read as "last name, first name". Example: "Mey, An"
             // searches last name "Mey*" and first name "An*".
-            String[] arrName = tbGastsuche.Text.Split(new char[] { ',' });
+            String[] arrName = tbGastsuche.Text.Split(',');
             // Without a comma the same prefix is tried against last name and company.
             if (arrName.Length <= 1) {
                 gdNameSuche.Nachname = tbGastsuche.Text + "*";

@@ -1180,7 +1180,7 @@ namespace myAccomodation
             // Non-numeric input does nothing.
             if (e.KeyValue == 13)
             {
-                string[] s = tstbReNr.Text.Split(new char[] { '-' });
+                string[] s = tstbReNr.Text.Split('-');
                 if (s != null && s.Length > 0)
                 {
                     try

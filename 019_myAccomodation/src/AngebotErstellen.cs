@@ -2382,15 +2382,15 @@ namespace myAccomodation
 
                 // Only the first two ';'-separated parts are kept, so a ';' inside the first
                 // description moves text into the second.
-                string[] tmp = lvi.SubItems[3].Text.Split(';');
-                if (tmp.Length > 1)
+                string[] beschreibungen = lvi.SubItems[3].Text.Split(';');
+                if (beschreibungen.Length > 1)
                 {
-                    st.Beschreibung1 = tmp[0];
-                    st.Beschreibung2 = tmp[1];
+                    st.Beschreibung1 = beschreibungen[0];
+                    st.Beschreibung2 = beschreibungen[1];
                 }
-                else if (tmp.Length > 0)
+                else if (beschreibungen.Length > 0)
                 {
-                    st.Beschreibung1 = tmp[0];
+                    st.Beschreibung1 = beschreibungen[0];
                 }
 
                 try

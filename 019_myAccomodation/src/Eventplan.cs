@@ -63,10 +63,10 @@ namespace myAccomodation
             }
             else
             {
-                EventStruct tmp = m_eb.getEvent(eventid);
-                if (tmp != null)
+                EventStruct gewaehltesEvent = m_eb.getEvent(eventid);
+                if (gewaehltesEvent != null)
                 {
-                    terminplan.FirstDate = tmp.EventStart.Subtract(new TimeSpan(8, 0, 0));
+                    terminplan.FirstDate = gewaehltesEvent.EventStart.Subtract(new TimeSpan(8, 0, 0));
                 }
                 else
                 {
@@ -317,7 +317,7 @@ namespace myAccomodation
                         int iEventID = ((belegungsplanDataSet.DataTable1Row)((System.Data.DataRowView) currentTLI.DataRow).Row).pid;
                         // Read before the dialog opens, because the refresh afterwards replaces
                         // all rows and items.
-                        String temp = currentTLI.ParentRow.ParentRow.GroupCaption;
+                        String sGroupCaption = currentTLI.ParentRow.ParentRow.GroupCaption;
                         EventBuchen ebh = new EventBuchen(m_f, m_db);
                         // Event rows have returned above, so pid holds a booking id here.
                         ebh.loadEventBuchung(iEventID);
@@ -326,7 +326,7 @@ namespace myAccomodation
                             // The plan is reloaded after the modal dialog closes, whatever its
                             // result.
                             ebh.ShowDialog(this);
-                            aktualisiereTerminplan(temp);
+                            aktualisiereTerminplan(sGroupCaption);
                         }
                         catch (NullReferenceException)
                         { }

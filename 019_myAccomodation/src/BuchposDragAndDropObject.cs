@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using myAccomodation;
-using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using DatabaseHandling;
 namespace myAccomodation

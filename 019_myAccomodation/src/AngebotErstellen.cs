@@ -445,7 +445,7 @@ namespace myAccomodation
             si = item.SubItems[8];
             dX = si.Bounds.Left + 2;
             checkManuell.SetBounds(dX + lvBuchungen.Left + 19, si.Bounds.Top + lvBuchungen.Top + 6, nWidth, si.Bounds.Height);
-            checkManuell.Checked = si.Text.Equals("J") ? true : false;
+            checkManuell.Checked = si.Text.Equals("J");
             checkManuell.Show();
 
             nWidth = btnSave.Width;
@@ -647,7 +647,7 @@ namespace myAccomodation
                         // Per-night price from the total. Example: 300,00 over 3 nights gives
                         // 100,00.
                         abPos.Tagespreis = dPreis / abPos.AnzNaechte;
-                        abPos.Status = 0;
+                        abPos.Status = Constants.STATUS_GUELTIG;
                         abPos.Gesamtpreis = dPreis;
                         // The fee applies only when the arrangement has a KontoId and a fee above
                         // zero. Example: fee 2,50, 2 persons, 3 nights give 15,00 in total and
@@ -690,7 +690,7 @@ namespace myAccomodation
                 abPos.ManuellerPreis = checkManuell.Checked;
                 abPos.Preisgruppe = ((ComboValue)cbPreisgruppe.SelectedItem).Value;
                 abPos.Tagespreis = dPreis / abPos.AnzNaechte;
-                abPos.Status = 0;
+                abPos.Status = Constants.STATUS_GUELTIG;
                 abPos.Gesamtpreis = dPreis;
                 if (abPos.Arrangementid > 0)
                 {
@@ -748,7 +748,7 @@ namespace myAccomodation
             if (tag1.Id > 0)
             {
               AngebotposStruct aPos = m_abpos.getAngebotpos(tag1.Id);
-              aPos.Status = 1;
+              aPos.Status = Constants.STATUS_GELOESCHT;
               m_abpos.save(aPos, aPos.Id);
             }
           lvBuchungen.Items.Remove(currentItem);
@@ -2363,13 +2363,13 @@ namespace myAccomodation
                 }
                 st.Lastchangeuser = m_f.m_userinfo.Id;
                 st.Lastchange = System.DateTime.Now;
-                st.Status = 0;
+                st.Status = Constants.STATUS_GUELTIG;
                 ZusatzleistungenStruct zl = m_zlBean.getZusatzleistung((int)lvi.SubItems[2].Tag);
                 st.KontoId = zl.KontoId;
                 st.PreiseinheitId = zl.PreiseinheitId;
                 ZLeistungAngebotTagData t = (ZLeistungAngebotTagData)lvi.Tag;
                 st.ZusatzleistungId = (int)lvi.SubItems[2].Tag;
-                st.ManuellerPreis = lvi.SubItems[7].Text.Equals("N") ? false : true;
+                st.ManuellerPreis = !lvi.SubItems[7].Text.Equals("N");
 
                 try
                 {
@@ -2382,15 +2382,15 @@ namespace myAccomodation
 
                 // Only the first two ';'-separated parts are kept, so a ';' inside the first
                 // description moves text into the second.
-                string[] tmp = lvi.SubItems[3].Text.Split(new char[] { ';' });
-                if (tmp.Length > 1)
+                string[] beschreibungen = lvi.SubItems[3].Text.Split(';');
+                if (beschreibungen.Length > 1)
                 {
-                    st.Beschreibung1 = tmp[0];
-                    st.Beschreibung2 = tmp[1];
+                    st.Beschreibung1 = beschreibungen[0];
+                    st.Beschreibung2 = beschreibungen[1];
                 }
-                else if (tmp.Length > 0)
+                else if (beschreibungen.Length > 0)
                 {
-                    st.Beschreibung1 = tmp[0];
+                    st.Beschreibung1 = beschreibungen[0];
                 }
 
                 try
@@ -2474,7 +2474,7 @@ namespace myAccomodation
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AngebotposZusatzleistungenStruct astruct = m_zl.getAngebotposZusatzleistung(zlTd.Id);
-                astruct.Status = 1;
+                astruct.Status = Constants.STATUS_GELOESCHT;
                 m_zl.save(astruct, astruct.Id);
                 this.lvLeistungen.Items.Remove(currentZLItem);
             }
@@ -2619,7 +2619,7 @@ namespace myAccomodation
             si = item.SubItems[7];
             dX = si.Bounds.Left + 2;
             checkZLManuell.SetBounds(dX + lvLeistungen.Left + 15, si.Bounds.Top + lvLeistungen.Top + 6, nWidth, si.Bounds.Height);
-            checkZLManuell.Checked = si.Text.Equals("J") ? true : false;
+            checkZLManuell.Checked = si.Text.Equals("J");
             checkZLManuell.Show();
 
             nWidth = btnZLSave.Width;
@@ -2840,7 +2840,7 @@ namespace myAccomodation
             schvf.RefId = m_dCurrentAngebotid;
             schvf.RefId2 = 0;
             schvf.GastId = m_dCurrentGastId;
-            schvf.Status = 0;
+            schvf.Status = Constants.STATUS_GUELTIG;
             byte[] bpos = null;
             this.txAngebot.Save(out bpos, TXTextControl.BinaryStreamType.WordprocessingML);
             schvf.DocData = bpos;

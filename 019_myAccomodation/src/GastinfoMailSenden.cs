@@ -340,20 +340,20 @@ namespace myAccomodation
 							{
 								if ((int)fdh.get("mailingprofilid") == m.Mailingprofilid)
 								{
-									// Rule kind 1 drops bookings whose earliest arrival lies
+									// A before-arrival rule drops bookings whose earliest arrival lies
 									// before today, since the single-day query takes every arrival
 									// up to the cut-off.
-									if (m.Art == 1)
+									if (m.Art == Constants.MAILING_VOR_ANREISE)
 									{
 										if (((DateTime)fdh.get("von")).CompareTo(DateTime.Today) < 0)
 										{
 											continue;
 										}
 									}
-									// Rule kind 2 drops stays whose last departure is later than
+									// An after-departure rule drops stays whose last departure is later than
 									// today at 00:00. A departure today at 10:00 is therefore
 									// dropped.
-									if (m.Art == 2)
+									if (m.Art == Constants.MAILING_NACH_ABREISE)
 									{
 										if (((DateTime)fdh.get("bis")).CompareTo(DateTime.Today) > 0)
 										{
@@ -575,7 +575,7 @@ namespace myAccomodation
 	        foreach (ListViewItem li in lvDaten.CheckedItems)
 	        {
 		        MailingprofilAktionenStruct mab = (MailingprofilAktionenStruct)li.Tag;
-				MailingprofilStruct mp = (MailingprofilStruct)mpb.get(mab.Mailingprofilid);
+				MailingprofilStruct mp = mpb.get(mab.Mailingprofilid);
 		        // Birthday rows have no Tag on the booking column, so their booking id is 0.
 		        int iBuchungid = (li.SubItems[3].Tag != null ? (int)li.SubItems[3].Tag : 0);
 		        int iGastid = (int)li.SubItems[4].Tag;
@@ -631,7 +631,7 @@ namespace myAccomodation
 						app.Id = 0;
 						app.Lastchange = DateTime.Now;
 						app.LastchangeUserId = m_f.m_userinfo.Id;
-						app.Status = 0;
+						app.Status = Constants.STATUS_GUELTIG;
 						if (!nb.save(app))
 						{
 							insertInFehlerprotokoll(string.Format("Fehler beim Speichern der App-Nachricht, Buchid: {0}, Betreff: {1}", iBuchungid, mab.Betreff));
@@ -654,7 +654,7 @@ namespace myAccomodation
 							historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, mab.Betreff, sVorlagen[(int)Constants.MAILING_FORMAT.TXT]).Replace("'","''");
 							historie.ReferenzId = iBuchungid;
 							historie.Manuell = 0;
-							historie.Status = 0;
+							historie.Status = Constants.STATUS_GUELTIG;
 							historie.Lastchange = DateTime.Now;
 							historie.LastchangeUserId = m_f.m_userinfo.Id;
 							if (!m_hb.save(historie))
@@ -690,7 +690,7 @@ namespace myAccomodation
 								historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, mab.Betreff, sVorlagen[(int)Constants.MAILING_FORMAT.HTML]).Replace("'","''");
 								historie.ReferenzId = iBuchungid;
 								historie.Manuell = 0;
-								historie.Status = 0;
+								historie.Status = Constants.STATUS_GUELTIG;
 								historie.Lastchange = DateTime.Now;
 								historie.LastchangeUserId = m_f.m_userinfo.Id;
 								if (!m_hb.save(historie))
@@ -745,7 +745,7 @@ namespace myAccomodation
 				sv.RefId = buchid;
 				sv.RefId2 = 0;
 				sv.GastId = gastid;
-				sv.Status = 0;
+				sv.Status = Constants.STATUS_GUELTIG;
 				SchriftverkehrEditor sve = new SchriftverkehrEditor(m_db, m_f, sv);
 				DocumentHandling dh = sve.getDocumentHandling();
 		        sve.Show();
@@ -1107,7 +1107,7 @@ namespace myAccomodation
 						// give 82.50 here and 80.00 for GBetragoFV, with the culture's decimal
 						// separator.
 						dh.replaceText("$bpd.GBetrag$", string.Format("{0:0.00}", (double)(bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis) + bp.FVAbgabe));
-                        dh.replaceText("$bpd.GBetragoFV$", string.Format("{0:0.00}", (double)(bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis)));
+                        dh.replaceText("$bpd.GBetragoFV$", string.Format("{0:0.00}", bp.Gesamtpreis > 0.0 ? bp.Gesamtpreis : bp.Tagespreis));
 						BuchungposPreisdetailsBean pdb = new BuchungposPreisdetailsBean(m_db);
 						List<VariablenStruct> lop = vb.getVariablen("bpd");
 						List<BuchungposPreisdetailsStruct> bpd = pdb.getBuchungposPreisdetailsFromBuchposid(bookPositions[b].Id, false);
@@ -1579,7 +1579,7 @@ namespace myAccomodation
 					// Noch die Sonderfelder ersetzen:
 					// Buchungsgesamtpreis
 					dBpGesamtpreis = m_bb.getBuchungGesamtpreis(buchid, false);
-					string sBpHtmlGesamtpreis = string.Format("{0:0.00}", (double)dBpGesamtpreis);
+					string sBpHtmlGesamtpreis = string.Format("{0:0.00}", dBpGesamtpreis);
 					dh.replaceText("$bp.GBetrag$", string.Format("{0}", sBpHtmlGesamtpreis));
 					// Restliche $TabRowInsert$ entfernen
 					dh.replaceText("$TabRowInsert$", "");
@@ -1811,7 +1811,7 @@ namespace myAccomodation
 					historie.EventNotiz = string.Format("{0};{1};{2}", mab.Id, "Sendevorschlag gelöscht", "").Replace("'","''");
 					historie.ReferenzId = iBuchungid;
 					historie.Manuell = 0;
-					historie.Status = 0;
+					historie.Status = Constants.STATUS_GUELTIG;
 					historie.Lastchange = DateTime.Now;
 					historie.LastchangeUserId = m_f.m_userinfo.Id;
 					if (!m_hb.save(historie))

@@ -779,7 +779,7 @@ namespace myAccomodation
                                     // Account id 8000 is reported as "Bar"; any other nonzero
                                     // account is reported as "Unbar". An account of 0 sends no
                                     // payment line.
-                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag, (ks.Zahlkonto == 8000) ? "Bar" : "Unbar", "EUR"));
+                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag, (ks.Zahlkonto == Constants.KONTO_BARZAHLUNG) ? "Bar" : "Unbar", "EUR"));
                                 }
                                 if (ks.Zahlkonto2 != 0)
                                 {
@@ -900,7 +900,7 @@ namespace myAccomodation
                                     kss.Lastchange = ks.Lastchange;
                                     kss.Lastchangeuser = ks.LastchangeUserId;
                                     kss.MandantId = ks.MandantId;
-                                    kss.Status = 0;
+                                    kss.Status = Constants.STATUS_GUELTIG;
                                     kss.Bemerkung = "Auflösung aufgrund Zahlung";
                                     kss.Betrag = rp.GBrutto;
                                     kss.BuchposZusatzId = rp.Referenzid;
@@ -1054,7 +1054,7 @@ namespace myAccomodation
                                 //Absicherung der Zahlung
                                 if (ks.Zahlkonto != 0)
                                 {
-                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag * -1, (ks.Zahlkonto == 8000) ? "Bar" : "Unbar", "EUR"));
+                                    tds.addZahlung(new TSEDataZahlungStruct(ks.Zahlbetrag * -1, (ks.Zahlkonto == Constants.KONTO_BARZAHLUNG) ? "Bar" : "Unbar", "EUR"));
                                 }
                                 if (ks.Zahlkonto2 != 0)
                                 {
@@ -1180,7 +1180,7 @@ namespace myAccomodation
             // Non-numeric input does nothing.
             if (e.KeyValue == 13)
             {
-                string[] s = tstbReNr.Text.Split(new char[] { '-' });
+                string[] s = tstbReNr.Text.Split('-');
                 if (s != null && s.Length > 0)
                 {
                     try

@@ -422,7 +422,8 @@ namespace myAccomodation
         /// <summary>
         /// Sets newdata's Betrag and Details for newdata.Von to Bis by reshaping the overlapping
         /// rows that share its key. Returns false without writing when the range leaves the allowed
-        /// bounds. newdata.Von can move forward inside the loop, so the caller's object changes.
+        /// bounds or the rows can't be read. newdata.Von can move forward inside the loop, so the
+        /// caller's object changes.
         /// </summary>
         public Boolean save(PreisStruct newdata)
         {
@@ -448,6 +449,10 @@ namespace myAccomodation
             // arrangement's rows. The copies made below keep that arrangementid, so it is that
             // arrangement's prices that get rewritten.
             prlist = preisbean.getPreise(newdata.Preisgruppeid,newdata.Leistungid,newdata.Anznaechte,newdata.Von,newdata.Bis.AddDays(1),newdata.Anzpers,newdata.Arrangementid);
+
+            // A read that failed is not taken for "no prices yet": nothing is written.
+            if (preisbean.getLastError().Length > 0)
+                return false;
 
             if (prlist.Count == 0) {
                 // da keine vorhanden gehen wir davon aus das erstmalig eingesehen wird

@@ -567,7 +567,8 @@ namespace myAccomodation
 
         /// <summary>
         /// The returned reader is already positioned on the first row, so callers read the current
-        /// row before calling Read again. Null means no rows, no connection or a failed query.
+        /// row before calling Read again. Null means no rows, no connection or a failed query; the
+        /// last two leave their message for getLastError.
         /// </summary>
         public DataTableReader dtrSelectSQL(string sSQL)
         {
@@ -585,7 +586,7 @@ namespace myAccomodation
                 }
                 catch(SqlException e)
                 {
-                    string sError = e.ToString();
+                    m_sLastError = e.Message;
                 }
                 finally
                 {

@@ -364,14 +364,17 @@ namespace myAccomodation
                 //
                 if (newdata.Von < cond.Von)
                 {
-                    // The new range starts before the row. Example for an unequal Bis: a row from
-                    // the 10th to the 20th with value 2 and new data from the 5th to the 15th with
-                    // value 5 give 5th–10th with 5 (insert), 11th–15th with 5 under the row's id,
-                    // and 16th–20th with 2 (insert).
+                    // The new range starts before the row. Example for a Bis inside the row: a row
+                    // from the 10th to the 20th with value 2 and new data from the 5th to the 15th
+                    // with value 5 give 5th–10th with 5 (insert), 11th–15th with 5 under the row's
+                    // id, and 16th–20th with 2 (insert). New data ending on the 10th gives 5th–10th
+                    // with 5 (insert) and 11th–20th with 2 under the row's id. New data reaching the
+                    // row's end gives the row's id from the new Von to its end with 5, and
+                    // newdata.Von moves past the row's end, as in case 2.
                     kond = new OtaTomasKonditionenStruct(cond);
                     kond.Von = Util.cloneDateTime(newdata.Von);
 
-                    if (newdata.Bis == cond.Bis)
+                    if (newdata.Bis >= cond.Bis)
                     {
                         kond.Bis = Util.cloneDateTime(cond.Bis);
                     }
@@ -383,15 +386,24 @@ namespace myAccomodation
                     kond.Wert = newdata.Wert;
                     kondSave.Add(kond);
 
+                    if (newdata.Bis >= cond.Bis)
+                    {
+                        newdata.Von = Util.cloneDate(cond.Bis).AddDays(1);
+                        continue;
+                    }
+
                     kond = new OtaTomasKonditionenStruct(cond);
                     kond.Von = kond.Von.AddDays(1);
                     kond.Bis = Util.cloneDateTime(newdata.Bis);
                     kond.Wert = newdata.Wert;
-                    kondSave.Add(kond);
+                    if (newdata.Bis > cond.Von)
+                    {
+                        kondSave.Add(kond);
+                    }
 
                     kond = new OtaTomasKonditionenStruct(cond);
                     kond.Von = newdata.Bis.AddDays(1);
-                    kond.Id = 0;
+                    kond.Id = newdata.Bis > cond.Von ? 0 : cond.Id;
                     kondSave.Add(kond);
 
                     continue;

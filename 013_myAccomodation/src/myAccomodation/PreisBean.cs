@@ -577,10 +577,13 @@ namespace myAccomodation
 
                         // The new range starts before this row. Example: row day 10 to 30 at 50,
                         // new day 5 to 15 at 80. This gives day 5 to 10 at 80 (new row), day 11 to
-                        // 15 at 80 (keeps the row id) and day 16 to 30 at 50 (new row).
+                        // 15 at 80 (keeps the row id) and day 16 to 30 at 50 (new row). New day 5
+                        // to 10 gives day 5 to 10 at 80 (new row) and day 11 to 30 at 50 (keeps the
+                        // row id). New day 5 to 30 or later gives day 5 to 30 at 80 (keeps the row
+                        // id), and newdata.Von moves past this row's bis as in the same-start case.
                         prstruct.Von = Util.cloneDateTime(newdata.Von);
 
-                        if (newdata.Bis.CompareTo(prsTmp.Bis) == 0)
+                        if (newdata.Bis.CompareTo(prsTmp.Bis) >= 0)
                         {
                             prstruct.Bis = Util.cloneDateTime(prsTmp.Bis);
                         }
@@ -593,6 +596,12 @@ namespace myAccomodation
                         prstruct.Betrag = newdata.Betrag;
                         prstruct.setDetails(newdata.Details);
                         newlist.Add(prstruct);   
+
+                        if (newdata.Bis.CompareTo(prsTmp.Bis) >= 0)
+                        {
+                            newdata.Von = Util.cloneDate(prsTmp.Bis).AddDays(1);
+                            continue;
+                        }
                              
                         // zusoberst aktuellen record halten und bis kuerzen
                         prstruct = new PreisStruct(prsTmp);
@@ -605,14 +614,15 @@ namespace myAccomodation
                         prstruct.Betrag = newdata.Betrag;
                         prstruct.setDetails(newdata.Details);
 
-                        newlist.Add(prstruct);
+                        if (newdata.Bis.CompareTo(prsTmp.Von) > 0)
+                            newlist.Add(prstruct);
 
                         // folgeperiode falls vorhanden 
                         prstruct = new PreisStruct(prsTmp);
 
                         prstruct.Von = newdata.Bis.AddDays(1);
 
-                        prstruct.Id = 0;
+                        prstruct.Id = newdata.Bis.CompareTo(prsTmp.Von) > 0 ? 0 : prsTmp.Id;
                         newlist.Add(prstruct);
                     }
                     else {

@@ -92,9 +92,9 @@ namespace myAccomodation
         {
             List<TSESettingsStruct> result = new List<TSESettingsStruct>();
             TSESettingsStruct data = null;
-            // Unlike getOnMandantId, there is no upper date limit, so a row with a future abdatum
-            // wins for its tenant.
-            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL("select * from " + TABLENAME + " order by abdatum desc"));
+            // As in getOnMandantId, only rows whose abdatum has come are read, so a row with a
+            // future abdatum does not yet replace its tenant's row in force.
+            FormDataHandler fdh = new FormDataHandler(m_db.dtrSelectSQL("select * from " + TABLENAME + " where abdatum <= getdate() order by abdatum desc"));
             //Only the last values are relevant
             System.Collections.Hashtable mandantlist = new System.Collections.Hashtable();
             if (fdh.check())

@@ -136,12 +136,13 @@ namespace myAccomodation
 					// back as a string.
 					arrField[13].setValue(tbSortierung.Text);
 
-                    arrKey = new keytype[1];
+                    arrKey = new keytype[2];
 					arrKey[0] = new keytype();
 
 					// A unit loaded from the list carries its id in the Tag, and the row is
 					// matched by id. If the Tag is null or not positive, the row is matched by
-					// unit number.
+					// unit number within the selected service, so a unit of another service is
+					// never taken over.
 					if (tbEinheitNummer.Tag != null && (int)tbEinheitNummer.Tag>0)
 					{
 						arrKey[0].setKeyField("id");
@@ -151,9 +152,11 @@ namespace myAccomodation
 					{
 						arrKey[0].setKeyField("nummer");
 						arrKey[0].setKeyValue(tbEinheitNummer.Text);
+						arrKey[1] = new keytype("leistungid", string.Format("{0}", ls.Id));
 					}
 
-					m_db.update("leistungseinheit", arrField, arrKey);
+					if (!m_db.update("leistungseinheit", arrField, arrKey))
+						MessageBox.Show(m_db.getLastError());
 
 					// The list is reloaded from the database so it shows the stored values.
 					fillEinheiten();

@@ -679,6 +679,11 @@ namespace myAccomodation
             // neither call runs.
             if (lb.save(hs, (int)tbLogieKuerzel.Tag))
             {
+                // A new row takes the id it was saved under, which the standard reset below
+                // excludes.
+                if ((int)tbLogieKuerzel.Tag <= 0)
+                    tbLogieKuerzel.Tag = lb.getLogieOnKuerzelAndMandant(hs.Kuerzel, hs.MandantId, true).Id;
+
                 if (m_f.m_bOTABelvoRio && hotelList.Count > 0)
                     optb.activateInsertLogie();
                 else

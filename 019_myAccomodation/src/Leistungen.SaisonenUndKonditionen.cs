@@ -818,16 +818,17 @@ namespace myAccomodation {
                 DateTime curstart = DateTime.MinValue;
                 DateTime curend = DateTime.MinValue;
 
-                foreach (DateTime d in Util.EachDay(from, to)) {
+                foreach (DateTime d in Util.EachDay(from, to.AddDays(1))) {
 
-                    if (d.DayOfWeek == DayOfWeek.Friday || d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday) {
+                    if ((d.DayOfWeek == DayOfWeek.Friday || d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday) && d <= to) {
                         if (curstart.Equals(DateTime.MinValue)) {
                             curstart = Util.cloneDate(d);
                         }
                         curend = Util.cloneDate(d);
                     } else {
-                        // A run is written only when a day outside the set follows it within the
-                        // range.
+                        // A run is written when a day outside the set follows it. The day after
+                        // the range counts as outside, so a run open at the range's end is
+                        // written too.
                         if (!curstart.Equals(DateTime.MinValue)) {
                             SaisonzeitraeumeStruct zeitraum = new SaisonzeitraeumeStruct();
                             zeitraum.Mandantid = ((ComboValue)m_f.tscbMandanten.SelectedItem).Value;
@@ -864,8 +865,8 @@ namespace myAccomodation {
 
         /// <summary>
         /// Same grouping as the Friday to Sunday button, for runs of Monday to Thursday. Each run
-        /// ends at the next Friday. Example: Monday to the following Sunday gives one period,
-        /// Monday to Thursday.
+        /// ends at the next Friday or at the range's end. Example: Monday to the following Sunday
+        /// gives one period, Monday to Thursday.
         /// </summary>
         private void btnMoDo_Click(object sender, EventArgs e) {
             try {
@@ -875,9 +876,9 @@ namespace myAccomodation {
                 DateTime curstart = DateTime.MinValue;
                 DateTime curend = DateTime.MinValue;
 
-                foreach (DateTime d in Util.EachDay(from, to)) {
+                foreach (DateTime d in Util.EachDay(from, to.AddDays(1))) {
 
-                    if (d.DayOfWeek == DayOfWeek.Monday || d.DayOfWeek == DayOfWeek.Tuesday || d.DayOfWeek == DayOfWeek.Wednesday || d.DayOfWeek == DayOfWeek.Thursday) {
+                    if ((d.DayOfWeek == DayOfWeek.Monday || d.DayOfWeek == DayOfWeek.Tuesday || d.DayOfWeek == DayOfWeek.Wednesday || d.DayOfWeek == DayOfWeek.Thursday) && d <= to) {
                         if (curstart.Equals(DateTime.MinValue)) {
                             curstart = Util.cloneDate(d);
                         }
@@ -915,7 +916,8 @@ namespace myAccomodation {
         }
 
         /// <summary>
-        /// Same grouping, for Saturday and Sunday runs. Each run is closed by the Monday after it.
+        /// Same grouping, for Saturday and Sunday runs. Each run is closed by the Monday after it
+        /// or by the range's end.
         /// </summary>
         private void tsbtnSaSo_Click(object sender, EventArgs e) {
             try {
@@ -925,9 +927,9 @@ namespace myAccomodation {
                 DateTime curstart = DateTime.MinValue;
                 DateTime curend = DateTime.MinValue;
 
-                foreach (DateTime d in Util.EachDay(from, to)) {
+                foreach (DateTime d in Util.EachDay(from, to.AddDays(1))) {
 
-                    if (d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday) {
+                    if ((d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday) && d <= to) {
                         if (curstart.Equals(DateTime.MinValue)) {
                             curstart = Util.cloneDate(d);
                         }
@@ -965,7 +967,8 @@ namespace myAccomodation {
         }
 
         /// <summary>
-        /// Same grouping, for Monday to Friday runs. Each run is closed by the Saturday after it.
+        /// Same grouping, for Monday to Friday runs. Each run is closed by the Saturday after it
+        /// or by the range's end.
         /// </summary>
         private void tsbtnMoFr_Click(object sender, EventArgs e) {
             try {
@@ -975,13 +978,13 @@ namespace myAccomodation {
                 DateTime curstart = DateTime.MinValue;
                 DateTime curend = DateTime.MinValue;
 
-                foreach (DateTime d in Util.EachDay(from, to)) {
+                foreach (DateTime d in Util.EachDay(from, to.AddDays(1))) {
 
-                    if (d.DayOfWeek == DayOfWeek.Monday ||
+                    if ((d.DayOfWeek == DayOfWeek.Monday ||
                         d.DayOfWeek == DayOfWeek.Tuesday ||
                         d.DayOfWeek == DayOfWeek.Wednesday ||
                         d.DayOfWeek == DayOfWeek.Thursday ||
-                        d.DayOfWeek == DayOfWeek.Friday) {
+                        d.DayOfWeek == DayOfWeek.Friday) && d <= to) {
                         if (curstart.Equals(DateTime.MinValue)) {
                             curstart = Util.cloneDate(d);
                         }

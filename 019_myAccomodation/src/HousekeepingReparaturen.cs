@@ -229,6 +229,8 @@ namespace myAccomodation
       x = lvsi.Bounds.Left + 2;
       cbRepairedUser.SetBounds(x + lvReparaturen.Left, lvsi.Bounds.Top + lvReparaturen.Top, iWidth, lvsi.Bounds.Height + 2);
       cbRepairedUser.Tag = lvhti.Item.Text;
+      // The box shows the clicked row's repairer, not the one chosen on the previous row.
+      Util.selectComboBoxValue(cbRepairedUser, m_hkrb.get((int)lvhti.Item.Tag).RepairUserId);
       cbRepairedUser.Show();
 
       iWidth = tbRepairedNotiz.Width;

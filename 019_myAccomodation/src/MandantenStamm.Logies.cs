@@ -741,11 +741,12 @@ namespace myAccomodation
             /**
              * wenn Standard angekreuzt wurde, alle anderen Logies-Stamm-Standards löschen
              */
-            if (cbAlsStd.Checked)
+            if (cbAlsStd.Checked && (int)tbLogieKuerzel.Tag > 0)
             {
                 // Keeps only one standard board type per mandant by clearing the flag on every
                 // other row of the mandant. The edited row is identified by the Tag of the kuerzel
-                // box, and this runs whenever the box is checked, independent of the save result.
+                // box; a new row has an id there only once it is saved, so a new row that was not
+                // saved (refused, or not written over an existing code) clears no flag.
                 m_db.execute(string.Format("update logies set standard=0 where mandantid = {1} and id <> {0}", (int)tbLogieKuerzel.Tag, m_dCurrentMandantId));
             }
             FillLogies();

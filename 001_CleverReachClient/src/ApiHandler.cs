@@ -450,21 +450,23 @@ namespace CleverReachClient
                         {
                             if (g.id == gb)
                             {
-                                // Fields are read before the receiver is deleted, then written
-                                // back under the new address. If adding fails after the delete,
-                                // the exception is swallowed and the old address stays removed
-                                // from that group.
+                                // Fields are read, written under the new address, and only
+                                // then is the old address deleted. If adding fails, the
+                                // exception is swallowed and the old address stays in that
+                                // group. An address that differs only in case is the same
+                                // receiver, so it is not deleted.
                                 ICollection<AttributesObj> attr = await crclient.GetAttributes(gb, sEMail);
-                                await crclient.DelReceiver(gb, sEMail.Replace("@", "%40"));
                                 Dictionary<string, string> daten = new Dictionary<string, string>();
 
                                 foreach (AttributesObj ao in attr)
                                 {
-                                    // Dictionary.Add throws on a repeated attribute name, which
-                                    // ends the whole move.
-                                    daten.Add(ao.name, ao.value);
+                                    // Values are read by name, so a repeated name carries the
+                                    // same value and is written once.
+                                    daten[ao.name] = ao.value;
                                 }
                                 await crclient.AddReceiver(g, sNewEMail, daten);
+                                if (!sNewEMail.Equals(sEMail, StringComparison.OrdinalIgnoreCase))
+                                    await crclient.DelReceiver(gb, sEMail.Replace("@", "%40"));
                             }
                         }
                     }

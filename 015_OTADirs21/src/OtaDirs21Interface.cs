@@ -231,13 +231,16 @@ namespace OTADirs21
             InventoryResponse response = new InventoryResponse();
             response = JsonConvert.DeserializeObject<InventoryResponse>(ret);
 
-            foreach(RangeElement element in response.Children)
+            if(response!=null)
             {
-                orc = new OtaDirs21ChildrenStruct();
-                orc.Id = element._id;
-                orc.AgeMin = element.AgeMin;
-                orc.AgeMax = element.AgeMax;
-                result.Add(orc);
+                foreach(RangeElement element in response.Children)
+                {
+                    orc = new OtaDirs21ChildrenStruct();
+                    orc.Id = element._id;
+                    orc.AgeMin = element.AgeMin;
+                    orc.AgeMax = element.AgeMax;
+                    result.Add(orc);
+                }
             }
 
             return result;
@@ -263,14 +266,17 @@ namespace OTADirs21
             InventoryResponse response = new InventoryResponse();
             response = JsonConvert.DeserializeObject<InventoryResponse>(ret);
 
-            foreach(AddonElement element in response.Addons)
+            if(response!=null)
             {
-                orc = new OtaDirs21ServicesStruct();
-                orc.Id = element._id;
-                orc.Type = element.PricingCategory.ToString();
-                orc.Title = element.Name;
-                orc.Price = element.TotalAmount;
-                result.Add(orc);
+                foreach(AddonElement element in response.Addons)
+                {
+                    orc = new OtaDirs21ServicesStruct();
+                    orc.Id = element._id;
+                    orc.Type = element.PricingCategory.ToString();
+                    orc.Title = element.Name;
+                    orc.Price = element.TotalAmount;
+                    result.Add(orc);
+                }
             }
             return result;
         }
@@ -548,7 +554,9 @@ namespace OTADirs21
 
             String ret = doRequest("update", request, ref sException);
             UpdateResponse response = new UpdateResponse();
-            response = JsonConvert.DeserializeObject<UpdateResponse>(ret);
+            // A failed request returns no JSON; its error text then stands as the status, so the
+            // transfer counts as not successful.
+            response = JsonConvert.DeserializeObject<UpdateResponse>(ret) ?? new UpdateResponse { Status = sException };
 
             if (logTransfers)
             {
@@ -770,7 +778,7 @@ namespace OTADirs21
                         string ret = doRequest("update", request, ref sException);
 
                         UpdateResponse response = new UpdateResponse();
-                        response = JsonConvert.DeserializeObject<UpdateResponse>(ret);
+                        response = JsonConvert.DeserializeObject<UpdateResponse>(ret) ?? new UpdateResponse { Status = sException };
                         // On "Success", when every price group was built, every record of the
                         // group is marked done, including ones already marked as past.
                         if (!groupFailed && response.Status.Equals("Success"))
@@ -1084,7 +1092,7 @@ namespace OTADirs21
                         string ret = doRequest("update", request, ref sException);
 
                         UpdateResponse response = new UpdateResponse();
-                        response = JsonConvert.DeserializeObject<UpdateResponse>(ret);
+                        response = JsonConvert.DeserializeObject<UpdateResponse>(ret) ?? new UpdateResponse { Status = sException };
                         if (response.Status.Equals("Success"))
                         {
                             foreach (DictionaryEntry de in changedIDs)

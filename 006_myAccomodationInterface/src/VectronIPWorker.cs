@@ -344,6 +344,7 @@ namespace myAccomodationInterface
                                                 confirmInf.AccountID = requestReply.AccountID;
                                                 confirmInf.ErrorCode = ERROR_CODE_ERFOLGREICH;
                                                 confirmInf.ErrorText = "";
+                                                m_sAccountID = requestReply.AccountID;
                                                 m_f.insertInList("AccountID: " + confirmInf.AccountID + " wurde ausgewählt", "Accountbestätigung", 0);
                                             }
                                             else

@@ -665,13 +665,16 @@ namespace myAccomodation
                             for (int iPers = dAnzPersVon; iPers <= dAnzPersBis; iPers++)
                             {
                                 //Wenn noch kein Eintrag vorhanden ist: Feld in DB erstellen
-                                if (m_preis.getPreise(
+                                // A read that failed is not taken for "no row yet"; a bean of its own
+                                // holds no error of earlier reads.
+                                PreisBean preisLesen = new PreisBean(m_db);
+                                if (preisLesen.getPreise(
                                     dPreisgruppeid, zahl,
                                     iNaechte,
                                     Util.cloneDate(zs.von),
                                     Util.cloneDate(zs.bis),
                                     iPers,
-                                    dArrangementid).Count == 0)
+                                    dArrangementid).Count == 0 && preisLesen.getLastError().Length == 0)
                                 {
                                     PreisStruct ps = new PreisStruct();
 

@@ -366,6 +366,50 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void Neue_Einheit_mit_der_Nummer_einer_anderen_Leistung_uebernimmt_deren_Einheit_nicht()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            int mandant = f.getCurrentMandant();
+            int einheit = Zimmer(mandant, "NA", 1, out int andere).Single();
+            Zimmer(mandant, "NB", 0, out int leistung);
+            Hauptfenster.Aufrufen(f, "btnKategorienVerwalten_Click", null, null);
+            Leistungen l = (Leistungen)Feld(f, "dlgLeistungen");
+            Util.selectComboBoxValue(((ToolStripComboBox)Feld(l, "tscbLeistungAuswahl")).ComboBox, leistung);
+
+            Leiste(l, "bbBereiche", "Einheiten");
+            Rufe(l, "tsbtnNeuEinheit_Click", null, EventArgs.Empty);
+            Text(l, "tbEinheitNummer", "NA1");
+            Text(l, "tbEinheitBezeichnung", "Neu");
+            // the number is taken: the refused save is reported
+            Assert.Single(Dialoge.Ausfuehren(() => Rufe(l, "btnSpeichern_Click", null, EventArgs.Empty)));
+
+            LeistungseinheitStruct alt = new LeistungseinheitBean(db).getEinheit(einheit);
+            Assert.Equal(andere, alt.LeistungId);
+            Assert.Equal("NA1", alt.Bezeichnung);
+        }
+
+        [Fact]
+        public void Fr_So_legt_auch_das_Wochenende_am_Ende_des_Bereichs_an()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            Hauptfenster.Aufrufen(f, "btnKategorienVerwalten_Click", null, null);
+            Leistungen l = (Leistungen)Feld(f, "dlgLeistungen");
+            Leiste(l, "bbBereiche", "Zeitraeume");
+            Rufe(l, "tsbtnNeuSaison_Click", null, EventArgs.Empty);
+            Doppelklick(l, "lvSaisonen", "lvSaisonen_MouseDoubleClick", 0);
+            Text(l, "tbSaisonBezeichnung", "Wochenenden");
+            Rufe(l, "btnSaveSaison_Click", null, EventArgs.Empty);
+            ((ListView)Feld(l, "lvSaisonen")).Items.Cast<ListViewItem>().Single(i => i.Text == "Wochenenden").Selected = true;
+
+            // Thursday to Sunday of the next week: the range ends on the second weekend
+            ((ToolStripTextBox)Feld(l, "tstbVon")).Text = "05.03.2026";
+            ((ToolStripTextBox)Feld(l, "tstbBis")).Text = "15.03.2026";
+            Rufe(l, "btnFrSo_Click", null, EventArgs.Empty);
+
+            Assert.Contains(((ListView)Feld(l, "lvZeitraeume")).Items.Cast<ListViewItem>(), i => i.Text == "13.03.2026" && i.SubItems[1].Text == "15.03.2026");
+        }
+
+        [Fact]
         public void Zusatzleistung_anlegen_und_aendern()
         {
             MainForm f = Hauptfenster.Erzeugen();

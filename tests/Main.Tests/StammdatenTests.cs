@@ -107,22 +107,32 @@ namespace Main.Tests
         public void Neues_Arrangement_als_Standard_gespeichert_bleibt_Standard()
         {
             MainForm f = Hauptfenster.Erzeugen();
-            // a client of its own, so the standard arrangement of the other tests' client stays
-            MandantenStruct haus = new MandantenStruct { Name = "Arrangementhaus" };
-            new MandantenBean(db, f.m_userinfo).save(haus);
-            MandantenStamm ms = Mandanten(f);
-            Leiste(ms, "bbMandanten", haus.Id.ToString());
-            Leiste(ms, "bbBereiche", "Arrangement");
-            Rufe(ms, "tsbtnNeu_Click", null, EventArgs.Empty);
-            Doppelklick(ms, "lvArrangements", "lvArrangements_MouseDoubleClick", 0);
-            Text(ms, "tbKurzform", "HP");
-            Text(ms, "tbLangform", "Halbpension");
+            MandantenStamm ms = EigenerMandant(f, "Arrangementhaus", "Arrangement", out int mandant);
+            NeueZeile(ms, "tsbtnNeu_Click", "lvArrangements", "tbKurzform", "HP", "tbLangform", "Halbpension");
             ((ComboBox)Feld(ms, "cbArrangementKontoauswahl")).SelectedIndex = 0;
             ((CheckBox)Feld(ms, "cbArrangementStandard")).Checked = true;
             Rufe(ms, "btnSaveSource_Click", null, EventArgs.Empty);
 
-            Assert.Equal("HP", new ArrangementBean(db).getStd(haus.Id).Kurzform);
+            Assert.Equal("HP", new ArrangementBean(db).getStd(mandant).Kurzform);
             Assert.Contains(((ListView)Feld(ms, "lvArrangements")).Items.Cast<ListViewItem>(), i => i.Text == "HP" && i.SubItems[12].Text == "J");
+        }
+
+        [Fact]
+        public void Neue_Verpflegung_als_Standard_gespeichert_bleibt_Standard()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            MandantenStamm ms = EigenerMandant(f, "Verpflegungshaus", "Logies", out int mandant);
+            NeueZeile(ms, "tsbtnLogieNeu_Click", "lvLogies", "tbLogieKuerzel", "HP", "tbLogieBezeichnung", "Halbpension");
+            ((CheckBox)Feld(ms, "cbAlsStd")).Checked = true;
+            Rufe(ms, "btnLogieSave_Click", null, EventArgs.Empty);
+
+            Assert.Equal("HP", new LogieBean(db).getStdLogie(mandant).Kuerzel);
+
+            // another new one under the same code, not written over it when asked, changes no standard
+            NeueZeile(ms, "tsbtnLogieNeu_Click", "lvLogies", "tbLogieKuerzel", "HP", "tbLogieBezeichnung", "Vollpension");
+            ((CheckBox)Feld(ms, "cbAlsStd")).Checked = true;
+            Dialoge.Ausfuehren(() => Rufe(ms, "btnLogieSave_Click", null, EventArgs.Empty), antwort: t => DialogResult.No);
+            Assert.Equal("Halbpension", new LogieBean(db).getStdLogie(mandant).Bezeichnung);
         }
 
         [Fact]
@@ -468,6 +478,30 @@ namespace Main.Tests
         {
             Hauptfenster.Aufrufen(f, "btnMandantenVerwalten_Click", null, null);
             return (MandantenStamm)Feld(f, "dlgMandanten");
+        }
+
+        /// <summary>
+        /// The client window on a new client of its own (so the standards of the other tests' client
+        /// stay), showing the area bereich.
+        /// </summary>
+        private MandantenStamm EigenerMandant(MainForm f, string name, string bereich, out int mandant)
+        {
+            MandantenStruct haus = new MandantenStruct { Name = name };
+            new MandantenBean(db, f.m_userinfo).save(haus);
+            mandant = haus.Id;
+            MandantenStamm ms = Mandanten(f);
+            Leiste(ms, "bbMandanten", mandant.ToString());
+            Leiste(ms, "bbBereiche", bereich);
+            return ms;
+        }
+
+        /// <summary>Adds a row with the button neu, opens it in the editors of the list and sets the fields (name, value, ...).</summary>
+        private static void NeueZeile(Form form, string neu, string liste, params string[] felder)
+        {
+            Rufe(form, neu, null, EventArgs.Empty);
+            Doppelklick(form, liste, liste + "_MouseDoubleClick", 0);
+            for (int i = 0; i < felder.Length; i += 2)
+                Text(form, felder[i], felder[i + 1]);
         }
 
         /// <summary>The main window's client list shows each saved client once, under its saved name.</summary>

@@ -112,6 +112,30 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void Reparatur_speichert_nicht_den_Reparateur_der_vorigen_Zeile()
+        {
+            HousekeepingReparaturenBean hrb = new HousekeepingReparaturenBean(db);
+            hrb.save(new HousekeepingReparaturenStruct { Ort = "Flur 3", CreatedAt = DateTime.Now, CreatorNotiz = "Lampe defekt", LastChange = DateTime.Now });
+            hrb.save(new HousekeepingReparaturenStruct { Ort = "Flur 4", CreatedAt = DateTime.Now, CreatorNotiz = "Tür klemmt", LastChange = DateTime.Now });
+            MainForm f = Hauptfenster.Erzeugen();
+            Hauptfenster.Aufrufen(f, "btnHausmeister_Click", null, null);
+            Form w = (Form)Feld(f, "dlgHousekeepingReparaturen");
+            ListView lv = (ListView)Feld(w, "lvReparaturen");
+            MethodInfo doppelklick = typeof(HousekeepingReparaturen).GetMethod("lvReparaturen_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            System.Drawing.Rectangle r = lv.Items.Cast<ListViewItem>().Single(z => z.Text == "Flur 3").SubItems[3].Bounds;
+            doppelklick.Invoke(w, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, r.X + 3, r.Y + 3, 0) });
+            Util.selectComboBoxValue((ComboBox)Feld(w, "cbRepairedUser"), f.m_userinfo.Id);
+
+            // another row is opened and saved without choosing a repairer
+            ListViewItem zeile = lv.Items.Cast<ListViewItem>().Single(z => z.Text == "Flur 4");
+            r = zeile.SubItems[3].Bounds;
+            doppelklick.Invoke(w, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, r.X + 3, r.Y + 3, 0) });
+            Dialoge.Klick(w, "btnSave");
+
+            Assert.Equal(0, hrb.get((int)zeile.Tag).RepairUserId);
+        }
+
+        [Fact]
         public void GastApp_Nutzer_werden_gelistet()
         {
             MainForm f = Hauptfenster.Erzeugen();

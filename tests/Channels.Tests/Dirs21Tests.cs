@@ -66,6 +66,26 @@ namespace Channels.Tests
         }
 
         [Fact]
+        public void Verfuegbarkeit_bleibt_offen_wenn_der_Kanal_nicht_erreichbar_ist()
+        {
+            database db = u.Db();
+            u.BelegungEinstellen(db, MANDANT + 200, "Dirs21", "106", KanalUmgebung.NaechsterMonat().AddMonths(2), 1);
+            string url = OtaDirs21Interface.DIRS21_URL;
+            // nothing listens on port 1 of this machine
+            OtaDirs21Interface.DIRS21_URL = "http://127.0.0.1:1/api/default/";
+            try
+            {
+                Schnittstelle().transferBelegungen(db, MANDANT + 200, KanalUmgebung.Worker(), 1);
+                Assert.Single(new OtaBelegungBean(db).getBelegungen2TransferOnMandant(MANDANT + 200, "Dirs21"));
+            }
+            finally
+            {
+                OtaDirs21Interface.DIRS21_URL = url;
+            }
+            Assert.Equal(0, u.LetztesProtokoll(db, "Dirs21", PROPERTY.ToString()));
+        }
+
+        [Fact]
         public void Preise_werden_gesendet_und_erledigt()
         {
             database db = u.Db();

@@ -314,6 +314,19 @@ namespace CleverReach.Tests
         }
 
         [Fact]
+        public async Task EMailAendern_BeiDoppeltemAttributnamen_BleibtGastErhalten()
+        {
+            await GruppenAnlegen("Newsletter");
+            await GastEintragen("Newsletter", Gast);
+            G("Newsletter").Attribute.Add(new Attribut { Id = 999, Name = "ort", Typ = "text" });
+
+            await ApiHandler.EMailAendern(Kunde, Benutzer, Pwd, Gast, "hans.muster@example.de");
+
+            Assert.Null(E("Newsletter", Gast));
+            Assert.Equal("Musterstadt", E("Newsletter", "hans.muster@example.de").Werte["ort"]);
+        }
+
+        [Fact]
         public async Task AdresseLoeschen_EntferntGastAusEinerGruppe()
         {
             await GruppenAnlegen("Newsletter", "Presse");

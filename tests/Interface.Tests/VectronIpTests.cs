@@ -99,6 +99,19 @@ namespace Interface.Tests
         }
 
         [Fact]
+        public void DetailsOhneAccountIdBuchenAufDenGewaehltenGast()
+        {
+            var (belegung, buchung, _) = Umgebung.Aufenthalt("Wahl, Willi");
+            using (Kasse kasse = Starten(out MainForm mf, Programmordner()))
+            {
+                Senden(kasse, kasse.RequestReply(belegung.ToString()));
+                Assert.Equal("0", (string)Senden(kasse, kasse.Vorgang("Details", "", DateTime.Now, "0.00", "12.50:19"))["ErrorCode"]);
+                Assert.Equal(new[] { (Umgebung.ArtikelV, 12.5) }, Umgebung.Umsaetze(buchung).Select(u => (u.artikel, u.betrag)));
+                mf.Close();
+            }
+        }
+
+        [Fact]
         public void FehlerAntwortenDerKasse()
         {
             int port = Programmordner();

@@ -355,6 +355,26 @@ namespace Main.Tests
             });
             Assert.Equal(160, new PreisBean(db).getPreis(zweiNaechte).Betrag);
 
+            // Können die Preise nicht gelesen werden (Datumsformat), legt Speichern keine Nullpreise an
+            string zaehlen = "select count(*) from preise where leistungid = " + leistung;
+            int vorher = (int)db.aSelectSQL(zaehlen)[0].getValue();
+            Dialoge.Ausfuehren(() => new PreisDetails(f, db, leistung, 0, 2).ShowDialog(), formular: d =>
+            {
+                if (!(d is PreisDetails))
+                    return;
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbArrangement"), new ArrangementBean(db).getStd(mandant).Id);
+                Util.selectComboBoxValue((ComboBox)Feld(d, "cbPreisgruppe"), PreisgruppenBean.getStd(db, mandant));
+                Text(d, "tbAnzPersVon", "3");
+                Text(d, "tbAnzPersBis", "3");
+                ((DateTimePicker)Feld(d, "dtpVon")).Value = new DateTime(2030, 1, 20);
+                ((DateTimePicker)Feld(d, "dtpBis")).Value = new DateTime(2030, 1, 25);
+                System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                try { Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+            });
+            Assert.Equal(vorher, (int)db.aSelectSQL(zaehlen)[0].getValue());
+
             // für 3 Nächte: 1 Person aus dem Preis für 2 Nächte (160 / 2 * 3), 2 Personen aus dem für eine Nacht (160 * 3)
             Util.selectComboBoxValue((ComboBox)Feld(l, "cbPreisgruppe"), PreisgruppenBean.getStd(db, mandant));
             Util.selectComboBoxValue((ComboBox)Feld(l, "cbAufenthaltsdauer"), 3);

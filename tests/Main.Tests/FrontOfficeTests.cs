@@ -370,8 +370,14 @@ namespace Main.Tests
                 ((DateTimePicker)Feld(d, "dtpBis")).Value = new DateTime(2030, 1, 25);
                 System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                try { Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty); }
-                finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+                try
+                {
+                    Rufe(d, "tsbtnSpeichern_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
+                }
             });
             Assert.Equal(vorher, (int)db.aSelectSQL(zaehlen)[0].getValue());
 

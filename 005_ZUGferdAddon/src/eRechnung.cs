@@ -321,10 +321,9 @@ namespace ZUGferdAddon
                 desc.PaymentMeans = means;
 
                 // Datei als eRechnung XML speichern
-                string xmlfile = sPdfFile.Replace(".pdf", ".xml");
-                // The XML path replaces every ".pdf" in sPdfFile with ".xml", case-sensitively, so
-                // "R1.pdf" gives "R1.xml". A name without a lower-case ".pdf" maps to itself, so
-                // sPdfFile must carry that extension.
+                string xmlfile = System.IO.Path.ChangeExtension(sPdfFile, ".xml");
+                // The XML path is sPdfFile with its extension, in any case, changed to ".xml", so
+                // "R1.pdf" and "R1.PDF" both give "R1.xml".
                 FileStream stream = new FileStream(xmlfile, FileMode.Create, FileAccess.Write);
                 desc.Save(stream, ZUGFeRDVersion.Version23, s2industries.ZUGFeRD.Profile.XRechnung, ZUGFeRDFormats.CII);
                 stream.Flush();

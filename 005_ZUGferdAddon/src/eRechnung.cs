@@ -811,8 +811,8 @@ namespace ZUGferdAddon
                         else
                         {
                             // Comment lines here also get artikel as their name and Unknown tax
-                            // type and category, and are then added to TradeLineItems. The other
-                            // two methods do not do this.
+                            // type and category. The other two methods do not do this.
+                            // AddTradeLineCommentItem has already added the line to TradeLineItems.
                             TradeLineItem item = null;
                             if (p.beschreibung != null && p.beschreibung.Length > 0)
                             {
@@ -825,7 +825,6 @@ namespace ZUGferdAddon
                             item.Name = p.artikel;
                             item.TaxType = TaxTypes.Unknown;
                             item.TaxCategoryCode = TaxCategoryCodes.Unknown;
-                            desc.TradeLineItems.Add(item);
                         }
                     }
                 }

@@ -185,6 +185,9 @@ namespace myAccomodationInterface
                         else
                         {
                             sLastCmd = sCmd = sCmd.Substring(0, dIndex);
+                            // Each till's connection is read on its own pool thread, but all of them share m_db's
+                            // one connection and the zls fields: one telegram at a time.
+                            lock (m_db)
                             if (sCmd.Length > 0)
                             {
                                 // eigentliche Verarbeitung des Telegramms

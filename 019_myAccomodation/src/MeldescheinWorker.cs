@@ -272,7 +272,7 @@ namespace myAccomodation
                         req.gaeste[gastSize].nachname = ods.B1Nachname;
                         req.gaeste[gastSize].vorname = ods.B1Vorname;
                         req.gaeste[gastSize].geburtsdatum = ods.B1GebDatum.ToShortDateString();
-                        req.gaeste[gastSize].nationalitaet = (ods.B1Staatsangehid > 0 ? lBean.getLand(ods.B1Staatsangehid).Deutsch : "");
+                        req.gaeste[gastSize].nationalitaet = (ods.B1Staatsangehid > 0 ? lBean.getLand(ods.B1Staatsangehid).Code2 : "");
                         req.gaeste[gastSize].passnummer = ods.B1Passnummer;
                         req.gaeste[gastSize].anrede = (ods.B1AnredeId > 0 ? aBean.getAnrede(ods.B1AnredeId).Anrede : ods.B1Anrede);
                         req.gaeste[gastSize].klasse = ods.B1Klassifizierung;

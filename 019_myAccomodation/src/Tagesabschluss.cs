@@ -53,10 +53,13 @@ namespace myAccomodation
         }
 
         /// <summary>
-        /// Loads the last closing time first because fillStatistik counts from it.
+        /// Loads the last closing time first because fillStatistik counts from it. The reload
+        /// discards the entered count, so the editors close and closing waits for another count.
         /// </summary>
         public void doFill()
         {
+            hideFields();
+            btnAbschlussStarten.Enabled = false;
             m_dtLetzterAbschluss = m_tab.getLetztenAbschluss(m_f.getCurrentMandant());
             if (m_dtLetzterAbschluss.CompareTo(Util.getMinDate()) == 0)
             {

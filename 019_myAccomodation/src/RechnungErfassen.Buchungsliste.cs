@@ -440,7 +440,11 @@ namespace myAccomodation
         {
             ListViewItem lvi = lvGastdaten.GetItemAt(e.X, e.Y);
             // Guest list items carry the guest id as an int in Tag. A double-click beside any item
-            // gives a null lvi.
+            // gives a null lvi and does nothing.
+            if (lvi == null)
+            {
+                return;
+            }
             setGastname(lvi.Text, (int)lvi.Tag);
             fillRechkopfDaten((int)lvi.Tag);
             fillBuchungsliste();

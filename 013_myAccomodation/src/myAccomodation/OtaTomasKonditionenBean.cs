@@ -297,6 +297,10 @@ namespace myAccomodation
 
             kondOld = bean.getKonditionen(newdata.HotelId, newdata.InvCode, newdata.Rate, newdata.LeistungId, newdata.Bereich,   newdata.Von, newdata.Bis);
 
+            // A read that failed is not taken for "no overlap": nothing is written.
+            if (bean.getLastError().Length > 0)
+                return false;
+
             List<OtaTomasKonditionenStruct> kondSave = new List<OtaTomasKonditionenStruct>();
 
             OtaTomasKonditionenStruct kond = null;

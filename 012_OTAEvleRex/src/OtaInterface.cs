@@ -12,6 +12,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -199,7 +200,7 @@ namespace OTAEvleRex
                         rq.RatePlans.RatePlan[i].Rates[0].BaseByGuestAmts[0].DecimalPlaces = "0";
                         rq.RatePlans.RatePlan[i].Rates[0].BaseByGuestAmts[0].CurrencyCode = "EUR";
 
-                        rq.RatePlans.RatePlan[i].Rates[0].BaseByGuestAmts[0].AmountAfterTax = decimal.Parse(string.Format("{0}", pr.Preis).Replace('.', ','));
+                        rq.RatePlans.RatePlan[i].Rates[0].BaseByGuestAmts[0].AmountAfterTax = decimal.Parse(string.Format(CultureInfo.InvariantCulture, "{0}", pr.Preis), CultureInfo.InvariantCulture);
                         rq.RatePlans.RatePlan[i].Rates[0].BaseByGuestAmts[0].AmountAfterTaxSpecified = true;
 
                         rq.RatePlans.RatePlan[i].SellableProducts = new OTA_HotelRatePlanNotifRQ.SellableProductsTypeSellableProduct[1];

@@ -822,12 +822,13 @@ namespace myAccomodation
 				{
 					MessageBox.Show("Protokollsatz konnte nicht angelegt werden, Abbruch!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
-				// An exception ends the run. Lines already written stay in the file, and the run
-				// record keeps its last saved values.
+				// An exception ends the run with an error message. Lines already written stay in the
+				// file, and the run record keeps its last saved values.
 				return ;
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show("Export abgebrochen: " + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				return ;
 			}
 			finally
@@ -942,8 +943,9 @@ namespace myAccomodation
 				}
 				return;
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				MessageBox.Show("Export der Debitoren abgebrochen: " + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				return;
 			}
 			finally

@@ -149,7 +149,10 @@ namespace myAccomodation
             Save();
         }
 
-        public void Save()
+        /// <summary>
+        /// Returns false when the version could not be stored, after telling the user.
+        /// </summary>
+        public bool Save()
         {
             try
             {
@@ -173,6 +176,7 @@ namespace myAccomodation
                     if (!svBean.save(ssData))
                     {
                         MessageBox.Show("Fehler beim Speichern des Schriftverkehrs: " + svBean.LastError);
+                        return false;
                     }
                     else
                     {
@@ -186,14 +190,15 @@ namespace myAccomodation
                     }
                 }
 
-                // The flag is cleared on every path that reaches here, whether or not a version
-                // was written, so closing afterwards does not prompt again.
+                // The flag is cleared once the version is written or the content is unchanged, so
+                // closing afterwards does not prompt again.
                 bDirty = false;
-
+                return true;
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show("Fehler beim Speichern des Schriftverkehrs: " + ex.Message);
+                return false;
             }
         }
 
@@ -299,8 +304,11 @@ namespace myAccomodation
         {
 
             // Saving first makes the PDF reflect the stored version and makes ssData.Id current,
-            // which the file name uses.
-            Save();
+            // which the file name uses; when saving fails, no PDF is written.
+            if (!Save())
+            {
+                return "";
+            }
 
             bool bXml = false;
             SchriftverkehrStruct ssLast = null;
@@ -429,7 +437,11 @@ namespace myAccomodation
 
         private void PDFperMail()
         {
-            Save();
+            // When saving fails, no mail is prepared.
+            if (!Save())
+            {
+                return;
+            }
 
             // pdfErstellen saves again, but content unchanged since the save above writes no
             // second version.

@@ -172,9 +172,13 @@ namespace myAccomodation
                 // stored bytes, so saving an unchanged document writes and deletes nothing.
                 if (!s1.Equals(s2))
                 {
+                    byte[] bStored = this.ssData.DocData;
                     this.ssData.DocData = bdata;
                     if (!svBean.save(ssData))
                     {
+                        // The record gets the stored bytes back and the flag stays set, so saving
+                        // again writes this version and closing still asks.
+                        this.ssData.DocData = bStored;
                         MessageBox.Show("Fehler beim Speichern des Schriftverkehrs: " + svBean.LastError);
                         return false;
                     }

@@ -166,10 +166,11 @@ namespace myAccomodation
 
                 byte[] bdata = null;
                 this.textControl1.Save(out bdata, BinaryStreamType.WordprocessingML);
-                string s1 = System.Text.Encoding.Default.GetString(this.ssData.DocData);
+                string s1 = System.Text.Encoding.Default.GetString(this.ssData.DocData ?? new byte[0]);
                 string s2 = System.Text.Encoding.Default.GetString(bdata);
                 // A new version is written only when the serialized content differs from the
-                // stored bytes, so saving an unchanged document writes and deletes nothing.
+                // stored bytes, so saving an unchanged document writes and deletes nothing; a
+                // record without bytes yet (a new document) is always written.
                 if (!s1.Equals(s2))
                 {
                     byte[] bStored = this.ssData.DocData;

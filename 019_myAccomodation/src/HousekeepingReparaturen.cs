@@ -273,8 +273,10 @@ namespace myAccomodation
           hrs.RepairedAt = Util.getMinDate();
         }
       }
-      else
+      else if (hrs.RepairUserId == 0)
       {
+        // Nothing is chosen in the box when the entry's repairer is no longer a listed user; such
+        // an entry keeps its repairer and its repair time, only one without a repairer is cleared.
         hrs.RepairedAt = Util.getMinDate();
       }
       hrs.RepairNotiz = tbRepairedNotiz.Text;

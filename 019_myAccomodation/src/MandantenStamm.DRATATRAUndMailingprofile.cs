@@ -374,6 +374,10 @@ namespace myAccomodation
         private void cbDRATATRAOtaKatZuordnung_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.cbDRATATRAOtaZuordnungMaxAnzahl.Items.Clear();
+            // With no service chosen, e.g. after the box's text is emptied on a save, no count is
+            // offered.
+            if (cbDRATATRAOtaKatZuordnung.SelectedItem == null)
+                return;
             LeistungseinheitBean lb = new LeistungseinheitBean(this.m_db);
             List<LeistungseinheitStruct> l = lb.getEinheiten(((ComboValue)cbDRATATRAOtaKatZuordnung.SelectedItem).Value);
             // This fills the list from l.Count down to 0 inclusive. Three units give 3, 2, 1, 0,

@@ -214,7 +214,10 @@ namespace myAccomodation {
             // This offers every count from the number of units of the chosen category down to 0,
             // highest first. With 3 units the list reads 3, 2, 1, 0. Clearing the items also drops
             // any earlier choice, so the max count has to be picked again after each category
-            // change.
+            // change. With no category chosen, e.g. after the box's text is emptied on a save, no
+            // count is offered.
+            if (cbDirs21OtaKatZuordnung.SelectedItem == null)
+                return;
             for (int i = new LeistungseinheitBean(m_db).getEinheiten(((ComboValue)cbDirs21OtaKatZuordnung.SelectedItem).Value).Count; i >= 0; i--) {
                 cbDirs21OtaZuordnungMaxAnzahl.Items.Add(new ComboValue(string.Format("{0}", i), i));
             }

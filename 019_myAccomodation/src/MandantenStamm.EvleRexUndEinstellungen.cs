@@ -456,11 +456,14 @@ namespace myAccomodation
 
         /// <summary>
         /// Offers every maximum from the number of units of the chosen service down to 0 inclusive,
-        /// highest first. For example, 3 units give 3, 2, 1, 0.
+        /// highest first. For example, 3 units give 3, 2, 1, 0. With no service chosen, e.g. after
+        /// the box's text is emptied on a save, it offers none.
         /// </summary>
         private void cbWtOtaKatZuordnung_SelectedIndexChanged(object sender, EventArgs e)
         {
             cbWtOtaZuordnungMaxAnzahl.Items.Clear();
+            if (cbWtOtaKatZuordnung.SelectedItem == null)
+                return;
             int count = (new LeistungseinheitBean(m_db)).getEinheiten(((ComboValue)cbWtOtaKatZuordnung.SelectedItem).Value).Count;
             for (int i = count; i >= 0; i--)
             {

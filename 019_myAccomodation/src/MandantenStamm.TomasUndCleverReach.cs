@@ -675,6 +675,10 @@ namespace myAccomodation
 		private void cbTomasLeistungAccomod_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			cbTomasAnzahl.Items.Clear();
+			// With no service chosen, e.g. after the box's text is emptied on a save, no count is
+			// offered.
+			if (cbTomasLeistungAccomod.SelectedItem == null)
+				return;
 			List<LeistungseinheitStruct> llems = (new LeistungseinheitBean(m_db)).getEinheiten(((ComboValue)cbTomasLeistungAccomod.SelectedItem).Value);
 			// The counter runs down to 0 inclusive, so n units give n+1 choices. For example, 3
 			// units give 3, 2, 1, 0.

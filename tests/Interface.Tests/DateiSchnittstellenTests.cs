@@ -108,5 +108,18 @@ namespace Interface.Tests
                 werte.OrderBy(w => w.Messzeitpunkt).Select(w => (w.Wert, w.Messzeitpunkt)));
             Assert.All(werte, w => Assert.Equal(Umgebung.ArtikelV, w.ZusatzleistungId));
         }
+
+        [Fact]
+        public void StromXmlOhneArtikelBehaeltJedeLogzeile()
+        {
+            XmlKonfig k = Umgebung.Konfig(Constants.INTERFACE_STROM_XML_ID, out _);
+            k.einst.umsatzartikelidv = k.einst.umsatzartikelidr = k.einst.umsatzartikelidx = 0;
+            var worker = new StromXmlWorker(Umgebung.Daten(), k, new WorkerForm("Zähler"));
+
+            worker.ReadXMLFiles();
+            worker.ReadXMLFiles();
+
+            Assert.Equal(2, File.ReadAllLines(k.einst.exportdatei + ".log").Length);
+        }
     }
 }

@@ -153,6 +153,33 @@ namespace Interface.Tests
             }
         }
 
+        [Fact]
+        public void ZweiKassenGleichzeitigBuchenJedeAufIhrenGast()
+        {
+            var (belegungA, buchungA, _) = Umgebung.Aufenthalt("Erste, Emma");
+            var (belegungB, buchungB, _) = Umgebung.Aufenthalt("Zweite, Zoe");
+            int port = Programmordner();
+            XmlKonfig k = new XmlKonfig(MainForm.sAppPath + "Schnittstellen" + Path.DirectorySeparatorChar + "Kasse IP.xml");
+            k.readXML();
+            Type typ = typeof(MainForm).Assembly.GetType("myAccomodationInterface.VectronIPWorker");
+            object worker = Activator.CreateInstance(typ, Umgebung.Daten(), k, new WorkerForm("Kasse IP"), null);
+            var thread = new System.Threading.Thread(() => typ.GetMethod("StartListening").Invoke(worker, null));
+            thread.Start();
+            Action<int> buchen = belegung =>
+            {
+                using (Kasse kasse = Verbinden(port))
+                    for (int i = 0; i < 10; i++)
+                        Assert.Equal("0", (string)JObject.Parse(kasse.Senden(kasse.Vorgang("Details", belegung.ToString(), DateTime.Now, "0.00", "1.00:19", "2.00:7")))["ErrorCode"]);
+            };
+            var zweite = System.Threading.Tasks.Task.Run(() => buchen(belegungB));
+            buchen(belegungA);
+            zweite.Wait();
+            typ.GetMethod("StopListening").Invoke(worker, null);
+
+            Assert.Equal(new[] { (Umgebung.ArtikelV, 10.0), (Umgebung.ArtikelR, 20.0) }, Umgebung.Umsaetze(buchungA).Select(u => (u.artikel, u.betrag)));
+            Assert.Equal(new[] { (Umgebung.ArtikelV, 10.0), (Umgebung.ArtikelR, 20.0) }, Umgebung.Umsaetze(buchungB).Select(u => (u.artikel, u.betrag)));
+        }
+
         static Kasse Verbinden(int port)
         {
             DateTime ende = DateTime.Now.AddSeconds(20);

@@ -106,15 +106,22 @@ namespace Satellites.Tests
             Assert.Equal("999", wert(root, "BuyerReference"));
         }
 
-        [Fact]
-        public void Pdf_MitEingebettetemXml()
+        /// <summary>A one-page PDF of the given name in a new folder.</summary>
+        static string leeresPdf(string name, out string dir)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "erech_" + Guid.NewGuid().ToString("N"));
+            dir = Path.Combine(Path.GetTempPath(), "erech_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string pdf = Path.Combine(dir, "R2026-17.pdf");
+            string pdf = Path.Combine(dir, name);
             PdfDocument leer = new PdfDocument();
             leer.AddPage();
             leer.Save(pdf);
+            return pdf;
+        }
+
+        [Fact]
+        public void Pdf_MitEingebettetemXml()
+        {
+            string pdf = leeresPdf("R2026-17.pdf", out string dir);
 
             eRechnung e = new eRechnung();
             Assert.True(e.generate(pdf, rechnung(), "xrechnung.xml"), e.generationError);
@@ -129,6 +136,30 @@ namespace Satellites.Tests
             XElement root = XDocument.Parse(Encoding.UTF8.GetString(inhalt)).Root;
             Assert.Equal(RSM + "CrossIndustryInvoice", root.Name);
             Assert.Equal("344.80", wert(root, "GrandTotalAmount"));
+        }
+
+        [Fact]
+        public void Pdf_MitGrossgeschriebenerEndung_BleibtErhalten()
+        {
+            string pdf = leeresPdf("R2026-18.PDF", out string dir);
+
+            eRechnung e = new eRechnung();
+            Assert.True(e.generate(pdf, rechnung(), "xrechnung.xml"), e.generationError);
+
+            Assert.Equal(1, PdfReader.Open(pdf, PdfDocumentOpenMode.Import).PageCount);
+            Assert.Equal(RSM + "CrossIndustryInvoice", XDocument.Load(Path.Combine(dir, "R2026-18.xml")).Root.Name);
+        }
+
+        [Fact]
+        public void Xml_KommentarpositionNurEinmal()
+        {
+            InvoiceData r = rechnung();
+            Positionen kommentar = position(3, "Vielen Dank für Ihren Aufenthalt", 0, 0, 0, Positionen.STK);
+            kommentar.isKommentar = true;
+            r.positionen.Add(kommentar);
+            XElement root = xml(r);
+
+            Assert.Equal(3, root.Descendants(RAM + "IncludedSupplyChainTradeLineItem").Count());
         }
 
         [Fact]

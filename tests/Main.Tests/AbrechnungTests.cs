@@ -200,21 +200,38 @@ namespace Main.Tests
         [Fact]
         public void Tagesabschluss_mit_Bericht()
         {
-            u.BezahlteRechnung(this);
-            f.startTagesabschluss();
-            Tagesabschluss t = (Tagesabschluss)Feld(f, "dlgTagAbschl");
-            t.doFill();
-            ListViewItem kasse = ((ListView)Feld(t, "lvSalden")).Items.Cast<ListViewItem>().First(i => (int)i.Tag == Constants.KONTO_BARZAHLUNG);
-            typeof(Tagesabschluss).GetField("lviCurrent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, kasse);
-            ((TextBox)Feld(t, "tbIst")).Text = "512,34";
-            ((TextBox)Feld(t, "tbEntnahme")).Text = "100,00";
-            Rufe(t, "calcValues");
-            Rufe(t, "btnOK_Click", null, EventArgs.Empty);
+            Tagesabschluss t = Gezaehlt();
             Klick(t, "btnAbschlussStarten");
             CrystalReport bericht = Application.OpenForms.OfType<CrystalReport>().Last();
             // Gezählt ist, was eingegeben wurde, nicht der Sollbestand.
             Assert.Equal(512.34, u.Zahl("select zaehlbestandbar from tagesabschluss where id = (select max(id) from tagesabschluss)"), 2);
             Assert.Contains("512,34", Bericht(bericht));
+        }
+
+        [Fact]
+        public void Tagesabschluss_nach_Aktualisieren_erst_nach_neuer_Zaehlung()
+        {
+            Tagesabschluss t = Gezaehlt();
+            Klick(t, "btnRefresh");
+            // Die neu geladene Liste hat keine Zählung mehr.
+            Assert.False(((Button)Feld(t, "btnAbschlussStarten")).Enabled);
+        }
+
+        [Fact]
+        public void Doppelklick_neben_die_Gaeste_der_Gastsuche_einer_Rechnung()
+        {
+            string name = u.Name + "Suche";
+            u.Zeile("gastdaten", "mandantid", f.getCurrentMandant(), "nachname", name, "vorname", "Udo");
+            Modal(() => f.RechnungErfassen(0, 0, DateTime.MinValue), re =>
+            {
+                ((ToolStripTextBox)Feld(re, "tstbGastNameSuche")).Text = name;
+                Klick(re, "tsbtnGastSuchen");
+                ListView lv = (ListView)Feld(re, "lvGastdaten");
+                Assert.Single(lv.Items);
+                string gast = ((ToolStripItem)Feld(re, "labelGastname")).Text;
+                Rufe(re, "lvGastdaten_MouseDoubleClick", lv, new MouseEventArgs(MouseButtons.Left, 2, 5, lv.ClientSize.Height - 5, 0));
+                Assert.Equal(gast, ((ToolStripItem)Feld(re, "labelGastname")).Text);
+            });
         }
 
         [Fact]
@@ -402,6 +419,22 @@ namespace Main.Tests
                 danach?.Invoke(re);
             });
             return id;
+        }
+
+        /// <summary>Öffnet den Tagesabschluss nach einer bar bezahlten Rechnung; in der Kassenzeile 512,34 gezählt, 100,00 entnommen, mit OK bestätigt.</summary>
+        Tagesabschluss Gezaehlt()
+        {
+            u.BezahlteRechnung(this);
+            f.startTagesabschluss();
+            Tagesabschluss t = (Tagesabschluss)Feld(f, "dlgTagAbschl");
+            t.doFill();
+            ListViewItem kasse = ((ListView)Feld(t, "lvSalden")).Items.Cast<ListViewItem>().First(i => (int)i.Tag == Constants.KONTO_BARZAHLUNG);
+            typeof(Tagesabschluss).GetField("lviCurrent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, kasse);
+            ((TextBox)Feld(t, "tbIst")).Text = "512,34";
+            ((TextBox)Feld(t, "tbEntnahme")).Text = "100,00";
+            Rufe(t, "calcValues");
+            Rufe(t, "btnOK_Click", null, EventArgs.Empty);
+            return t;
         }
 
         /// <summary>10 % Rabatt auf die erste Position der Art, wie am Knopf der Zeile.</summary>

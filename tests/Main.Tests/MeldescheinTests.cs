@@ -272,6 +272,22 @@ namespace Main.Tests
             Assert.Equal("12", Wert(klasse, "anzahl"));
         }
 
+        [Fact]
+        public void Erste_Begleitperson_mit_dem_Laendercode_der_Staatsangehoerigkeit()
+        {
+            MainForm f = Hotel();
+            OmsDatenStruct ods = new OmsDatenStruct
+            {
+                MsArt = Constants.OMS_MSART_EINZEL, HNachname = "Seemann", Anreise = DateTime.Today, Abreise = DateTime.Today.AddDays(2),
+                B1Vorname = "Erika", B1GebDatum = new DateTime(1985, 4, 3), B1Staatsangehid = new LaenderBean(db).getLand("AT").LandId,
+            };
+
+            Assert.StartsWith("store accepted:", new MeldescheinWorker(f.getCurrentMandant(), db, f).storeMS(ods, false));
+
+            XElement begleitung = oms.Meldescheine.Last().Daten.Descendants().Where(e => e.Name.LocalName == "gast").ElementAt(1);
+            Assert.Equal("AT", Wert(begleitung, "nationalitaet"));
+        }
+
         // ------------------------------------------------------------------ helpers
 
         /// <summary>

@@ -73,20 +73,7 @@ namespace Channels.Tests
             database db = u.Db();
             DateTime von = KanalUmgebung.NaechsterMonat();
             u.PreisEinstellen(db, MANDANT, "DRATATRA", "DZP", "10", von, von.AddDays(9), 1, 89.5);
-            // a machine whose culture writes numbers with a decimal point
-            System.Globalization.CultureInfo alt = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Globalization.CultureInfo punkt = (System.Globalization.CultureInfo)alt.Clone();
-            punkt.NumberFormat.NumberDecimalSeparator = ".";
-            punkt.NumberFormat.NumberGroupSeparator = ",";
-            System.Threading.Thread.CurrentThread.CurrentCulture = punkt;
-            try
-            {
-                Schnittstelle().transferPreise(db, MANDANT, KanalUmgebung.Worker(), 1);
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = alt;
-            }
+            KanalUmgebung.MitDezimalpunkt(() => Schnittstelle().transferPreise(db, MANDANT, KanalUmgebung.Worker(), 1));
 
             Assert.Equal(89.5m, decimal.Parse(kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "DZP").Wert, System.Globalization.CultureInfo.InvariantCulture));
         }

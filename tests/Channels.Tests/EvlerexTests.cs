@@ -85,6 +85,17 @@ namespace Channels.Tests
         }
 
         [Fact]
+        public void Preise_werden_auch_mit_Dezimalpunkt_richtig_gesendet()
+        {
+            database db = u.Db();
+            DateTime von = KanalUmgebung.NaechsterMonat();
+            u.PreisEinstellen(db, MANDANT, "Evlerex", "16", "", von, von.AddDays(9), 1, 89.5);
+            KanalUmgebung.MitDezimalpunkt(() => Schnittstelle().transferPreise(db, MANDANT, KanalUmgebung.Worker(), 1));
+
+            Assert.Equal(89.5m, decimal.Parse(kanal.Empfangen.Single(x => x.Art == "Preis" && x.Zimmer == "16").Wert, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void Konditionen_werden_gesendet()
         {
             database db = u.Db();

@@ -47,6 +47,24 @@ namespace Channels.Tests
             return new BackgroundWorker { WorkerReportsProgress = true };
         }
 
+        /// <summary>Runs a step on a machine whose culture writes numbers with a decimal point.</summary>
+        public static void MitDezimalpunkt(Action schritt)
+        {
+            System.Globalization.CultureInfo alt = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Globalization.CultureInfo punkt = (System.Globalization.CultureInfo)alt.Clone();
+            punkt.NumberFormat.NumberDecimalSeparator = ".";
+            punkt.NumberFormat.NumberGroupSeparator = ",";
+            System.Threading.Thread.CurrentThread.CurrentCulture = punkt;
+            try
+            {
+                schritt();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = alt;
+            }
+        }
+
         public static DateTime NaechsterMonat()
         {
             DateTime d = DateTime.Today.AddMonths(1);

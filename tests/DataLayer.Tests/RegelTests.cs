@@ -102,6 +102,33 @@ namespace DataLayer.Tests
         }
 
         /// <summary>
+        /// Read as day.month, the month-first dates of en-US are refused, so the conditions can't be read.
+        /// </summary>
+        [Fact]
+        public void KonditionOhneLesbareZeilenLegtKeinenStartzeitraumAn()
+        {
+            database db = TestDatenbank.Oeffnen();
+            db.execute(TabellenDefinitionen.getTabDef_OtaTomasKonditionen(0, TestDatenbank.Name));
+            OtaTomasKonditionenBean bean = new OtaTomasKonditionenBean(db);
+            string inv = "L" + new Random().Next(100000);
+            Func<int, int, OtaTomasKonditionenStruct> kondition = (von, bis) => new OtaTomasKonditionenStruct { HotelId = "H", InvCode = inv, Rate = "R",
+                LeistungId = 1, Bereich = "Mintage", Von = new DateTime(2030, 1, von), Bis = new DateTime(2030, 1, bis), Wert = 2, Lastchange = DateTime.Now };
+            Assert.True(bean.save(kondition(1, 10)));
+
+            CultureInfo kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.False(bean.save(kondition(20, 25)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultur;
+            }
+            Assert.Equal(3, (int)db.aSelectSQL("select count(*) from otaTomasKonditionen where invcode = '" + inv + "'")[0].getValue());
+        }
+
+        /// <summary>
         /// A price that starts in a gap before two rows and ends inside the second one.
         /// </summary>
         [Fact]

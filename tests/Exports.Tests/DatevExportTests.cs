@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -153,6 +154,26 @@ namespace Exports.Tests
             // A company: type 2, the guest as contact person, umlauts replaced.
             Assert.Equal(new[] { "\"" + (10000 + dFirma) + "\"", "\"Mueller Reisen GmbH\"", "\"\"", "\"2\"", "\"STR\"", "\"Koenigsallee 5\"", "\"40212\"", "\"Duesseldorf\"", "\"0211 123\"", "\"Joerg, Mueller\"" },
                 new[] { felder[0], felder[1], felder[3], felder[6], felder[14], felder[15], felder[17], felder[18], felder[30], felder[101] });
+        }
+
+        [Fact]
+        public void DebitorendateiMeldetAbbruchBeiGeloeschtemLand()
+        {
+            database db = TestDatenbank.Oeffnen();
+            int dLand = 90000 + new Random().Next(9000);
+            LaenderBean lb = new LaenderBean(db);
+            Assert.True(lb.save(new LaenderStruct { LandId = dLand, Deutsch = "Testland", Englisch = "Testland", Code2 = "TL", Code3 = "TLD" }), lb.getLastError());
+            int dGast = Gast(db, "", "Lena", "Landlos");
+            Assert.True(db.execute("update gastdaten set landid = " + dLand + " where id = " + dGast), db.getLastError());
+            Assert.True(lb.delete(dLand), lb.getLastError());
+            Hashtable ht = new Hashtable();
+            ht.Add(dGast, (10000 + dGast).ToString());
+            string sDatei = Path.Combine(Path.GetTempPath(), "EXTF_Debitoren_" + dGast + ".csv");
+
+            List<string> meldungen = Dialoge.Ausfuehren(() => new DatevExport().exportDebitor(db, sDatei, ht));
+
+            Assert.Single(meldungen);
+            Assert.StartsWith("Export der Debitoren abgebrochen: ", meldungen[0]);
         }
     
         [Fact]

@@ -346,6 +346,46 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void Schriftverkehr_ohne_Datenbank_gibt_kein_PDF_und_bleibt_ungespeichert()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            SchriftverkehrBean sb = new SchriftverkehrBean(db, false);
+            SchriftverkehrStruct doc = new SchriftverkehrStruct { Art = "anf", DocType = "docx", MandantId = f.getCurrentMandant(), DocData = Dokument("Ihre Anfrage"), Lastchange = DateTime.Now, LastchangeUserId = f.m_userinfo.Id };
+            Assert.True(sb.save(doc));
+
+            // the database can't be reached when the changed letter is saved
+            SchriftverkehrEditor sve = new SchriftverkehrEditor(new database(TestDatenbank.Server, TestDatenbank.User, TestDatenbank.Passwort, "test_nicht_da"), f, sb.getLastDocument(doc.Id));
+            sve.Show();
+            sve.getTextControl().Load(doc.DocData, TXTextControl.BinaryStreamType.InternalUnicodeFormat);
+            sve.getTextControl().Text = "Ihre Anfrage vom Montag";
+            string pdf = null;
+            List<string> meldungen = Dialoge.Ausfuehren(() => pdf = (string)Rufe(sve, "pdfErstellen"));
+
+            Assert.StartsWith("Fehler beim Speichern des Schriftverkehrs", Assert.Single(meldungen));
+            Assert.Equal("", pdf);
+            // saving again writes the changed letter, and closing still asks
+            Assert.True(sve.bDirty);
+            Assert.Equal(doc.DocData, ((SchriftverkehrStruct)Feld(sve, "ssData")).DocData);
+            sve.bDirty = false;
+            sve.Close();
+        }
+
+        [Fact]
+        public void Schriftverkehr_ohne_Datensatz_wird_beim_ersten_Speichern_angelegt()
+        {
+            MainForm f = Hauptfenster.Erzeugen();
+            SchriftverkehrEditor sve = new SchriftverkehrEditor(db, f, null);
+            sve.Show();
+            sve.getTextControl().Text = "Notiz ohne Vorgang";
+            Assert.Empty(Dialoge.Ausfuehren(() => sve.Save()));
+
+            SchriftverkehrStruct neu = (SchriftverkehrStruct)Feld(sve, "ssData");
+            Assert.NotEqual(0, neu.Id);
+            Assert.NotNull(new SchriftverkehrBean(db, false).getDocument(neu.Id));
+            sve.Close();
+        }
+
+        [Fact]
         public void Schriftverkehr_wird_in_die_naechste_Archivdatenbank_verschoben()
         {
             MainForm f = Hauptfenster.Erzeugen();

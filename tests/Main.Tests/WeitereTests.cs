@@ -136,6 +136,34 @@ namespace Main.Tests
         }
 
         [Fact]
+        public void Reparatur_eines_geloeschten_Reparateurs_behaelt_ihre_Zeit()
+        {
+            // the repairer's user has been deleted since (status 1), so the repairer box does not list him
+            db.execute("insert into users (logon, username, password, needspwdchange, locked, email, position, status) values ('ehemals', 'Ehemaliger Hausmeister', '', 0, 0, '', '', 1)");
+            int reparateur = Zahl("select max(id) from users");
+            DateTime repariert = DateTime.Today.AddHours(9).AddMinutes(30);
+            HousekeepingReparaturenBean hrb = new HousekeepingReparaturenBean(db);
+            hrb.save(new HousekeepingReparaturenStruct { Ort = "Keller 2", CreatedAt = DateTime.Now, CreatorNotiz = "Licht flackert", RepairUserId = reparateur, RepairedAt = repariert, LastChange = DateTime.Now });
+            MainForm f = Hauptfenster.Erzeugen();
+            Hauptfenster.Aufrufen(f, "btnHausmeister_Click", null, null);
+            Form w = (Form)Feld(f, "dlgHousekeepingReparaturen");
+            ((CheckBox)Feld(w, "cbErledigteAnzeigen")).Checked = true;
+            ListView lv = (ListView)Feld(w, "lvReparaturen");
+            ListViewItem zeile = lv.Items.Cast<ListViewItem>().Single(z => z.Text == "Keller 2");
+            System.Drawing.Rectangle r = zeile.SubItems[3].Bounds;
+
+            typeof(HousekeepingReparaturen).GetMethod("lvReparaturen_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(w, new object[] { lv, new MouseEventArgs(MouseButtons.Left, 2, r.X + 3, r.Y + 3, 0) });
+            ((TextBox)Feld(w, "tbRepairedNotiz")).Text = "Starter getauscht";
+            Dialoge.Klick(w, "btnSave");
+
+            HousekeepingReparaturenStruct gespeichert = hrb.get((int)zeile.Tag);
+            Assert.Equal("Starter getauscht", gespeichert.RepairNotiz);
+            Assert.Equal(reparateur, gespeichert.RepairUserId);
+            Assert.Equal(repariert, gespeichert.RepairedAt);
+        }
+
+        [Fact]
         public void GastApp_Nutzer_werden_gelistet()
         {
             MainForm f = Hauptfenster.Erzeugen();

@@ -812,7 +812,7 @@ namespace OTAEvleRex
                                     OTA_HotelResNotifRS.PersonNameType[] names = profiles[0].Profile.Customer.PersonName;
                                     if (names != null && names.Length > 0)
                                     {
-                                        if (names[0].GivenName[0].Trim().Length > 0)
+                                        if (names[0].GivenName != null && names[0].GivenName[0].Trim().Length > 0)
                                             os.Gastname = names[0].Surname + ", " + names[0].GivenName[0];
                                         else
                                             os.Gastname = names[0].Surname;
@@ -867,11 +867,7 @@ namespace OTAEvleRex
                 }
                 catch (Exception e)
                 {
-                    try
-                    {
-                        e.ToString();
-                    }
-                    catch (Exception) { }
+                    aktStatus = new String[] { "Exception beim letzten Online-Buchungscheck!", e.ToString() };
                 }
 
                 if (resIds.Count > 0)

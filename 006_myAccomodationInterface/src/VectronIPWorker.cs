@@ -401,11 +401,22 @@ namespace myAccomodationInterface
                                     {//AccountID kam evtl. in der Gastauswahl. Die aber wird dann aber in details nicht geliefert
                                         details.AccountID = m_sAccountID;
                                     }
-                                    if (details.AccountID != null && details.AccountID.Length > 0)
+                                    int accountId = 0;
+                                    BelegungenStruct belegung = null;
+                                    if (details.AccountID != null && details.AccountID.Length > 0 && !int.TryParse(details.AccountID, out accountId))
                                     {
-                                        int accountId = int.Parse(details.AccountID);
-                                        BelegungenStruct belegung = new BelegungenBean(m_db).getBelegung(accountId);
-
+                                        confirm.ErrorCode = ERROR_CODE_FALSCHE_ACCOUNTID;
+                                        confirm.ErrorText = "Fehler in Kommunikation: gelieferte AccountID war nicht numerisch!";
+                                        m_f.insertInList(confirm.ErrorText, "Fehler", 1);
+                                    }
+                                    else if (details.AccountID != null && details.AccountID.Length > 0 && (belegung = new BelegungenBean(m_db).getBelegung(accountId)) == null)
+                                    {
+                                        confirm.ErrorCode = ERROR_CODE_ACCOUNTID_NICHT_GEFUNDEN;
+                                        confirm.ErrorText = "Fehler in Kommunikation: Belegung zur gelieferten AccountID konnte nicht gefunden werden!";
+                                        m_f.insertInList(confirm.ErrorText, "Fehler", 1);
+                                    }
+                                    else if (details.AccountID != null && details.AccountID.Length > 0)
+                                    {
                                         zls1 = new BuchungposZusatzleistungenStruct();
                                         zls2 = new BuchungposZusatzleistungenStruct();
                                         zls3 = new BuchungposZusatzleistungenStruct();

@@ -29,6 +29,9 @@ namespace myAccomodation
         private bool m_bLocked;
         private string sLastError = "";
         private string m_sIP = "";
+        //Art und Zeitstempel der laufenden Anfrage
+        private string m_sArt = "";
+        private string m_sRand = "";
 
         /// <summary>
         /// Konstruktor, der den clientseitigen Socket initialisiert 
@@ -173,7 +176,8 @@ namespace myAccomodation
         /// Callback-Methode für das Empfangen von Daten.
         /// Hierbei ist darauf zu achtenm dass Daten über mehrere Buffer-Bereiche verteilt 
         /// eintreffen können.
-        /// Nach vollständigem Empfang wird das Ergebnis in m_dTSESuccess gesetzt.
+        /// Nach vollständigem Empfang wird das Ergebnis in m_dTSESuccess gesetzt, sofern die Antwort
+        /// zur laufenden Anfrage gehört.
         /// </summary>
         /// <param name="ar">AsyncResult des empfangenden Sockets</param>
         private void ReadCallback(IAsyncResult ar)
@@ -223,7 +227,11 @@ namespace myAccomodation
                             msgData = content.Replace("MSGDATA|",""); // Entfernen der Prefix
                             string[] sAufgespalten = msgData.Split(':'); //0: RC
                                                                           //1: secKey
-                            if (TSEConstants.getTSEHashValue(string.Format("{0}:{1}:{2}:{3}", sAufgespalten[1], sAufgespalten[0], sAufgespalten[3], sAufgespalten[4])).Equals(sAufgespalten[2]))
+                            if (!sAufgespalten[3].Equals(m_sRand))
+                            {
+                                //späte Antwort einer früheren, abgelaufenen Anfrage
+                            }
+                            else if (TSEConstants.getTSEHashValue(string.Format("{0}:{1}:{2}:{3}", sAufgespalten[1], sAufgespalten[0], sAufgespalten[3], sAufgespalten[4])).Equals(sAufgespalten[2]))
                             {
                                 m_dTSESuccess = sAufgespalten[0].Equals("0") ? 0 : 1;
                             }
@@ -237,7 +245,8 @@ namespace myAccomodation
                         {
                             //Datatrans refreshen
                             transaktionsDaten = TseTransaktionDatenStruct.getData(content.Replace("TRANSDATA|", ""));
-                            m_dTSESuccess = 1;
+                            if (m_sArt.Equals("GET_TRANSDATA"))
+                                m_dTSESuccess = 1;
                         }
                         else
                         {
@@ -256,7 +265,8 @@ namespace myAccomodation
                             }
                             finally
                             {
-                                m_dTSESuccess = 1;
+                                if (m_sArt.Equals("GET_QRCODE"))
+                                    m_dTSESuccess = 1;
                             }
                         }
 
@@ -298,6 +308,8 @@ namespace myAccomodation
                                             DateTime.Now.Second);
             string sSignKey = TSEConstants.getTSEHashValue(data + sRand);
             DateTime dtMax = DateTime.Now.AddSeconds(30);
+            m_sArt = art;
+            m_sRand = sRand;
             this.setWaiting();
                              
                               SendData(string.Format("{0}|{1}${2}${3}", 

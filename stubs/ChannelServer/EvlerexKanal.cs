@@ -97,7 +97,7 @@ namespace ChannelServer
                                     O("TimeSpan", new XAttribute("Start", Datum.Iso(b.Anreise)), new XAttribute("End", Datum.Iso(b.Abreise))),
                                     O("Total", new XAttribute("AmountAfterTax", Betrag(b.Betrag))))),
                                 O("ResGlobalInfo", O("HotelReservationIDs", ids),
-                                    O("Profiles", O("ProfileInfo", O("Profile", O("Customer", O("PersonName", O("GivenName", b.Vorname), O("Surname", b.Nachname)))))))));
+                                    O("Profiles", O("ProfileInfo", O("Profile", O("Customer", O("PersonName", b.Vorname.Length > 0 ? O("GivenName", b.Vorname) : null, O("Surname", b.Nachname)))))))));
                         }
                         return Text(O("OTA_HotelResNotifRS", O("Success"), liste));
                     }

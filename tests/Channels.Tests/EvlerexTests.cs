@@ -135,6 +135,18 @@ namespace Channels.Tests
         }
 
         [Fact]
+        public void Buchung_ohne_Vornamen_wird_abgeholt()
+        {
+            database db = u.Db();
+            KanalUmgebung.BuchungenAnlegen(kanal, "E-310", "E-311", "14", "");
+            kanal.Buchungen.Single(b => b.ResId == "E-310").Vorname = "";
+
+            Assert.Null(Schnittstelle().getBuchungen(db, MANDANT, KanalUmgebung.Worker(), 1));
+            Assert.Equal("Muster", new OtaBuchungenBean(db).get("Evlerex", "E-310", 0).Gastname);
+            Assert.NotNull(new OtaBuchungenBean(db).get("Evlerex", "E-311", 0));
+        }
+
+        [Fact]
         public void Zimmerkategorien_fuer_die_Zuordnung()
         {
             kanal.Zimmer.Add(new Zimmer { Id = "21", Code = "DZ", Name = "Doppelzimmer", Anzahl = 5 });

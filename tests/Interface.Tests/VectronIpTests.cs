@@ -123,6 +123,8 @@ namespace Interface.Tests
                 Assert.Equal("103", (string)Senden(kasse, kasse.RequestReply("x1"))["ErrorCode"]);
                 Assert.Equal("104", (string)Senden(kasse, kasse.RequestReply(""))["ErrorCode"]);
                 Assert.Equal("105", (string)Senden(kasse, kasse.RequestReply("987654"))["ErrorCode"]);
+                Assert.Equal("103", (string)Senden(kasse, kasse.Vorgang("Details", "x1", DateTime.Now, "0.00", "12.50:19"))["ErrorCode"]);
+                Assert.Equal("105", (string)Senden(kasse, kasse.Vorgang("Details", "987654", DateTime.Now, "0.00", "12.50:19"))["ErrorCode"]);
                 Assert.Equal("106", (string)Senden(kasse, new { ClassName = "Unbekannt" })["ErrorCode"]);
                 mf.Close();
             }

@@ -149,6 +149,29 @@ namespace Tse.Tests
         [Fact]
         public void ZweiAntwortenInEinemPaketWerdenGelesen()
         {
+            Assert.True(anfrage(rand =>
+            {
+                byte[] antwort = rahmen(msgData("1", rand));
+                byte[] zwei = new byte[antwort.Length + 24];
+                Buffer.BlockCopy(antwort, 0, zwei, 0, antwort.Length);
+                Buffer.BlockCopy(rahmen("MSGSERVERISCLOSING"), 0, zwei, antwort.Length, 24);
+                return new[] { zwei };
+            }));
+        }
+
+        [Fact]
+        public void SpaeteAntwortenFruehererAnfragenZaehlenNicht()
+        {
+            // an earlier request's success and an earlier QR code arrive first, then this request's refusal
+            Assert.False(anfrage(rand => new[] { rahmen(msgData("1", "20000101000000")), rahmen("kein Bild"), rahmen(msgData("0", rand)) }));
+        }
+
+        /// <summary>
+        /// BELEG_START against a scripted TSE service that answers with the given frames, half a
+        /// second apart; they are made from the request's timestamp.
+        /// </summary>
+        private static bool anfrage(Func<string, byte[][]> antworten)
+        {
             System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start();
             int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
@@ -158,21 +181,26 @@ namespace Tse.Tests
                 Thread t = new Thread(() =>
                 {
                     byte[] b = new byte[4096];
-                    server.Receive(b);
-                    string rand = DateTime.Now.ToString("yyyyMMddHHmmss");
-                    string hash = TSEConstants.getTSEHashValue(string.Format("{0}:{1}:{2}:{3}", TseUmgebung.CLIENT, "1", rand, "7"));
-                    byte[] antwort = rahmen("MSGDATA|1:" + TseUmgebung.CLIENT + ":" + hash + ":" + rand + ":7");
-                    byte[] zwei = new byte[antwort.Length + 24];
-                    Buffer.BlockCopy(antwort, 0, zwei, 0, antwort.Length);
-                    Buffer.BlockCopy(rahmen("MSGSERVERISCLOSING"), 0, zwei, antwort.Length, 24);
-                    server.Send(zwei);
+                    int n = server.Receive(b);
+                    foreach (byte[] a in antworten(Encoding.Default.GetString(b, 0, n).Split('$')[1]))
+                    {
+                        server.Send(a);
+                        Thread.Sleep(500);
+                    }
                 });
                 t.Start();
 
-                Assert.True(tc.requestTSE("BELEG_START", TseUmgebung.CLIENT));
+                bool ergebnis = tc.requestTSE("BELEG_START", TseUmgebung.CLIENT);
                 t.Join();
+                l.Stop();
+                return ergebnis;
             }
-            l.Stop();
+        }
+
+        private static string msgData(string rc, string rand)
+        {
+            string hash = TSEConstants.getTSEHashValue(string.Format("{0}:{1}:{2}:{3}", TseUmgebung.CLIENT, rc, rand, "7"));
+            return "MSGDATA|" + rc + ":" + TseUmgebung.CLIENT + ":" + hash + ":" + rand + ":7";
         }
 
         private static byte[] rahmen(string s)
